@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.BackgroundTransferral{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum BackgroundTransferStatus{Idle, Running, PausedByApplication, PausedCostedNetwork, PausedNoNetwork, Completed, Canceled, Error, PausedSystemPolicy=32}}

@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.ApplicationModel.ButtonSimulation{public enum KnownButton{Back, Home}}

@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.ApplicationModel{public interface IPivotItem{void HandleLoaded(); void HandleLoading(); void HandleUnloading(); void HandleUnloaded();}}

@@ -1,0 +1,76 @@
+#region using
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.Views;
+using Android.Webkit;
+using Calcium;
+using Calcium.Collections.Extras;
+using Calcium.Collections.Generic;
+using Calcium.Messaging;
+using Calcium.Networking;
+using Calcium.UI.Collections;
+using Calcium.UI.Data;
+using Lanrabex.Browser.ApplicationModel;
+using Mobilizer;
+using Lanrabex.Browser.ApplicationModel.ViewStates;
+using Lanrabex.Browser.ClientExtensionClient;
+using Lanrabex.Browser.Clients;
+using Lanrabex.Browser.Clients.ExtensionMessageParameters;
+using Lanrabex.Browser.Content;
+using Lanrabex.Browser.PlatformServices;
+using Lanrabex.Browser.PlatformUtilities;
+using Lanrabex.Browser.Resources;
+using Lanrabex.Browser.Services;
+using Lanrabex.Browser.Theming;
+using Calcium.IO;
+using Calcium.Platform.Awareness;
+using Lanrabex.Controls;
+using Android.Runtime;
+using Lanrabex.Browser.JSonRpc;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using Calcium.IO.Compression;
+using Lanrabex.Browser.ApplicationModel.Adblock;
+using Java.Lang;
+using Lanrabex.Utilities;
+using Lanrabex.MobileHtmlAgilityPackBridge;
+using Lanrabex.Browser.AndroidPlatform;
+using Lanrabex.Browser.UI.Controls;
+using Calcium.Content.Views;
+using Lanrabex.Browser.Widgets;
+using Lanrabex.Browser.UI.Widgets;
+using Lanrabex.MobileHtmlAgilityPack;
+using Lanrabex.Browser.Extensions;
+using Lanrabex.Licensing.DeviceClient;
+using Lanrabex.Browser.ApplicationModel.Context;
+using Lanrabex.Browser.Extensions.Plugin.ExtensionMessageParameters;
+using Lanrabex.Browser.Extensions.Context;
+#endregion
+
+namespace Lanrabex.Browser.BrowserModel
+{
+    public partial class BrowserViewModel : CustomViewModel, ITabContent, IMessageSubscriber<ViewVisibilityChangedMessage>, IMessageSubscriber<ReadPageMessage>, IMessageSubscriber<StopReadingMessage>, IMessageSubscriber<TabClosingMessage>, IMessageSubscriber<TabClosedMessage>, IMessageSubscriber<NetworkAvailabilityChangedMessage>, IMessageSubscriber<ChangeMobilizationModeMessage>, IMessageSubscriber<HistoryDeletedMessage>, IMessageSubscriber<MainViewFullScreenMessage>, IMessageSubscriber<ClearHistoryEvent>, IMessageSubscriber<ThemePropertyChangedMessage>, IXmlConvertible
+    {
+        /// <summary>
+        /// Says which store a URL preference is kept in; Local, Transient and Roaming each name a
+        /// separate place, so adding a member means every switch over it needs a case.
+        /// </summary>
+        private enum UrlPreferenceLocation
+        {
+            Local,
+            Transient,
+            Roaming
+        }
+
+        /// <summary>
+        /// Element names used when the view model is written to or read from XML; renaming a value
+        /// breaks reading XML already saved under the old name.
+        /// </summary>
+        private static class XmlNames
+        {
+            internal const string Extensions = "Extensions";
+            internal const string ResolverType = "ResolverType";
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanrabex.Browser.BrowserModel
+{
+    /// <summary>
+    /// Declares no members, so it holds no state or behavior.
+    /// </summary>
+    class LanguageIdentifierTool
+    {
+    }
+}

@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.BrowserModel{[System.Serializable] public enum NavigationErrorAction{RedirectToErrorPage, PreventNavigation,}}

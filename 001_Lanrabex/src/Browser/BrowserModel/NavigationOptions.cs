@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.BrowserModel{[System.Flags] [System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum NavigationOptions{None=0, SaveHistory=1, Search=2}}

@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.Controls{public interface IAddressBar{void FocusTextBox(); void SelectAllText();}}

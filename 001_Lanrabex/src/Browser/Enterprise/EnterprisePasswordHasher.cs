@@ -1,0 +1,10 @@
+namespace Lanrabex.Browser.Enterprise
+{
+    internal class EnterprisePasswordHasher
+    {
+        internal string GenerateConfig()
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser.Enterprise{[System.Serializable][System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum ScanInsertMode{Replace, Append, Prepend}}

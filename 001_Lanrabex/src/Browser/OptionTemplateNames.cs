@@ -1,0 +1,1 @@
+namespace Lanrabex.Browser{static class OptionTemplateNames{public const string BooleanWithCommand="BooleanWithCommand";}}

@@ -1,0 +1,49 @@
+using Android.App;
+using Android.App.Admin;
+using Android.Content;
+using Calcium;
+
+namespace Lanrabex.Browser.Services.Implementation
+{
+	/// <summary>
+	/// Requests device administrator rights through the system add-admin screen.
+	/// </summary>
+	class DeviceAdminService : IDeviceAdminService
+	{
+		const int requestCode = 1;
+		/// <summary>
+		/// Names the Android base receiver class, not one declared by this app.
+		/// </summary>
+		static string receiverJavaClassName = "android.app.admin.DeviceAdminReceiver";
+
+		public bool IsAdmin()
+		{
+			var activity = Dependency.Resolve<Activity>();
+			var devicePolicyManager = (DevicePolicyManager)activity.GetSystemService(Context.DevicePolicyService);
+			// This checks device ownership, which is not the same as being an active device
+			// administrator.
+			var isAdmin = devicePolicyManager.IsDeviceOwnerApp(activity.PackageName);
+			return isAdmin;
+		}
+
+		/// <summary>
+		/// Launches activity to make this app a device administrator. This should be called on the UI thread or will crash.
+		/// </summary>
+		public void MakeDeviceAdmin()
+		{
+			var activity = Dependency.Resolve<Activity>();
+
+			var name = GetComponentName(activity);
+			Intent intent = new Intent(DevicePolicyManager.ActionAddDeviceAdmin);
+			intent.PutExtra(DevicePolicyManager.ExtraDeviceAdmin, name);
+			intent.PutExtra(DevicePolicyManager.ExtraAddExplanation, AppResources.DeviceAdministrationService_MakeDeviceAdmin_Description);
+			// The result arrives at the activity under request code 1.
+			activity.StartActivityForResult(intent, requestCode);
+		}
+
+		ComponentName GetComponentName(Context context)
+		{
+			return new ComponentName(context, receiverJavaClassName);
+		}
+	}
+}

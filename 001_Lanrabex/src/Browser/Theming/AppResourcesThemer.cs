@@ -1,0 +1,13 @@
+namespace Lanrabex.Browser.Theming
+{
+    internal class AppResourcesThemer
+    {
+        /// <summary>
+        /// This currently has no effect.
+        /// </summary>
+        public void ApplyTheme()
+        {
+
+        }
+    }
+}

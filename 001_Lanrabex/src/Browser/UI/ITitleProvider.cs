@@ -1,0 +1,6 @@
+namespace Lanrabex.Browser.UI
+{
+    public interface ITitleProvider {
+        string Title { get; }
+	}
+}

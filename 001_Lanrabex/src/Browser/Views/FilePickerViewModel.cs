@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Linq;
+using Calcium;
+using Lanrabex.Browser.Services;
+using Lanrabex.Browser.Util;
+using Lanrabex.Storage;
+using Lanrabex.Browser.Interactivity;
+using System.Threading.Tasks;
+using Lanrabex.General;
+using Calcium.UIModel.Input;
+using Lanrabex.UI.Xaml;
+using Windows.Storage;
+
+namespace Lanrabex.Browser.Views
+{
+    public partial class FilePickerViewModel : CustomViewModel
+    {
+        /// <summary>
+        /// Volatile because Load may set this flag on a different thread from the one that reads
+        /// HasTransfers.
+        /// </summary>
+        private volatile bool downloadServiceRefreshed;
+        private readonly ErrorHandlingCommand<TransferInfo> selectItemCommand;
+                
+        public FilePickerViewModel()
+        {
+            selectItemCommand = new ErrorHandlingCommand<TransferInfo>("File Picker Select Item", SelectItem);
+        }
+
+        /// <summary>
+        /// Refreshes downloads and then notifies the view. The flag is set before notifying, so
+        /// HasTransfers then reports the real count.
+        /// </summary>
+        public async Task Load()
+        {
+            await Dependency.Resolve<IDownloadService>().RefreshSafely();
+
+            downloadServiceRefreshed = true;
+
+            OnPropertyChanged("HasTransfers");
+        }
+
+        public ErrorHandlingCommand<TransferInfo> SelectItemCommand
+        {
+            get { return this.selectItemCommand; }
+        }
+
+        public IEnumerable<TransferInfo> Transfers
+        {
+            get { return Dependency.Resolve<IDownloadService>().Transfers; }
+        }
+
+        public bool HasTransfers
+        {
+            get
+            {
+                // Until the first refresh completes this reports true, so an empty-state message
+                // does not flash while loading.
+                if (!downloadServiceRefreshed) 
+                    return true;
+
+                var transfers = Transfers;
+                return transfers != null && transfers.Any();
+            }
+        }
+    }
+}

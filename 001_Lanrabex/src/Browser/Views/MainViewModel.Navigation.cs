@@ -1,0 +1,6 @@
+namespace Lanrabex.Browser.Views
+{
+    partial class MainViewModel
+    {
+    }
+}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.BrowserModel{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum BrowserState{None, Navigate, LoadCachedHtml}}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.Billing.Abstractions{public enum ConsumptionState{NoYetConsumed, Consumed}}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.BrowserModel{enum DirectoryPermission{Private, Public}}

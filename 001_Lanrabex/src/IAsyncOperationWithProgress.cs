@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.BackgroundTransferral{public interface IAsyncOperationWithProgress<TResult,TProgress>{TResult GetResults(); AsyncOperationWithProgressCompletedHandler<TResult,TProgress> Completed{get; set;}AsyncOperationProgressHandler<TResult,TProgress> Progress{get; set;}}}

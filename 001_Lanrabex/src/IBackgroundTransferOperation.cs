@@ -1,0 +1,1 @@
+using System; using System.IO; namespace Lanrabex.BackgroundTransferral{public interface IBackgroundTransferOperation{Stream GetResultStreamAt(ulong position); ResponseInformation GetResponseInformation(); BackgroundTransferCostPolicy CostPolicy{get; set;}string Group{get;}Guid Guid{get;}string Method{get;}Uri RequestedUri{get;}}}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.BackgroundTransferral{public interface IBackgroundTransferOperationPriority{BackgroundTransferPriority Priority{get;set;}}}

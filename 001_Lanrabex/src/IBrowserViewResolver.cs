@@ -1,0 +1,1 @@
+using Lanrabex.Browser.BrowserModel; namespace Lanrabex.Browser{interface IBrowserViewResolver{object FindView(BrowserViewModel viewModel);}}

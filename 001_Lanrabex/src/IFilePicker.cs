@@ -1,0 +1,1 @@
+using System; using System.Threading.Tasks; namespace Lanrabex.Browser.Controls{interface IFilePicker{Task<string> ChooseFileAsync(string initialDirectory); string ExtensionFilter{get; set;}string DefaultFileName{get; set;}Task<string> ChooseDirectoryAsync(string initialDirectory);}}

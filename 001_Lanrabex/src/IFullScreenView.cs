@@ -1,0 +1,1 @@
+using System; using Android.Views; namespace Lanrabex.Browser.Controls{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming")] interface IFullScreenView{void Show(View view); void Dismiss(View view); event EventHandler<FullScreenViewDismissedEventArgs> Dismissed; int ViewCount{get;}View GetChildAt(int index);}}

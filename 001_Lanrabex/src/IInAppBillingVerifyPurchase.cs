@@ -1,0 +1,1 @@
+using System; using System.Threading.Tasks; using Android.Runtime; namespace Lanrabex.Browser.Billing.Abstractions{[Preserve(AllMembers=true)] public interface IInAppBillingVerifyPurchase{Task<bool> VerifyPurchase(string signedData, string signature, string productId=null, string transactionId=null);}}

@@ -1,0 +1,1 @@
+using System.ComponentModel; using Calcium.IO; namespace Lanrabex.Browser.Enterprise{public interface IRemoteApplication:IXmlConvertible{RemoteApplicationMemento Memento{get; set;}bool Deleted{get; set;}string TileId{get; set;}ScreenRotationMode ScreenRotation{get; set;}}}

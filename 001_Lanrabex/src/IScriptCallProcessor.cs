@@ -1,0 +1,1 @@
+using System.Threading.Tasks; using Lanrabex.Browser.BrowserModel; namespace Lanrabex.Browser.Enterprise{interface IScriptCallProcessor{ScriptCallResult ProcessCall(string methodName, ScriptGetResultParameter message, EnterpriseExtension extension); Task HandleBrowserLoadedAsync();}}

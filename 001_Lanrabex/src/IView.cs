@@ -1,0 +1,1 @@
+using Android.Views; namespace Lanrabex.Browser.Controls{interface IView{ViewStates Visibility{get; set;}}}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.Billing.Abstractions{public enum ItemType{InAppPurchase, Subscription}}

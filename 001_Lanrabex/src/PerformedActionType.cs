@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.ApplicationModel{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum PerformedActionType{Principle, Secondary}}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.Billing.Abstractions{public enum PurchaseError{BillingUnavailable, DeveloperError, ItemUnavailable, GeneralError, UserCancelled, AppStoreUnavailable, PaymentNotAllowed, PaymentInvalid, InvalidProduct, ProductRequestFailed, RestoreFailed, ServiceUnavailable, AlreadyOwned, NotOwned}}

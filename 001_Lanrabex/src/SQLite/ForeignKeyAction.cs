@@ -1,0 +1,11 @@
+namespace SQLite
+{
+    public enum ForeignKeyAction
+    {
+        NoAction,
+        Restrict,
+        SetNull,
+        SetDefault,
+        Cascade
+    }
+}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming")] public enum SearchProvider{None=0, Google=5, Bing=10, DuckDuckGo=15, Yahoo=20, Yandex=25, Baidu=30, ThreeSixtySearch=35, Sogou=40}}

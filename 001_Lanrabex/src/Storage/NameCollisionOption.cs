@@ -1,0 +1,12 @@
+using System.Reflection;
+
+namespace Lanrabex.Storage
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+    public enum NameCollisionOption
+    {
+        GenerateUniqueName,
+        ReplaceExisting,
+        FailIfExists,
+    }
+}

@@ -1,0 +1,1 @@
+using System; namespace Lanrabex.Browser.BrowserModel{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum TabMode{New=0, Existing=1, NewIfAvailable=2, NewIfAvailableOrExisting=4, NewIfAvailableOrExistingThatIsntCurrent=8,}}

@@ -1,0 +1,11 @@
+using System.Reflection;
+
+namespace Lanrabex.UI.Controls
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+	public enum ApplicationBarMode
+	{
+		Normal,
+		Minimized
+	}
+}

@@ -1,0 +1,13 @@
+using System.Reflection;
+
+namespace Lanrabex.UI.Controls
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+	public enum ApplicationBarState
+	{
+		Normal,
+		Expanded,
+        TopContentOnly,
+        Minimized
+	}
+}

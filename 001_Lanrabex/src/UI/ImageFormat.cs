@@ -1,0 +1,12 @@
+using System.Reflection;
+
+namespace Lanrabex.UI
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+    public enum ImageFormat
+	{
+		Jpg,
+		Png,
+        Webp
+	}
+}

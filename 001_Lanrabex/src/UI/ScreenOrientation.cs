@@ -1,0 +1,11 @@
+using System.Reflection;
+
+namespace Lanrabex.UI
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+    public enum ScreenOrientation
+	{
+		Portait,
+		Landscape
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Threading.Tasks;
+using Calcium;
+using Calcium.UI.Xaml;
+using Calcium.UIModel.Input;
+
+namespace Lanrabex.UI.Xaml
+{
+    public interface IStyleableInternalCommand : IStyleableCommand
+	{
+		/// <summary>
+		/// Write-only. RefreshIconColorAsync uses this function to recompute the colour.
+		/// </summary>
+		Func<object, Task<string>> IconColorFunc { set; }
+		Task RefreshIconColorAsync(object arg = null);
+	}
+}

@@ -1,0 +1,8 @@
+namespace Lanrabex.UserModel
+{
+    internal enum RetrieveDemographicsResultValue
+    {
+        Success,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace YTExtractor
+{
+    internal enum AdaptiveType
+    {
+        None,
+        Audio,
+        Video
+    }
+}

@@ -1,0 +1,13 @@
+using System.Reflection;
+
+namespace YTExtractor
+{
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+    public enum AudioType
+    {
+        Aac,
+        Mp3,
+        Vorbis,
+        Unknown
+    }
+}

@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+namespace Lanrabex.Browser.Launcher
+{
+	public partial class Resource {
+		
+		public partial class String
+		{
+			static String()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String()
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,107 @@
+#region Using directives
+#region
+using System.Reflection;
+
+using Lanrabex.DeviceSupport.BarcodeModel;
+using Calcium.UserOptionsModel;
+#endregion
+#endregion
+
+namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
+{
+    /// <summary>
+    /// Summary description for CodablockADecoder.
+    /// </summary>
+    [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+    public class CodablockADecoder : HoneywellDecoderWithLengthBase, ICodablockADecoder
+    {
+        /// <summary>
+        /// Codablock-A accepts 0 to 2048 characters by default; a minimum of zero places no lower
+        /// bound.
+        /// </summary>
+        internal const int minimumLengthDefaultValue = 0;
+        internal const int maximumLengthDefaultValue = 2048;
+
+        #region
+        /// <param name="memento">The memento containing all settings (if no settings provide null).</param>
+        public CodablockADecoder(BarcodeDecoderMemento memento)
+            : base(memento, (int)BarcodeDecoderId.CodeblockA, "Codablock-A")
+        {
+        }
+
+        /// <summary>
+        /// Passing null signals that no saved settings exist for this decoder.
+        /// </summary>
+        public CodablockADecoder()
+            : this(null)
+        {
+        }
+        #endregion
+      
+
+        #region
+        /// <summary>
+        /// The attribute default must stay in step with the constant it references.
+        /// </summary>
+        [Option(Title = "Minimum Length", DefaultValue=minimumLengthDefaultValue)]
+        public override int? MinimumLength
+        {
+            get { return this.Memento.MinimumLength; }
+            set { this.Set(this.Memento.MinimumLength, value, newValue => this.Memento.MinimumLength = newValue, "MinimumLength"); }
+        }
+        #endregion
+        #region
+        /// <summary>
+        /// The 2048 upper default is far larger than the linear symbologies because stacked codes
+        /// carry more data.
+        /// </summary>
+        [Option(Title = "Maximum Length", DefaultValue=maximumLengthDefaultValue)]
+        public override int? MaximumLength
+        {
+            get { return this.Memento.MaximumLength; }
+            set { this.Set(this.Memento.MaximumLength, value, newValue => this.Memento.MaximumLength = newValue, "MaximumLength"); }
+        }
+        #endregion
+
+        #region
+        /// <summary>
+        /// Explicit forwarding members expose base state through IBarcodeDecoder without adding
+        /// public surface.
+        /// </summary>
+        bool IBarcodeDecoder.Enabled
+        {
+            get { return base.Enabled; }
+            set { base.Enabled = value; }
+        }
+        #endregion
+        #region
+        int IBarcodeDecoder.DeviceSdkId
+        {
+            get { return base.DeviceSdkId; }
+            set { base.DeviceSdkId = value; }
+        }
+        #endregion
+        #region
+        int IBarcodeDecoder.DecoderId
+        {
+            get { return base.DecoderId; }
+        }
+        #endregion
+        #region
+        string IBarcodeDecoder.Name
+        {
+            get { return base.Name; }
+        }
+        #endregion
+        #region
+        /// <summary>
+        /// Replacing the memento through this setter swaps every stored option at once.
+        /// </summary>
+        BarcodeDecoderMemento IBarcodeDecoder.Memento
+        {
+            get { return base.Memento; }
+            set { base.Memento = value; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using Android.Graphics;
+using Lanrabex.DeviceSupport.Bindings.Honeywell.BarcodeGroup;
+using Calcium.UserOptionsModel;
+using System.Reflection;
+using Lanrabex.DeviceSupport.BarcodeModel;
+using Calcium.Extras;
+using Calcium.IO;
+using Lanrabex.DeviceSupport.Bindings.Honeywell;
+
+namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
+{
+	/// <summary>
+	/// Renaming is excluded because options and persistence are bound by member name.
+	/// </summary>
+	[Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+	public class PostalKoreanDecoder : HoneywellDecoderWithLengthBase, IPostalKoreanDecoder, IBarcodeDecoderWithLength, IBarcodeDecoder
+	{
+		/// <summary>
+		/// Default length bounds: 4 to 48 characters, the same as MSI and Standard 25.
+		/// </summary>
+		internal const int minimumLengthDefaultValue = 4;
+		internal const int maximumLengthDefaultValue = 48;
+
+		/// <summary>
+		/// Id 24 and the name "Postal Korean" identify this decoder to the base class.
+		/// </summary>
+		public PostalKoreanDecoder(BarcodeDecoderMemento memento)
+			: base(memento, 24, "Postal Korean") { }
+		public PostalKoreanDecoder()
+			: this(null) { }
+
+		[Option(Title = "Minimum Length", DefaultValue = minimumLengthDefaultValue)]
+		public override int? MinimumLength
+		{
+			get { return this.Memento.MinimumLength; }
+			// Values persist in the memento; the string passed to Set must match the property
+			// name.
+			set { Set(Memento.MinimumLength, value, newValue => { Memento.MinimumLength = newValue; }, "MinimumLength"); }
+		}
+
+		[Option(Title = "Maximum Length", DefaultValue = maximumLengthDefaultValue)]
+		public override int? MaximumLength
+		{
+			get { return this.Memento.MaximumLength; }
+			set { Set(Memento.MaximumLength, value, newValue => { Memento.MaximumLength = newValue; }, "MaximumLength"); }
+		}
+
+		bool IBarcodeDecoder.Enabled { get { return Enabled; } set { Enabled = value; } }
+		int IBarcodeDecoder.DeviceSdkId { get { return DeviceSdkId; } set { DeviceSdkId = value; } }
+
+		int IBarcodeDecoder.DecoderId
+		{ get { return DecoderId; } }
+
+		string IBarcodeDecoder.Name
+		{ get { return Name; } }
+
+		BarcodeDecoderMemento IBarcodeDecoder.Memento { get { return Memento; } set { Memento = value; } }
+
+	}
+}

@@ -1,0 +1,60 @@
+using Android.Graphics;
+using Lanrabex.DeviceSupport.Bindings.Honeywell.BarcodeGroup;
+using Calcium.UserOptionsModel;
+using System.Reflection;
+using Lanrabex.DeviceSupport.BarcodeModel;
+using Calcium.Extras;
+using Calcium.IO;
+using Lanrabex.DeviceSupport.Bindings.Honeywell;
+
+namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
+{
+	/// <summary>
+	/// Renaming is excluded because options and persistence are bound by member name.
+	/// </summary>
+	[Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+	public class QRCodeDecoder : HoneywellDecoderWithLengthBase, IQRCodeDecoder, IBarcodeDecoderWithLength, IBarcodeDecoder
+	{
+		/// <summary>
+		/// Default bounds of 1 to 7089 characters, the widest of these decoders.
+		/// </summary>
+		internal const int minimumLengthDefaultValue = 1;
+		internal const int maximumLengthDefaultValue = 7089;
+
+		/// <summary>
+		/// Id 25 and the name "QR Code" identify this decoder to the base class.
+		/// </summary>
+		public QRCodeDecoder(BarcodeDecoderMemento memento)
+			: base(memento, 25, "QR Code") { }
+		public QRCodeDecoder()
+			: this(null) { }
+
+		[Option(Title = "Minimum Length", DefaultValue = minimumLengthDefaultValue)]
+		public override int? MinimumLength
+		{
+			get { return this.Memento.MinimumLength; }
+			// Values persist in the memento; the string passed to Set must match the property
+			// name.
+			set { Set(Memento.MinimumLength, value, newValue => { Memento.MinimumLength = newValue; }, "MinimumLength"); }
+		}
+
+		[Option(Title = "Maximum Length", DefaultValue = maximumLengthDefaultValue)]
+		public override int? MaximumLength
+		{
+			get { return this.Memento.MaximumLength; }
+			set { Set(Memento.MaximumLength, value, newValue => { Memento.MaximumLength = newValue; }, "MaximumLength"); }
+		}
+
+		bool IBarcodeDecoder.Enabled { get { return Enabled; } set { Enabled = value; } }
+		int IBarcodeDecoder.DeviceSdkId { get { return DeviceSdkId; } set { DeviceSdkId = value; } }
+
+		int IBarcodeDecoder.DecoderId
+		{ get { return DecoderId; } }
+
+		string IBarcodeDecoder.Name
+		{ get { return Name; } }
+
+		BarcodeDecoderMemento IBarcodeDecoder.Memento { get { return Memento; } set { Memento = value; } }
+
+	}
+}

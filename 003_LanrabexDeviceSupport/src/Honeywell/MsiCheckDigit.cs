@@ -1,0 +1,14 @@
+using System.Reflection;
+
+namespace Lanrabex.DeviceSupport.Honeywell
+{
+	[Obfuscation(Exclude = true, ApplyToMembers = true, Feature = "renaming")]	// Maintain names with Guardsquare.
+	public enum MsiCheckDigit
+	{
+		/// <summary>
+		/// Check1 is zero and so is the default.
+		/// </summary>
+		Check1,
+		Check2
+	}
+}

@@ -1,0 +1,16 @@
+using System.Reflection;
+
+namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
+{
+    [Obfuscation(Exclude = true, ApplyToMembers = true, Feature = "renaming")]	// Maintain names with Guardsquare.
+    public enum SpecificRedundancyLevel
+	{
+		/// <summary>
+		/// Level1 is zero, so the value is the level minus one.
+		/// </summary>
+		Level1,
+		Level2,
+		Level3,
+		Level4
+	}
+}

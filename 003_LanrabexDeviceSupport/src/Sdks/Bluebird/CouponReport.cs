@@ -1,0 +1,15 @@
+using System.Reflection;
+
+namespace Lanrabex.DeviceSupport.Sdks.Bluebird
+{
+	[Obfuscation(Exclude = true, ApplyToMembers = true, Feature = "renaming")]	// Maintain names with Guardsquare.
+	public enum CouponReport
+	{
+		/// <summary>
+		/// OldCouponSymbols is zero and so is the default.
+		/// </summary>
+		OldCouponSymbols,
+		NewCouponSymbols,
+		BothCouponFormats
+	}
+}

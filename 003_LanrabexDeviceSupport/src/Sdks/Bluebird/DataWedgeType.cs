@@ -1,0 +1,14 @@
+using System.Reflection;
+
+namespace Lanrabex.DeviceSupport.Sdks.Bluebird
+{
+	[Obfuscation(Exclude = true, ApplyToMembers = true, Feature = "renaming")]	// Maintain names with Guardsquare.
+	public enum DataWedgeType
+	{
+		/// <summary>
+		/// Keyboard is zero and so is the default.
+		/// </summary>
+		Keyboard,
+		Clipboard
+	}
+}

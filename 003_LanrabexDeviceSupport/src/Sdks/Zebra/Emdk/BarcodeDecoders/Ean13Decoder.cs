@@ -1,0 +1,25 @@
+using System.Reflection;
+using Calcium.IO;
+using Lanrabex.DeviceSupport.BarcodeModel;
+
+namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders {
+  /// <summary>
+  /// Public members keep their names for reflection; the decoder has no options of its own.
+  /// </summary>
+  [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
+  public class Ean13Decoder: EmdkDecoderBase, IEan13Decoder {
+    /// <summary>
+    /// Decoder id 17 and the name "Ean13" identify this symbology.
+    /// </summary>
+    public Ean13Decoder(BarcodeDecoderMemento memento): base(memento, 17, "Ean13") { }
+    public Ean13Decoder(): this(null) { }
+    /// <summary>
+    /// Interface members forward to the base class state.
+    /// </summary>
+    bool IBarcodeDecoder.Enabled { get { return Enabled; } set { Enabled = value; } }
+    int IBarcodeDecoder.DeviceSdkId { get { return DeviceSdkId; } set { DeviceSdkId = value; } }
+    int IBarcodeDecoder.DecoderId { get { return DecoderId; } }
+    string IBarcodeDecoder.Name { get { return Name; } }
+    BarcodeDecoderMemento IBarcodeDecoder.Memento { get { return Memento; } set { Memento = value; } }
+  }
+}
