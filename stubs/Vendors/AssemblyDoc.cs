@@ -1,0 +1,1 @@
+// Stand-ins for device SDKs and unserved libraries.
