@@ -64,16 +64,17 @@ namespace Android.App
 		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
 
 		// Called by ActivityThread to run the lifecycle.
-		internal void DoCreate(Bundle state) { OnCreate(state); OnPostCreate(state); }
-		internal void DoStart() { started = true; OnStart(); }
+		void Each(Action<Application.IActivityLifecycleCallbacks> call) { foreach (var c in Application.Callbacks.ToArray()) call(c); }
+		internal void DoCreate(Bundle state) { OnCreate(state); OnPostCreate(state); Each(c => c.OnActivityCreated(this, state)); }
+		internal void DoStart() { started = true; OnStart(); Each(c => c.OnActivityStarted(this)); }
 		internal void DoRestart() => OnRestart();
-		internal void DoResume() { resumed = true; OnResume(); OnPostResume(); }
-		internal void DoPause() { resumed = false; OnUserLeaveHint(); OnPause(); }
-		internal void DoStop() { started = false; OnStop(); }
-		internal void DoDestroy() { IsDestroyed = true; OnDestroy(); }
+		internal void DoResume() { resumed = true; OnResume(); OnPostResume(); Each(c => c.OnActivityResumed(this)); }
+		internal void DoPause() { resumed = false; OnUserLeaveHint(); OnPause(); Each(c => c.OnActivityPaused(this)); }
+		internal void DoStop() { started = false; OnStop(); Each(c => c.OnActivityStopped(this)); }
+		internal void DoDestroy() { IsDestroyed = true; OnDestroy(); Each(c => c.OnActivityDestroyed(this)); }
 		internal void DoNewIntent(Intent intent) => OnNewIntent(intent);
 		internal void DoActivityResult(int code, Result result, Intent data) => OnActivityResult(code, result, data);
-		internal void DoSaveInstanceState(Bundle b) => OnSaveInstanceState(b);
+		internal void DoSaveInstanceState(Bundle b) { OnSaveInstanceState(b); Each(c => c.OnActivitySaveInstanceState(this, b)); }
 		internal void OnRestoreInstanceStateInternal(Bundle b) => OnRestoreInstanceState(b);
 
 		public virtual void Finish() => ActivityThread.Finish(this);
@@ -145,6 +146,21 @@ namespace Android.App
 			}
 		}
 
-		public static void ResetInstance() => Instance = null;
+		public static void ResetInstance() { Instance = null; Callbacks.Clear(); }
+
+		internal static readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> Callbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks>();
+		public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => Callbacks.Add(callback);
+		public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => Callbacks.Remove(callback);
+
+		public interface IActivityLifecycleCallbacks : Android.Runtime.IJavaObject
+		{
+			void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+			void OnActivityDestroyed(Activity activity);
+			void OnActivityPaused(Activity activity);
+			void OnActivityResumed(Activity activity);
+			void OnActivitySaveInstanceState(Activity activity, Bundle outState);
+			void OnActivityStarted(Activity activity);
+			void OnActivityStopped(Activity activity);
+		}
 	}
 }

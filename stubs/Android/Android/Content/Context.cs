@@ -47,6 +47,15 @@ namespace Android.Content
 		static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
 		static Resources resources;
 
+		static Context()
+		{
+			SystemServices[AlarmService] = c => new AlarmManager();
+			SystemServices[DownloadService] = c => new DownloadManager();
+			SystemServices[PowerService] = c => new PowerManager();
+			SystemServices[VibratorService] = c => new Vibrator();
+			SystemServices[ClipboardService] = c => new ClipboardManager();
+		}
+
 		protected Context() { }
 		protected Context(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 

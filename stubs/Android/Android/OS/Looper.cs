@@ -36,7 +36,7 @@ namespace Android.OS
 		internal void Enqueue(Handler handler, Action action, long delayMillis)
 		{
 			lock (gate)
-				queue.Add((Environment.TickCount64 + System.Math.Max(0, delayMillis), ++seq, handler, action));
+				queue.Add((System.Environment.TickCount64 + System.Math.Max(0, delayMillis), ++seq, handler, action));
 		}
 
 		internal void Remove(Handler handler, Action action)
@@ -60,7 +60,7 @@ namespace Android.OS
 				(long due, long seq, Handler handler, Action action) next = default;
 				lock (l.gate)
 				{
-					long now = Environment.TickCount64;
+					long now = System.Environment.TickCount64;
 					int best = -1;
 					for (int i = 0; i < l.queue.Count; i++)
 					{
@@ -73,7 +73,8 @@ namespace Android.OS
 					next = l.queue[best];
 					l.queue.RemoveAt(best);
 				}
-				next.action();
+				try { next.action(); }
+				catch (System.Exception e) when (Android.Runtime.AndroidEnvironment.RaiseUnhandled(e)) { }
 				count++;
 			}
 			return count;

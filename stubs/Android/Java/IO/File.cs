@@ -73,3 +73,19 @@ namespace Java.IO
 		public FileNotFoundException(string message) : base(message) { }
 	}
 }
+
+namespace Java.IO
+{
+	public class FileOutputStream : Java.Lang.Object
+	{
+		readonly System.IO.FileStream stream;
+		public FileOutputStream(File file) : this(file.Path, false) { }
+		public FileOutputStream(File file, bool append) : this(file.Path, append) { }
+		public FileOutputStream(string path, bool append = false) { stream = new System.IO.FileStream(path, append ? System.IO.FileMode.Append : System.IO.FileMode.Create); }
+		public void Write(byte[] buffer) => stream.Write(buffer, 0, buffer.Length);
+		public void Write(byte[] buffer, int offset, int count) => stream.Write(buffer, offset, count);
+		public void Flush() => stream.Flush();
+		public void Close() => stream.Dispose();
+		protected override void Dispose(bool disposing) => stream.Dispose();
+	}
+}

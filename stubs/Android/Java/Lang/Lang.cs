@@ -6,7 +6,7 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-	public sealed class Class : Object
+	public sealed partial class Class : Object
 	{
 		internal Class(Type type) { Type = type; }
 		internal Type Type { get; }
@@ -126,7 +126,7 @@ namespace Java.Lang
 		public override string ToString() => value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 	}
 
-	public sealed class Float : Number
+	public sealed partial class Float : Number
 	{
 		readonly float value;
 		public Float(float value) { this.value = value; }

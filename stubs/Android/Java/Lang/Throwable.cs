@@ -84,7 +84,7 @@ namespace Java.Lang
 		public SecurityException(string message) : base(message) { }
 	}
 
-	public class ClassNotFoundException : Exception
+	public class ClassNotFoundException : ReflectiveOperationException
 	{
 		public ClassNotFoundException() { }
 		public ClassNotFoundException(string message) : base(message) { }

@@ -44,3 +44,19 @@ namespace Java.Util
 		public override string ToString() => guid.ToString();
 	}
 }
+
+namespace Java.Util
+{
+	public class Random : Java.Lang.Object
+	{
+		readonly System.Random random;
+		public Random() { random = new System.Random(); }
+		public Random(long seed) { random = new System.Random((int)seed); }
+		public float NextFloat() => (float)random.NextDouble();
+		public double NextDouble() => random.NextDouble();
+		public int NextInt() => random.Next(int.MinValue, int.MaxValue);
+		public int NextInt(int bound) => random.Next(bound);
+		public bool NextBoolean() => random.Next(2) == 1;
+		public long NextLong() => random.NextInt64();
+	}
+}
