@@ -10,6 +10,8 @@ namespace Android.OS
 
 	public class Binder : Java.Lang.Object, IBinder
 	{
+		public Binder() { }
+		protected Binder(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public static int CallingUid => Process.MyUid();
 	}
 

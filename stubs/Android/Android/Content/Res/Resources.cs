@@ -44,13 +44,12 @@ namespace Android.Content.Res
 			if (ids != null)
 				return;
 			var map = new Dictionary<int, (string, string)>();
-			var type = Android.App.HostSettings.ResourceDesignerType;
-			if (type != null)
-				foreach (var nested in type.GetNestedTypes())
+			foreach (var type in new[] { Android.App.HostSettings.ResourceDesignerType, typeof(Android.Resource) })
+				foreach (var nested in type?.GetNestedTypes() ?? new Type[0])
 					if (kinds.TryGetValue(nested.Name, out var kind))
 						foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
 							map.TryAdd((int)f.GetValue(null), (kind, f.Name));
-			var vals = new Dictionary<string, XElement>();
+			var vals = new Dictionary<string, XElement> { ["color/Transparent"] = new XElement("color", "#00000000"), ["color/White"] = new XElement("color", "#ffffffff"), ["color/Black"] = new XElement("color", "#ff000000") };
 			var folder = Android.App.HostSettings.ResourceFolder;
 			if (folder != null && Directory.Exists(Path.Combine(folder, "values")))
 				foreach (var file in Directory.GetFiles(Path.Combine(folder, "values"), "*.xml").OrderBy(f => f, StringComparer.Ordinal))
