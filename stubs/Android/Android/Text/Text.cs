@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 namespace Android.Text
 {
-	[Flags] public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationUri = 16, TextVariationEmailAddress = 32, TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationWebEditText = 160, NumberFlagSigned = 4096, NumberFlagDecimal = 8192, TextFlagCapCharacters = 4096, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, TextFlagAutoCorrect = 32768, TextFlagAutoComplete = 65536, TextFlagMultiLine = 131072, TextFlagNoSuggestions = 524288, NumberVariationPassword = 16 }
 	public enum TextDirectionHeuristic { Ltr }
 	public class TextChangedEventArgs : EventArgs
 	{

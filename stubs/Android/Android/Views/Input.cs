@@ -29,7 +29,7 @@ namespace Android.Views
 	[Flags] public enum KeyEventFlags { None = 0, SoftKeyboard = 2, KeepTouchMode = 4, FromSystem = 8, EditorAction = 16, Canceled = 32, LongPress = 128 }
 	[Flags] public enum InputSourceType { Unknown = 0, Keyboard = 257, Dpad = 513, Touchscreen = 4098, Mouse = 8194 }
 
-	public class KeyEvent : Java.Lang.Object
+	public class KeyEvent : Java.Lang.Object, Android.OS.IParcelable
 	{
 		public const int MaxKeyCode = 288;
 		public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; EventTime = DownTime = SystemClock.UptimeMillis(); }

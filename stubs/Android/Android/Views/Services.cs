@@ -1,4 +1,4 @@
-// Registers the view-side system services (window, layout inflater, input method) with the Context stand-in's GetSystemService.
+// Registers the view-side and device system services (window, layout inflater, input method, audio, device policy, print) with the Context stand-in's GetSystemService.
 using System.Runtime.CompilerServices;
 using Android.Content;
 
@@ -12,6 +12,9 @@ namespace Android.Views
 			Context.SystemServices[Context.WindowService] = c => WindowManagerStandIn.Instance;
 			Context.SystemServices[Context.LayoutInflaterService] = c => LayoutInflater.From(c);
 			Context.SystemServices[Context.InputMethodService] = c => InputMethods.InputMethodManager.Instance;
+			Context.SystemServices[Context.AudioService] = c => Android.Media.AudioManager.Instance;
+			Context.SystemServices[Context.DevicePolicyService] = c => Android.App.Admin.DevicePolicyManager.Instance;
+			Context.SystemServices[Context.PrintService] = c => Android.Print.PrintManager.Instance;
 		}
 	}
 }

@@ -113,6 +113,7 @@ namespace Android.Widget
 	{
 		public AbsoluteLayout(Context context) : base(context) { }
 		public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		protected AbsoluteLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public new class LayoutParams : ViewGroup.LayoutParams { public LayoutParams(int width, int height, int x, int y) : base(width, height) { X = x; Y = y; } public int X { get; set; } public int Y { get; set; } }
 	}
 
