@@ -73,3 +73,24 @@ namespace Calcium.ComponentModel
 		protected AssignmentResult Set<T>(string propertyName, ref T field, T value) => Set(ref field, value, propertyName);
 	}
 }
+
+namespace Calcium.ComponentModel
+{
+	/// <summary>A wrapper that can be attached to, and detached from, the object it presents.</summary>
+	public interface IAttachObject<T>
+	{
+		void AttachObject(T item);
+		T DetachObject();
+		T GetObject();
+	}
+
+	public static class ExecutionEnvironment
+	{
+		/// <summary>True inside a designer; the app never runs in one here.</summary>
+		public static bool DesignTime => false;
+
+		/// <summary>True on an emulator, as Android's build fingerprint says.</summary>
+		public static bool UsingEmulator
+			=> (Android.OS.Build.Fingerprint ?? string.Empty).Contains("generic") || (Android.OS.Build.Model ?? string.Empty).Contains("Emulator");
+	}
+}

@@ -1,6 +1,5 @@
-// Stands in for Calcium's UI synchronization context: runs actions on the main (UI) thread.
-// Initialize, called on the main thread, captures that thread and the SynchronizationContext its
-// message loop installed; without one, actions run inline.
+// Stands in for Calcium's UI synchronization context: runs actions on the Android main (UI) thread
+// through a Handler on the main Looper. Until Initialize is called, actions run inline.
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -26,18 +25,13 @@ namespace Calcium.Concurrency
 
 	public class UISynchronizationContext : ISynchronizationContext
 	{
-		SynchronizationContext context;
-		int uiThreadId = -1;
+		Android.OS.Handler handler;
 
 		public IExceptionHandler ExceptionHandler { get; set; }
 
-		public void Initialize()
-		{
-			uiThreadId = Environment.CurrentManagedThreadId;
-			context = SynchronizationContext.Current;
-		}
+		public void Initialize() => handler = new Android.OS.Handler(Android.OS.Looper.MainLooper);
 
-		public bool InvokeRequired => context != null && Environment.CurrentManagedThreadId != uiThreadId;
+		public bool InvokeRequired => handler != null && !Android.OS.Looper.MainLooper.IsCurrentThread;
 
 		void Run(Action action)
 		{
@@ -54,7 +48,7 @@ namespace Calcium.Concurrency
 		{
 			if (InvokeRequired)
 			{
-				context.Send(_ => Run(action), null);
+				SendAsync(action).Wait();
 			}
 			else
 			{
@@ -71,7 +65,7 @@ namespace Calcium.Concurrency
 				return action();
 			}
 			var source = new TaskCompletionSource<bool>();
-			context.Post(async _ =>
+			handler.Post(async () =>
 			{
 				try
 				{
@@ -82,19 +76,19 @@ namespace Calcium.Concurrency
 				{
 					source.SetException(ex);
 				}
-			}, null);
+			});
 			return source.Task;
 		}
 
 		public void Post(Action action)
 		{
-			if (context == null)
+			if (handler == null)
 			{
 				Run(action);
 			}
 			else
 			{
-				context.Post(_ => Run(action), null);
+				handler.Post(() => Run(action));
 			}
 		}
 
