@@ -1,0 +1,32 @@
+// Stands in for Calcium's binary serializer: objects to bytes and back, here as UTF-8 JSON that
+// records the types it needs to restore.
+using System.IO;
+using System.Text;
+using Calcium.InversionOfControl;
+using Newtonsoft.Json;
+
+namespace Calcium.IO
+{
+	[DefaultType(typeof(BinarySerializer), Singleton = true)]
+	public interface IBinarySerializer
+	{
+		byte[] Serialize(object value);
+		T Deserialize<T>(Stream stream);
+		T Deserialize<T>(byte[] bytes);
+	}
+
+	public class BinarySerializer : IBinarySerializer
+	{
+		static readonly JsonSerializerSettings settings = new() { TypeNameHandling = TypeNameHandling.Auto };
+
+		public byte[] Serialize(object value) => Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value, typeof(object), settings));
+
+		public T Deserialize<T>(Stream stream)
+		{
+			using var reader = new StreamReader(stream, Encoding.UTF8);
+			return JsonConvert.DeserializeObject<T>(reader.ReadToEnd(), settings);
+		}
+
+		public T Deserialize<T>(byte[] bytes) => Deserialize<T>(new MemoryStream(bytes));
+	}
+}
