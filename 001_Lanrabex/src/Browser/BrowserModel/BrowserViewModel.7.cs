@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Webkit;
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Dependency;
 using Calcium.Diagnostics;
 using Calcium.Extras.Platform.Android;
 using Calcium.IO;

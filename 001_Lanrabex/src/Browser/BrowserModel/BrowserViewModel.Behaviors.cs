@@ -2,7 +2,6 @@ using Android.Webkit;
 using Calcium;
 using Calcium.Concurrency;
 using Calcium.ComponentModel;
-using Calcium.Dependency;
 using Calcium.Diagnostics;
 using Calcium.Extensions;
 using Calcium.Extras.Concurrency;

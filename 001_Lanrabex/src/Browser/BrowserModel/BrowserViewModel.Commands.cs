@@ -18,7 +18,6 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.UI;
 using Calcium.Concurrency;
-using Calcium.Dependency;
 using Lanrabex.Browser.Utility;
 using static System.Threading.Tasks.Task;
 using AndroidX.Lifecycle;

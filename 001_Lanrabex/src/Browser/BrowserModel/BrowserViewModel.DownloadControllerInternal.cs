@@ -18,7 +18,6 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.DownloadViewModel;
 using Lanrabex.Browser.Services;
-using Calcium.Dependency;
 using Lanrabex.Browser.Views;
 using IO = System.IO;
 using Lanrabex.Browser.UI;

@@ -15,7 +15,6 @@ using Android.Views;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Calcium.Logging;
-using Calcium.Dependency;
 using Java.Interop;
 using Java.Lang;
 

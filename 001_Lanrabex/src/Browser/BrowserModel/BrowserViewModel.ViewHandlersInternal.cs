@@ -18,7 +18,6 @@ using Android.Net.Http;
 using Lanrabex.Browser.Services;
 using Uri = System.Uri;
 using Calcium.Concurrency;
-using Calcium.Dependency;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -11,7 +11,7 @@ namespace Lanrabex.Browser.Services.Implementation
     /// minute without an InUseMessage until the next one arrives.
     /// </summary>
     internal class PeriodicSignallingService
-    : Lanrabex.ServiceModel.ServiceBase, IPeriodicSignallingService,
+    : Calcium.Services.ServiceBase, Lanrabex.ServiceModel.IService, IPeriodicSignallingService,
     IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>,
     IMessageSubscriber<Calcium.SettingsModel.SettingChangeEventArgs>,
     IMessageSubscriber<InUseMessage>
