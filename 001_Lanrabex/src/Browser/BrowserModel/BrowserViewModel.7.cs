@@ -33,7 +33,6 @@ using System.Threading.Tasks;
 using System.Web;
 using MobileHtmlAgilityPack;
 using Calcium.ComponentModel;
-using Android.Service.QuickAccessWallet;
 using Calcium.Extensions;
 using static Calcium.Extensions.TimeSpanExtensions;
 using Intent = Android.Content.Intent;

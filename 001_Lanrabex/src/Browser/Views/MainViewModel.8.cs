@@ -34,7 +34,6 @@ using Lanrabex.Browser.Theming.Messages;
 using Lanrabex.Browser.BrowserModel.Downloads;
 using Lanrabex.UI.Controls;
 using Lanrabex.Licensing;
-using Android.Service.Media;
 using Android.Views;
 using Lanrabex.Browser.Views.Navigation;
 using Calcium.Logic.Validation.IO;

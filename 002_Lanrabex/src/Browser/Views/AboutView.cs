@@ -8,7 +8,6 @@ namespace Lanrabex.Browser.Views
 	using Calcium.UI;
 	using Android.Runtime;
 	using Android.Views;
-	using Android.Icu.Text;
 	using Calcium;
 
 	public class AboutView : ViewBase

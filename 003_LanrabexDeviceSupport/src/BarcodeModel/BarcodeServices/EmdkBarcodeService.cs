@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Android.Icu.Text;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.Logging;

@@ -25,7 +25,7 @@ namespace Android.Runtime
 		public bool Conditional { get; set; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Enum | AttributeTargets.Method | AttributeTargets.Property)]
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Enum | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
 	public sealed class GeneratedEnumAttribute : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Class)]
