@@ -17,12 +17,13 @@ namespace Android.OS
 
 		public static Looper MainLooper
 		{
-			get { if (main.Thread == null) PrepareMainLooper(); return main; }
+			get { if (main.Thread == null) main.Thread = System.Threading.Thread.CurrentThread; return main; }
 		}
 
 		public static Looper MyLooper() => main.Thread == System.Threading.Thread.CurrentThread ? main : null;
 
-		/// <summary>Makes the calling thread the main (UI) thread, with a synchronization context that posts to the loop.</summary>
+		/// <summary>Makes the calling thread the main (UI) thread, with a synchronization context that posts to the loop
+		/// (the host calls this; otherwise the first thread to use the loop or pump it counts as the main thread).</summary>
 		public static void PrepareMainLooper()
 		{
 			main.Thread = System.Threading.Thread.CurrentThread;
@@ -50,8 +51,7 @@ namespace Android.OS
 		public static int Pump(bool runDelayed = false)
 		{
 			var l = MainLooper;
-			if (l.Thread != System.Threading.Thread.CurrentThread)
-				PrepareMainLooper();
+			l.Thread = System.Threading.Thread.CurrentThread;
 			long limit;
 			lock (l.gate) limit = runDelayed ? l.seq : long.MaxValue;
 			int count = 0;
