@@ -1,0 +1,42 @@
+// Stands in for small Calcium helpers: a timing scope, known file extensions and string formatting.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using Calcium.Logging;
+
+namespace Calcium
+{
+	/// <summary>Logs, at debug level, how long the scope between construction and Dispose took.</summary>
+	public sealed class TimerTool : IDisposable
+	{
+		readonly string name;
+		readonly Stopwatch stopwatch = Stopwatch.StartNew();
+
+		public TimerTool(string name) => this.name = name;
+
+		public void Dispose()
+		{
+			stopwatch.Stop();
+			if (Dependency.TryResolve(out ILog log))
+			{
+				log.Debug($"{name} took {stopwatch.ElapsedMilliseconds} ms");
+			}
+		}
+	}
+
+	/// <summary>File extensions, without the leading dot, grouped by what the device can do with them.</summary>
+	public class KnownFileExtensions
+	{
+		public ISet<string> PlayableExtensions { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+		{
+			"mp3", "mp4", "m4a", "m4v", "aac", "wav", "ogg", "oga", "ogv", "webm", "3gp", "flac", "mkv", "mid", "midi", "amr"
+		};
+	}
+
+	public static class StringExtensions
+	{
+		/// <summary>Fills the format's placeholders with the arguments, e.g. "{0} of {1}".With(1, 2).</summary>
+		public static string With(this string format, params object[] args) => string.Format(CultureInfo.CurrentCulture, format, args);
+	}
+}
