@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Lanrabex.ServiceModel;
+using Calcium.Services;
 
 namespace Lanrabex.Analytics
 {

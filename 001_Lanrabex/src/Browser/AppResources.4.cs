@@ -1,5 +1,4 @@
 using Android.Content;
-using Calcium.Extensions;
 using Calcium.Messaging;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Android.Content.PM;
 using Lanrabex.Browser.Dialogs;
 using Calcium;
-using Calcium.Extras.Platform.Permissions;
 using Calcium.Messaging;
 using Calcium.Services;
 using Calcium.UserOptionsModel;

@@ -40,3 +40,21 @@ namespace Calcium
 		public static string With(this string format, params object[] args) => string.Format(CultureInfo.CurrentCulture, format, args);
 	}
 }
+
+namespace Calcium
+{
+	/// <summary>The outcome of an attempt to get a value: whether it succeeded, and the value if so.</summary>
+	public class TryGetResult<T>
+	{
+		public TryGetResult() { }
+
+		public TryGetResult(bool success, T value)
+		{
+			Success = success;
+			Value = value;
+		}
+
+		public bool Success { get; }
+		public T Value { get; }
+	}
+}

@@ -1,13 +1,10 @@
 using Android.Graphics;
 using Android.Support.V4.App;
 using Calcium;
-using Calcium.Application;
 using Calcium.ComponentModel;
-using Calcium.Extras;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
-using Calcium.Net;
 using Calcium.Networking;
 using Calcium.UI.Data;
 using Newtonsoft.Json;

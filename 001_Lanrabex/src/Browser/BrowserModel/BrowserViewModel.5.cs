@@ -15,7 +15,6 @@ namespace Lanrabex.Browser.BrowserModel
     using Calcium.Messaging;
     using Calcium.Networking;
     using Calcium.ResourcesModel.Extensions;
-    using Calcium.Text;
     using Newtonsoft.Json;
     using Lanrabex.Browser.Services;
     using Lanrabex.Browser.Services.Permissions;

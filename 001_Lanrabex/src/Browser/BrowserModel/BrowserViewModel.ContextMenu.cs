@@ -1,6 +1,4 @@
 using Calcium;
-using Calcium.MVVM.DisposalModel;
-using Calcium.ViewModel;
 using Android.App;
 using Android.Content;
 using Android.Net;

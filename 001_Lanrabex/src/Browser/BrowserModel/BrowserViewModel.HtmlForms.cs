@@ -8,7 +8,6 @@ using Lanrabex.Browser.AppResources;
 using Lanrabex.Cryptography;
 using Calcium;
 using Calcium.Networking;
-using Calcium.ViewModel;
 using Calcium.Services;
 
 namespace Lanrabex.Browser.BrowserModel

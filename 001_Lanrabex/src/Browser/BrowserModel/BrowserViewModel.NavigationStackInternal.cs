@@ -4,11 +4,8 @@ using Calcium;
 using Calcium.Collections;
 using Calcium.Networking;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
 using Calcium.IO;
-using Calcium.Diagnostics;
 
-using static Calcium.Extensions.TimeSpanExtensions;
 using Calcium.UI.Data;
 using Android.Webkit;
 using Android.Graphics;

@@ -8,8 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Expressions;
-using Calcium.ViewModel;
 using Android.Graphics;
 using Android.Net.Http;
 using Android.Webkit;

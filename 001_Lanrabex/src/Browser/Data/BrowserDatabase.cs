@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Calcium;
 using Calcium.Collections;
 using Calcium.Reflection;
-using Calcium.Text;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.MenuCustomization;
 using Lanrabex.Browser.Services;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Android.Views;
 using Calcium;
-using Calcium.AppCenter;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;

@@ -15,8 +15,6 @@ using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Networking;
 using Calcium.Services;
-using Calcium.Threading;
-using Calcium.Work;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.ApplicationModel;

@@ -1,5 +1,4 @@
 using Calcium;
-using Calcium.Extras.Android.Storage;
 using Calcium.IO;
 using Calcium.SettingsModel;
 using Lanrabex.Browser.Services;

@@ -1,6 +1,5 @@
 using Android.Webkit;
 using Calcium;
-using Calcium.Extras.Android.Storage;
 using Calcium.Services;
 using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Services;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using Calcium;
 using Calcium.ApplicationModel;
-using Calcium.Data;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;

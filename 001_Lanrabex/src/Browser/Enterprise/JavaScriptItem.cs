@@ -1,5 +1,4 @@
 using Calcium;
-using Calcium.Helpers;
 using Calcium.IO;
 using Lanrabex.Data;
 using SQLite;

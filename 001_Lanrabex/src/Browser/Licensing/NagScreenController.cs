@@ -7,8 +7,6 @@ using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.Concurrency;
 using Calcium.DialogModel;
-using Calcium.Extras.Platform;
-using Calcium.Extras.Platform.PackageInfoExtensions;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;

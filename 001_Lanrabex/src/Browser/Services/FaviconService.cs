@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Calcium;
 using Android.Graphics;
 using Lanrabex.ServiceModel;
+using Calcium.Services;
 using Calcium.Logging;
 using Lanrabex.Storage;
 using System.Net;

@@ -2,7 +2,6 @@ using System;
 using Calcium;
 using Calcium.Logging;
 using Calcium.Services;
-using Calcium.Utilities;
 
 namespace Lanrabex.Browser.Settings
 {

@@ -11,7 +11,6 @@ namespace Lanrabex.Browser.Theming
 	using Android.Util;
 	using Calcium;
 	using Calcium.ComponentModel;
-	using Calcium.Drawing;
 	using Calcium.IO;
 	using Calcium.Logging;
 	using Calcium.Reflection;

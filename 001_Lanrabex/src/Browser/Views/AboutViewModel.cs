@@ -1,12 +1,10 @@
 using Calcium;
-using Calcium.Client;
 using Calcium.Device;
 using Calcium.Dialogs;
 using Calcium.DialogModel;
 using Calcium.LauncherModel;
 using Calcium.LauncherModel.Launchers;
 using Calcium.Navigation;
-using Calcium.Notifications;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;

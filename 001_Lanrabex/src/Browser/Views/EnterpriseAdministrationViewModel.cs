@@ -2,8 +2,6 @@ using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
 using Calcium.DialogModel;
-using Calcium.Enumerations;
-using Calcium.ExtensionMethods;
 using Calcium.Messaging;
 using Calcium.MissingTypes.System.Windows.Input;
 using Calcium.Services;

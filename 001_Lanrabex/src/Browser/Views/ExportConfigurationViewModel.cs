@@ -4,7 +4,6 @@ using System.Windows.Input;
 using Android.Content;
 using Android.Widget;
 using Calcium;
-using Calcium.Data;
 using Calcium.Logging;
 using Calcium.Navigation;
 using Lanrabex.Browser.Enterprise;

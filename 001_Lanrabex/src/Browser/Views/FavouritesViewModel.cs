@@ -8,7 +8,6 @@ using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.MissingTypes.System.Windows.Input;
 using Calcium.Reflection;
-using Calcium.Text;
 using Calcium.UIModel.Input;
 using Calcium.UndoModel;
 using Lanrabex.Browser.ApplicationModel;

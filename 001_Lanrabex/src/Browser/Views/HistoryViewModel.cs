@@ -1,6 +1,5 @@
 using Calcium;
 using Calcium.Collections;
-using Calcium.Commands;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Navigation;

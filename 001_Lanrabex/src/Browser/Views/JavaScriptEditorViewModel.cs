@@ -1,6 +1,4 @@
-using Calcium.Commands;
 using Calcium.Logging;
-using Calcium.Threading;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Controls;
 using Lanrabex.Browser.Enterprise;

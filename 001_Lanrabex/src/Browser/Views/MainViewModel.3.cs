@@ -4,7 +4,6 @@ using Android.Views;
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
-using Calcium.Configuration;
 using Calcium.DialogModel;
 using Calcium.IO;
 using Calcium.Messaging;

@@ -1,11 +1,9 @@
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
-using Calcium.Helpers;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
-using Calcium.Messaging.ComponentModel.Messages;
 using Calcium.Navigation;
 using Calcium.Networking;
 using Calcium.Services;
@@ -37,14 +35,10 @@ using Lanrabex.Licensing;
 using Android.Service.Media;
 using Android.Views;
 using Lanrabex.Browser.Views.Navigation;
-using Calcium.Logic.Validation.IO;
 using Lanrabex.Browser.BrowserModel.ExtensionMethods;
 using Lanrabex.Browser.Views.Launchpad;
 using Lanrabex.Browser.Views.Hub;
-using Calcium.Threading;
-using Calcium.Programs;
 using AndroidProcess = Android.OS.Process;
-using Calcium.Devices;
 using Android.Content;
 
 namespace Lanrabex.Browser.Views

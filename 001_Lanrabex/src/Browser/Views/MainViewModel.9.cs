@@ -1,8 +1,6 @@
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.DialogModel;
-using Calcium.Extras;
-using Calcium.HubModel;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
@@ -30,9 +28,6 @@ using System.Threading.Tasks;
 using Windows.ApplicationModel;
 using Windows.System;
 using Windows.UI.ViewManagement;
-using Calcium.StatePreservation.Extras;
-using Calcium.ApplicationModel.Extras;
-using Calcium.Platform;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Java.Lang;

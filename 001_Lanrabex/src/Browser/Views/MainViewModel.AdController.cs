@@ -1,5 +1,4 @@
 using Calcium.ApplicationModel;
-using Calcium.Extensions;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Services;
 using System;

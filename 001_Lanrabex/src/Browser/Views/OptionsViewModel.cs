@@ -4,7 +4,6 @@ using Calcium.ApplicationModel;
 using Calcium.Collections;
 using Calcium.Concurrency;
 using Calcium.LauncherModel.Launchers;
-using Calcium.Localization.Internal;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Navigation;

@@ -9,7 +9,6 @@ using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Navigation;
-using Calcium.Net;
 using Calcium.Networking;
 using Calcium.Reflection;
 using Calcium.SettingsModel;

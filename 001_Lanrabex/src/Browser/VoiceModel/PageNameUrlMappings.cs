@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Calcium;
-using Calcium.Extensions;
 
 namespace Lanrabex.Browser.VoiceModel
 {

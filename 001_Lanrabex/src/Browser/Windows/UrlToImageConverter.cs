@@ -7,7 +7,6 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Support.V4.Content;
 using Calcium;
-using Calcium.Extensions;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.MissingTypes.System.Windows.Data;

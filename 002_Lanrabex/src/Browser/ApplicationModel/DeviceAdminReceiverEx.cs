@@ -4,7 +4,6 @@ namespace Lanrabex.Browser.ApplicationModel {
     using Android.Content;
 
     using Calcium;
-    using Calcium.Diagnostics;
 
     using Lanrabex.Browser.Services;
 

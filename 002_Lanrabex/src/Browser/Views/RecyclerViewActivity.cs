@@ -18,7 +18,6 @@ using Lanrabex.Browser.UI;
 using Calcium.Services;
 using Android.Content;
 using Lanrabex.Browser;
-using Calcium.Extras.Runtime;
 using Calcium.ComponentModel;
 
 namespace Lanrabex.Browser.Views

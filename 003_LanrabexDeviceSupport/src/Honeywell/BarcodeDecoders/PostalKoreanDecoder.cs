@@ -3,7 +3,6 @@ using Lanrabex.DeviceSupport.Bindings.Honeywell.BarcodeGroup;
 using Calcium.UserOptionsModel;
 using System.Reflection;
 using Lanrabex.DeviceSupport.BarcodeModel;
-using Calcium.Extras;
 using Calcium.IO;
 using Lanrabex.DeviceSupport.Bindings.Honeywell;
 

@@ -6,7 +6,6 @@ using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.Messaging;
 using Calcium.Services;
-using Calcium.TimeModel;
 using Newtonsoft.Json;
 using Lanrabex.Browser.Settings;
 using Lanrabex.Licensing;

@@ -2,7 +2,6 @@ using System;
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.Concurrency;
-using Calcium.Exceptions;
 using Calcium.Services;
 using Android.App;
 using Lanrabex.ApplicationModel;

@@ -2,7 +2,6 @@ using System;
 
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Http;
 using Calcium.Services;
 
 using Lanrabex.Browser.BrowserModel;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 
 using Calcium;
-using Calcium.Extensions;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.BrowserModel.Scripting;
 using Lanrabex.Browser.Enterprise.FileSystem;

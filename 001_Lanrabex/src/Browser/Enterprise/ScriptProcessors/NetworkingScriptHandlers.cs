@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Http;
 using Calcium.Services;
 
 using Lanrabex.Browser.BrowserModel;

@@ -8,6 +8,7 @@ using Calcium.Messaging;
 using Calcium.ApplicationModel;
 using Calcium;
 using Lanrabex.ServiceModel;
+using Calcium.Services;
 
 namespace Lanrabex.Browser.Settings.DataDeletion
 {

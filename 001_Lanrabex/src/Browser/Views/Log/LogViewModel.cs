@@ -13,7 +13,6 @@ namespace Lanrabex.Browser.Views.Log
     using Lanrabex.Browser.UserModel;
     using Calcium.LauncherModel.Launchers;
     using Calcium.Logging;
-    using Calcium.ObservableTypes;
     using Calcium.Reflection;
     using Lanrabex.Logging.Loggers;
     using Calcium.UIModel;
