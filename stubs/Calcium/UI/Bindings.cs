@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
 using System.Xml.Linq;
+using Calcium.ComponentModel;
 using Calcium.MissingTypes.System.Windows.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -119,7 +120,8 @@ namespace Calcium.UI.Data
 				{
 					ObserveSource();
 					UpdateCommand();
-					AttachViewEvent("Click", () => { if (command?.CanExecute(null) ?? false) command.Execute(null); });
+					if (!(view is IAttachObject<ICommand>))
+						AttachViewEvent("Click", () => { if (command?.CanExecute(null) ?? false) command.Execute(null); });
 					return;
 				}
 				if (expression.Mode == BindingMode.OneWayToSource)
@@ -195,6 +197,12 @@ namespace Calcium.UI.Data
 
 			void SetCommand(ICommand newCommand)
 			{
+				if (view is IAttachObject<ICommand> attach && expression.Target == "Command")
+				{
+					if (newCommand == null) attach.DetachObject(); else attach.AttachObject(newCommand);
+					command = newCommand;
+					return;
+				}
 				if (command != null) command.CanExecuteChanged -= HandleCanExecuteChanged;
 				command = newCommand;
 				if (command != null) command.CanExecuteChanged += HandleCanExecuteChanged;
