@@ -774,6 +774,13 @@ namespace Lanrabex.Browser.Data
                             connection.CreateTable<CustomizedMenuItem>(true);
                             connection.CreateTable<DataDeletionItem>(true);
                             connection.CreateTable<Logging.LogEntry>(true);
+                            connection.CreateTable<UrlRule>(true);
+                            connection.CreateTable<Enterprise.Logging.PageLogEntry>(true);
+                            connection.CreateTable<RemoteApplicationMemento>(true);
+                            connection.CreateTable<JavaScriptItem>(true);
+                            connection.CreateTable<CssItem>(true);
+                            connection.CreateTable<DeviceSupport.DeviceModel.DeviceConfigurationMemento>(true);
+                            connection.CreateTable<DeviceSupport.BarcodeModel.BarcodeDecoderMemento>(true);
                         }
 
                         connection.Commit();
