@@ -7,8 +7,8 @@ using Calcium.Messaging;
 namespace Lanrabex.ServiceModel
 {
 	/// <summary>
-	/// Base of the app's services: InitAsync, run by the bootstrapper once every service is
-	/// registered, raises Initialized, where services subscribe to messages and start work.
+	/// Base of the app's services: InitializeService (or InitAsync, which the bootstrapper runs for
+	/// the services it lists) raises Initialized, where services subscribe to messages and start work.
 	/// </summary>
 	public abstract class ServiceBase : IService
 	{
@@ -18,9 +18,11 @@ namespace Lanrabex.ServiceModel
 
 		protected ILog Log => Dependency.Resolve<ILog>();
 
+		public void InitializeService() => Initialized?.Invoke(this, EventArgs.Empty);
+
 		public virtual Task InitAsync()
 		{
-			Initialized?.Invoke(this, EventArgs.Empty);
+			InitializeService();
 			return Task.CompletedTask;
 		}
 	}

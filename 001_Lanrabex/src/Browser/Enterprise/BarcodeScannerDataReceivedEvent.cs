@@ -1,7 +1,6 @@
 using System;
 using Calcium;
 using Lanrabex.Browser.Controls;
-using Lanrabex.DeviceSupport.Extensions;
 
 namespace Lanrabex.Browser.Enterprise
 {

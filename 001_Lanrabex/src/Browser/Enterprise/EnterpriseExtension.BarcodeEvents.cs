@@ -13,9 +13,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
-using Lanrabex.Browser.Files;
-using Lanrabex.Browser.Scanning;
-using Lanrabex.UI.Droid.Extensions;
 
 namespace Lanrabex.Browser.Enterprise
 {

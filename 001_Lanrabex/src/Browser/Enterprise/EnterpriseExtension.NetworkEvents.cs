@@ -5,7 +5,6 @@ using Calcium;
 using Calcium.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using Lanrabex.Browser.Scanning;
 
 namespace Lanrabex.Browser.Enterprise
 {

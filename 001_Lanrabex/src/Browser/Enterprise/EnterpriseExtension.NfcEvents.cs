@@ -4,10 +4,8 @@ using Calcium.Messaging;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using System;
-using Lanrabex.Browser.Management.Services;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.NfcModel;
-using Lanrabex.Browser.Scanning;
 
 namespace Lanrabex.Browser.Enterprise
 {

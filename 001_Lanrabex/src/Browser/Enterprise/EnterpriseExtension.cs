@@ -21,25 +21,10 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
-using Lanrabex.Browser.CardReader.Hsm.Work;
-using Lanrabex.Browser.CardReader.Manufacturer.Hsm;
-using Lanrabex.Browser.CardReader.Manufacturer.Mb550;
-using Lanrabex.Browser.CardReader.Manufacturer.Mb850;
-using Lanrabex.Browser.CardReader.Manufacturer.Sd820;
-using Lanrabex.Browser.CardReader.Messages;
-using Lanrabex.Browser.CardReader.Transactions;
-using Lanrabex.Browser.Enterprise.FileRecords;
 using Lanrabex.Browser.Enterprise.ScriptProcessors;
-using Lanrabex.Browser.Enterprise.Usb;
-using Lanrabex.Browser.IO;
-using Lanrabex.Browser.Nfc;
 using Lanrabex.Browser.NfcModel;
-using Lanrabex.Browser.Scanning;
-using Lanrabex.Browser.Style;
 using Lanrabex.Browser.Views;
 using Lanrabex.Browser.Views.MainViewModel;
-using Lanrabex.Browser.Webpages;
-using Lanrabex.UI.Styles;
 
 namespace Lanrabex.Browser.Enterprise
 {

@@ -15,7 +15,6 @@ using Calcium.UserOptionsModel;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.MenuModel;
-using Lanrabex.Browser.NfcSupport;
 using Lanrabex.Data;
 using Lanrabex.ServiceModel;
 using Lanrabex.Browser.Favourites;

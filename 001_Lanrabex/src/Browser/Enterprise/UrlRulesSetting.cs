@@ -1,6 +1,5 @@
 using Calcium;
 using Calcium.Services;
-using Lanrabex.Browser.Bootstrapping;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Settings;
 using Lanrabex.Browser.Views;

@@ -1,5 +1,4 @@
 using Android.Views;
-using Lanrabex.Browser.Controllers;
 
 namespace Lanrabex.Browser.Services {
     using System.Reflection;

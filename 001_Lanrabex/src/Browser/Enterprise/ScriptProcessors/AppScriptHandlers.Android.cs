@@ -5,18 +5,15 @@ using Calcium.Services;
 
 using Android.App;
 using Lanrabex.ApplicationModel;
-using Lanrabex.Browser.Analytics.Android;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Enterprise.Licensing;
 using Lanrabex.Browser.Services;
 using Lanrabex.ServiceModel;
-using Lanrabex.SettingsModel.Android;
 using Log = Calcium.Logger;
 using Lanrabex.Browser.Settings;
 
 namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 {
-	using BrowserExtension;
 	using BrowserModel;
 
 	internal partial class AppScriptHandlers

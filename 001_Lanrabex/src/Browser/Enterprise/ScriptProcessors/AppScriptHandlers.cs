@@ -6,17 +6,14 @@ using Calcium.Exceptions;
 using Calcium.Services;
 using Android.App;
 using Lanrabex.ApplicationModel;
-using Lanrabex.Browser.Analytics.Android;
 using Lanrabex.Browser.Enterprise.Licensing;
 using Lanrabex.Browser.Services;
 using Lanrabex.ServiceModel;
-using Lanrabex.SettingsModel.Android;
 using Log = Calcium.Logger;
 using Lanrabex.Browser.Settings;
 
 namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 {
-	using BrowserExtension;
 	using BrowserModel;
 	using Lanrabex.Browser.ApplicationModel;
 	using System.Diagnostics.CodeAnalysis;

@@ -8,7 +8,6 @@ using Lanrabex.Browser.BrowserModel;
 
 namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 {
-	using Lanrabex.Browser.SettingsModel;
 	using Lanrabex.Browser.BrowserModel.Scripting;
 
 	internal class AppScriptProcessor : IScriptCallProcessor

@@ -4,7 +4,6 @@ using Calcium.Logging;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Speech;
 using Lanrabex.Browser.Views;
-using Lanrabex.Browser.Views.Messages;
 using Lanrabex.Services;
 using Lanrabex.UI;
 using System;
