@@ -72,6 +72,10 @@ namespace Lanrabex.DeviceSupport
 					scanningService = new DatalogicBarcodeService();
 					break;
 
+				case DeviceSdkId.Urovo:
+					scanningService = new UrovoBarcodeService();
+					break;
+
 				// Makers with no dedicated service, such as Gigabyte or Unknown, get
 				// BarcodeServiceForUnknown, so a registered service always exists.
 				default:
@@ -247,6 +251,8 @@ namespace Lanrabex.DeviceSupport
 					return DeviceSdkId.Bluebird;
 				if (CipherLabManufacturers.Contains(man))
 					return DeviceSdkId.CipherLab;
+				if (UrovoManufacturers.Contains(man))
+					return DeviceSdkId.Urovo;
 
 				return DeviceSdkId.Unknown;
 			}

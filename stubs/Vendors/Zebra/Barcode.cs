@@ -6,6 +6,17 @@ using System.Linq;
 using System.Text;
 using Symbol.XamarinEMDK;
 
+namespace Symbol.XamarinEMDK
+{
+	public class EMDKBase { }
+
+	public class EMDKResults
+	{
+		public enum STATUS_CODE { Success, Failure }
+		public STATUS_CODE StatusCode { get; set; }
+	}
+}
+
 namespace Symbol.XamarinEMDK.Barcode
 {
 	public enum ScannerResults { Success, Failure, ScannerNotEnabled }

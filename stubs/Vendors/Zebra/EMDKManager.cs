@@ -6,14 +6,6 @@ using Symbol.XamarinEMDK.Barcode;
 
 namespace Symbol.XamarinEMDK
 {
-	public class EMDKBase { }
-
-	public class EMDKResults
-	{
-		public enum STATUS_CODE { Success, Failure }
-		public STATUS_CODE StatusCode { get; set; }
-	}
-
 	public class EMDKManager
 	{
 		public enum FEATURE_TYPE { Barcode }

@@ -8,7 +8,6 @@ using Java.Lang;
 using Lanrabex.Browser;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
-using Lanrabex.DeviceSupport.BarcodeModel.Decoders;
 using Lanrabex.DeviceSupport.Sdks.Panasonic.Toughpad;
 using Calcium.Services;
 using System;

@@ -1,6 +1,5 @@
 using Calcium.UserOptionsModel;
 using Java.Interop;
-using Lanrabex.ApplicationSupport.ExceptionSupport;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using System.Reflection;
 

@@ -21,6 +21,12 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 		int? MaximumLength { get; set; }
 	}
 
+	public interface ICode128Decoder : IBarcodeDecoder
+	{
+		int? MinimumLength { get; set; }
+		int? MaximumLength { get; set; }
+	}
+
 	public interface ICode93Decoder : IBarcodeDecoder
 	{
 		int? MinimumLength { get; set; }

@@ -1,4 +1,3 @@
-using Lanrabex.ApplicationSupport.ExceptionSupport;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using System.Reflection;
 

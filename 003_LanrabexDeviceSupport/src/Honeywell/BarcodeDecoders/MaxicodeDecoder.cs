@@ -1,5 +1,4 @@
 using Calcium.UserOptionsModel;
-using Lanrabex.ApplicationSupport.ExceptionSupport;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using System.Reflection;
 

@@ -1,11 +1,9 @@
 using Android.Graphics;
-using Lanrabex.DeviceSupport.Bindings.Honeywell.BarcodeGroup;
 using Calcium.UserOptionsModel;
 using System.Reflection;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using Calcium.Extras;
 using Calcium.IO;
-using Lanrabex.DeviceSupport.Bindings.Honeywell;
 
 namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 {

@@ -8,7 +8,6 @@ using Calcium;
 using Calcium.UserOptionsModel;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using Lanrabex.DeviceSupport.DeviceModel;
-using Lanrabex.DeviceSupport.DeviceModel.PublicModel;
 
 namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 {

@@ -20,6 +20,37 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 
 	public interface IChinesePostDecoder : IBarcodeDecoder { }
 
+	public interface ICodabarDecoder : IBarcodeDecoder
+	{
+		int LengthMin { get; set; }
+		int LengthMax { get; set; }
+		bool ClsiEditing { get; set; }
+		bool NotisEditing { get; set; }
+	}
+
+	public interface ICode11Decoder : IBarcodeDecoder
+	{
+		int LengthMin { get; set; }
+		int LengthMax { get; set; }
+		bool CheckDigitEnabled { get; set; }
+		bool CheckDigitTransmit { get; set; }
+	}
+
+	public interface ICode128Decoder : IBarcodeDecoder
+	{
+		int LengthMin { get; set; }
+		int LengthMax { get; set; }
+	}
+
+	public interface ICode39Decoder : IBarcodeDecoder
+	{
+		int LengthMin { get; set; }
+		int LengthMax { get; set; }
+		bool CheckDigitEnabled { get; set; }
+		bool CheckDigitTransmit { get; set; }
+		bool FullAscii { get; set; }
+	}
+
 	public interface ICode93Decoder : IBarcodeDecoder
 	{
 		int LengthMin { get; set; }
@@ -46,6 +77,13 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 		DecodeMirrorImagesEnum DecodeMirrorImages { get; set; }
 	}
 
+	public interface IEan13Decoder : IBarcodeDecoder { }
+
+	public interface IEan8Decoder : IBarcodeDecoder
+	{
+		bool Extend { get; set; }
+	}
+
 	public interface IGs1128Decoder : IBarcodeDecoder { }
 
 	public interface IGs1DatabarDecoder : IBarcodeDecoder
@@ -55,6 +93,11 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 		bool Gs1128EmulationMode { get; set; }
 		bool ConvertToUpcEan { get; set; }
 		Gs1SecurityLevel SecurityLevel { get; set; }
+	}
+
+	public interface IHanXinDecoder : IBarcodeDecoder
+	{
+		InverseMode Inverse { get; set; }
 	}
 
 	public interface II2of5Decoder : IBarcodeDecoder
@@ -91,6 +134,15 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 
 	public interface IMicroQRDecoder : IBarcodeDecoder { }
 
+	public interface IMsiDecoder : IBarcodeDecoder
+	{
+		int LengthMin { get; set; }
+		int LengthMax { get; set; }
+		MsiCheckDigit CheckDigit { get; set; }
+		MsiCheckDigitAlgorithm CheckDigitAlgorithm { get; set; }
+		bool CheckDigitTransmit { get; set; }
+	}
+
 	public interface INetherlandsPostDecoder : IBarcodeDecoder { }
 
 	public interface IPdf417Decoder : IBarcodeDecoder { }
@@ -119,6 +171,31 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 	public interface IUKPostalDecoder : IBarcodeDecoder
 	{
 		bool CheckDigitTransmit { get; set; }
+	}
+
+	public interface IUSPlanetDecoder : IBarcodeDecoder { }
+
+	public interface IUSPostnetDecoder : IBarcodeDecoder
+	{
+		bool CheckDigitTransmit { get; set; }
+	}
+
+	public interface IUpcaDecoder : IBarcodeDecoder
+	{
+		bool CheckDigitTransmit { get; set; }
+		UpcPreambleMode Preamble { get; set; }
+	}
+
+	public interface IUpce1Decoder : IBarcodeDecoder
+	{
+		bool CheckDigitTransmit { get; set; }
+		UpcPreambleMode Preamble { get; set; }
+	}
+
+	public interface IUpceDecoder : IBarcodeDecoder
+	{
+		bool CheckDigitTransmit { get; set; }
+		UpcPreambleMode Preamble { get; set; }
 	}
 
 	public interface IUpuFicsPostalDecoder : IBarcodeDecoder { }

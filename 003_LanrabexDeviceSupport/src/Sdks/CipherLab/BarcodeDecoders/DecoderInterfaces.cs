@@ -9,6 +9,14 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 
 	public interface IChinese2Of5Decoder : IBarcodeDecoder { }
 
+	public interface ICodabarDecoder : IBarcodeDecoder { }
+
+	public interface ICode11Decoder : IBarcodeDecoder { }
+
+	public interface ICode128Decoder : IBarcodeDecoder { }
+
+	public interface ICode39Decoder : IBarcodeDecoder { }
+
 	public interface ICode93Decoder : IBarcodeDecoder
 	{
 		int Length1 { get; set; }
@@ -73,10 +81,26 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		string FieldSeparator { get; set; }
 	}
 
+	public interface IGS1DataBarLimitedDecoder : IBarcodeDecoder
+	{
+		bool ConvertToUpcEan { get; set; }
+		int SecurityLevel { get; set; }
+	}
+
 	public interface IIndustrial2Of5Decoder : IBarcodeDecoder
 	{
 		int Length1 { get; set; }
 		int Length2 { get; set; }
+	}
+
+	public interface IInterleaved2Of5Decoder : IBarcodeDecoder
+	{
+		int Length1 { get; set; }
+		int Length2 { get; set; }
+		CheckDigitVerification CheckDigitVerification { get; set; }
+		bool ConvertToEan13 { get; set; }
+		bool TransmitCheckDigit { get; set; }
+		int SecurityLevel { get; set; }
 	}
 
 	public interface IIsbt128Decoder : IBarcodeDecoder { }
@@ -84,6 +108,15 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 	public interface IJapanPostalDecoder : IBarcodeDecoder { }
 
 	public interface IKorean3Of5Decoder : IBarcodeDecoder { }
+
+	public interface IMatrix2Of5Decoder : IBarcodeDecoder
+	{
+		int Length1 { get; set; }
+		int Length2 { get; set; }
+		bool CheckDigitVerification { get; set; }
+		bool TransmitCheckDigit { get; set; }
+		bool Redundancy { get; set; }
+	}
 
 	public interface IMaxiCodeDecoder : IBarcodeDecoder { }
 
@@ -93,6 +126,15 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 	}
 
 	public interface IMicroQRDecoder : IBarcodeDecoder { }
+
+	public interface IMsiDecoder : IBarcodeDecoder
+	{
+		int Length1 { get; set; }
+		int Length2 { get; set; }
+		CheckDigitAlgorithm CheckDigitAlgorithm { get; set; }
+		CheckDigitOption CheckDigitOption { get; set; }
+		bool TransmitCheckDigit { get; set; }
+	}
 
 	public interface IPdf417Decoder : IBarcodeDecoder
 	{
@@ -111,6 +153,13 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 
 	public interface IQRCodeDecoder : IBarcodeDecoder { }
 
+	public interface ITelepenDecoder : IBarcodeDecoder
+	{
+		int Length1 { get; set; }
+		int Length2 { get; set; }
+		TelepenFormat Format { get; set; }
+	}
+
 	public interface ITriopticCode39Decoder : IBarcodeDecoder { }
 
 	public interface IUKPostalDecoder : IBarcodeDecoder
@@ -126,6 +175,33 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 	}
 
 	public interface IUccCouponDecoder : IBarcodeDecoder { }
+
+	public interface IUpcaDecoder : IBarcodeDecoder
+	{
+		Addon Addon2 { get; set; }
+		Addon Addon5 { get; set; }
+		bool ConvertToEan13 { get; set; }
+		Preamble TransmitSystemNumber { get; set; }
+		bool TransmitCheckDigit { get; set; }
+	}
+
+	public interface IUpce0Decoder : IBarcodeDecoder
+	{
+		Addon Addon2 { get; set; }
+		Addon Addon5 { get; set; }
+		bool ConvertToUpcA { get; set; }
+		Preamble TransmitSystemNumber { get; set; }
+		bool TransmitCheckDigit { get; set; }
+	}
+
+	public interface IUpce1Decoder : IBarcodeDecoder
+	{
+		Addon Addon2 { get; set; }
+		Addon Addon5 { get; set; }
+		bool ConvertToUpcA { get; set; }
+		Preamble TransmitSystemNumber { get; set; }
+		bool TransmitCheckDigit { get; set; }
+	}
 
 	public interface IUpuFicsPostalDecoder : IBarcodeDecoder { }
 

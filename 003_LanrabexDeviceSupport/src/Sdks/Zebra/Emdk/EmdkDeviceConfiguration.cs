@@ -7,7 +7,6 @@ using Calcium;
 using Calcium.InversionOfControl;
 using Calcium.UserOptionsModel;
 
-using Com.Symbol.Emdk.Barcode;
 
 using Lanrabex.DeviceSupport.BarcodeModel;
 using Lanrabex.DeviceSupport.DeviceModel;

@@ -2,7 +2,6 @@ namespace Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders
 {
   using Calcium;
   using Lanrabex.DeviceSupport.BarcodeModel;
-  using Lanrabex.DeviceSupport.Translation;
 
   /// <summary>
   /// Reflection and serialization may find these members by name, so the attribute keeps renaming

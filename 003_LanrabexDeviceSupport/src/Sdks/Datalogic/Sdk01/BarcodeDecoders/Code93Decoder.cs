@@ -2,7 +2,6 @@ namespace Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders
 {
   using Calcium;
   using Lanrabex.DeviceSupport.BarcodeModel;
-  using Lanrabex.DeviceSupport.Translation;
 
   /// <summary>
   /// Excluded from renaming so members can still be found by name.

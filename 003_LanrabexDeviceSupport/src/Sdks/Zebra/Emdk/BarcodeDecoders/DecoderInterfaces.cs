@@ -25,6 +25,8 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 		bool? Redundancy { get; set; }
 	}
 
+	public interface IEan13Decoder : IBarcodeDecoder { }
+
 	public interface IGS1DataBarDecoder : IBarcodeDecoder { }
 
 	public interface IGS1DataBarExpandedDecoder : IBarcodeDecoder { }
