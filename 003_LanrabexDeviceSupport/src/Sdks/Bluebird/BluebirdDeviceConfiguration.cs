@@ -364,7 +364,7 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 		/// Constructor used by dependency injection. It passes null for both the memento and the
 		/// decoders, so any defaults must come from the base class.
 		/// </summary>
-		[InversionOfControl.InjectDependencies]
+		[Calcium.InversionOfControl.InjectDependencies]
 		public BluebirdDeviceConfiguration()
 			: this(null, null)
 		{

@@ -1,4 +1,5 @@
 using Com.Cipherlab.Barcode;
+using Decoder = Com.Cipherlab.Barcode.Decoder;
 
 namespace Lanrabex.DeviceSupport.Sdks.CipherLab
 {
