@@ -2,10 +2,11 @@ using System;
 using System.Net.Http;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using ComponentModel = System.ComponentModel;
 
 namespace Lanrabex.Licensing.LicenseModel
 {
+    // Inside the namespace, so it wins over the app's own Lanrabex.ComponentModel.
+    using ComponentModel = System.ComponentModel;
     /// <summary>
     /// Queries the device license status service and checks the returned token matches the request.
     /// </summary>

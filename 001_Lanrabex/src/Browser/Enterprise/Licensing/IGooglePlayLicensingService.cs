@@ -6,7 +6,7 @@ namespace Lanrabex.Browser.Enterprise.Licensing
 	/// With Singleton = true, one instance is shared, so purchases and cached status stay
 	/// consistent.
 	/// </summary>
-	[DefaultType(typeof(IGooglePlayLicensingService), Singleton = true)]
+	[DefaultType(typeof(GooglePlay.GooglePlayLicensingService), Singleton = true)]
 	interface IGooglePlayLicensingService : ILicensedAware
 	{
 		/// <summary>

@@ -114,9 +114,9 @@ namespace Lanrabex.Browser.Enterprise.Licensing.GooglePlay
 
 		private async Task<bool> ConfirmSingleDevice(string userId)
 		{
-			var productId = Strings.Licensing.IndustrialBrowserProductId;
+			var productId = EncryptedStrings.Licensing.IndustrialBrowserProductId;
 			var limiterClient = new LimiterClient();
-			var status = await limiterClient.GetStatusAsync(Strings.Licensing.LimiterApiKey, Strings.Licensing.LiciumPublicKey, productId, UserIdentifiers.GetUserId(), userId);
+			var status = await limiterClient.GetStatusAsync(EncryptedStrings.Licensing.LimiterApiKey, EncryptedStrings.Licensing.LiciumPublicKey, productId, UserIdentifiers.GetUserId(), userId);
 			return status.Licensed;
 		}
 
