@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Lanrabex.Browser.Launcher {
+namespace Lanrabex.Browser {
 	
 	
 	public partial class Resource {
@@ -77,7 +77,7 @@ namespace Lanrabex.Browser.Launcher {
 			}
 		}
 		
-		public class Attribute {
+		public partial class Attribute {
 			
 			public const int actionBarDivider = 2130903048;
 			

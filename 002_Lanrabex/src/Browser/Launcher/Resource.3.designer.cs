@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Lanrabex.Browser.Launcher {
+namespace Lanrabex.Browser {
 	
 	
 	public partial class Resource {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Lanrabex.Browser.Launcher {
+namespace Lanrabex.Browser {
 	/// <summary>
 	/// Helper class that contains information about the application's resources.
 	/// </summary>
@@ -65,7 +65,7 @@ namespace Lanrabex.Browser.Launcher {
 		/// and all dependent class libraries. Any resource elements that are dependent on the
 		/// project platform, libraries, or packages for their values do not have literal <c>layout</c> values.
 		/// </summary>
-		public class Layout {
+		public partial class Layout {
 			// aapt resource value: 0x7f0a0000
 			public const int abc_action_bar_title_item = 2131361792;
 			
@@ -602,7 +602,7 @@ namespace Lanrabex.Browser.Launcher {
 		/// Any resource elements that are dependent on the project platform, libraries,
 		/// or packages for their values do not have literal <c>menu</c> values.
 		/// </summary>
-		public class Menu {
+		public partial class Menu {
 			// aapt resource value: 0x7f0b0000
 			public const int menu_main = 2131427328;
 			

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Lanrabex.Browser.Launcher
+namespace Lanrabex.Browser
 {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource

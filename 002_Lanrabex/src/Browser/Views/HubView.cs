@@ -11,7 +11,7 @@ using Calcium;
 using Calcium.ComponentModel;
 using Calcium.UI.Data;
 using Lanrabex.Browser.Controls;
-using Resource = global::Browser.Browser.Resource;
+using Resource = global::Lanrabex.Browser.Resource;
 
 namespace Lanrabex.Browser.Views
 {

@@ -24,7 +24,7 @@ using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
 using Lanrabex.UI.Xaml.Controls;
 using Lanrabex.UI.Xaml.Data;
-using Resource = global::Browser.Browser.Resource;
+using Resource = global::Lanrabex.Browser.Resource;
 
 namespace Lanrabex.Browser.Views
 {

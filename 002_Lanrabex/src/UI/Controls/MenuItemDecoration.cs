@@ -18,8 +18,8 @@ namespace Lanrabex.UI.Controls
 		public MenuItemDecoration(Context context)
 		{
 			Resources resources = context.Resources;
-			insetHorizontal = resources.GetDimensionPixelSize(Lanrabex.Browser.Launcher.Resource.Dimension.menuItemInsetHorizontal);
-			insetVertical = resources.GetDimensionPixelOffset(Lanrabex.Browser.Launcher.Resource.Dimension.menuItemInsetVertical);
+			insetHorizontal = resources.GetDimensionPixelSize(Lanrabex.Browser.Resource.Dimension.menuItemInsetHorizontal);
+			insetVertical = resources.GetDimensionPixelOffset(Lanrabex.Browser.Resource.Dimension.menuItemInsetVertical);
 		}
 
 		public override void GetItemOffsets(Rect outRect, View view, RecyclerView parent, RecyclerView.State state)

@@ -26,7 +26,7 @@ namespace Lanrabex.UI.Controls
 	/// </summary>
 	public class RoundButton2 : LinearLayout, INotifyPropertyChanged, IMessageSubscriber<ThemePropertyChangedMessage>
 	{
-		private const int layoutId = Lanrabex.Browser.Launcher.Resource.Layout.roundButton2;
+		private const int layoutId = Lanrabex.Browser.Resource.Layout.roundButton2;
 		private readonly XmlBindingApplicator applicator = new XmlBindingApplicator();
 
 		private RoundButton roundButton;
@@ -50,7 +50,7 @@ namespace Lanrabex.UI.Controls
 			// Passing this as the root adds the inflated layout as children of this LinearLayout.
 			View view = View.Inflate(Context, layoutId, this);
 
-			roundButton = view.FindViewById<RoundButton>(Lanrabex.Browser.Launcher.Resource.Id.roundButton);
+			roundButton = view.FindViewById<RoundButton>(Lanrabex.Browser.Resource.Id.roundButton);
 
 			// Bindings are applied after roundButton is found, with this control as their source.
 			applicator.ApplyBindings(view, this, layoutId);

@@ -36,7 +36,7 @@ namespace Lanrabex.UI.Controls
 
 		public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
 		{
-			var view = LayoutInflater.From(parent.Context).Inflate(Lanrabex.Browser.Launcher.Resource.Layout.ToolbarRecyclerViewItem, parent, false);
+			var view = LayoutInflater.From(parent.Context).Inflate(Lanrabex.Browser.Resource.Layout.ToolbarRecyclerViewItem, parent, false);
 			// Each holder gets OnClick, and the position it passes in is re-raised as ItemClick.
 			var viewHolder = new ToolbarItemViewHolder(view, OnClick);
 			return viewHolder;
