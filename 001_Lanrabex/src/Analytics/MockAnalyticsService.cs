@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Calcium.Services;
 using Lanrabex.ServiceModel;
 
 namespace Lanrabex.Analytics

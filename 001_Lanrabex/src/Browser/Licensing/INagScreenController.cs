@@ -1,0 +1,9 @@
+namespace Lanrabex.Browser.Licensing
+{
+	/// <summary>
+	/// Shows the evaluation-version reminder from time to time while the app is unlicensed.
+	/// </summary>
+	interface INagScreenController
+	{
+	}
+}

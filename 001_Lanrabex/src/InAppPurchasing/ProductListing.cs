@@ -1,0 +1,10 @@
+namespace Lanrabex.InAppPurchasing
+{
+	/// <summary>
+	/// A store product the user owns.
+	/// </summary>
+	public class ProductListing
+	{
+		public string ProductId { get; set; }
+	}
+}
