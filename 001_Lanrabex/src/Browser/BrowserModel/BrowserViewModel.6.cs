@@ -944,7 +944,7 @@ namespace Lanrabex.Browser.BrowserModel
             {
                 tabMode = TabMode.NewInCurrentArea;
             }
-            var args = new NavigateCommandArgs(urlToOpen, tabMode, takeFocusAfterNavigation: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
+            var args = new NavigateCommandArgs(urlToOpen, tabMode, focusTab: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
             Dependency.Resolve<IMessenger>().PublishAsync(args, true);
         }
 

@@ -105,7 +105,7 @@ namespace Lanrabex.Browser.BrowserModel {
 				var url = href.Data.GetString("url");
 				if (!string.IsNullOrWhiteSpace(url)) {
 					if (vm.ViewHandlers.IsPageRequest(url)) {
-						var args = new NavigateCommandArgs(url: url, useRequestedTabContent: TabMode.NewIfAvailable, forceRefresh: true, saveHistory: NavigationOptions.SaveHistory, openedBy: vm.BrowserExtension, requestOrigin: NavigateRequestOrigin.Internal);
+						var args = new NavigateCommandArgs(url: url, tabMode: TabMode.NewIfAvailable, focusTab: true, navigationOptions: NavigationOptions.SaveHistory, browserExtension: vm.BrowserExtension, requestOrigin: NavigateRequestOrigin.Internal);
 						messenger.PublishAsync(args);
 					} else {
 						Calcium.Dependency.Resolve<Calcium.Logging.ILog>().Info("Blocked opening new URL because ViewHandlers.ShouldAllowUrl returned false. " + url);

@@ -191,9 +191,9 @@ namespace Lanrabex.Browser.MenuModel
                 NavigateCommandArgs args = new NavigateCommandArgs(
                                 remoteApp.StartUrl,
                                 TabMode.NewIfAvailable,
-                                backgroundOpen: true,
+                                focusTab: true,
                                 navigationOptions: NavigationOptions.SaveHistory,
-                                extensions: enterpriseExtension,
+                                browserExtension: enterpriseExtension,
                                 requestOrigin: NavigateRequestOrigin.Internal);
                 messenger.PublishAsync(args);
                 messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));
@@ -220,9 +220,9 @@ namespace Lanrabex.Browser.MenuModel
                     NavigateCommandArgs args = new NavigateCommandArgs(
                                 url,
                                 TabMode.Existing,
-                                backgroundOpen: true,
+                                focusTab: true,
                                 navigationOptions: NavigationOptions.SaveHistory,
-                                extensions: null,
+                                browserExtension: null,
                                 requestOrigin: NavigateRequestOrigin.Internal);
                     messenger.PublishAsync(args);
                     messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));
@@ -249,9 +249,9 @@ namespace Lanrabex.Browser.MenuModel
                 NavigateCommandArgs args = new NavigateCommandArgs(
                             this.url,
                             TabMode.Existing,
-                            backgroundOpen: true,
+                            focusTab: true,
                             navigationOptions: NavigationOptions.SaveHistory,
-                            extensions: null,
+                            browserExtension: null,
                             requestOrigin: NavigateRequestOrigin.Internal);
                 messenger.PublishAsync(args);
                 messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));

@@ -382,7 +382,7 @@ namespace Lanrabex.Browser.Views
             }
 
             // Opens in a new tab when one is available and records the visit again in history.
-            Messenger.PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, activate: true, NavigationOptions.SaveHistory, origin: NavigateRequestOrigin.Internal));
+            Messenger.PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, focusTab: true, NavigationOptions.SaveHistory, requestOrigin: NavigateRequestOrigin.Internal));
             Messenger.PublishAsync(new ActionPerformedEvent(this, PerformedActionType.Principle));
         }
 

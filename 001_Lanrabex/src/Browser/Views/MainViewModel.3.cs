@@ -353,7 +353,7 @@ namespace Lanrabex.Browser.Views
 			var message = Dependency.Resolve<IMessenger>();
 			// Links from other apps are opened as external navigation, in a new tab if one can be
 			// opened, and only when no browser already exists.
-			var navigateCommandArgs = new NavigateCommandArgs(url: url, mode: TabMode.NewIfAvailable, onlyIfNoBrowserExists: true, historyHandling: NavigationOptions.SaveHistory, requestOrigin: NavigateRequestOrigin.External);
+			var navigateCommandArgs = new NavigateCommandArgs(url: url, tabMode: TabMode.NewIfAvailable, focusTab: true, navigationOptions: NavigationOptions.SaveHistory, requestOrigin: NavigateRequestOrigin.External);
 			await message.PublishAsync(navigateCommandArgs);
 		}
 

@@ -204,7 +204,7 @@ namespace Lanrabex.Browser.Views
                     var newTabArgs = new NavigateCommandArgs(
                         uri?.ToString(),
                         TabMode.New,
-                        enableTabTransition: true,
+                        focusTab: true,
                         navigationOptions: NavigationOptions.SaveHistory,
                         browserExtension: browserViewModel.BrowserExtension,
                         requestOrigin: NavigateRequestOrigin.Internal);

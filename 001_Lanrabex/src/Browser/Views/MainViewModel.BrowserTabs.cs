@@ -52,10 +52,10 @@ namespace Lanrabex.Browser.Views
 				var commandArgs = new NavigateCommandArgs(
 					url: currentUri.ToString(),
 					tabMode: TabMode.NewIfAvailableOrExistingThatIsntCurrent,
-					addToHistory: true,
-					preference: NavigationOptions.None,
-					referrer: null,
-					origin: NavigateRequestOrigin.Internal);
+					focusTab: true,
+					navigationOptions: NavigationOptions.None,
+					browserExtension: null,
+					requestOrigin: NavigateRequestOrigin.Internal);
 
 				await this.vm.Messenger
 					.PublishAsync(commandArgs);
@@ -154,10 +154,10 @@ namespace Lanrabex.Browser.Views
 					this.vm.Messenger.PublishAsync(new NavigateCommandArgs(
 						url: homepageUrl,
 						tabMode: TabMode.Existing,
-						addToHistory: true,
-						preference: NavigationOptions.SaveHistory,
-						referrer: null,
-						origin: NavigateRequestOrigin.Internal));
+						focusTab: true,
+						navigationOptions: NavigationOptions.SaveHistory,
+						browserExtension: null,
+						requestOrigin: NavigateRequestOrigin.Internal));
 				}
 			}
 		}

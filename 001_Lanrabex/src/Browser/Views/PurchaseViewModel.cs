@@ -126,10 +126,10 @@ namespace Lanrabex.Browser.Views
                 new NavigateCommandArgs(
                     url: WellKnownUrls.LanrabexUrls.RequestQuote,
                     tabMode: TabMode.NewIfAvailable,
-                    addToHistory: true,
-                    preference: NavigationOptions.SaveHistory,
-                    referrer: null,
-                    origin: NavigateRequestOrigin.Internal),
+                    focusTab: true,
+                    navigationOptions: NavigationOptions.SaveHistory,
+                    browserExtension: null,
+                    requestOrigin: NavigateRequestOrigin.Internal),
                 false);
             if (this.NavigationService.CanGoBack)
                 this.NavigationService.GoBack();
