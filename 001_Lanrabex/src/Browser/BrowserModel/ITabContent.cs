@@ -1,0 +1,9 @@
+namespace Lanrabex.Browser.BrowserModel
+{
+	/// <summary>
+	/// The content of a browser tab.
+	/// </summary>
+	public interface ITabContent
+	{
+	}
+}
