@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Reflection;
 using Android.Content;
 using Calcium;
-using Lanrabex.Browser.Localizability;
 using FlowDirection = global::Windows.UI.Xaml.FlowDirection;
 using Thread = System.Threading.Thread;
 

@@ -13,7 +13,6 @@ using Calcium.UIModel.Input;
 using Calcium.UserOptionsModel;
 using Calcium.UserOptionsModel.UserOptions;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Options;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Security;
 using Lanrabex.Browser.Services;

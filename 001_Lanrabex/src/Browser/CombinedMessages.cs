@@ -1,8 +1,6 @@
 using Android.Content.PM;
-using Lanrabex.Browser.Dialogs;
 using Calcium;
 using Calcium.Messaging;
-using Lanrabex.Browser.ListViewTemplates;
 using Lanrabex.Browser.Services;
 using Lanrabex.UI.Controls;
 using Calcium.Logging;

@@ -14,7 +14,6 @@ using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Licensing;
 using Lanrabex.Browser.Theming;
 using Lanrabex.Browser.Views;
-using Lanrabex.DeviceSecurity;
 using Lanrabex.UI.Xaml;
 using System;
 using System.Collections.Generic;

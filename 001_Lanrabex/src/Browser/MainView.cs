@@ -6,7 +6,6 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.UI.Controls;
 using Calcium.MissingTypes.System.Windows.Data;
 using Lanrabex.Browser.BrowserModel;
-using Lanrabex.Downloads;
 
 namespace Lanrabex.Browser
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using Android.Content.PM;
-using Lanrabex.Browser.Dialogs;
 using Calcium;
 using Calcium.Extras.Platform.Permissions;
 using Calcium.Messaging;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Calcium;
-using Lanrabex.Browser.Graphics;
 using Lanrabex.UI.Controls;
 
 namespace Lanrabex.Browser

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Views;
 using Calcium.ApplicationModel;
 using Calcium.Services;
-using Lanrabex.Browser.AndroidModel;
 using Lanrabex.UI;
 using SafeExecutor = Lanrabex.SafeExecutor;
 

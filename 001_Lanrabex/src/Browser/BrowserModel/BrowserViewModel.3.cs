@@ -21,7 +21,6 @@ using Lanrabex.Licensing;
 using System.Reflection;
 using HtmlAgilityPack;
 using Lanrabex.Browser.Speech;
-using Lanrabex.Browser.Extensions.Packaged.ReaderMode;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -19,7 +19,6 @@ using Lanrabex.Browser.Data;
 using Lanrabex.Browser.UI;
 using Calcium.Concurrency;
 using Calcium.Dependency;
-using Lanrabex.Browser.Utility;
 using static System.Threading.Tasks.Task;
 using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;

@@ -16,13 +16,11 @@ using Android.Graphics;
 using Android.Views;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
-using Lanrabex.Browser.DownloadViewModel;
 using Lanrabex.Browser.Services;
 using Calcium.Dependency;
 using Lanrabex.Browser.Views;
 using IO = System.IO;
 using Lanrabex.Browser.UI;
-using Lanrabex.Browser.Utility;
 using IORange = Lanrabex.Browser.Services.Range<int>;
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -1,13 +1,6 @@
 using Android.Runtime;
 using Calcium;
 using Newtonsoft.Json;
-using Lanrabex.Browser.ApplicationModel.Adblock;
-using Lanrabex.Browser.ClientExtensionClient;
-using Lanrabex.Browser.Content;
-using Lanrabex.Browser.Extensions;
-using Lanrabex.Browser.Extensions.Plugin.ExtensionMessageParameters;
-using Lanrabex.Browser.JsonRpc;
-using Lanrabex.Utilities;
 
 namespace Lanrabex.Browser.BrowserModel
 {

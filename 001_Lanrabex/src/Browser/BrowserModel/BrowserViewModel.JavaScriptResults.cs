@@ -1,14 +1,10 @@
 using Calcium.Messaging;
 using Newtonsoft.Json;
-using Lanrabex.Browser.PlatformUtilities;
-using Lanrabex.Browser.Messaging;
 using Lanrabex.Browser.ApplicationModel;
 using Calcium.Networking;
 using Android.Webkit;
 using Android.Runtime;
 using Lanrabex.UI.Controls;
-using Lanrabex.Browser.ClientExtensionClient;
-using Lanrabex.Browser.AndroidPlatform;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -2,14 +2,6 @@ using Android.Runtime;
 using Android.Webkit;
 using Calcium;
 using Newtonsoft.Json;
-using Lanrabex.Browser.ApplicationModel.Adblock;
-using Lanrabex.Browser.ClientExtensionClient;
-using Lanrabex.Browser.Content;
-using Lanrabex.Browser.Extensions;
-using Lanrabex.Browser.Extensions.Context;
-using Lanrabex.Browser.Extensions.Plugin.ExtensionMessageParameters;
-using Lanrabex.Browser.JSonRpc;
-using Lanrabex.Utilities;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -1,7 +1,5 @@
 using Calcium;
 using Calcium.Services;
-using Lanrabex.Browser.API.Packages;
-using Lanrabex.Browser.Concurrency;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -1,5 +1,3 @@
-using Lanrabex.Browser.Concurrency;
-using Lanrabex.Browser.Logic;
 using Lanrabex.Browser.BrowserModel;
 using Calcium;
 using Calcium.Concurrency;

@@ -13,14 +13,10 @@ using Calcium.ViewModel;
 using Android.Graphics;
 using Android.Net.Http;
 using Android.Webkit;
-using Lanrabex.Browser.API;
-using Lanrabex.Browser.AppResources;
-using Lanrabex.Browser.Concurrency;
 using Calcium.Services;
 using Org.Apache.Http.Conn;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Views;
-using Lanrabex.Browser.BrowserModel.HtmlFormModel;
 using Lanrabex.Browser.AdBlocking;
 
 namespace Lanrabex.Browser.BrowserModel {

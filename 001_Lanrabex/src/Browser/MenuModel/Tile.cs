@@ -12,7 +12,6 @@ using Calcium.Messaging;
 using Calcium.Services;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Models;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;
 using Lanrabex.Browser.Views;

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using Calcium;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.HtmlAppModel;
-using Lanrabex.Browser.Localizability;
 using Lanrabex.Browser.Theming;
 using Calcium.StatePreservation;
 using Calcium.Logging;

@@ -1,7 +1,6 @@
 using System.Xml.Linq;
 using Calcium;
 using Calcium.IO;
-using Lanrabex.Browser.Localizability;
 
 namespace Lanrabex.Browser.MenuModel
 {

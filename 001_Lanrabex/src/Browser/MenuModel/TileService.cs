@@ -7,7 +7,6 @@ using Android.Views;
 using Calcium;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.HtmlAppModel;
-using Lanrabex.Browser.Localizability;
 using Lanrabex.Browser.Theming;
 using Calcium.Reflection;
 using Calcium.StatePreservation;

@@ -5,7 +5,6 @@ using System.IO.IsolatedStorage;
 using System.Xml.Linq;
 using Android.Graphics.Drawables;
 using Calcium;
-using Lanrabex.Drawing;
 using Lanrabex.Storage;
 using Lanrabex.UI;
 using Lanrabex.Browser.Views;

@@ -12,8 +12,6 @@ using Calcium.UI.Data;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.SettingsModel;
-using Lanrabex.Browser.Views.EnterpriseAdminstration;
 using Lanrabex.UI.Xaml;
 using Lanrabex.Browser.Services.Implementation;
 

@@ -8,7 +8,6 @@ using Calcium.Data;
 using Calcium.Logging;
 using Calcium.Navigation;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.UI.XamarinUI;
 using Lanrabex.UI.Xaml;
 
 namespace Lanrabex.Browser.Views

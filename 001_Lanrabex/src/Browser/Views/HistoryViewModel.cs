@@ -10,7 +10,6 @@ using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Favourites;
-using Lanrabex.Browser.Messaging.Activation;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.UI.Controls;

@@ -2,7 +2,6 @@ using Calcium;
 using Calcium.ComponentModel;
 using Calcium.Services;
 using Lanrabex.Browser.ApplicationModel;
-using Lanrabex.Browser.Messaging.Activation;
 using Lanrabex.Browser.UI;
 using System;
 using System.Collections.ObjectModel;

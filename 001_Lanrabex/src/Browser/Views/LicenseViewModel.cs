@@ -8,31 +8,21 @@ using Windows.Security.ExchangeActiveSyncProvisioning;
 using Windows.Storage;
 using Windows.Storage.Pickers;
 using Lanrabex.UI.Xaml;
-using Lanrabex.UI.ViewModels;
 using Calcium;
 using Calcium.Logging;
 using Calcium.ComponentModel;
 using Lanrabex.Browser.Controls;
 using Lanrabex.Licensing;
-using Lanrabex.Exceptions;
 using Lanrabex.Storage;
-using Lanrabex.Browser.Synchronization;
 using Lanrabex.Licensing.LicenseModel;
-using Lanrabex.Browser.Interactivity;
-using Lanrabex.General;
-using Lanrabex.Net;
-using Lanrabex.Browser.Util;
-using Lanrabex.Browser.Messaging;
 using Calcium.DialogModel;
 using Lanrabex.Browser.Services;
-using Lanrabex.Browser.UpgradeModel;
 using Lanrabex.Browser.Cloud;
 using Lanrabex.Browser.Enterprise;
 using Calcium.LauncherModel.Launchers;
 using Calcium.Services;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser.UI;
-using Lanrabex.Browser.UI.XamarinUI;
 
 namespace Lanrabex.Browser.Views
 {

@@ -19,7 +19,6 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Controls;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Entities;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Speech;

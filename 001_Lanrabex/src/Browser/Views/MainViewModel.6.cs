@@ -15,19 +15,16 @@ using Calcium.SettingsModel;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Routing;
 using Lanrabex.Browser.Services;
 using Lanrabex.UI;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
-using Lanrabex.Browser.Stuff;
 using Calcium.Extras.Platform.Services;
 using Calcium.Messaging;
 using Calcium.UIModel;
 using SQLite;
 using Debug = System.Diagnostics.Debug;
 using Timer = System.Timers.Timer;
-using Lanrabex.Browser.ApplicationModel.Lifecycle;
 
 namespace Lanrabex.Browser.Views
 {

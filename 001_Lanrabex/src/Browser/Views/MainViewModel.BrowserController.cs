@@ -10,18 +10,14 @@ using Lanrabex.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Settings;
-using Lanrabex.Browser.Tabs;
 using Lanrabex.Browser.UI;
 using Lanrabex.Logging;
-using Lanrabex.Portable;
 using Lanrabex.UI;
 using System.Runtime.CompilerServices;
 using Calcium.ApplicationModel;
-using Lanrabex.Resources;
 using Newtonsoft.Json.Linq;
 using Calcium.Messaging;
 using Lanrabex.Browser.Views.Messages;
-using Lanrabex.Browser.Tabs.Messages;
 
 namespace Lanrabex.Browser.Views
 {

@@ -6,8 +6,6 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Resources;
-using Lanrabex.Browser.SettingsModel;
-using Lanrabex.Browser.Views.Main.Browser;
 using Lanrabex.UI.Commanding;
 using Calcium;
 using Calcium.Messaging;

@@ -8,7 +8,6 @@ using Calcium;
 using Calcium.Reflection;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser.Commanding;
-using Lanrabex.Browser.Constants;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Resources;

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Calcium;
 using Lanrabex.Browser;
 using Lanrabex.Browser.Cloud;
-using Lanrabex.Browser.Interactivity;
 using Calcium.LauncherModel.Launchers;
 using Lanrabex.Cloud.Licensing;
 using Lanrabex.Licensing;

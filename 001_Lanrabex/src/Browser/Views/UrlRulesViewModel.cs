@@ -7,7 +7,6 @@ namespace Lanrabex.Browser.Views
     using Lanrabex.UI.Controls;
     using Lanrabex.UI.Xaml;
     using Lanrabex.Browser.Commanding;
-    using Lanrabex.Browser.IOModel;
     using Lanrabex.Browser.Enterprise;
     using Lanrabex.Browser.Resources;
     using Calcium.UndoModel;

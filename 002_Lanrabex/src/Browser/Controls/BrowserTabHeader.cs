@@ -19,14 +19,7 @@ using Calcium.UI;
 using Lanrabex.Browser.Launcher;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Theming;
-using Lanrabex.Browser.ViewModels;
-using Lanrabex.Extensions;
-using Lanrabex.Security;
 using Lanrabex.UI.Controls;
-using Lanrabex.UI.Controls.Extensions;
-using Lanrabex.UI.Controls.Geometry;
-using Lanrabex.UI.Controls.Widgets;
-using Lanrabex.UI.Controls.Widgets.Drawing;
 
 namespace Lanrabex.Browser.Controls
 {

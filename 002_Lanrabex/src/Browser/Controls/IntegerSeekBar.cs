@@ -10,7 +10,6 @@ using Android.Views;
 using Calcium;
 using Calcium.Messaging;
 using Calcium.Services;
-using Lanrabex.Browser.Annotations;
 using Lanrabex.UI;
 
 namespace Lanrabex.Browser.Controls

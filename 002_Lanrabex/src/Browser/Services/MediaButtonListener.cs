@@ -4,7 +4,6 @@ using Android.Media.Session;
 using Android.Views;
 using Calcium;
 using Calcium.Services;
-using Lanrabex.Browser.Messages;
 using static Android.Views.KeyEvent;
 using static Android.Media.Session.MediaSession;
 

@@ -10,7 +10,6 @@ namespace Lanrabex.Browser.Views
 	using Android.Util;
 	using Android.Widget;
 	using Lanrabex.UI;
-	using Lanrabex.Browser.ComponentModel;
 	using Lanrabex.Browser.ApplicationModel;
 	using Lanrabex.Browser.Theming;
 	using Lanrabex.Services;
@@ -33,7 +32,6 @@ namespace Lanrabex.Browser.Views
 	using Lanrabex.Browser.UI;
 	using Calcium.ComponentModel;
 	using Android.Support.V7.Widget;
-	using Lanrabex.UI.Services;
 	using Lanrabex.Services;
 	using Lanrabex.UI.Xaml;
 	using MenuItem = Android.Views.IMenuItem;

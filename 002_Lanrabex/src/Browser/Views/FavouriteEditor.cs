@@ -8,7 +8,6 @@ using System;
 using Calcium;
 using Calcium.UI.Data;
 using Lanrabex.Browser.UI;
-using Lanrabex.Browser.FavouriteModel;
 using Android.Views.InputMethods;
 using Android.Support.Design.Widget;
 

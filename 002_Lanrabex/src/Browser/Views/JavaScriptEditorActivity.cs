@@ -15,7 +15,6 @@ namespace Lanrabex.Browser.Views
 	using Lanrabex.UI.Controls;
 	using Lanrabex.UI.Xaml;
 	using Lanrabex.UI.Xaml.Data;
-	using Lanrabex.UI.Xaml.Interaction;
 	using Lanrabex.UI;
 	using Lanrabex;
 	using ScreenOrientation = Lanrabex.UI.ScreenOrientation;

@@ -17,7 +17,6 @@ namespace Lanrabex.Browser.Views
 	using Lanrabex.UI.Controls;
 	using Lanrabex.UI.Xaml;
 	using Lanrabex.UI.Xaml.Data;
-	using Lanrabex.UI.Xaml.Interaction;
 	using Lanrabex.Browser.Enterprise;
 	using ScreenOrientation = Lanrabex.UI.ScreenOrientation;
 

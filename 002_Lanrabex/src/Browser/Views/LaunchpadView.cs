@@ -22,7 +22,6 @@ using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Theming;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
-using Lanrabex.UI.Xaml.Controls;
 using Lanrabex.UI.Xaml.Data;
 using Resource = global::Lanrabex.Browser.Resource;
 

@@ -6,7 +6,6 @@ using Lanrabex.Browser.UI;
 using Calcium.Services;
 using Android.Content;
 using Lanrabex.Browser;
-using Lanrabex.Browser.ViewModels;
 using Calcium.UserOptionsModel;
 
 namespace Lanrabex.Browser.Views
