@@ -12,7 +12,6 @@ using Calcium.Messaging;
 using Calcium.Services;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Models;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;
 using Lanrabex.Browser.Views;
@@ -191,9 +190,9 @@ namespace Lanrabex.Browser.MenuModel
                 NavigateCommandArgs args = new NavigateCommandArgs(
                                 remoteApp.StartUrl,
                                 TabMode.NewIfAvailable,
-                                backgroundOpen: true,
+                                focusTab: true,
                                 navigationOptions: NavigationOptions.SaveHistory,
-                                extensions: enterpriseExtension,
+                                browserExtension: enterpriseExtension,
                                 requestOrigin: NavigateRequestOrigin.Internal);
                 messenger.PublishAsync(args);
                 messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));
@@ -220,9 +219,9 @@ namespace Lanrabex.Browser.MenuModel
                     NavigateCommandArgs args = new NavigateCommandArgs(
                                 url,
                                 TabMode.Existing,
-                                backgroundOpen: true,
+                                focusTab: true,
                                 navigationOptions: NavigationOptions.SaveHistory,
-                                extensions: null,
+                                browserExtension: null,
                                 requestOrigin: NavigateRequestOrigin.Internal);
                     messenger.PublishAsync(args);
                     messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));
@@ -249,9 +248,9 @@ namespace Lanrabex.Browser.MenuModel
                 NavigateCommandArgs args = new NavigateCommandArgs(
                             this.url,
                             TabMode.Existing,
-                            backgroundOpen: true,
+                            focusTab: true,
                             navigationOptions: NavigationOptions.SaveHistory,
-                            extensions: null,
+                            browserExtension: null,
                             requestOrigin: NavigateRequestOrigin.Internal);
                 messenger.PublishAsync(args);
                 messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));

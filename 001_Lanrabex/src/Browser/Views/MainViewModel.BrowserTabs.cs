@@ -10,22 +10,10 @@ using Calcium.UI.Data;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Calcium.UIModel.Themes;
-using Lanrabex.Browser.ActionModel;
-using Lanrabex.Browser.ActionModel.Dynamic;
-using Lanrabex.Browser.Adblocking;
-using Lanrabex.Browser.AdManagement;
 using Lanrabex.Browser.ApplicationModel;
-using Lanrabex.Browser.ApplicationModel.Messages;
 using Lanrabex.Browser.BrowserModel;
-using Lanrabex.Browser.Databasing;
-using Lanrabex.Browser.Downloads;
-using Lanrabex.Browser.Rendering;
-using Lanrabex.Browser.Rendering.Wind;
 using Lanrabex.Browser.Services;
-using Lanrabex.Browser.Services.Prefetching;
 using Lanrabex.Browser.Views.Messages;
-using Lanrabex.Network.Adblocking;
-using Lanrabex.Networking.Adblocking;
 using Lanrabex.Services;
 using Lanrabex.UI.Controls;
 using System;
@@ -52,10 +40,10 @@ namespace Lanrabex.Browser.Views
 				var commandArgs = new NavigateCommandArgs(
 					url: currentUri.ToString(),
 					tabMode: TabMode.NewIfAvailableOrExistingThatIsntCurrent,
-					addToHistory: true,
-					preference: NavigationOptions.None,
-					referrer: null,
-					origin: NavigateRequestOrigin.Internal);
+					focusTab: true,
+					navigationOptions: NavigationOptions.None,
+					browserExtension: null,
+					requestOrigin: NavigateRequestOrigin.Internal);
 
 				await this.vm.Messenger
 					.PublishAsync(commandArgs);
@@ -154,10 +142,10 @@ namespace Lanrabex.Browser.Views
 					this.vm.Messenger.PublishAsync(new NavigateCommandArgs(
 						url: homepageUrl,
 						tabMode: TabMode.Existing,
-						addToHistory: true,
-						preference: NavigationOptions.SaveHistory,
-						referrer: null,
-						origin: NavigateRequestOrigin.Internal));
+						focusTab: true,
+						navigationOptions: NavigationOptions.SaveHistory,
+						browserExtension: null,
+						requestOrigin: NavigateRequestOrigin.Internal));
 				}
 			}
 		}
