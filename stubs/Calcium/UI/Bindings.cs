@@ -276,7 +276,9 @@ namespace Calcium.UI.Data
 			{
 				var eventInfo = view.GetType().GetEvent(eventName)
 					?? throw new InvalidOperationException($"{view.GetType()} has no event {eventName}");
-				var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, new EventRelay(action), nameof(EventRelay.Handle));
+				var argsType = eventInfo.EventHandlerType.GetMethod("Invoke").GetParameters()[1].ParameterType;
+				var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, new EventRelay(action),
+					typeof(EventRelay).GetMethod(nameof(EventRelay.Handle)).MakeGenericMethod(argsType));
 				eventInfo.AddEventHandler(view, handler);
 				viewDetachers.Add(() => eventInfo.RemoveEventHandler(view, handler));
 			}
@@ -286,7 +288,7 @@ namespace Calcium.UI.Data
 		{
 			readonly Action action;
 			public EventRelay(Action action) => this.action = action;
-			public void Handle(object sender, EventArgs e) => action();
+			public void Handle<TArgs>(object sender, TArgs e) => action();
 		}
 
 		/// <summary>
