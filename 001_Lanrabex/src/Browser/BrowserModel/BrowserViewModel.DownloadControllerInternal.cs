@@ -17,7 +17,6 @@ using Android.Views;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Services;
-using Calcium.Dependency;
 using Lanrabex.Browser.Views;
 using IO = System.IO;
 using Lanrabex.Browser.UI;
