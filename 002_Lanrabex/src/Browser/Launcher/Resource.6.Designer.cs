@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace Lanrabex.Browser {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
     public partial class Resource {
         public partial class String {
             public const int abc_action_bar_home_description = 2131559288;
