@@ -419,7 +419,7 @@ namespace Lanrabex.Browser.BrowserModel
                     string absoluteUri = newUri.ToString();
                     // The image setting is taken from ShowImagesOnWebPages at the moment of
                     // navigation, not from the stored mobilizer mode.
-                    MobilizerMode mobilizerMode = this.ShowImagesOnWebPages ? MobilizerMode.ImagesEnabled : MobilizerMode.ImagesDisabled;
+                    MobilizerMode mobilizerMode = this.ShowImagesOnWebPages ? MobilizerMode.EnabledWithImages : MobilizerMode.EnabledWithoutImages;
                     tempUri = GoogleMobilizer.TransfromStandardUriToMobilizerUri(absoluteUri, mobilizerMode);
                 }
                 else if (this.mobilizerMode == MobilizerMode.Disabled)

@@ -87,7 +87,7 @@ namespace Lanrabex.Browser.VoiceModel
                     searchTerm = WebUtilityExtended.UrlDecode(searchTerm);
 
                     var searchProvider = AppSettings.Instance.SearchProvider;
-                    if(searchProvider != SearchProvider.Unknown)
+                    if(searchProvider != SearchProvider.None)
                     {
                         SearchUrlUtility util = new SearchUrlUtility();
                         var navParams = util.CreateNavigationParameters(searchProvider, searchTerm);
