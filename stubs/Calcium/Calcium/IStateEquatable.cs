@@ -7,7 +7,7 @@ namespace Calcium
 		bool IsStateEqual(object other);
 	}
 
-	public interface IStateEquatable<in T>
+	public interface IStateEquatable<in T> : IStateEquatable
 	{
 		bool IsStateEqual(T other);
 	}

@@ -1,6 +1,7 @@
 using Calcium;
 using Lanrabex.DeviceSupport.BarcodeModel;
 using System.Reflection;
+using UserOptionsModel = Calcium.UserOptionsModel;
 
 namespace Lanrabex.DeviceSupport.Sdks.Bluebird.BarcodeDecoders
 {
