@@ -17,12 +17,7 @@ using Newtonsoft.Json;
 using Lanrabex;
 using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
-using Lanrabex.Browser.Common;
-using Lanrabex.Browser.Installations;
-using Lanrabex.Browser.IO;
-using Lanrabex.Browser.LocalResources;
 using Lanrabex.Browser.MemoryModel;
-using Lanrabex.Browser.PrivateBrowsing;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Speech;
 using Lanrabex.Browser.Views;
@@ -944,7 +939,7 @@ namespace Lanrabex.Browser.BrowserModel
             {
                 tabMode = TabMode.NewInCurrentArea;
             }
-            var args = new NavigateCommandArgs(urlToOpen, tabMode, takeFocusAfterNavigation: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
+            var args = new NavigateCommandArgs(urlToOpen, tabMode, focusTab: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
             Dependency.Resolve<IMessenger>().PublishAsync(args, true);
         }
 

@@ -10,7 +10,6 @@ using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Favourites;
-using Lanrabex.Browser.Messaging.Activation;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.UI.Controls;
@@ -382,7 +381,7 @@ namespace Lanrabex.Browser.Views
             }
 
             // Opens in a new tab when one is available and records the visit again in history.
-            Messenger.PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, activate: true, NavigationOptions.SaveHistory, origin: NavigateRequestOrigin.Internal));
+            Messenger.PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, focusTab: true, NavigationOptions.SaveHistory, requestOrigin: NavigateRequestOrigin.Internal));
             Messenger.PublishAsync(new ActionPerformedEvent(this, PerformedActionType.Principle));
         }
 
