@@ -2,7 +2,6 @@ using Lanrabex;
 using Calcium;
 using System.Reflection;
 using Newtonsoft.Json;
-using Lanrabex.Objects;
 using Calcium.IO;
 
 namespace Lanrabex.DeviceSupport.BarcodeModel

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Calcium;
-using Calcium.Extras;
 using Calcium.IO;
 using Lanrabex.Data;
 using Lanrabex.Xml;

@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Android.Icu.Text;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.Logging;
@@ -22,7 +21,6 @@ using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using Android.Runtime;
 using AndroidX.AppCompat.App;
-using Lanrabex.Diagnostics;
 
 namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 {

@@ -2,7 +2,6 @@ using Android.Graphics;
 using Calcium.UserOptionsModel;
 using System.Reflection;
 using Lanrabex.DeviceSupport.BarcodeModel;
-using Calcium.Extras;
 using Calcium.IO;
 
 namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders

@@ -5,7 +5,6 @@ using Lanrabex.DeviceSupport.BarcodeModel;
 using Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders;
 using Calcium;
 using Calcium.UserOptionsModel;
-using Calcium.ContentModel;
 using System.ComponentModel;
 using System.Reflection;
 using Calcium.InversionOfControl;

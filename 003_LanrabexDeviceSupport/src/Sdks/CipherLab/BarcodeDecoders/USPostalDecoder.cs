@@ -3,7 +3,6 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 	using Calcium.UserOptionsModel;
 	using Lanrabex.DeviceSupport.BarcodeModel;
 	using System.Reflection;
-	using TypeConverter = Calcium.TypeConverter;
 
 
 

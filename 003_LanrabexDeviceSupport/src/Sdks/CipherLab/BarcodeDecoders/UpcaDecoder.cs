@@ -4,7 +4,6 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 	using Lanrabex.DeviceSupport.BarcodeModel;
 	using System;
 	using System.Reflection;
-	using TypeConverter = Calcium.TypeConverter;
 
 
 
