@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Calcium;
 using Calcium.Logging;
 using Calcium.Messaging;
+using Calcium.Services;
 
 namespace Lanrabex.ServiceModel
 {

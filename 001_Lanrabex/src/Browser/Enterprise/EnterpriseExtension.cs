@@ -24,7 +24,7 @@ using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise.ScriptProcessors;
 using Lanrabex.Browser.NfcModel;
 using Lanrabex.Browser.Views;
-using Lanrabex.Browser.Views.MainViewModel;
+using static Lanrabex.Browser.Views.MainViewModel;
 
 namespace Lanrabex.Browser.Enterprise
 {

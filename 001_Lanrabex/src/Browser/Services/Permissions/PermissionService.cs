@@ -107,7 +107,7 @@ namespace Lanrabex.Browser.Services.Permissions
 		/// <param name="permissions">The permissions to check/request. Please separate these in your code for individual actions.</param>
 		/// <param name="rationale">Instructions to tell the user why the permission is required.</param>
 		/// <param name="caption">An optional caption that can be used with the dialog.</param>
-		public async Task<(bool result, bool neverAsk)> ArePermissionsGranted(IEnumerable<PermissionTo> permissions, string rationale, string caption = null)
+		public async Task<(bool Granted, bool PermissionWasAlreadyRequested)> ArePermissionsGranted(IEnumerable<PermissionTo> permissions, string rationale, string caption = null)
 		{
 			// Before API 23, permissions are granted at install time, so this is always treated as
 			// granted.
@@ -203,7 +203,7 @@ namespace Lanrabex.Browser.Services.Permissions
 			return await source.Task;
 		}
 
-		public Task<(bool result, bool neverAsk)> IsPermissionsGranted(PermissionTo permission, string rationale, string caption = null)
+		public Task<(bool Granted, bool PermissionWasAlreadyRequested)> IsPermissionsGranted(PermissionTo permission, string rationale, string caption = null)
 			=> ArePermissionsGranted(new List<PermissionTo> { permission }, rationale, caption);
 
 		/// <summary>

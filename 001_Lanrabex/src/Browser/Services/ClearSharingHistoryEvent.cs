@@ -1,0 +1,6 @@
+namespace Lanrabex.Browser.Services
+{
+	class ClearSharingHistoryEvent
+	{
+	}
+}
