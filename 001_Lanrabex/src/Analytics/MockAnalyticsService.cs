@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Calcium.Services;
 using Lanrabex.ServiceModel;
 
 namespace Lanrabex.Analytics

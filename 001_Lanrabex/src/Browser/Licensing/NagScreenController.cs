@@ -13,7 +13,6 @@ using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;
 using Lanrabex.Browser.Settings;
-using Lanrabex.Browser.Versioning;
 using Lanrabex.Browser.Views;
 using Lanrabex.Licensing;
 using Lanrabex.ServiceModel;

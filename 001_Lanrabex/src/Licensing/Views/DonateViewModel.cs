@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Calcium;
-using Calcium.Analytics;
 using Calcium.ComponentModel;
 using Calcium.DialogModel;
 using Calcium.Logging;

@@ -4,7 +4,6 @@ using Calcium;
 using Lanrabex.Licensing.LicenseModel;
 using Log = Calcium.Logger;
 using Lanrabex.Browser.Settings;
-using EncryptedStrings = Lanrabex.Browser.Strings;
 
 namespace Lanrabex.Browser.Enterprise.Licensing
 {

@@ -14,7 +14,6 @@ using Lanrabex.Browser.Services;
 using Lanrabex.ServiceModel;
 using Log = Calcium.Logger;
 using Lanrabex.Licensing.LicenseModel;
-using EncryptedStrings = Lanrabex.Browser.Strings;
 
 namespace Lanrabex.Browser.Enterprise.Licensing
 {

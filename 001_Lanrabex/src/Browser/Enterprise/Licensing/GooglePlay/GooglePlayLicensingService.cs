@@ -4,6 +4,7 @@ using Calcium;
 using Calcium.Services;
 using Calcium.SettingsModel;
 using Lanrabex.Browser.Billing.Abstractions;
+using Lanrabex.ServiceModel;
 
 namespace Lanrabex.Browser.Enterprise.Licensing.GooglePlay
 {
