@@ -11,36 +11,14 @@ using Calcium.UI.Collections;
 using Calcium.UI.Data;
 using Lanrabex.Browser.ApplicationModel;
 using Mobilizer;
-using Lanrabex.Browser.ApplicationModel.ViewStates;
-using Lanrabex.Browser.ClientExtensionClient;
-using Lanrabex.Browser.Clients;
-using Lanrabex.Browser.Clients.ExtensionMessageParameters;
-using Lanrabex.Browser.Content;
-using Lanrabex.Browser.PlatformServices;
-using Lanrabex.Browser.PlatformUtilities;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;
 using Calcium.IO;
-using Lanrabex.Controls;
 using Android.Runtime;
-using Lanrabex.Browser.JSonRpc;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Lanrabex.Browser.ApplicationModel.Adblock;
 using Java.Lang;
-using Lanrabex.Utilities;
-using Lanrabex.MobileHtmlAgilityPackBridge;
-using Lanrabex.Browser.AndroidPlatform;
-using Lanrabex.Browser.UI.Controls;
-using Lanrabex.Browser.Widgets;
-using Lanrabex.Browser.UI.Widgets;
-using Lanrabex.MobileHtmlAgilityPack;
-using Lanrabex.Browser.Extensions;
-using Lanrabex.Licensing.DeviceClient;
-using Lanrabex.Browser.ApplicationModel.Context;
-using Lanrabex.Browser.Extensions.Plugin.ExtensionMessageParameters;
-using Lanrabex.Browser.Extensions.Context;
 #endregion
 
 namespace Lanrabex.Browser.BrowserModel

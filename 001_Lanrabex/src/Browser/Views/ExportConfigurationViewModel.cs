@@ -7,7 +7,6 @@ using Calcium;
 using Calcium.Logging;
 using Calcium.Navigation;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.UI.XamarinUI;
 using Lanrabex.UI.Xaml;
 
 namespace Lanrabex.Browser.Views

@@ -19,9 +19,8 @@ using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Theming;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
-using Lanrabex.UI.Xaml.Controls;
 using Lanrabex.UI.Xaml.Data;
-using Resource = global::Browser.Browser.Resource;
+using Resource = global::Lanrabex.Browser.Resource;
 
 namespace Lanrabex.Browser.Views
 {
