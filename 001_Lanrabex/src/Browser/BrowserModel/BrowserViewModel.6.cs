@@ -4,25 +4,17 @@ using Android.OS;
 using Android.Webkit;
 using Calcium;
 using Calcium.ComponentModel;
-using Calcium.Exceptions;
 using Calcium.IO;
 using Calcium.Messaging;
 using Calcium.Navigation;
 using Calcium.Networking;
 using Calcium.Services;
 using Calcium.SettingsModel;
-using Calcium.Utilities;
-using Calcium.Xamarin.Utilities;
 using Newtonsoft.Json;
 using Lanrabex;
 using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
-using Lanrabex.Browser.Common;
-using Lanrabex.Browser.Installations;
-using Lanrabex.Browser.IO;
-using Lanrabex.Browser.LocalResources;
 using Lanrabex.Browser.MemoryModel;
-using Lanrabex.Browser.PrivateBrowsing;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Speech;
 using Lanrabex.Browser.Views;
@@ -944,7 +936,7 @@ namespace Lanrabex.Browser.BrowserModel
             {
                 tabMode = TabMode.NewInCurrentArea;
             }
-            var args = new NavigateCommandArgs(urlToOpen, tabMode, takeFocusAfterNavigation: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
+            var args = new NavigateCommandArgs(urlToOpen, tabMode, focusTab: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
             Dependency.Resolve<IMessenger>().PublishAsync(args, true);
         }
 

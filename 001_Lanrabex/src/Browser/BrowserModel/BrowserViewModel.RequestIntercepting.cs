@@ -1,15 +1,7 @@
-using Lanrabex.Browser.Concurrency;
-using Lanrabex.Browser.Logic;
 using Lanrabex.Browser.BrowserModel;
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.PCL;
-using Calcium.Text;
-using Calcium.Expressions;
-using Calcium.ViewModel;
-using Calcium.ViewModel.Input;
 using Calcium.Messaging;
-using Calcium.Messaging.Resource;
 using Calcium.Services;
 using Android.Webkit;
 using Android.Content;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Calcium;
 using Calcium.Collections;
 using Calcium.Reflection;
-using Calcium.Text;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.MenuCustomization;
 using Lanrabex.Browser.Services;
@@ -774,6 +773,13 @@ namespace Lanrabex.Browser.Data
                             connection.CreateTable<CustomizedMenuItem>(true);
                             connection.CreateTable<DataDeletionItem>(true);
                             connection.CreateTable<Logging.LogEntry>(true);
+                            connection.CreateTable<UrlRule>(true);
+                            connection.CreateTable<Enterprise.Logging.PageLogEntry>(true);
+                            connection.CreateTable<RemoteApplicationMemento>(true);
+                            connection.CreateTable<JavaScriptItem>(true);
+                            connection.CreateTable<CssItem>(true);
+                            connection.CreateTable<DeviceSupport.DeviceModel.DeviceConfigurationMemento>(true);
+                            connection.CreateTable<DeviceSupport.BarcodeModel.BarcodeDecoderMemento>(true);
                         }
 
                         connection.Commit();

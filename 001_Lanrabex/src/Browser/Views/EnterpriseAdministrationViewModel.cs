@@ -2,8 +2,6 @@ using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
 using Calcium.DialogModel;
-using Calcium.Enumerations;
-using Calcium.ExtensionMethods;
 using Calcium.Messaging;
 using Calcium.MissingTypes.System.Windows.Input;
 using Calcium.Services;
@@ -12,8 +10,6 @@ using Calcium.UI.Data;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.SettingsModel;
-using Lanrabex.Browser.Views.EnterpriseAdminstration;
 using Lanrabex.UI.Xaml;
 using Lanrabex.Browser.Services.Implementation;
 

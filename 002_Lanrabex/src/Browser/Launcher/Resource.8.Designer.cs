@@ -1,9 +1,8 @@
 #pragma warning disable 1591
 
-namespace Lanrabex.Browser.Launcher {
+namespace Lanrabex.Browser {
 	
 	
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		
 		public partial class Styleable {

@@ -12,9 +12,6 @@ using Android.Widget;
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.Messaging;
-using Calcium.MissingTypes.System.Collections.ObjectModel;
-using Calcium.Platform.Android.Concurrency;
-using Calcium.Platform.Android.Graphics;
 using Calcium.Services;
 using Calcium.UI.Data;
 using Calcium.UI.Elements;
@@ -22,9 +19,8 @@ using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Theming;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
-using Lanrabex.UI.Xaml.Controls;
 using Lanrabex.UI.Xaml.Data;
-using Resource = global::Browser.Browser.Resource;
+using Resource = global::Lanrabex.Browser.Resource;
 
 namespace Lanrabex.Browser.Views
 {
