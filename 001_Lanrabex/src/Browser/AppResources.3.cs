@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Content.Res;
 using Android.Runtime;
-using Android.Support.V4.Content.Res;
 using Android.Util;
 using Android.Views;
 using Android.Widget;

@@ -1,7 +1,6 @@
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Speech;
 using Android.Views;
 using Android.Webkit;
 using Calcium;
@@ -41,10 +40,8 @@ using Lanrabex.Browser.History;
 using Uri = System.Uri;
 using BigTed;
 using Android.Media.Session;
-using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;
 using Android.Content;
-using AndroidX.AppCompat.App;
 using Lanrabex.Browser.BrowserModel;
 
 namespace Lanrabex.Browser.BrowserModel

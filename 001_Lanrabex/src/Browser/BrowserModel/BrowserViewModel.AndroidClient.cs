@@ -26,14 +26,12 @@ using Lanrabex.Browser.DomCache;
 using Calcium.UndoModel.Service;
 using Calcium.Content.Actions;
 using Calcium.Logging;
-using Android.Hardware.Fingerprints;
 using Android.Provider;
 using Calcium.IO;
 using Calcium.Platform.Capabilities;
 using Android;
 using Android.Content.PM;
 using Android.Webkit.Net;
-using Android.Support.V4.Graphics.Drawable;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -20,7 +20,6 @@ using Lanrabex.Browser.UI;
 using Calcium.Concurrency;
 using Lanrabex.Browser.Utility;
 using static System.Threading.Tasks.Task;
-using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.UI.Xaml;
 using Calcium.UIModel.Input;

@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Android.Content;
-using Android.Hardware.Fingerprints;
 using Java.Lang;
 
 namespace Lanrabex.Browser.Services

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Android.Content;
-using Android.Speech.Tts;
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;

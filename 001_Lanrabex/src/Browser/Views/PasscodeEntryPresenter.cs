@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Util;
-using Android.Hardware;
 using Android.Content;
 using Android.Widget;
 

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using Android.Widget;
-using Android.Support.V4.Widget;
 using Calcium;
 using Android.Graphics;
 using Lanrabex.Browser.BrowserModel;

@@ -10,7 +10,6 @@ using Calcium.UI.Data;
 using Lanrabex.Browser.UI;
 using Lanrabex.Browser.FavouriteModel;
 using Android.Views.InputMethods;
-using Android.Support.Design.Widget;
 
 namespace Lanrabex.Browser.Views
 {

@@ -21,7 +21,6 @@ using Lanrabex.DeviceSupport.Sdks.Zebra.Emdk;
 using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using Android.Runtime;
-using AndroidX.AppCompat.App;
 using Lanrabex.Diagnostics;
 
 namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices

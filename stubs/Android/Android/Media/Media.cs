@@ -73,6 +73,8 @@ namespace Android.Media
 		public int Write(short[] audioData, int offsetInShorts, int sizeInShorts) { for (int i = 0; i < sizeInShorts; i++) { data.WriteByte((byte)audioData[offsetInShorts + i]); data.WriteByte((byte)(audioData[offsetInShorts + i] >> 8)); } return sizeInShorts; }
 		public TrackStatus SetNotificationMarkerPosition(int markerInFrames) { NotificationMarkerPosition = markerInFrames; return TrackStatus.Success; }
 		public TrackStatus SetVolume(float gain) => TrackStatus.Success;
+		public TrackStatus SetLoopPoints(int startInFrames, int endInFrames, int loopCount) { LoopCount = loopCount; return TrackStatus.Success; }
+		public int LoopCount { get; private set; }
 		/// <summary>Plays at once (nothing sounds): the marker, if set, is reached on the main loop.</summary>
 		public void Play()
 		{

@@ -333,6 +333,7 @@ namespace Android.Views
 		public virtual void Invalidate() { Invalidated = true; }
 		public virtual void Invalidate(Rect r) => Invalidate();
 		public virtual void PostInvalidate() => Invalidate();
+		public virtual void PostInvalidateDelayed(long delayMilliseconds) => PostDelayed(Invalidate, delayMilliseconds);
 		public virtual void PostInvalidateOnAnimation() => Invalidate();
 		public bool Invalidated { get; set; }
 		public virtual void Draw(Canvas canvas) { OnDraw(canvas); DispatchDraw(canvas); }
@@ -402,7 +403,10 @@ namespace Android.Views
 		ViewTreeObserver viewTreeObserver;
 		public virtual ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver();
 		public virtual void JumpDrawablesToCurrentState() { }
-		public virtual void RefreshDrawableState() { }
+		public virtual void RefreshDrawableState() => DrawableState = OnCreateDrawableState(0);
+		public int[] DrawableState { get; private set; } = new int[0];
+		protected virtual int[] OnCreateDrawableState(int extraSpace) => new int[extraSpace];
+		protected static int[] MergeDrawableStates(int[] baseState, int[] additionalState) { var r = (int[])baseState.Clone(); int i = Array.IndexOf(r, 0); if (i < 0) i = r.Length - additionalState.Length; Array.Copy(additionalState, 0, r, Math.Max(0, i), Math.Min(additionalState.Length, r.Length - Math.Max(0, i))); return r; }
 		protected virtual void DrawableStateChanged() { }
 		public virtual Bitmap DrawingCache => Bitmap.CreateBitmap(Math.Max(1, Width), Math.Max(1, Height), Bitmap.Config.Argb8888);
 		public virtual Bitmap GetDrawingCache(bool autoScale) => DrawingCache;

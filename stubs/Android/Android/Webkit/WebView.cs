@@ -25,14 +25,7 @@ using Android.Widget;
 
 namespace Android.Webkit
 {
-	public class HitTestResult : Java.Lang.Object
-	{
-		public const int Unknown = 0, AnchorType = 1, PhoneType = 2, GeoType = 3, EmailType = 4, ImageType = 5, ImageAnchorType = 6, SrcAnchorType = 7, SrcImageAnchorType = 8, EditTextType = 9;
-		public HitTestResult(HitTestResultType type, string extra) { Type = type; Extra = extra; }
-		public HitTestResultType Type { get; }
-		public string Extra { get; }
-	}
-	public enum HitTestResultType { Unknown = 0, AnchorType = 1, PhoneType = 2, GeoType = 3, EmailType = 4, ImageType = 5, ImageAnchorType = 6, SrcAnchorType = 7, SrcImageAnchorType = 8, EditTextType = 9 }
+	public enum HitTestResult { Unknown = 0, AnchorType = 1, PhoneType = 2, GeoType = 3, EmailType = 4, ImageType = 5, ImageAnchorType = 6, SrcAnchorType = 7, SrcImageAnchorType = 8, EditTextType = 9 }
 
 	public class WebHistoryItem : Java.Lang.Object
 	{
@@ -196,11 +189,17 @@ namespace Android.Webkit
 		public virtual Android.Print.PrintDocumentAdapter CreatePrintDocumentAdapter() => CreatePrintDocumentAdapter(Title);
 
 		// hit tests and context menus
-		HitTestResult hit = new HitTestResult(HitTestResultType.Unknown, null);
+		public new class HitTestResult : Java.Lang.Object
+		{
+			public HitTestResult(Android.Webkit.HitTestResult type, string extra) { Type = type; Extra = extra; }
+			public Android.Webkit.HitTestResult Type { get; }
+			public string Extra { get; }
+		}
+		HitTestResult hit = new HitTestResult(Android.Webkit.HitTestResult.Unknown, null);
 		string hitHref;
 		public virtual HitTestResult GetHitTestResult() => hit;
 		/// <summary>What is under the finger for the next long press (the host sets it, then calls PerformLongClick).</summary>
-		public void SetHitTestResult(HitTestResultType type, string extra, string href = null) { hit = new HitTestResult(type, extra); hitHref = href ?? extra; }
+		public void SetHitTestResult(Android.Webkit.HitTestResult type, string extra, string href = null) { hit = new HitTestResult(type, extra); hitHref = href ?? extra; }
 		public virtual void RequestFocusNodeHref(Message hrefMsg)
 		{
 			if (hrefMsg == null) return;

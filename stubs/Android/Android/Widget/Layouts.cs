@@ -195,6 +195,7 @@ namespace Android.Widget
 		public ProgressBar(Context context) : base(context) { }
 		public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+		public ProgressBar(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs, defStyle) { }
 		protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public virtual int Max { get => max; set { max = value; if (progress > max) progress = max; } }
 		public virtual int Min { get; set; }
@@ -204,6 +205,8 @@ namespace Android.Widget
 		public virtual Drawable ProgressDrawable { get; set; }
 		public virtual Drawable IndeterminateDrawable { get; set; }
 		public virtual Android.Content.Res.ColorStateList ProgressTintList { get; set; }
+		public virtual Android.Content.Res.ColorStateList ProgressBackgroundTintList { get; set; }
+		public virtual Android.Content.Res.ColorStateList IndeterminateTintList { get; set; }
 		public virtual void SetProgress(int value, bool animate) => SetProgressCore(value, false);
 		public virtual void IncrementProgressBy(int diff) => SetProgressCore(progress + diff, false);
 		internal virtual void SetProgressCore(int value, bool fromUser) { value = Math.Max(Min, Math.Min(max, value)); if (value == progress) return; progress = value; OnProgressRefresh(fromUser); }

@@ -141,6 +141,7 @@ namespace Android.Widget
 		public EditText(Context context) : base(context) { Init(); }
 		public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Init(); }
 		public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { Init(); }
+		public EditText(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs, defStyle) { Init(); }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Init(); }
 		void Init() { Focusable = true; FocusableInTouchMode = true; Clickable = true; }
 		public override bool OnCheckIsTextEditor() => true;
@@ -165,6 +166,7 @@ namespace Android.Widget
 		public Button(Context context) : base(context) { Clickable = true; Focusable = true; }
 		public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; Focusable = true; }
 		public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { Clickable = true; Focusable = true; }
+		public Button(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs, defStyle) { Clickable = true; Focusable = true; }
 		protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Clickable = true; }
 	}
 
