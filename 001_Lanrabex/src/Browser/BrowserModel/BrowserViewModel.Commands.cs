@@ -16,7 +16,6 @@ using Lanrabex.Browser.Data;
 using Lanrabex.Browser.UI;
 using Calcium.Concurrency;
 using static System.Threading.Tasks.Task;
-using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.UI.Xaml;
 using Calcium.UIModel.Input;
