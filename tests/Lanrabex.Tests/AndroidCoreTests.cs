@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Android.Content.PM;
 using Com.Datalogic.Device.Power;
 using Java.Interop;
@@ -27,6 +28,20 @@ namespace Lanrabex.Tests
 			Assert.Same(SuspendTimeout.Minutes5, fromSeconds);
 			Assert.Equal(300, fromSeconds.ToSeconds());
 			Assert.Null(SuspendTimeout.FromSeconds(7));
+		}
+
+		[Fact]
+		public void DownloadSizeTextComesFromTheAppStringResources()
+		{
+			var root = new DirectoryInfo(System.AppContext.BaseDirectory);
+			while (!Directory.Exists(Path.Combine(root.FullName, "002_Lanrabex", "Resources")))
+				root = root.Parent;
+			Android.App.HostSettings.ResourceFolder = Path.Combine(root.FullName, "002_Lanrabex", "Resources");
+			Android.App.HostSettings.ResourceDesignerType = typeof(Lanrabex.Browser.Resource);
+
+			var text = new Lanrabex.UI.Xaml.Converters.BytesToDownloadSizeConverter().Convert(1500L);
+
+			Assert.Equal("Size in kb: 1", text);
 		}
 
 		[Fact]

@@ -47,7 +47,7 @@ namespace Android.App
 				previous.DoPause();
 			var activity = (Activity)Activator.CreateInstance(activityType, true);
 			activity.Intent = intent ?? new Intent(Application.Context, activityType);
-			activity.Title = activityType.GetCustomAttribute<ActivityAttribute>()?.Label;
+			activity.Title = Application.Context.Resources.ResolveReference(activityType.GetCustomAttribute<ActivityAttribute>()?.Label);
 			Activities.Add(activity);
 			activity.DoCreate(savedState);
 			activity.DoStart();
@@ -66,7 +66,7 @@ namespace Android.App
 			if (intent.Component?.Type != null)
 				return intent.Component.Type;
 			if (intent.Component != null)
-				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(intent.Component.ClassName)).FirstOrDefault(t => t != null);
+				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(intent.Component.ClassName, false, true)).FirstOrDefault(t => t != null);
 			return null;
 		}
 

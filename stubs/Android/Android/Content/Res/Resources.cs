@@ -24,6 +24,7 @@ namespace Android.Content.Res
 
 		Dictionary<int, (string type, string name)> ids;
 		Dictionary<string, XElement> values;
+		(string, Type) loadedFrom;
 
 		public Resources() { }
 
@@ -41,8 +42,10 @@ namespace Android.Content.Res
 
 		void Load()
 		{
-			if (ids != null)
+			var from = (Android.App.HostSettings.ResourceFolder, Android.App.HostSettings.ResourceDesignerType);
+			if (ids != null && loadedFrom == from)
 				return;
+			loadedFrom = from;
 			var map = new Dictionary<int, (string, string)>();
 			foreach (var type in new[] { Android.App.HostSettings.ResourceDesignerType, typeof(Android.Resource) })
 				foreach (var nested in type?.GetNestedTypes() ?? new Type[0])
@@ -114,6 +117,10 @@ namespace Android.Content.Res
 			if (name.Contains('/')) { defType = name.Substring(0, name.IndexOf('/')).Split(':').Last(); name = name.Substring(name.IndexOf('/') + 1); }
 			return ids.FirstOrDefault(kv => kv.Value.type == defType && kv.Value.name == name).Key;
 		}
+
+		/// <summary>Resolves a manifest-style reference ("@string/Name") to its text; other text is returned as is.</summary>
+		public string ResolveReference(string text)
+			=> text != null && text.StartsWith("@string/") && GetIdentifier(text.Substring(8), "string", null) is int id && id != 0 ? GetString(id) : text;
 
 		public string[] GetStringArray(int id) => Value(id, "array").Elements().Select(Text).ToArray();
 		public int[] GetIntArray(int id) => Value(id, "array").Elements().Select(e => int.Parse(Text(e), CultureInfo.InvariantCulture)).ToArray();
