@@ -52,6 +52,11 @@ namespace Java.Interop
 				return IntPtr.Zero;
 			if (value is IJavaPeerable p && p.PeerReference.Handle != IntPtr.Zero)
 				return p.PeerReference.Handle;
+			return Add(value, javaClass);
+		}
+
+		internal static IntPtr Add(object value, string javaClass = null)
+		{
 			lock (gate)
 			{
 				if (!handles.TryGetValue(value, out var h))

@@ -12,10 +12,12 @@ namespace Java.Lang
 	{
 		static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
 		IntPtr handle;
+		bool ownHandle;
 
+		/// <summary>A managed-only object: it gets a handle (to itself) the first time one is asked for.</summary>
 		public Object()
 		{
-			SetHandle(JavaVM.ToHandle(this), JniHandleOwnership.DoNotTransfer);
+			ownHandle = true;
 		}
 
 		public Object(IntPtr handle, JniHandleOwnership transfer)
@@ -24,8 +26,17 @@ namespace Java.Lang
 				SetHandle(handle, transfer);
 		}
 
-		public IntPtr Handle => handle;
-		public JniObjectReference PeerReference => new JniObjectReference(handle, JniObjectReferenceType.Global);
+		public IntPtr Handle
+		{
+			get
+			{
+				if (handle == IntPtr.Zero && ownHandle)
+					SetHandle(JavaVM.Add(this), JniHandleOwnership.DoNotTransfer);
+				return handle;
+			}
+		}
+
+		public JniObjectReference PeerReference => new JniObjectReference(Handle, JniObjectReferenceType.Global);
 		public virtual JniPeerMembers JniPeerMembers => _members;
 		protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
 		protected virtual Type ThresholdType => typeof(Object);
@@ -34,6 +45,7 @@ namespace Java.Lang
 		protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
 		{
 			handle = value;
+			ownHandle = false;
 			if (value != IntPtr.Zero)
 				JavaVM.SetPeer(value, this);
 		}

@@ -11,10 +11,10 @@ namespace Java.Lang
 		static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Throwable", typeof(Throwable));
 		IntPtr handle;
 
-		public Throwable() { handle = JavaVM.ToHandle(this); }
-		public Throwable(string message) : base(message) { handle = JavaVM.ToHandle(this); }
-		public Throwable(string message, Throwable cause) : base(message, cause) { handle = JavaVM.ToHandle(this); }
-		public Throwable(Throwable cause) : base(cause?.ToString(), cause) { handle = JavaVM.ToHandle(this); }
+		public Throwable() { handle = JavaVM.Add(this); }
+		public Throwable(string message) : base(message) { handle = JavaVM.Add(this); }
+		public Throwable(string message, Throwable cause) : base(message, cause) { handle = JavaVM.Add(this); }
+		public Throwable(Throwable cause) : base(cause?.ToString(), cause) { handle = JavaVM.Add(this); }
 		public Throwable(IntPtr javaReference, JniHandleOwnership transfer) { handle = javaReference; }
 
 		public IntPtr Handle => handle;
