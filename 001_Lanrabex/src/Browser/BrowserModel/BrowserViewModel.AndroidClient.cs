@@ -8,13 +8,11 @@ using Android.Runtime;
 using Calcium;
 using Calcium.UndoModel.Service;
 using Calcium.Logging;
-using Android.Hardware.Fingerprints;
 using Android.Provider;
 using Calcium.IO;
 using Android;
 using Android.Content.PM;
 using Android.Webkit.Net;
-using Android.Support.V4.Graphics.Drawable;
 
 namespace Lanrabex.Browser.BrowserModel
 {
