@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Android.Widget.Custom;
 using Calcium.Messaging;
 
 namespace Lanrabex.Browser

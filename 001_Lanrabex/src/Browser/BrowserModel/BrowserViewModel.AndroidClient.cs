@@ -31,7 +31,6 @@ using Calcium.IO;
 using Calcium.Platform.Capabilities;
 using Android;
 using Android.Content.PM;
-using Android.Webkit.Net;
 
 namespace Lanrabex.Browser.BrowserModel
 {
