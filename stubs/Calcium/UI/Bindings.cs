@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
 using System.Xml.Linq;
+using Calcium.ComponentModel;
 using Calcium.MissingTypes.System.Windows.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -119,7 +120,8 @@ namespace Calcium.UI.Data
 				{
 					ObserveSource();
 					UpdateCommand();
-					AttachViewEvent("Click", () => { if (command?.CanExecute(null) ?? false) command.Execute(null); });
+					if (!(view is IAttachObject<ICommand>))
+						AttachViewEvent("Click", () => { if (command?.CanExecute(null) ?? false) command.Execute(null); });
 					return;
 				}
 				if (expression.Mode == BindingMode.OneWayToSource)
@@ -195,6 +197,12 @@ namespace Calcium.UI.Data
 
 			void SetCommand(ICommand newCommand)
 			{
+				if (view is IAttachObject<ICommand> attach && expression.Target == "Command")
+				{
+					if (newCommand == null) attach.DetachObject(); else attach.AttachObject(newCommand);
+					command = newCommand;
+					return;
+				}
 				if (command != null) command.CanExecuteChanged -= HandleCanExecuteChanged;
 				command = newCommand;
 				if (command != null) command.CanExecuteChanged += HandleCanExecuteChanged;
@@ -268,7 +276,9 @@ namespace Calcium.UI.Data
 			{
 				var eventInfo = view.GetType().GetEvent(eventName)
 					?? throw new InvalidOperationException($"{view.GetType()} has no event {eventName}");
-				var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, new EventRelay(action), nameof(EventRelay.Handle));
+				var argsType = eventInfo.EventHandlerType.GetMethod("Invoke").GetParameters()[1].ParameterType;
+				var handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, new EventRelay(action),
+					typeof(EventRelay).GetMethod(nameof(EventRelay.Handle)).MakeGenericMethod(argsType));
 				eventInfo.AddEventHandler(view, handler);
 				viewDetachers.Add(() => eventInfo.RemoveEventHandler(view, handler));
 			}
@@ -278,7 +288,7 @@ namespace Calcium.UI.Data
 		{
 			readonly Action action;
 			public EventRelay(Action action) => this.action = action;
-			public void Handle(object sender, EventArgs e) => action();
+			public void Handle<TArgs>(object sender, TArgs e) => action();
 		}
 
 		/// <summary>

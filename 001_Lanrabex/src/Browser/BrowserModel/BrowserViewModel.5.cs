@@ -15,13 +15,11 @@ namespace Lanrabex.Browser.BrowserModel
     using Calcium.Messaging;
     using Calcium.Networking;
     using Calcium.ResourcesModel.Extensions;
-    using Calcium.Text;
     using Newtonsoft.Json;
     using Lanrabex.Browser.Services;
     using Lanrabex.Browser.Services.Permissions;
     using Lanrabex.Browser.UI;
     using Lanrabex.Data.FactoryModel;
-    using Lanrabex.IO;
     using Lanrabex.Networking;
     using Uri = global::System.Uri;
     using UriKind = global::System.UriKind;

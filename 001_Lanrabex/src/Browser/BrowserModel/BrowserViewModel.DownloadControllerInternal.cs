@@ -5,23 +5,18 @@ using Calcium;
 using Calcium.Collections;
 using Calcium.Networking;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
 using Calcium.IO;
-using Calcium.Diagnostics;
 
-using static Calcium.Extensions.TimeSpanExtensions;
 using Calcium.UI.Data;
 using Android.Webkit;
 using Android.Graphics;
 using Android.Views;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
-using Lanrabex.Browser.DownloadViewModel;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Views;
 using IO = System.IO;
 using Lanrabex.Browser.UI;
-using Lanrabex.Browser.Utility;
 using IORange = Lanrabex.Browser.Services.Range<int>;
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Lanrabex.Browser.BrowserModel.HtmlFormModel;
 using Lanrabex.Browser.Data;
-using Lanrabex.Browser.AppResources;
 using Lanrabex.Cryptography;
 using Calcium;
 using Calcium.Networking;
-using Calcium.ViewModel;
 using Calcium.Services;
 
 namespace Lanrabex.Browser.BrowserModel

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Android.Views;
 using Calcium;
-using Calcium.AppCenter;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;
@@ -13,9 +12,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
-using Lanrabex.Browser.Files;
-using Lanrabex.Browser.Scanning;
-using Lanrabex.UI.Droid.Extensions;
 
 namespace Lanrabex.Browser.Enterprise
 {

@@ -4,11 +4,9 @@ using System.Windows.Input;
 using Android.Content;
 using Android.Widget;
 using Calcium;
-using Calcium.Data;
 using Calcium.Logging;
 using Calcium.Navigation;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.UI.XamarinUI;
 using Lanrabex.UI.Xaml;
 
 namespace Lanrabex.Browser.Views

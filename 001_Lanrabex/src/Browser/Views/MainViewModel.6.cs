@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.Views.Animations;
 using Android.Widget;
 using Calcium;
-using Calcium.Extras.Platform;
 using Calcium.ComponentModel;
 using Calcium.IO;
 using Calcium.Collections;
@@ -15,19 +14,15 @@ using Calcium.SettingsModel;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
-using Lanrabex.Browser.Routing;
 using Lanrabex.Browser.Services;
 using Lanrabex.UI;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
-using Lanrabex.Browser.Stuff;
-using Calcium.Extras.Platform.Services;
 using Calcium.Messaging;
 using Calcium.UIModel;
 using SQLite;
 using Debug = System.Diagnostics.Debug;
 using Timer = System.Timers.Timer;
-using Lanrabex.Browser.ApplicationModel.Lifecycle;
 
 namespace Lanrabex.Browser.Views
 {

@@ -20,7 +20,6 @@ using Lanrabex.DeviceSupport.Sdks.Zebra.Emdk;
 using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using Android.Runtime;
-using Lanrabex.Diagnostics;
 
 namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 {
