@@ -1,11 +1,9 @@
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
-using Calcium.Helpers;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
-using Calcium.Messaging.ComponentModel.Messages;
 using Calcium.Navigation;
 using Calcium.Networking;
 using Calcium.Services;
@@ -29,11 +27,7 @@ using Lanrabex.UI.Controls;
 using Lanrabex.Licensing;
 using Android.Service.Media;
 using Android.Views;
-using Calcium.Logic.Validation.IO;
-using Calcium.Threading;
-using Calcium.Programs;
 using AndroidProcess = Android.OS.Process;
-using Calcium.Devices;
 using Android.Content;
 
 namespace Lanrabex.Browser.Views
