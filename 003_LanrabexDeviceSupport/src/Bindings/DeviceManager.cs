@@ -26,6 +26,17 @@ namespace Android.Device
 			_members.InstanceMethods.FinishCreateInstance("()V", this, null);
 		}
 
+		static void n_SetProximityScanEnabled_Z(IntPtr jnienv, IntPtr native__this, bool p0)
+			=> Java.Lang.Object.GetObject<DeviceManager>(jnienv, native__this, JniHandleOwnership.DoNotTransfer).SetProximityScanEnabled(p0);
+
+		[Register("setProximityScanEnabled", "(Z)V", "GetSetProximityScanEnabled_ZHandler")]
+		public virtual unsafe void SetProximityScanEnabled(bool p0)
+		{
+			JniArgumentValue* __args = stackalloc JniArgumentValue[1];
+			__args[0] = new JniArgumentValue(p0);
+			_members.InstanceMethods.InvokeVirtualVoidMethod("setProximityScanEnabled.(Z)V", this, __args);
+		}
+
 		static Delegate cb_setAPN_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_ILjava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_IILjava_lang_String_Ljava_lang_String_ILjava_lang_String_Z;
 		static Delegate cb_setAirplaneMode_Z;
 		static Delegate cb_setAllowInstallApps_Ljava_lang_String_II;

@@ -21,9 +21,9 @@ namespace Lanrabex.DeviceSupport.DeviceModel
 		DeviceConfigurationMemento memento;
 		readonly Dictionary<int, IBarcodeDecoder> decoders = new Dictionary<int, IBarcodeDecoder>();
 
-		protected DeviceConfigurationBase(DeviceConfigurationMemento memento, int deviceSdkId, IEnumerable<IBarcodeDecoder> decoders)
+		protected DeviceConfigurationBase(DeviceConfigurationMemento memento, int deviceTypeId, IEnumerable<IBarcodeDecoder> decoders)
 		{
-			this.deviceSdkId = deviceSdkId;
+			this.deviceSdkId = deviceTypeId;
 			Memento = memento;
 			if (decoders != null)
 				SetBarcodeDecoders(decoders);

@@ -3,60 +3,60 @@ using Lanrabex.DeviceSupport.BarcodeModel;
 
 namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 {
-	public interface IAztecDecoder : IBarcodeDecoder
+	public interface IAztecDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface ICodablockADecoder : IBarcodeDecoder
+	public interface ICodablockADecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface ICodablockFDecoder : IBarcodeDecoder
+	public interface ICodablockFDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface ICode128Decoder : IBarcodeDecoder
+	public interface ICode128Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface ICode93Decoder : IBarcodeDecoder
+	public interface ICode93Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface ICompositeDecoder : IBarcodeDecoder
+	public interface ICompositeDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IDatamatrixDecoder : IBarcodeDecoder
+	public interface IDatamatrixDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 	}
 
-	public interface IGS1128Decoder : IBarcodeDecoder
-	{
-		int? MinimumLength { get; set; }
-		int? MaximumLength { get; set; }
-	}
-
-	public interface IHaxXinDecoder : IBarcodeDecoder
+	public interface IGS1128Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IIata25Decoder : IBarcodeDecoder
+	public interface IHaxXinDecoder : IBarcodeDecoderWithLength
+	{
+		int? MinimumLength { get; set; }
+		int? MaximumLength { get; set; }
+	}
+
+	public interface IIata25Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
@@ -64,39 +64,39 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 
 	public interface IIsbt128Decoder : IBarcodeDecoder { }
 
-	public interface IMatrix25Decoder : IBarcodeDecoder
+	public interface IMatrix25Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IMaxicodeDecoder : IBarcodeDecoder
+	public interface IMaxicodeDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IMicroPdf417Decoder : IBarcodeDecoder { }
+	public interface IMicroPdf417Decoder : IBarcodeDecoderWithLength { }
 
-	public interface IPdf417Decoder : IBarcodeDecoder
+	public interface IPdf417Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IPostalChinaDecoder : IBarcodeDecoder
+	public interface IPostalChinaDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IPostalKoreanDecoder : IBarcodeDecoder
+	public interface IPostalKoreanDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
 	}
 
-	public interface IQRCodeDecoder : IBarcodeDecoder
+	public interface IQRCodeDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
@@ -104,7 +104,7 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 
 	public interface IRssDecoder : IBarcodeDecoder { }
 
-	public interface IRssExpandedDecoder : IBarcodeDecoder
+	public interface IRssExpandedDecoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }
@@ -112,7 +112,7 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 
 	public interface IRssLimitedDecoder : IBarcodeDecoder { }
 
-	public interface IStandard25Decoder : IBarcodeDecoder
+	public interface IStandard25Decoder : IBarcodeDecoderWithLength
 	{
 		int? MinimumLength { get; set; }
 		int? MaximumLength { get; set; }

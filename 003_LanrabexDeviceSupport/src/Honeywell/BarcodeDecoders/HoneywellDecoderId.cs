@@ -16,6 +16,8 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 		Codabar,
 		CodablockA,
 		CodablockF,
+		CodeblockA = CodablockA,
+		CodeblockF = CodablockF,
 		Code11,
 		Code128,
 		Code39,

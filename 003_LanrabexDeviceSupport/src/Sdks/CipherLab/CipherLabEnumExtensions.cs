@@ -324,7 +324,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab
         /// Not an extension method; it is the inverse of ToSdkValue and accepts only 0 to 3, so a
         /// stored integer outside that range throws instead of being clamped.
         /// </summary>
-        public static SecurityLevel ToSdkSecurityLevel(int value)
+        public static SecurityLevel ToSdkSecurityLevel(this int value)
         {
             switch (value)
             {

@@ -3,29 +3,29 @@ using Lanrabex.DeviceSupport.BarcodeModel;
 
 namespace Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders
 {
-	public interface IAztecDecoder : IBarcodeDecoder { }
+	public interface IAztecDecoder : IBarcodeDecoderWithLength { }
 
-	public interface ICode93Decoder : IBarcodeDecoder { }
+	public interface ICode93Decoder : IBarcodeDecoderWithLength { }
 
-	public interface IDataMatrixDecoder : IBarcodeDecoder { }
+	public interface IDataMatrixDecoder : IBarcodeDecoderWithLength { }
 
-	public interface IDiscrete2Of5Decoder : IBarcodeDecoder { }
+	public interface IDiscrete2Of5Decoder : IBarcodeDecoderWithLength { }
 
 	public interface IGS114Decoder : IBarcodeDecoder { }
 
-	public interface IGS1ExpandedDecoder : IBarcodeDecoder { }
+	public interface IGS1ExpandedDecoder : IBarcodeDecoderWithLength { }
 
 	public interface IGS1LimitedDecoder : IBarcodeDecoder { }
 
-	public interface IMatrix25Decoder : IBarcodeDecoder { }
+	public interface IMatrix25Decoder : IBarcodeDecoderWithLength { }
 
-	public interface IMaxiCodeDecoder : IBarcodeDecoder { }
+	public interface IMaxiCodeDecoder : IBarcodeDecoderWithLength { }
 
-	public interface IMicroPdf417Decoder : IBarcodeDecoder { }
+	public interface IMicroPdf417Decoder : IBarcodeDecoderWithLength { }
 
-	public interface IMicroQRDecoder : IBarcodeDecoder { }
+	public interface IMicroQRDecoder : IBarcodeDecoderWithLength { }
 
-	public interface IPdf417Decoder : IBarcodeDecoder { }
+	public interface IPdf417Decoder : IBarcodeDecoderWithLength { }
 
 	public interface IPostal4StateDecoder : IBarcodeDecoder { }
 
@@ -41,5 +41,5 @@ namespace Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders
 
 	public interface IPostalRoyalmailDecoder : IBarcodeDecoder { }
 
-	public interface IQRCodeDecoder : IBarcodeDecoder { }
+	public interface IQRCodeDecoder : IBarcodeDecoderWithLength { }
 }

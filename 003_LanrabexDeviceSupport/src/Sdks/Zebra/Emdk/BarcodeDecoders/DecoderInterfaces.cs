@@ -7,7 +7,7 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 
 	public interface IChinese2Of5Decoder : IBarcodeDecoder { }
 
-	public interface ICode93Decoder : IBarcodeDecoder
+	public interface ICode93Decoder : IBarcodeDecoderWithLength
 	{
 		int? Length1 { get; set; }
 		int? Length2 { get; set; }
@@ -18,7 +18,7 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 
 	public interface IDataMatrixDecoder : IBarcodeDecoder { }
 
-	public interface IDiscrete2Of5Decoder : IBarcodeDecoder
+	public interface IDiscrete2Of5Decoder : IBarcodeDecoderWithLength
 	{
 		int? Length1 { get; set; }
 		int? Length2 { get; set; }
