@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.ApplicationModel;
-using Calcium.Extras;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;
