@@ -6,7 +6,7 @@ namespace Lanrabex.Analytics
 	/// <summary>
 	/// Sends usage events, timings, exceptions and transactions to the analytics service.
 	/// </summary>
-	interface IAnalyticsService
+	public interface IAnalyticsService
 	{
 		void SendEvent(string category, string action, string label = null, int value = 0);
 		void SendTime(TimeSpan timeSpan, string category, string variable, string label);

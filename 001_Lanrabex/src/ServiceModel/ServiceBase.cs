@@ -4,6 +4,8 @@ using Calcium;
 using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Services;
+using Calcium.Concurrency;
+using Lanrabex.Analytics;
 
 namespace Lanrabex.ServiceModel
 {
@@ -18,6 +20,12 @@ namespace Lanrabex.ServiceModel
 		protected IMessenger Messenger => Dependency.Resolve<IMessenger>();
 
 		protected ILog Log => Dependency.Resolve<ILog>();
+
+		protected IDialogService DialogService => Dependency.Resolve<IDialogService>();
+
+		protected IAnalyticsService AnalyticsService => Dependency.Resolve<IAnalyticsService>();
+
+		protected ISynchronizationContext UISynchronizationContext => Dependency.Resolve<ISynchronizationContext>();
 
 		public void InitializeService() => Initialized?.Invoke(this, EventArgs.Empty);
 

@@ -90,7 +90,7 @@ namespace Lanrabex.Browser.Licensing
 				{
 					if (connected)
 					{
-						await billing?.DisconnectAsync().ConfigureAwait(true);
+						await billing.DisconnectAsync().ConfigureAwait(true);
 					}
 				}
 				catch (Exception ex)
@@ -174,7 +174,7 @@ namespace Lanrabex.Browser.Licensing
 				{
 					if (connected)
 					{
-						await billing?.DisconnectAsync().ConfigureAwait(true);
+						await billing.DisconnectAsync().ConfigureAwait(true);
 					}
 				}
 				catch (Exception ex)
