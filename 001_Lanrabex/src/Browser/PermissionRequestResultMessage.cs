@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using Android.Content.PM;
 using Calcium;
-using Calcium.Extras.Platform.Permissions;
 using Calcium.Messaging;
 using Calcium.Services;
 using Calcium.UserOptionsModel;

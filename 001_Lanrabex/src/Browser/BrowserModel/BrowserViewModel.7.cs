@@ -1,13 +1,10 @@
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Speech;
 using Android.Views;
 using Android.Webkit;
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Diagnostics;
-using Calcium.Extras.Platform.Android;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
@@ -30,17 +27,14 @@ using System.Threading.Tasks;
 using System.Web;
 using MobileHtmlAgilityPack;
 using Calcium.ComponentModel;
-using Android.Service.QuickAccessWallet;
 using Calcium.Extensions;
 using static Calcium.Extensions.TimeSpanExtensions;
 using Intent = Android.Content.Intent;
 using Uri = System.Uri;
 using BigTed;
 using Android.Media.Session;
-using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;
 using Android.Content;
-using AndroidX.AppCompat.App;
 using Lanrabex.Browser.BrowserModel;
 
 namespace Lanrabex.Browser.BrowserModel

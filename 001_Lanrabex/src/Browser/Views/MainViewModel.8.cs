@@ -1,11 +1,9 @@
 using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.ComponentModel;
-using Calcium.Helpers;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
-using Calcium.Messaging.ComponentModel.Messages;
 using Calcium.Navigation;
 using Calcium.Networking;
 using Calcium.Services;
@@ -27,13 +25,8 @@ using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.UI.Controls;
 using Lanrabex.Licensing;
-using Android.Service.Media;
 using Android.Views;
-using Calcium.Logic.Validation.IO;
-using Calcium.Threading;
-using Calcium.Programs;
 using AndroidProcess = Android.OS.Process;
-using Calcium.Devices;
 using Android.Content;
 
 namespace Lanrabex.Browser.Views
