@@ -12,7 +12,6 @@ using Android.Provider;
 using Calcium.IO;
 using Android;
 using Android.Content.PM;
-using Android.Webkit.Net;
 
 namespace Lanrabex.Browser.BrowserModel
 {
