@@ -58,8 +58,8 @@ namespace Lanrabex.Browser.BrowserModel
 
 				// The browser id is appended to the command name so each tab gets its own toggle.
 				// The mobilization toggle below uses a fixed name.
-				toggleShowImagesOnWebPagesCommand = commandFactory.CreateCommand("Show Images" + vm.BrowserId.ToString(), arg => '\U0000E3F4', arg => AppResources.TabMenu_ShowImages, vm.ToggleShowImagesOnWebPages, isCheckedFunc: arg => vm.ShowImagesOnWebPages);
-				toggleDesktopModeCommand = commandFactory.CreateCommand("Toggle Desktop Mode" + vm.BrowserId.ToString(), arg => '\U0000E30A', arg => AppResources.TabMenu_DesktopMode, vm.ToggleDesktopMode, isCheckedFunc: _  => vm.DesktopModeEnabled);
+				toggleShowImagesOnWebPagesCommand = commandFactory.CreateCommand("Show Images" + vm.BrowserId.ToString(), arg => '\U0000E3F4', arg => AppResources.TabMenu_ShowImages, vm.ToggleShowImagesOnWebPages, isToggleFunc: arg => vm.ShowImagesOnWebPages);
+				toggleDesktopModeCommand = commandFactory.CreateCommand("Toggle Desktop Mode" + vm.BrowserId.ToString(), arg => '\U0000E30A', arg => AppResources.TabMenu_DesktopMode, vm.ToggleDesktopMode, isToggleFunc: _  => vm.DesktopModeEnabled);
 				// Sets the same checked state that was already passed to CreateCommand.
 				toggleDesktopModeCommand.IsCheckedFunc = (a) => vm.DesktopModeEnabled;
 				toggleMobilizationCommand = commandFactory.CreateCommand("Toggle Speed Mode", arg => '\U0000E3DD', arg => AppResources.TabMenu_SpeedMode, arg => vm.ToggleMobilization());

@@ -48,7 +48,7 @@ namespace Lanrabex.Browser.Views
         {
             get
             {
-                return importCommand ?? (importCommand = commandFactory.CreateCommand("Import JavaScript", symbol: x => MaterialIconCharacters.Input, label: x => AppResources.Global_Import, Import));
+                return importCommand ?? (importCommand = commandFactory.CreateCommand("Import JavaScript", icon: x => MaterialIconCharacters.Input, label: x => AppResources.Global_Import, Import));
             }
         }
 

@@ -82,14 +82,14 @@ namespace Lanrabex.Browser.Views
                                                            _ => "?",
                                                            _ => AppResources.Help_Title,
                                                            ViewHelp,
-                                                           fontFamilyName: "SansSerif");
+                                                           fontName: "SansSerif");
 
             Func<object, string> getTitle = _ => AppResources.About_Title;
             openAboutViewCommand = commandFactory.CreateCommand("Open about view from Launch Pad",
                                                                 _ => "i",
                                                                 getTitle,
                                                                 OpenAboutView,
-                                                                fontFamilyName: "SansSerif");
+                                                                fontName: "SansSerif");
 
             deletePageTileCommand = commandFactory.CreateCommand("Launchpad_DeletePageTile",
                                                                  _ => '\uE872'.ToString(),

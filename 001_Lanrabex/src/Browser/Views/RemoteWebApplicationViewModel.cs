@@ -229,7 +229,7 @@ namespace Lanrabex.Browser.Views
 		public IUICommand ViewJavaScriptItemsCommand => viewJavaScriptItemsCommand ?? (viewJavaScriptItemsCommand = commandFactory.CreateCommand(
 		                                                    key: "Remote Web Application View JavaScript Items",
 		                                                    icon: _ => MaterialIconCharacters.EllipsisHorizontal,
-		                                                    toolTip: _ => AppResources.RemoteApplicationView_Option_JavaScriptItems,
+		                                                    label: _ => AppResources.RemoteApplicationView_Option_JavaScriptItems,
 		                                                    handler: ViewJavaScriptItems));
 
 		private void ViewJavaScriptItems(object arg)
@@ -254,7 +254,7 @@ namespace Lanrabex.Browser.Views
 		public IUICommand EditCssCommand => editCssCommand ?? (editCssCommand = commandFactory.CreateCommand(
 		                                    key: "Remote Web Application View JavaScript Items",
 		                                    icon: _ => MaterialIconCharacters.EllipsisHorizontal,
-		                                    toolTip: _ => AppResources.RemoteApplicationView_Option_JavaScriptItems,
+		                                    label: _ => AppResources.RemoteApplicationView_Option_JavaScriptItems,
 		                                    handler: EditCss));
 
 		private void EditCss(object arg)
