@@ -27,7 +27,6 @@ using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.UI.Controls;
 using Lanrabex.Licensing;
-using Android.Service.Media;
 using Android.Views;
 using Calcium.Logic.Validation.IO;
 using Calcium.Threading;

@@ -9,7 +9,6 @@ using Calcium;
 using Calcium.UI.Data;
 using Lanrabex.Browser.UI;
 using Android.Views.InputMethods;
-using Android.Support.Design.Widget;
 
 namespace Lanrabex.Browser.Views
 {
