@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using Calcium.Services;
 using Lanrabex.ServiceModel;
+using Calcium.Services;
 
 namespace Lanrabex.Analytics
 {

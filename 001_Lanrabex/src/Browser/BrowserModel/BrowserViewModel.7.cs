@@ -5,8 +5,6 @@ using Android.Views;
 using Android.Webkit;
 using Calcium;
 using Calcium.Concurrency;
-using Calcium.Diagnostics;
-using Calcium.Extras.Platform.Android;
 using Calcium.IO;
 using Calcium.Logging;
 using Calcium.Messaging;
