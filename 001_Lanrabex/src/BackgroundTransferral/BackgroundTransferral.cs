@@ -44,6 +44,15 @@ namespace Lanrabex.BackgroundTransferral
         public Uri RequestedUri { get; internal set; }
 
         public BackgroundTransferPriority Priority { get; set; }
+
+        public System.IO.Stream GetResultStreamAt(ulong position)
+        {
+            var stream = System.IO.File.OpenRead(ResultFile.Path);
+            stream.Position = (long)position;
+            return stream;
+        }
+
+        public ResponseInformation GetResponseInformation() => new ResponseInformation();
     }
 
     /// <summary>
