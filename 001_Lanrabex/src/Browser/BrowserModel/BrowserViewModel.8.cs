@@ -5,8 +5,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Webkit;
 using Calcium;
-using Calcium.Collections.Extras;
-using Calcium.Collections.Generic;
 using Calcium.Messaging;
 using Calcium.Networking;
 using Calcium.UI.Collections;
@@ -17,13 +15,10 @@ using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;
 using Calcium.IO;
-using Calcium.Platform.Awareness;
 using Android.Runtime;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Calcium.IO.Compression;
 using Java.Lang;
-using Calcium.Content.Views;
 #endregion
 
 namespace Lanrabex.Browser.BrowserModel

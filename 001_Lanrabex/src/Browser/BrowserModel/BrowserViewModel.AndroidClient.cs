@@ -6,18 +6,13 @@ using System;
 using Android.Webkit;
 using Android.Runtime;
 using Calcium;
-using Calcium.Expressions;
 using Calcium.UndoModel.Service;
-using Calcium.Content.Actions;
 using Calcium.Logging;
-using Android.Hardware.Fingerprints;
 using Android.Provider;
 using Calcium.IO;
-using Calcium.Platform.Capabilities;
 using Android;
 using Android.Content.PM;
 using Android.Webkit.Net;
-using Android.Support.V4.Graphics.Drawable;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -6,7 +6,6 @@ using Lanrabex.Browser.Data;
 using Lanrabex.Cryptography;
 using Calcium;
 using Calcium.Networking;
-using Calcium.ViewModel;
 using Calcium.Services;
 
 namespace Lanrabex.Browser.BrowserModel

@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Android.Icu.Text;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.Logging;
@@ -21,8 +20,6 @@ using Lanrabex.DeviceSupport.Sdks.Zebra.Emdk;
 using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 using Android.Runtime;
-using AndroidX.AppCompat.App;
-using Lanrabex.Diagnostics;
 
 namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 {

@@ -6,7 +6,6 @@ using Calcium;
 using Calcium.ApplicationModel;
 using Calcium.Messaging;
 using Calcium.Services;
-using Calcium.TimeModel;
 using Newtonsoft.Json;
 using Lanrabex.Browser.Settings;
 using Lanrabex.Licensing;
@@ -14,7 +13,6 @@ using Lanrabex.Browser.Services;
 using Lanrabex.ServiceModel;
 using Log = Calcium.Logger;
 using Lanrabex.Licensing.LicenseModel;
-using EncryptedStrings = Lanrabex.Browser.Strings;
 
 namespace Lanrabex.Browser.Enterprise.Licensing
 {

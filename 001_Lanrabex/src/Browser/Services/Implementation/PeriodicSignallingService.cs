@@ -1,5 +1,4 @@
 using Calcium.Messaging;
-using Calcium.Platform;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -11,7 +10,7 @@ namespace Lanrabex.Browser.Services.Implementation
     /// minute without an InUseMessage until the next one arrives.
     /// </summary>
     internal class PeriodicSignallingService
-    : Lanrabex.ServiceModel.ServiceBase, IPeriodicSignallingService,
+    : Calcium.Services.ServiceBase, Lanrabex.ServiceModel.IService, IPeriodicSignallingService,
     IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>,
     IMessageSubscriber<Calcium.SettingsModel.SettingChangeEventArgs>,
     IMessageSubscriber<InUseMessage>
