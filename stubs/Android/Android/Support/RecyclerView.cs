@@ -137,9 +137,28 @@ namespace Android.Support.V7.Widget
 			readonly RecyclerView rv; public Observer(RecyclerView rv) { this.rv = rv; }
 			public override void OnChanged() => rv.Relayout();
 			public override void OnItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => rv.Rebind(positionStart, itemCount, payload);
-			public override void OnItemRangeInserted(int positionStart, int itemCount) => rv.Relayout();
-			public override void OnItemRangeRemoved(int positionStart, int itemCount) => rv.Relayout();
-			public override void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) => rv.Relayout();
+			public override void OnItemRangeInserted(int positionStart, int itemCount) => rv.Shift(p => p >= positionStart ? p + itemCount : p, positionStart, itemCount, true);
+			public override void OnItemRangeRemoved(int positionStart, int itemCount) => rv.Shift(p => p >= positionStart + itemCount ? p - itemCount : p >= positionStart ? NoPosition : p, positionStart, itemCount, false);
+			public override void OnItemRangeMoved(int from, int to, int itemCount) => rv.Shift(p => p == from ? to : from < to && p > from && p <= to ? p - 1 : from > to && p >= to && p < from ? p + 1 : p, 0, 0, false);
+		}
+		/// <summary>Items inserted, removed or moved: the holders keep their views and take their new positions (removed ones are recycled,
+		/// inserted ones made and bound), then the children are put back in position order, as Android's partial updates do.</summary>
+		void Shift(Func<int, int> map, int start, int count, bool insert)
+		{
+			if (layout == null || adapter == null) return;
+			foreach (var h in recycler.Attached.ToList()) { var p = map(h.position); if (p == NoPosition) recycler.RecycleView(h.ItemView); else h.position = p; }
+			if (insert) for (int i = start; i < start + count; i++) recycler.GetViewForPosition(i);
+			StateValue.ItemCount = adapter.ItemCount;
+			var order = recycler.Attached.OrderBy(h => h.position).ToList();
+			for (int i = 0; i < order.Count; i++)
+			{
+				var v = order[i].ItemView;
+				if (GetChildAt(i) == v) continue;
+				var lp = v.LayoutParameters as LayoutParams ?? layout.GenerateDefaultLayoutParams();
+				lp.holder = order[i];
+				if (v.Parent is ViewGroup g) g.RemoveView(v);
+				AddView(v, i, lp);
+			}
 		}
 		void Rebind(int start, int count, Java.Lang.Object payload)
 		{
@@ -427,11 +446,13 @@ namespace Android.Support.V7.Widget.Helper
 		}
 		public void StartDrag(RecyclerView.ViewHolder viewHolder) => callback.OnSelectedChanged(viewHolder, ActionStateDrag);
 		public void StartSwipe(RecyclerView.ViewHolder viewHolder) => callback.OnSelectedChanged(viewHolder, ActionStateSwipe);
-		/// <summary>Drags the item at <paramref name="from"/> over each position up to <paramref name="to"/>; returns false if the callback refused a step.</summary>
+		/// <summary>A long-press drag of the item at <paramref name="from"/> over each position up to <paramref name="to"/> (as the gesture does:
+		/// only when the callback enables long-press drag and allows dragging that way); false if it did not start or a step was refused.</summary>
 		public bool Drag(int from, int to)
 		{
 			var h = rv.FindViewHolderForAdapterPosition(from);
-			if (h == null || (Callback.GetAbsoluteMovementFlags(callback, rv, h) & 0xff0000) == 0) return false;
+			int dir = to > from ? (rv.GetLayoutManager() is LinearLayoutManager l && l.Orientation == LinearLayoutManager.Horizontal ? Right : Down) : (rv.GetLayoutManager() is LinearLayoutManager l2 && l2.Orientation == LinearLayoutManager.Horizontal ? Left : Up);
+			if (h == null || from == to || !callback.IsLongPressDragEnabled || (Callback.GetAbsoluteMovementFlags(callback, rv, h) >> 16 & dir) == 0) return false;
 			callback.OnSelectedChanged(h, ActionStateDrag);
 			bool ok = true;
 			for (int p = from; p != to && ok; p += Math.Sign(to - from))
@@ -444,13 +465,13 @@ namespace Android.Support.V7.Widget.Helper
 			callback.ClearView(rv, h);
 			return ok;
 		}
-		/// <summary>Swipes the item at <paramref name="position"/> away in <paramref name="direction"/> (Left, Right ...).</summary>
+		/// <summary>A swipe of the item at <paramref name="position"/> in <paramref name="direction"/> (Left or Right), as the gesture does:
+		/// only when the callback enables item swipe and allows that direction.</summary>
 		public bool Swipe(int position, int direction)
 		{
 			var h = rv.FindViewHolderForAdapterPosition(position);
-			if (h == null || (Callback.GetAbsoluteMovementFlags(callback, rv, h) >> 8 & 0xff & direction) == 0) return false;
+			if (h == null || !callback.IsItemViewSwipeEnabled || (Callback.GetAbsoluteMovementFlags(callback, rv, h) >> 8 & direction) == 0) return false;
 			callback.OnSelectedChanged(h, ActionStateSwipe);
-			callback.OnChildDraw(new Canvas(), rv, h, direction == Left ? -rv.Width : rv.Width, 0, ActionStateSwipe, false);
 			callback.OnSwiped(h, direction);
 			callback.OnSelectedChanged(null, ActionStateIdle);
 			callback.ClearView(rv, h);
@@ -472,10 +493,16 @@ namespace Android.Support.V7.Widget.Helper
 			public virtual void OnChildDrawOver(Canvas c, RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, float dX, float dY, int actionState, bool isCurrentlyActive) { }
 			public virtual float GetSwipeThreshold(RecyclerView.ViewHolder viewHolder) => 0.5f;
 			public virtual float GetMoveThreshold(RecyclerView.ViewHolder viewHolder) => 0.5f;
-			public virtual int ConvertToAbsoluteDirection(int flags, int layoutDirection) => flags;
+			/// <summary>Start and End become Left and Right (left-to-right layout), in each of the three flag bytes.</summary>
+			public virtual int ConvertToAbsoluteDirection(int flags, int layoutDirection)
+			{
+				const int relative = (Start | End) | (Start | End) << 8 | (Start | End) << 16;
+				int masked = flags & relative;
+				return masked == 0 ? flags : (flags & ~relative) | masked >> 2;
+			}
 			public static int MakeMovementFlags(int dragFlags, int swipeFlags) => MakeFlag(ActionStateIdle, swipeFlags | dragFlags) | MakeFlag(ActionStateSwipe, swipeFlags) | MakeFlag(ActionStateDrag, dragFlags);
 			public static int MakeFlag(int actionState, int directions) => directions << (actionState * 8);
-			internal static int GetAbsoluteMovementFlags(Callback c, RecyclerView rv, RecyclerView.ViewHolder h) => c.GetMovementFlags(rv, h);
+			internal static int GetAbsoluteMovementFlags(Callback c, RecyclerView rv, RecyclerView.ViewHolder h) => c.ConvertToAbsoluteDirection(c.GetMovementFlags(rv, h), 0);
 		}
 		public abstract class SimpleCallback : Callback
 		{
