@@ -1,4 +1,5 @@
 using Calcium.Messaging;
+using Calcium.Platform;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -10,7 +11,7 @@ namespace Lanrabex.Browser.Services.Implementation
     /// minute without an InUseMessage until the next one arrives.
     /// </summary>
     internal class PeriodicSignallingService
-    : Calcium.Services.ServiceBase, Lanrabex.ServiceModel.IService, IPeriodicSignallingService,
+    : Lanrabex.ServiceModel.ServiceBase, IPeriodicSignallingService,
     IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>,
     IMessageSubscriber<Calcium.SettingsModel.SettingChangeEventArgs>,
     IMessageSubscriber<InUseMessage>
