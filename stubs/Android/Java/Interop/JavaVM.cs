@@ -11,6 +11,13 @@ namespace Java.Interop
 	/// returns the new Java object) or "FIELD.Ltype;" for a field (no args: get, one arg: set).</summary>
 	public delegate object JavaClassHandler(object self, string id, object[] args);
 
+	/// <summary>A Java-side object that answers its own instance calls ("name.(signature)" ids, fields as for
+	/// <see cref="JavaClassHandler"/>); it is asked before any handler registered for its class.</summary>
+	public interface IJavaStandIn
+	{
+		object Invoke(string id, object[] args);
+	}
+
 	public sealed class JavaClass
 	{
 		public JavaClass(string name) { Name = name; }
@@ -107,6 +114,8 @@ namespace Java.Interop
 		public static object Invoke(string declaringClass, IntPtr self, string id, object[] args)
 		{
 			var target = FromHandle(self);
+			if (target is IJavaStandIn standIn)
+				return standIn.Invoke(id, args ?? Array.Empty<object>());
 			JavaClassHandler handler = null;
 			lock (gate)
 			{
