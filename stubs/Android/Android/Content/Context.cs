@@ -191,7 +191,7 @@ namespace Android.Content
 		protected virtual void AttachBaseContext(Context @base) { baseContext = @base; }
 	}
 
-	public class ComponentName : Java.Lang.Object
+	public class ComponentName : Java.Lang.Object, IParcelable
 	{
 		public ComponentName(string pkg, string cls) { PackageName = pkg; ClassName = cls; }
 		public ComponentName(Context pkg, string cls) : this(pkg?.PackageName ?? HostSettings.PackageName, cls) { }

@@ -146,6 +146,7 @@ namespace Android.OS
 		}
 		public bool SendEmptyMessage(int what) => SendMessage(new Message { What = what });
 		public bool SendEmptyMessageDelayed(int what, long delayMillis) => SendMessageDelayed(new Message { What = what }, delayMillis);
+		public Message ObtainMessage() => new Message { Target = this };
 		public Message ObtainMessage(int what) => Message.Obtain(this, what);
 		public Message ObtainMessage(int what, Java.Lang.Object obj) => Message.Obtain(this, what, obj);
 	}

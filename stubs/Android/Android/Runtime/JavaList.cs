@@ -35,3 +35,13 @@ namespace Android.Runtime
 		public void RemoveAt(int index) => items.RemoveAt(index);
 	}
 }
+
+namespace Android.Runtime
+{
+	/// <summary>Stand-in for Android.Runtime.JavaArray&lt;T&gt;: a Java array of objects (what an Object[] becomes as a Java.Lang.Object).</summary>
+	public sealed class JavaArray<T> : JavaList<T>
+	{
+		public JavaArray(IEnumerable<T> items) : base(items) { }
+		public T[] ToArray() => System.Linq.Enumerable.ToArray(this);
+	}
+}

@@ -101,6 +101,8 @@ namespace Java.Lang
 		public static implicit operator Object(bool value) => new Boolean(value);
 		public static implicit operator Object(double value) => new Double(value);
 		public static implicit operator Object(float value) => new Float(value);
+		public static implicit operator Object(Object[] value) => value == null ? null : new JavaArray<Object>(value);
+		public static explicit operator Object[](Object value) => value == null ? null : ((JavaArray<Object>)value).ToArray();
 		public static explicit operator string(Object value) => value?.ToString();
 		public static explicit operator int(Object value) => ((Integer)value).IntValue();
 		public static explicit operator long(Object value) => ((Long)value).LongValue();

@@ -12,7 +12,7 @@ using Android.Util;
 
 namespace Android.Content.Res
 {
-	public class Resources : Java.Lang.Object
+	public partial class Resources : Java.Lang.Object
 	{
 		static readonly Dictionary<string, string> kinds = new Dictionary<string, string>
 		{
@@ -32,7 +32,7 @@ namespace Android.Content.Res
 		public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 		public AssetManager Assets { get; } = new AssetManager();
 
-		public class Theme : Java.Lang.Object
+		public partial class Theme : Java.Lang.Object
 		{
 			public void ApplyStyle(int resId, bool force) { }
 			public bool ResolveAttribute(int resid, TypedValue outValue, bool resolveRefs) => false;
@@ -73,6 +73,22 @@ namespace Android.Content.Res
 			if (!ids.TryGetValue(id, out var r))
 				throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
 			return r;
+		}
+
+		internal (string type, string name)? TryLookup(int id) { Load(); return ids.TryGetValue(id, out var r) ? r : null; }
+
+		/// <summary>"@kind/name" for a colour, dimension, bool or integer value of that name, if one exists.</summary>
+		internal string ValueReference(string name)
+		{
+			Load();
+			return new[] { "color", "dimen", "bool", "integer", "string" }.Where(k => values.ContainsKey(k + "/" + name)).Select(k => "@" + k + "/" + name).FirstOrDefault();
+		}
+
+		/// <summary>The text a value or "@kind/name" reference stands for.</summary>
+		internal string ResolveText(string value)
+		{
+			Load();
+			return value.StartsWith("@") && values.TryGetValue(value.Substring(1).Replace("+", ""), out var e) ? Text(e) : value;
 		}
 
 		XElement Value(int id, string type = null)
@@ -136,9 +152,11 @@ namespace Android.Content.Res
 			return JavaFormat(Text(item), formatArgs);
 		}
 
-		public float GetDimension(int id)
+		public float GetDimension(int id) => ParseDimension(Text(Value(id)));
+
+		internal float ParseDimension(string text)
 		{
-			var m = Regex.Match(Text(Value(id)), @"^(-?[0-9.]+)\s*([a-z]*)$");
+			var m = Regex.Match(text.Trim(), @"^(-?[0-9.]+)\s*([a-z]*)$");
 			float v = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
 			var unit = m.Groups[2].Value switch { "dp" or "dip" => ComplexUnitType.Dip, "sp" => ComplexUnitType.Sp, "pt" => ComplexUnitType.Pt, "in" => ComplexUnitType.In, "mm" => ComplexUnitType.Mm, _ => ComplexUnitType.Px };
 			return TypedValue.ApplyDimension(unit, v, DisplayMetrics);
@@ -148,9 +166,11 @@ namespace Android.Content.Res
 		public int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
 
 		/// <summary>The colour as ARGB (#RGB, #ARGB, #RRGGBB or #AARRGGBB).</summary>
-		public int GetColorValue(int id)
+		public int GetColorValue(int id) => ParseColor(Text(Value(id)));
+
+		internal static int ParseColor(string text)
 		{
-			var s = Text(Value(id)).TrimStart('#');
+			var s = text.Trim().TrimStart('#');
 			if (s.Length <= 4) s = string.Concat(s.Select(c => new string(c, 2)));
 			if (s.Length == 6) s = "ff" + s;
 			return unchecked((int)uint.Parse(s, NumberStyles.HexNumber));
