@@ -5,6 +5,7 @@ using Android.App;
 using Android.Content.PM;
 using Android.Support.V4.View;
 using Android.Views;
+using Calcium;
 using Calcium.Messaging;
 using Calcium.UI.Data;
 using Lanrabex.Browser.Views;

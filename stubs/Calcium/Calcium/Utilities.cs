@@ -7,18 +7,23 @@ using Calcium.Logging;
 
 namespace Calcium
 {
-	/// <summary>Logs, at debug level, how long the scope between construction and Dispose took.</summary>
+	/// <summary>
+	/// Logs, at debug level, how long the scope between construction and Dispose took, unless
+	/// Enabled is false.
+	/// </summary>
 	public sealed class TimerTool : IDisposable
 	{
 		readonly string name;
 		readonly Stopwatch stopwatch = Stopwatch.StartNew();
 
-		public TimerTool(string name) => this.name = name;
+		public static bool Enabled { get; set; } = true;
+
+		public TimerTool(string name, string tag = null) => this.name = tag == null ? name : name + "." + tag;
 
 		public void Dispose()
 		{
 			stopwatch.Stop();
-			if (Dependency.TryResolve(out ILog log))
+			if (Enabled && Dependency.TryResolve(out ILog log))
 			{
 				log.Debug($"{name} took {stopwatch.ElapsedMilliseconds} ms");
 			}
@@ -56,5 +61,31 @@ namespace Calcium
 
 		public bool Success { get; }
 		public T Value { get; }
+	}
+}
+
+namespace Calcium
+{
+	/// <summary>Event arguments carrying one value.</summary>
+	public class EventArgs<T> : EventArgs
+	{
+		public EventArgs(T value) => Value = value;
+
+		public T Value { get; }
+	}
+
+	/// <summary>A choice in a list: the text shown, and the value it stands for.</summary>
+	public class SelectableItem
+	{
+		public SelectableItem(string displayName, object value)
+		{
+			DisplayName = displayName;
+			Value = value;
+		}
+
+		public string DisplayName { get; }
+		public object Value { get; }
+
+		public override string ToString() => DisplayName;
 	}
 }

@@ -30,7 +30,7 @@ namespace Lanrabex.Browser.Services
 		readonly UI.IInMemoryBitmapCache cache = Dependency.Resolve<UI.IInMemoryBitmapCache>();
 		readonly object cachLock2 = new object();
 		bool initialized;
-		readonly Concurrency.NamedReaderWriterLock namedlock = new Concurrency.NamedReaderWriterLock();
+		readonly Calcium.Concurrency.NamedReaderWriterLock namedlock = new Calcium.Concurrency.NamedReaderWriterLock();
 		readonly object initializationLock = new object();
 		readonly System.Threading.ReaderWriterLockSlim cacheLock = new System.Threading.ReaderWriterLockSlim();
 

@@ -10,7 +10,7 @@ namespace Lanrabex.Browser.Services.Implementation
     /// minute without an InUseMessage until the next one arrives.
     /// </summary>
     internal class PeriodicSignallingService
-    : Calcium.Services.ServiceBase, Lanrabex.ServiceModel.IService, IPeriodicSignallingService,
+    : Lanrabex.ServiceModel.ServiceBase, IPeriodicSignallingService,
     IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>,
     IMessageSubscriber<Calcium.SettingsModel.SettingChangeEventArgs>,
     IMessageSubscriber<InUseMessage>

@@ -72,7 +72,7 @@ namespace Lanrabex.Browser.Services.Permissions
 	/// <summary>
 	/// Implements IPermissionsService.
 	/// </summary>
-	class PermissionsService : ServiceBase, IService, IPermissionsService, IMessageSubscriber<PermissionRequestResultMessage>
+	class PermissionsService : ServiceBase, IPermissionsService, IMessageSubscriber<PermissionRequestResultMessage>
 	{
 		/// <summary>
 		/// Results from other requests carry different codes and are ignored by
