@@ -29,6 +29,10 @@ namespace Calcium
 			[CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0) where T : IComparable<T>
 			=> Check(value.CompareTo(limit) > 0, value, name, $"Must be greater than {limit}.");
 
+		public static uint IsGreaterThan(uint limit, uint value, string name, [CallerMemberName] string memberName = null,
+			[CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0)
+			=> IsGreaterThan<uint>(limit, value, name);
+
 		public static T IsGreaterThanOrEqual<T>(T limit, T value, string name, [CallerMemberName] string memberName = null,
 			[CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0) where T : IComparable<T>
 			=> Check(value.CompareTo(limit) >= 0, value, name, $"Must be at least {limit}.");
@@ -36,5 +40,18 @@ namespace Calcium
 		public static T IsLessThanOrEqual<T>(T limit, T value, string name, [CallerMemberName] string memberName = null,
 			[CallerFilePath] string filePath = null, [CallerLineNumber] int lineNumber = 0) where T : IComparable<T>
 			=> Check(value.CompareTo(limit) <= 0, value, name, $"Must be at most {limit}.");
+	}
+}
+
+namespace Calcium
+{
+	/// <summary>The AssertArg guards as extension methods on the argument itself.</summary>
+	public static class AssertArgExtensions
+	{
+		public static T IsNotNull<T>(this T value, string name) => AssertArg.IsNotNull(value, name);
+
+		public static T AssertIsNotNull<T>(this T value, string name) => AssertArg.IsNotNull(value, name);
+
+		public static string AssertIsNotNullOrWhiteSpace(this string value, string name) => AssertArg.IsNotNullOrWhiteSpace(value, name);
 	}
 }

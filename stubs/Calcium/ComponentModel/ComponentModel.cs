@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace Calcium.ComponentModel
 {
@@ -28,14 +29,20 @@ namespace Calcium.ComponentModel
 
 	/// <summary>
 	/// Raises PropertyChanged for assignments made through Set. Unless raiseChangedEventOffUiThread,
-	/// the event is raised on the UI thread (posted there when assigned from another thread).
+	/// the event is raised on the UI thread (posted there when assigned from another thread). With
+	/// defaultThreadSafety, Set compares and assigns under a lock. Set always raises the event, so
+	/// autoRaisePropertyChanged changes nothing.
 	/// </summary>
 	public abstract class ObservableBase : INotifyPropertyChanged
 	{
 		readonly bool raiseChangedEventOffUiThread;
+		readonly object assignmentLock;
 
-		protected ObservableBase(bool raiseChangedEventOffUiThread = false)
-			=> this.raiseChangedEventOffUiThread = raiseChangedEventOffUiThread;
+		protected ObservableBase(bool raiseChangedEventOffUiThread = false, bool autoRaisePropertyChanged = true, bool defaultThreadSafety = false)
+		{
+			this.raiseChangedEventOffUiThread = raiseChangedEventOffUiThread;
+			assignmentLock = defaultThreadSafety ? new object() : null;
+		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -61,11 +68,25 @@ namespace Calcium.ComponentModel
 		/// <summary>Assigns and raises PropertyChanged when the value differs; else AlreadyAssigned.</summary>
 		protected AssignmentResult Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
 		{
-			if (EqualityComparer<T>.Default.Equals(field, value))
+			if (assignmentLock != null)
 			{
-				return AssignmentResult.AlreadyAssigned;
+				Monitor.Enter(assignmentLock);
 			}
-			field = value;
+			try
+			{
+				if (EqualityComparer<T>.Default.Equals(field, value))
+				{
+					return AssignmentResult.AlreadyAssigned;
+				}
+				field = value;
+			}
+			finally
+			{
+				if (assignmentLock != null)
+				{
+					Monitor.Exit(assignmentLock);
+				}
+			}
 			OnPropertyChanged(propertyName);
 			return AssignmentResult.Success;
 		}

@@ -6,6 +6,8 @@ namespace Calcium.Services
 {
 	public interface IMarketplaceService
 	{
+		/// <summary>True while the installed app is a trial.</summary>
+		bool Trial { get; }
 		/// <summary>Opens the app's store page.</summary>
 		void ShowDetails();
 		/// <summary>Opens the store page where the user rates the app.</summary>
@@ -19,6 +21,9 @@ namespace Calcium.MarketplaceModel
 
 	public class MarketplaceService : IMarketplaceService
 	{
+		/// <summary>No store can confirm a full purchase here, so the app counts as a trial.</summary>
+		public bool Trial => true;
+
 		static void Open(string uri)
 		{
 			var context = Dependency.TryResolve(out Context registered) ? registered : Android.App.Application.Context;

@@ -10,9 +10,9 @@ namespace Calcium.Reflection
 {
 	public static class EnumToListConverter
 	{
-		/// <summary>Every value of the enum, in declared order.</summary>
-		public static IEnumerable<TEnum> CreateEnumValueList<TEnum>() where TEnum : struct, Enum
-			=> Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Distinct().ToList();
+		/// <summary>Every value of the enum, in declared order, less the excluded ones.</summary>
+		public static IList<TEnum> CreateEnumValueList<TEnum>(IEnumerable<TEnum> excludedValues = null) where TEnum : struct, Enum
+			=> Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Distinct().Except(excludedValues ?? Enumerable.Empty<TEnum>()).ToList();
 	}
 
 	public class PropertyWithAttribute

@@ -136,7 +136,7 @@ namespace Lanrabex.Browser.BrowserModel {
 				// false.
 				callback.Invoke(origin, doNotAskAgain.areGranted, false);
 			} catch (System.Exception ex) {
-				Calcium.Dependency.Resolve<Calcium.Logging.ILog>().Error("Exception raised in OnGeolocationPermissionsShowPrompt.", ex, callerName: "OnGeolocationPermissionsShowPrompt");
+				Calcium.Dependency.Resolve<Calcium.Logging.ILog>().Error("Exception raised in OnGeolocationPermissionsShowPrompt.", ex, memberName: "OnGeolocationPermissionsShowPrompt");
 				callback.Invoke(origin, false, false);
 			}
 		}

@@ -27,7 +27,7 @@ namespace Lanrabex.Browser.Commanding
 				log = Dependency.Resolve<ILog>();
 			}
 
-			log.Error("Command raised exception.", exception, memberName: memberName, fileName: fileName, lineNumber: lineNumber);
+			log.Error("Command raised exception.", exception, memberName: memberName, filePath: fileName, lineNumber: lineNumber);
 
 			return true;
 		}
