@@ -27,8 +27,6 @@ using System.Threading.Tasks;
 using System.Web;
 using MobileHtmlAgilityPack;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
-using static Calcium.Extensions.TimeSpanExtensions;
 using Intent = Android.Content.Intent;
 using Uri = System.Uri;
 using BigTed;
