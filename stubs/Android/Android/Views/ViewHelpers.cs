@@ -120,6 +120,11 @@ namespace Android.Views
 
 		readonly IOnGestureListener listener;
 		IOnDoubleTapListener doubleTap;
+		/// <summary>Raised for confirmed single taps and double taps (set, the detector recognises double taps even without a double-tap listener).</summary>
+		public event EventHandler<SingleTapConfirmedEventArgs> SingleTapConfirmed;
+		public event EventHandler<DoubleTapEventArgs> DoubleTap;
+		bool Doubles => doubleTap != null || DoubleTap != null || SingleTapConfirmed != null;
+		bool RaiseDoubleTap(MotionEvent e) { bool h = doubleTap?.OnDoubleTap(e) ?? false; if (DoubleTap != null) { var a = new DoubleTapEventArgs(true, e); DoubleTap(this, a); h |= a.Handled; } return h; }
 		MotionEvent down, lastUp, previous;
 		bool moved, pendingTap;
 		public GestureDetector(IOnGestureListener listener) : this(null, listener) { }
@@ -130,18 +135,18 @@ namespace Android.Views
 		public void SetIsLongpressEnabled(bool b) => IsLongpressEnabled = b;
 
 		/// <summary>Down, moves and up become OnDown, OnScroll/OnFling, OnSingleTapUp; a second tap soon after the first is a double tap,
-		/// otherwise a tap is confirmed at the next event or by <see cref="ConfirmPendingTap"/>.</summary>
+		/// otherwise a tap is confirmed after the double-tap timeout (posted to the main loop), at the next event, or by <see cref="ConfirmPendingTap"/>.</summary>
 		public bool OnTouchEvent(MotionEvent e)
 		{
 			bool handled = false;
 			switch (e.Action & MotionEventActions.Mask)
 			{
 				case MotionEventActions.Down:
-					if (pendingTap && lastUp != null && e.EventTime - lastUp.EventTime <= ViewConfiguration.DoubleTapTimeout && doubleTap != null)
+					if (pendingTap && lastUp != null && e.EventTime - lastUp.EventTime <= ViewConfiguration.DoubleTapTimeout && Doubles)
 					{
 						pendingTap = false;
-						handled |= doubleTap.OnDoubleTap(down);
-						handled |= doubleTap.OnDoubleTapEvent(e);
+						handled |= RaiseDoubleTap(down);
+						handled |= doubleTap?.OnDoubleTapEvent(e) ?? false;
 					}
 					else ConfirmPendingTap();
 					down = MotionEvent.Obtain(e); previous = down; moved = false;
@@ -155,14 +160,14 @@ namespace Android.Views
 					break;
 				case MotionEventActions.Up:
 					if (down == null) break;
-					if (!moved) { handled |= listener.OnSingleTapUp(e); pendingTap = doubleTap != null; lastUp = MotionEvent.Obtain(e); if (doubleTap == null) { } }
+					if (!moved) { handled |= listener.OnSingleTapUp(e); pendingTap = Doubles; var up = lastUp = MotionEvent.Obtain(e); if (pendingTap) new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(() => { if (lastUp == up) ConfirmPendingTap(); }, ViewConfiguration.DoubleTapTimeout); }
 					else { float t = Math.Max(1, e.EventTime - down.EventTime) / 1000f; handled |= listener.OnFling(down, e, (e.GetX() - down.GetX()) / t, (e.GetY() - down.GetY()) / t); }
 					break;
 				case MotionEventActions.Cancel: down = null; pendingTap = false; break;
 			}
 			return handled;
 		}
-		public void ConfirmPendingTap() { if (pendingTap) { pendingTap = false; doubleTap?.OnSingleTapConfirmed(down); } }
+		public void ConfirmPendingTap() { if (!pendingTap) return; pendingTap = false; doubleTap?.OnSingleTapConfirmed(down); SingleTapConfirmed?.Invoke(this, new SingleTapConfirmedEventArgs(true, down)); }
 	}
 
 	public class ContextThemeWrapper : ContextWrapper
