@@ -105,6 +105,15 @@ namespace Calcium.UI.Elements.ValueConverters
 		}
 	}
 
+	/// <summary>Text with ${...} tags to the parsed text.</summary>
+	public class StringParsingValueConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+			=> value == null ? null : Dependency.Resolve<Calcium.Services.IStringParserService>().Parse(value.ToString());
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+	}
+
 	/// <summary>A list to a TAdapter made with (list, layout id from the parameter).</summary>
 	public abstract class ListToAdapterConverterBase<TAdapter> : IValueConverter
 	{

@@ -322,3 +322,11 @@ namespace Calcium.Services
 		IUserOptionGroupings UserOptionGroupings { get; }
 	}
 }
+
+namespace Calcium.UserOptionsModel
+{
+	/// <summary>Shows a list for the user to choose from (the app registers its own).</summary>
+	public interface IListPresenter
+	{
+	}
+}

@@ -6,7 +6,6 @@ using System;
 using Android.Webkit;
 using Android.Runtime;
 using Calcium;
-using Calcium.UndoModel.Service;
 using Calcium.Logging;
 using Android.Hardware.Fingerprints;
 using Android.Provider;

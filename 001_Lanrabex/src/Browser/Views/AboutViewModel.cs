@@ -1,8 +1,6 @@
 using Calcium;
 using Calcium.Device;
-using Calcium.Dialogs;
 using Calcium.DialogModel;
-using Calcium.LauncherModel;
 using Calcium.LauncherModel.Launchers;
 using Calcium.Navigation;
 using Calcium.UIModel.Input;

@@ -1,5 +1,4 @@
 using Calcium;
-using Calcium.Dialogs;
 using Calcium.Reflection;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Controls;

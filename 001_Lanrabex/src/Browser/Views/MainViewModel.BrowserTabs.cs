@@ -9,7 +9,6 @@ using Calcium.Messaging;
 using Calcium.UI.Data;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
-using Calcium.UIModel.Themes;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Services;

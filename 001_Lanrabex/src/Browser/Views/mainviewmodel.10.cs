@@ -17,7 +17,6 @@ using Calcium.UI.Data;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Newtonsoft.Json.Linq;
-using Calcium.UIModel.Themes;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Licensing;

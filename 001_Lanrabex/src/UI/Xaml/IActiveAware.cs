@@ -1,5 +1,4 @@
 using System.Windows;
-using Calcium.UI.Xaml;
 
 namespace Lanrabex.UI.Xaml
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Calcium;
-using Calcium.UI.Xaml;
 using Calcium.UIModel.Input;
 
 namespace Lanrabex.UI.Xaml

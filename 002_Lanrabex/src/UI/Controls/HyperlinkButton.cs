@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Widget;
 
 using Calcium;
-using Calcium.UIModel.DeviceServices;
 
 
 namespace Lanrabex.UI.Controls

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 
 using Calcium;
-using Calcium.UIModel.DeviceServices;
 
 using Lanrabex.Browser.Controls;
 using Android.Support.V7.Widget;
