@@ -79,6 +79,29 @@ namespace Lanrabex.Tests
 			Assert.Equal(new object[] { OptionsGenerator.GeneralCategory, "Lengths" }, groups.Select(g => g.Key));
 		}
 
+		[Fact]
+		public void OptionTemplateLayoutBindsToTheOptionsReaderWriter()
+		{
+			string dir = AppContext.BaseDirectory;
+			while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "002_Lanrabex", "Resources")))
+				dir = System.IO.Path.GetDirectoryName(dir);
+			Android.App.HostSettings.ResourceFolder = System.IO.Path.Combine(dir, "002_Lanrabex", "Resources");
+			Android.App.HostSettings.ResourceDesignerType = typeof(Resource);
+			var decoder = new Decoder();
+			var readerWriter = new OptionsGenerator().GenerateOptionList(decoder).First().ReaderWriter;
+			int layoutId = Lanrabex.Browser.Views.OptionLayoutMappings.GetLayoutId(readerWriter);
+			var row = (LinearLayout)Android.Views.LayoutInflater.From(new Android.App.Application()).Inflate(layoutId, null);
+
+			new XmlBindingApplicator().ApplyBindings(row, readerWriter, layoutId);
+			var title = (TextView)row.GetChildAt(0);
+			var toggle = (Switch)row.GetChildAt(1);
+			Assert.Equal("Enabled", title.Text);
+			Assert.True(toggle.Checked);
+
+			toggle.Checked = false;
+			Assert.False(decoder.Enabled);
+		}
+
 		class PageViewModel : ViewModelBase
 		{
 			string title;

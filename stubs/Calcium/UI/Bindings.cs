@@ -244,8 +244,15 @@ namespace Calcium.UI.Data
 				var property = owner?.GetType().GetProperty(path[^1], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 				if (property == null || !property.CanWrite) return;
 				object value = TargetProperty.GetValue(view);
-				value = converter != null ? converter.ConvertBack(value, property.PropertyType, expression.ConverterParameter, CultureInfo.CurrentCulture)
-					: ConvertValue(value, property.PropertyType);
+				try
+				{
+					value = converter != null ? converter.ConvertBack(value, property.PropertyType, expression.ConverterParameter, CultureInfo.CurrentCulture)
+						: ConvertValue(value, property.PropertyType);
+				}
+				catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+				{
+					return; // Text that isn't yet a valid value leaves the source as it is.
+				}
 				updating = true;
 				try
 				{
