@@ -7,7 +7,6 @@ using Android.Webkit;
 using Calcium;
 using Calcium.Messaging;
 using Calcium.Networking;
-using Calcium.UI.Collections;
 using Calcium.UI.Data;
 using Lanrabex.Browser.ApplicationModel;
 using Mobilizer;

@@ -1,0 +1,27 @@
+// Stands in for Calcium's slim observable base: a property change made through Set raises PropertyChanged at once.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using Calcium.ComponentModel;
+
+namespace Calcium.UIModel
+{
+	public abstract class ObservableSlimBase : INotifyPropertyChanged
+	{
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+			=> PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+		/// <summary>Calls setAction with the new value when it differs from the current one.</summary>
+		protected AssignmentResult Set<T>(T currentValue, T newValue, Action<T> setAction, [CallerMemberName] string propertyName = null)
+		{
+			if (EqualityComparer<T>.Default.Equals(currentValue, newValue))
+				return AssignmentResult.AlreadyAssigned;
+			setAction(newValue);
+			OnPropertyChanged(propertyName);
+			return AssignmentResult.Success;
+		}
+	}
+}
