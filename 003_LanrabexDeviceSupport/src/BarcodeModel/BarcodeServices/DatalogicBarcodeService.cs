@@ -266,6 +266,8 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 		}
 
 		
+		public override IEnumerable<IBarcodeDecoder> GetDefaultDecoders() => GetDefaultDecodersStatic();
+
 		public static IEnumerable<IBarcodeDecoder> GetDefaultDecodersStatic()
 		{
 			var decoderList = new List<IBarcodeDecoder>();
