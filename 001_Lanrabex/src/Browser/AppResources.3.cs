@@ -2,11 +2,9 @@ using System;
 using Android.Content;
 using Android.Content.Res;
 using Android.Runtime;
-using Android.Support.V4.Content.Res;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Android.Widget.Custom;
 using Calcium.Messaging;
 
 namespace Lanrabex.Browser

@@ -5,11 +5,8 @@ using Calcium;
 using Calcium.Collections;
 using Calcium.Networking;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
 using Calcium.IO;
-using Calcium.Diagnostics;
 
-using static Calcium.Extensions.TimeSpanExtensions;
 using Calcium.UI.Data;
 using Android.Webkit;
 using Android.Graphics;
@@ -18,9 +15,7 @@ using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.UI;
 using Calcium.Concurrency;
-using Calcium.Dependency;
 using static System.Threading.Tasks.Task;
-using AndroidX.Lifecycle;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.UI.Xaml;
 using Calcium.UIModel.Input;
@@ -59,8 +54,8 @@ namespace Lanrabex.Browser.BrowserModel
 
 				// The browser id is appended to the command name so each tab gets its own toggle.
 				// The mobilization toggle below uses a fixed name.
-				toggleShowImagesOnWebPagesCommand = commandFactory.CreateCommand("Show Images" + vm.BrowserId.ToString(), arg => '\U0000E3F4', arg => AppResources.TabMenu_ShowImages, vm.ToggleShowImagesOnWebPages, isCheckedFunc: arg => vm.ShowImagesOnWebPages);
-				toggleDesktopModeCommand = commandFactory.CreateCommand("Toggle Desktop Mode" + vm.BrowserId.ToString(), arg => '\U0000E30A', arg => AppResources.TabMenu_DesktopMode, vm.ToggleDesktopMode, isCheckedFunc: _  => vm.DesktopModeEnabled);
+				toggleShowImagesOnWebPagesCommand = commandFactory.CreateCommand("Show Images" + vm.BrowserId.ToString(), arg => '\U0000E3F4', arg => AppResources.TabMenu_ShowImages, vm.ToggleShowImagesOnWebPages, isToggleFunc: arg => vm.ShowImagesOnWebPages);
+				toggleDesktopModeCommand = commandFactory.CreateCommand("Toggle Desktop Mode" + vm.BrowserId.ToString(), arg => '\U0000E30A', arg => AppResources.TabMenu_DesktopMode, vm.ToggleDesktopMode, isToggleFunc: _  => vm.DesktopModeEnabled);
 				// Sets the same checked state that was already passed to CreateCommand.
 				toggleDesktopModeCommand.IsCheckedFunc = (a) => vm.DesktopModeEnabled;
 				toggleMobilizationCommand = commandFactory.CreateCommand("Toggle Speed Mode", arg => '\U0000E3DD', arg => AppResources.TabMenu_SpeedMode, arg => vm.ToggleMobilization());

@@ -3,11 +3,8 @@ using Calcium;
 using Calcium.Collections;
 using Calcium.Networking;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
 using Calcium.IO;
-using Calcium.Diagnostics;
 
-using static Calcium.Extensions.TimeSpanExtensions;
 using Calcium.UI.Data;
 using Android.Webkit;
 using Android.Graphics;
@@ -15,7 +12,6 @@ using Android.Views;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Data;
 using Calcium.Logging;
-using Calcium.Dependency;
 using Java.Interop;
 using Java.Lang;
 

@@ -15,8 +15,6 @@ using Calcium.Logging;
 using Calcium.Messaging;
 using Calcium.Networking;
 using Calcium.Services;
-using Calcium.Threading;
-using Calcium.Work;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Lanrabex.Browser.ApplicationModel;
@@ -24,7 +22,7 @@ using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise.ScriptProcessors;
 using Lanrabex.Browser.NfcModel;
 using Lanrabex.Browser.Views;
-using Lanrabex.Browser.Views.MainViewModel;
+using static Lanrabex.Browser.Views.MainViewModel;
 
 namespace Lanrabex.Browser.Enterprise
 {

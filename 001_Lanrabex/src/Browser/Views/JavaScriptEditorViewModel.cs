@@ -1,6 +1,4 @@
-using Calcium.Commands;
 using Calcium.Logging;
-using Calcium.Threading;
 using Lanrabex.Browser.Commanding;
 using Lanrabex.Browser.Controls;
 using Lanrabex.Browser.Enterprise;
@@ -48,7 +46,7 @@ namespace Lanrabex.Browser.Views
         {
             get
             {
-                return importCommand ?? (importCommand = commandFactory.CreateCommand("Import JavaScript", symbol: x => MaterialIconCharacters.Input, label: x => AppResources.Global_Import, Import));
+                return importCommand ?? (importCommand = commandFactory.CreateCommand("Import JavaScript", icon: x => MaterialIconCharacters.Input, label: x => AppResources.Global_Import, Import));
             }
         }
 
