@@ -1,10 +1,12 @@
 using System.Threading.Tasks;
+using Calcium.InversionOfControl;
 
 namespace Lanrabex.Browser.Services
 {
     /// <summary>
     /// LicensedCachedValue is the last known result, and IsLicensedAsync checks again.
     /// </summary>
+    [DefaultType(typeof(Enterprise.Licensing.ManagedLicenseService), Singleton = true)]
     interface IManagedLicenseService
     {
         Task CheckStatusAsync(bool userRequested);

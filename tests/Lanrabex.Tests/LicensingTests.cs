@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Calcium;
+using Calcium.DialogModel;
+using Calcium.Services;
+using Calcium.SettingsModel;
+using Lanrabex.Browser;
+using Lanrabex.Browser.Enterprise.Licensing;
+using Lanrabex.Browser.Licensing;
+using Lanrabex.Browser.Services;
+using Lanrabex.Browser.Data;
+using Lanrabex.Licensing;
+using Lanrabex.Licensing.LicenseModel;
+using Lanrabex.SettingsModel;
+using Vendors.Licensing;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	[Collection("Licensing")]
+	public class LicensingTests
+	{
+		readonly DialogService dialogs = new DialogService();
+
+		public LicensingTests()
+		{
+			Dependency.Register<IDialogService>(dialogs);
+			if (!Dependency.IsRegistered<ISettingsService>())
+			{
+				SqlLiteConnectionPool.Instance.GetConnection().CreateTable<StorageSetting>();
+				var store = new SqliteSettingsStore();
+				store.Initialize();
+				Dependency.Register<ISettingsService>(new SettingsService(store));
+			}
+			Dependency.Register<Context>(Application.Context);
+		}
+
+		static string Base64Url(string json) =>
+			Convert.ToBase64String(Encoding.UTF8.GetBytes(json)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+
+		async Task<OpenDialog> AnswerNextDialogAsync()
+		{
+			for (int i = 0; i < 500 && dialogs.OpenDialogs.Count == 0; i++)
+				await Task.Delay(10);
+			var dialog = dialogs.OpenDialogs.Single();
+			dialog.Respond(0);
+			return dialog;
+		}
+
+		[Fact]
+		public async Task ImportingALicenceNotSignedByTheLicensorIsRefusedWithTheAppsMessage()
+		{
+			var service = Dependency.Resolve<IManagedLicenseService>();
+			long exp = DateTimeOffset.UtcNow.AddYears(1).ToUnixTimeSeconds();
+			// Well formed and claiming a licence for this product and device, but its signature is forged.
+			string licence = Base64Url("{\"alg\":\"RS256\",\"typ\":\"JWT\"}") + "." +
+				Base64Url("{\"Licensed\":true,\"ProductId\":\"\",\"DeviceSerial\":\"" + UserIdentifiers.GetDeviceId() + "\",\"Exp\":" + exp + "}") + "." +
+				Base64Url("forged");
+
+			var importing = service.ImportLicenseWithUIAsync(licence);
+			var dialog = await AnswerNextDialogAsync();
+
+			Assert.False(await importing);
+			Assert.StartsWith("License is invalid.", (string)dialog.Content);
+			Assert.False(service.LicensedCachedValue);
+		}
+
+		[Fact]
+		public async Task StatusCheckAgainstTheRefusingServerLeavesTheAppUnlicensed()
+		{
+			using var server = new LicenceServer();
+			var proxy = HttpClient.DefaultProxy;
+			// This machine's HTTP proxy setting sends the licence client's requests to the server stand-in.
+			HttpClient.DefaultProxy = new WebProxy(server.Url);
+			try
+			{
+				var service = Dependency.Resolve<IManagedLicenseService>();
+				await service.CheckStatusAsync(userRequested: true);
+
+				var refused = await Assert.ThrowsAsync<HttpRequestException>(() => new DeviceClient().GetStatusAsync(
+					EncryptedStrings.Licensing.IndustrialBrowserProductId, UserIdentifiers.GetDeviceId(), "api-key",
+					EncryptedStrings.Licensing.LiciumPublicKey));
+
+				Assert.Contains("403", refused.Message);
+				Assert.True(server.Requests > 0);
+				Assert.False(service.LicensedCachedValue);
+				Assert.False(await service.IsLicensedAsync());
+			}
+			finally
+			{
+				HttpClient.DefaultProxy = proxy;
+			}
+		}
+
+		[Fact]
+		public async Task SubscriptionBoughtThroughTheStoreEndsUnpaid()
+		{
+			Dependency.Register<Activity>(new Activity());
+			var donator = new GooglePlayDonator();
+
+			var product = await donator.GetProduct();
+			await donator.PurchaseSafelyAsync(product);
+
+			var licensing = Dependency.Resolve<IGooglePlayLicensingService>();
+			await licensing.CheckStatusAsync();
+			Assert.False(licensing.LicensedCachedValue);
+			Assert.Contains(dialogs.Toasts, t => t.Body == AppResources.Global_ProblemCommunicatingWithServer);
+			Assert.Empty(dialogs.OpenDialogs);
+		}
+	}
+}
