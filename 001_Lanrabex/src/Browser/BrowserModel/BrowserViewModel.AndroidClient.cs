@@ -6,13 +6,11 @@ using System;
 using Android.Webkit;
 using Android.Runtime;
 using Calcium;
-using Calcium.UndoModel.Service;
 using Calcium.Logging;
 using Android.Provider;
 using Calcium.IO;
 using Android;
 using Android.Content.PM;
-using Android.Webkit.Net;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -1,4 +1,5 @@
 using Calcium.Messaging;
+using Calcium.Platform;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
