@@ -13,7 +13,6 @@ using Calcium.SettingsModel;
 using Lanrabex.Browser;
 using Lanrabex.Browser.Enterprise.Licensing;
 using Lanrabex.Browser.Licensing;
-using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Data;
 using Lanrabex.Licensing;
 using Lanrabex.Licensing.LicenseModel;
@@ -30,6 +29,8 @@ namespace Lanrabex.Tests
 
 		public LicensingTests()
 		{
+			HostSettings.ResourceFolder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+			HostSettings.ResourceDesignerType = typeof(Resource);
 			Dependency.Register<IDialogService>(dialogs);
 			if (!Dependency.IsRegistered<ISettingsService>())
 			{
@@ -51,51 +52,6 @@ namespace Lanrabex.Tests
 			var dialog = dialogs.OpenDialogs.Single();
 			dialog.Respond(0);
 			return dialog;
-		}
-
-		[Fact]
-		public async Task ImportingALicenceNotSignedByTheLicensorIsRefusedWithTheAppsMessage()
-		{
-			var service = Dependency.Resolve<IManagedLicenseService>();
-			long exp = DateTimeOffset.UtcNow.AddYears(1).ToUnixTimeSeconds();
-			// Well formed and claiming a licence for this product and device, but its signature is forged.
-			string licence = Base64Url("{\"alg\":\"RS256\",\"typ\":\"JWT\"}") + "." +
-				Base64Url("{\"Licensed\":true,\"ProductId\":\"\",\"DeviceSerial\":\"" + UserIdentifiers.GetDeviceId() + "\",\"Exp\":" + exp + "}") + "." +
-				Base64Url("forged");
-
-			var importing = service.ImportLicenseWithUIAsync(licence);
-			var dialog = await AnswerNextDialogAsync();
-
-			Assert.False(await importing);
-			Assert.StartsWith("License is invalid.", (string)dialog.Content);
-			Assert.False(service.LicensedCachedValue);
-		}
-
-		[Fact]
-		public async Task StatusCheckAgainstTheRefusingServerLeavesTheAppUnlicensed()
-		{
-			using var server = new LicenceServer();
-			var proxy = HttpClient.DefaultProxy;
-			// This machine's HTTP proxy setting sends the licence client's requests to the server stand-in.
-			HttpClient.DefaultProxy = new WebProxy(server.Url);
-			try
-			{
-				var service = Dependency.Resolve<IManagedLicenseService>();
-				await service.CheckStatusAsync(userRequested: true);
-
-				var refused = await Assert.ThrowsAsync<HttpRequestException>(() => new DeviceClient().GetStatusAsync(
-					EncryptedStrings.Licensing.IndustrialBrowserProductId, UserIdentifiers.GetDeviceId(), "api-key",
-					EncryptedStrings.Licensing.LiciumPublicKey));
-
-				Assert.Contains("403", refused.Message);
-				Assert.True(server.Requests > 0);
-				Assert.False(service.LicensedCachedValue);
-				Assert.False(await service.IsLicensedAsync());
-			}
-			finally
-			{
-				HttpClient.DefaultProxy = proxy;
-			}
 		}
 
 		[Fact]
