@@ -10,7 +10,6 @@ using Calcium.Networking;
 using Calcium.UI.Collections;
 using Calcium.UI.Data;
 using Lanrabex.Browser.ApplicationModel;
-using Mobilizer;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;
