@@ -79,7 +79,7 @@ namespace Lanrabex.Browser.Enterprise
 					Url = ex01App2.StartUrl,
 					TileType = TileType.RemoteApplication,
 					Title = ex01App2.Name,
-					FrontImageUrl = Calcium.WellKnownUrls.DrawableStorageScheme + Lanrabex.Browser.Resource.Drawable.ApplicationTiles_Example01.ToString(),
+					FrontImageUrl = WellKnownUrls.DrawableStorageScheme + Lanrabex.Browser.Resource.Drawable.ApplicationTiles_Example01.ToString(),
 					Id = "Remote Application Example 01",
 				};
 				ex01App2.TileId = tile.Id;

@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using Calcium;
 using Calcium.Messaging;
+using Calcium.Services;
 using Lanrabex.Browser.Theming;
 using Lanrabex.UI.Xaml;
 
