@@ -1,4 +1,5 @@
-// Stand-in for Android.Views.Window, IWindowManager, Display and the window flags: keeps what is set; the decor view holds the content.
+// Stand-in for Android.Views.Window, IWindowManager, Display and the window flags: keeps what is set; the decor view holds the
+// content and counts as attached from the start (views added to it get OnAttachedToWindow).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -86,7 +87,10 @@ namespace Android.Views
 			decor = new Android.Widget.FrameLayout(context);
 			content = new Android.Widget.FrameLayout(context) { Id = IdAndroidContent };
 			decor.AddView(content, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+			decor.DispatchAttached(true);
 		}
+		/// <summary>Takes the window's views off the screen (OnDetachedFromWindow runs), as when its activity is destroyed.</summary>
+		public void Detach() => decor.DispatchAttached(false);
 		public Context Context { get; }
 		public View DecorView => decor;
 		public ViewGroup ContentFrame => content;

@@ -71,6 +71,7 @@ namespace Android.Webkit
 		public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { Init(); }
 		public WebView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { Init(); }
 		public WebView(Context context, IAttributeSet attrs, int defStyle, bool privateBrowsing) : base(context, attrs) { Init(); IsPrivateBrowsingEnabled = privateBrowsing; }
+		public WebView(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs) { Init(); }
 		protected WebView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Init(); }
 		void Init() { Focusable = true; FocusableInTouchMode = true; Clickable = true; LongClickable = true; loadDone = new TaskCompletionSource<bool>(); loadDone.SetResult(true); }
 
