@@ -3,6 +3,7 @@ using Android.Support.V7.Widget;
 using Android.Support.V7.Widget.Helper;
 using Android.Views;
 using Android.Widget;
+using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
 using Xunit;
 
@@ -68,6 +69,21 @@ namespace Lanrabex.Tests
 			Assert.False(gridHelper.Swipe(1, ItemTouchHelper.Right));
 			Assert.True(gridHelper.Drag(3, 2));
 			Assert.Equal(new[] { "a", "b", "d", "c" }, gridAdapter.Items);
+		}
+
+		[Fact]
+		public void PastingIntoTheScriptBoxReplacesTheSelectionWithoutInvisibleCharacters()
+		{
+			var context = Android.App.Application.Context;
+			var box = new ScriptBox(context) { Text = "let x = 1;" };
+			box.SetSelection(8, 9);
+			((Android.Content.ClipboardManager)context.GetSystemService(Android.Content.Context.ClipboardService)).PrimaryClip =
+				Android.Content.ClipData.NewPlainText("script", "4\u200B2\u00A0");
+
+			Assert.True(box.OnTextContextMenuItem(Android.Resource.Id.Paste));
+
+			Assert.Equal("let x = 42\u00A0;", box.Text);
+			Assert.Equal(11, box.SelectionStart);
 		}
 	}
 }
