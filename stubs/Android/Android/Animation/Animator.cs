@@ -1,5 +1,6 @@
-// Stand-in for Android.Animation (Animator, ValueAnimator, ObjectAnimator, AnimatorSet): nothing is drawn, so Start runs the
-// animation through at once: start, one update at the end value, end (Cancel before the end raises cancel and end).
+// Stand-in for Android.Animation (Animator, ValueAnimator, ObjectAnimator, AnimatorSet): nothing is drawn, so Start raises the start
+// at once and posts the rest to the main loop as one frame: an update at the end value, then the end (Cancel before then raises
+// cancel and end; End finishes at once).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -39,7 +40,8 @@ namespace Android.Animation
 		protected void RaiseStart() { IsRunning = true; foreach (var l in listeners.ToArray()) l.OnAnimationStart(this); AnimationStart?.Invoke(this, new AnimationStartEventArgs(this)); }
 		protected void RaiseEnd() { if (!IsRunning) return; IsRunning = false; foreach (var l in listeners.ToArray()) l.OnAnimationEnd(this); AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this)); }
 		protected void RaiseCancel() { foreach (var l in listeners.ToArray()) l.OnAnimationCancel(this); AnimationCancel?.Invoke(this, new AnimationCancelEventArgs(this)); }
-		public virtual void Start() { RaiseStart(); RaiseEnd(); }
+		protected static void Later(Action a) => new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(a);
+		public virtual void Start() { RaiseStart(); Later(() => End()); }
 		public virtual void Cancel() { if (IsRunning) { RaiseCancel(); RaiseEnd(); } }
 		public virtual void End() => RaiseEnd();
 		public virtual Animator Clone() => (Animator)MemberwiseClone();
@@ -81,13 +83,14 @@ namespace Android.Animation
 		protected virtual void AnimateValue(float fraction)
 		{
 			AnimatedFraction = fraction;
-			if (values.Length > 0) AnimatedValue = fraction >= 1 ? values[values.Length - 1] : values[0];
+			if (values.Length > 0) AnimatedValue = (fraction >= 1) != reversing ? values[values.Length - 1] : values[0];
 			foreach (var l in updateListeners.ToArray()) l.OnAnimationUpdate(this);
 			Update?.Invoke(this, new AnimatorUpdateEventArgs(this));
 		}
-		public override void Start() { RaiseStart(); if (IsRunning) AnimateValue(1f); RaiseEnd(); }
-		public override void End() { if (IsRunning) AnimateValue(1f); RaiseEnd(); }
-		public virtual void Reverse() { Array.Reverse(values); Start(); Array.Reverse(values); }
+		public override void Start() { AnimatedFraction = 0; RaiseStart(); Later(() => End()); }
+		public override void End() { if (!IsRunning) return; AnimateValue(1f); reversing = false; RaiseEnd(); }
+		bool reversing;
+		public virtual void Reverse() { reversing = true; Start(); }
 	}
 
 	/// <summary>Sets the named property (PropertyName, e.g. "alpha" or "translationY") on the target at the end value.</summary>
@@ -126,7 +129,8 @@ namespace Android.Animation
 		public void PlayTogether(params Animator[] items) { foreach (var a in items) Add(a); }
 		public void PlaySequentially(params Animator[] items) { foreach (var a in items) Add(a); }
 		public new AnimatorSet SetDuration(long duration) { Duration = duration; foreach (var c in children) c.Duration = duration; return this; }
-		public override void Start() { RaiseStart(); foreach (var c in children.ToArray()) c.Start(); RaiseEnd(); }
+		public override void Start() { RaiseStart(); foreach (var c in children.ToArray()) c.Start(); Later(() => End()); }
+		public override void End() { foreach (var c in children.ToArray()) c.End(); base.End(); }
 		public override void Cancel() { foreach (var c in children.ToArray()) c.Cancel(); base.Cancel(); }
 	}
 

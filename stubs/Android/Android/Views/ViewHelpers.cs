@@ -42,7 +42,8 @@ namespace Android.Views
 		public void DispatchOnScrollChanged() { foreach (var l in scroll.ToArray()) l.OnScrollChanged(); ScrollChanged?.Invoke(this, EventArgs.Empty); }
 	}
 
-	/// <summary>Sets the target values at once (nothing is rendered) and runs the start and end actions in order.</summary>
+	/// <summary>Runs on the next frame (posted to the main loop, or at Start): start action, the target values set at once (nothing is
+	/// rendered), end action, as Android's animator starts by itself once the chain is set up.</summary>
 	public class ViewPropertyAnimator : Java.Lang.Object
 	{
 		readonly View view;
@@ -53,7 +54,8 @@ namespace Android.Views
 		public long Duration { get; private set; } = 300;
 		public long StartDelay { get; private set; }
 		public ITimeInterpolator Interpolator { get; private set; }
-		ViewPropertyAnimator Add(Action a) { pending.Add(a); return this; }
+		bool scheduled;
+		ViewPropertyAnimator Add(Action a) { pending.Add(a); if (!scheduled) { scheduled = true; view.Post(Run); } return this; }
 		public ViewPropertyAnimator Alpha(float v) => Add(() => view.Alpha = v);
 		public ViewPropertyAnimator AlphaBy(float v) => Add(() => view.Alpha += v);
 		public ViewPropertyAnimator TranslationX(float v) => Add(() => view.TranslationX = v);
@@ -76,12 +78,13 @@ namespace Android.Views
 		public ViewPropertyAnimator WithEndAction(Action a) { endAction = a; return this; }
 		public ViewPropertyAnimator WithStartAction(Java.Lang.IRunnable a) => WithStartAction(a.Run);
 		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable a) => WithEndAction(a.Run);
-		public void Cancel() { pending.Clear(); startAction = endAction = null; }
+		public void Cancel() { pending.Clear(); startAction = endAction = null; listener?.OnAnimationCancel(null); }
 		/// <summary>Runs after the caller's chain is set up (posted to the view's thread, as Android starts it on the next frame).</summary>
 		public void Start() => Run();
-		internal void Schedule() { }
 		void Run()
 		{
+			scheduled = false;
+			if (pending.Count == 0 && startAction == null && endAction == null) return;
 			var actions = pending.ToArray(); pending.Clear();
 			var s = startAction; var e = endAction; var l = listener; startAction = endAction = null;
 			s?.Invoke(); l?.OnAnimationStart(null);

@@ -1,5 +1,5 @@
-// Stand-in for Android.Views.Animations: interpolators compute their curves; an Animation started on a view runs through
-// at once (start, one transformation at time 1, end), since nothing is drawn.
+// Stand-in for Android.Views.Animations: interpolators compute their curves; an Animation started on a view starts at once and
+// finishes on the next frame posted to the main loop (one transformation at time 1, then the end), since nothing is drawn.
 using System;
 using Android.Animation;
 using Android.Content;
@@ -80,10 +80,14 @@ namespace Android.Views.Animations
 			Initialize(view.Width, view.Height, (view.Parent as View)?.Width ?? 0, (view.Parent as View)?.Height ?? 0);
 			HasStarted = true; HasEnded = false;
 			listener?.OnAnimationStart(this); AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
-			var t = new Transformation();
-			ApplyTransformation(Interpolator?.GetInterpolation(1f) ?? 1f, t);
-			if (FillAfter && this is AlphaAnimation) view.Alpha = t.Alpha;
-			End();
+			view.Post(() =>
+			{
+				if (HasEnded) return;
+				var t = new Transformation();
+				ApplyTransformation(Interpolator?.GetInterpolation(1f) ?? 1f, t);
+				if (FillAfter && this is AlphaAnimation) view.Alpha = t.Alpha;
+				End();
+			});
 		}
 		void End() { HasEnded = true; listener?.OnAnimationEnd(this); AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this)); }
 		protected float ResolveSize(Dimension type, float value, int size, int parentSize) => type == Dimension.Absolute ? value : type == Dimension.RelativeToSelf ? size * value : parentSize * value;
