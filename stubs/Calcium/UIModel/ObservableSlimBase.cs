@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Calcium.ComponentModel;
 
 namespace Calcium.UIModel
 {
@@ -14,14 +13,14 @@ namespace Calcium.UIModel
 		protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
 			=> PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
-		/// <summary>Calls setAction with the new value when it differs from the current one.</summary>
-		protected AssignmentResult Set<T>(T currentValue, T newValue, Action<T> setAction, [CallerMemberName] string propertyName = null)
+		/// <summary>Calls setAction with the new value when it differs from the current one; true if it did.</summary>
+		protected bool Set<T>(T currentValue, T newValue, Action<T> setAction, [CallerMemberName] string propertyName = null)
 		{
 			if (EqualityComparer<T>.Default.Equals(currentValue, newValue))
-				return AssignmentResult.AlreadyAssigned;
+				return false;
 			setAction(newValue);
 			OnPropertyChanged(propertyName);
-			return AssignmentResult.Success;
+			return true;
 		}
 	}
 }
