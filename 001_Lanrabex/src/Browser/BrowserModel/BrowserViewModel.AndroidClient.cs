@@ -7,13 +7,10 @@ using Android.Webkit;
 using Android.Runtime;
 using Calcium;
 using Calcium.Logging;
-using Android.Hardware.Fingerprints;
 using Android.Provider;
 using Calcium.IO;
 using Android;
 using Android.Content.PM;
-using Android.Webkit.Net;
-using Android.Support.V4.Graphics.Drawable;
 
 namespace Lanrabex.Browser.BrowserModel
 {

@@ -25,7 +25,6 @@ using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.UI.Controls;
 using Lanrabex.Licensing;
-using Android.Service.Media;
 using Android.Views;
 using AndroidProcess = Android.OS.Process;
 using Android.Content;
