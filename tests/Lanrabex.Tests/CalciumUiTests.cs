@@ -102,6 +102,21 @@ namespace Lanrabex.Tests
 			Assert.False(decoder.Enabled);
 		}
 
+		[Fact]
+		public async System.Threading.Tasks.Task QuestionWaitsForTheButtonChosenInTheDialog()
+		{
+			var service = new Calcium.DialogModel.DialogService();
+			var answer = service.AskOkCancelQuestionAsync("Delete?", "Bookmarks");
+			Android.App.AlertDialog dialog;
+			lock (Android.App.Dialog.Showing)
+				dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Last(d => d.Message == "Delete?");
+			Assert.False(answer.IsCompleted);
+
+			dialog.GetButton((int)Android.Content.DialogButtonType.Negative).PerformClick();
+			Assert.False(await answer);
+			Assert.False(dialog.IsShowing);
+		}
+
 		class PageViewModel : ViewModelBase
 		{
 			string title;

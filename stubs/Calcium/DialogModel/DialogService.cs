@@ -1,10 +1,14 @@
-// Stands in for the Calcium dialog model: messages, questions, text input and custom dialogs. An open dialog
-// waits until it is answered (a button is chosen) or its controller closes it.
+// Stands in for the Calcium dialog model: messages, questions, text input and custom dialogs, shown through
+// Android's alert dialogs. An open dialog waits until it is answered (a button is chosen) or closed.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 using Calcium.MissingTypes.System.Windows.Input;
 using Calcium.Services;
 
@@ -154,12 +158,44 @@ namespace Calcium.DialogModel
 		public Func<string> DefaultWarningCaptionFunc { get; set; }
 		public Func<string> DefaultErrorCaptionFunc { get; set; }
 
+		/// <summary>
+		/// Shows the dialog as an Android alert dialog over the current activity: the caption as its
+		/// title, a text as its message or a view as its content, a text box for a text question,
+		/// and a button per choice (or a list when there are more than three).
+		/// </summary>
 		protected virtual Task<int?> ShowAsync(OpenDialog dialog)
 		{
-			EventHandler<DialogControllerCloseEventArgs> closeHandler = (sender, e) => dialog.Close(e.Result);
+			Context context = Dependency.TryResolve(out Activity activity) ? activity : Android.App.Application.Context;
+			var builder = new AlertDialog.Builder(context).SetTitle(dialog.Caption).SetCancelable(dialog.Controller?.Cancellable ?? true);
+			EditText textBox = null;
+			if (dialog.Content is string message)
+				builder.SetMessage(message);
+			else if (dialog.Content is View view)
+				builder.SetView(view);
+			else if (dialog.Content is TextQuestion question)
+				builder.SetMessage(question.Caption).SetView(textBox = new EditText(context) { Text = dialog.Text ?? string.Empty });
+			if (dialog.Buttons.Count > 3)
+				builder.SetItems(dialog.Buttons.ToArray(), (sender, e) => dialog.Respond(e.Which));
+			else
+				for (int i = 0; i < dialog.Buttons.Count; i++)
+				{
+					int index = i;
+					EventHandler<DialogClickEventArgs> handler = (sender, e) =>
+					{
+						if (textBox != null) dialog.Text = textBox.Text;
+						dialog.Respond(index);
+					};
+					if (i == 0) builder.SetPositiveButton(dialog.Buttons[i], handler);
+					else if (i == 1) builder.SetNegativeButton(dialog.Buttons[i], handler);
+					else builder.SetNeutralButton(dialog.Buttons[i], handler);
+				}
+			var alert = builder.Create();
+			alert.DismissEvent += (sender, e) => dialog.Respond(null);
+			EventHandler<DialogControllerCloseEventArgs> closeHandler = (sender, e) => { dialog.Close(e.Result); alert.Dismiss(); };
 			if (dialog.Controller != null)
 				dialog.Controller.CloseRequested += closeHandler;
 			OpenDialogs.Add(dialog);
+			alert.Show();
 			return dialog.Task.ContinueWith(t =>
 			{
 				OpenDialogs.Remove(dialog);
@@ -190,9 +226,13 @@ namespace Calcium.DialogModel
 		public Task ShowToastAsync(string body, string caption = null)
 			=> ShowToastAsync(new ToastParameters { Body = body, Caption = caption });
 
+		/// <summary>Shows an Android toast with the caption and body.</summary>
 		public virtual Task ShowToastAsync(ToastParameters parameters)
 		{
 			Toasts.Add(parameters);
+			Context context = Dependency.TryResolve(out Activity activity) ? activity : Android.App.Application.Context;
+			string text = string.Join(Environment.NewLine, new[] { parameters.Caption, parameters.Body }.Where(t => !string.IsNullOrEmpty(t)));
+			Toast.MakeText(context, text, parameters.MillisecondsUntilHidden > 2000 ? ToastLength.Long : ToastLength.Short).Show();
 			return Task.CompletedTask;
 		}
 
