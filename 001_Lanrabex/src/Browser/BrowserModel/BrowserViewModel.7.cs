@@ -26,8 +26,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
 using Calcium.ComponentModel;
-using Calcium.Extensions;
-using static Calcium.Extensions.TimeSpanExtensions;
 using Intent = Android.Content.Intent;
 using Uri = System.Uri;
 using Android.Media.Session;
