@@ -9,7 +9,6 @@ using Calcium.Messaging;
 using Calcium.Networking;
 using Calcium.UI.Data;
 using Lanrabex.Browser.ApplicationModel;
-using Mobilizer;
 using Lanrabex.Browser.Resources;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Theming;

@@ -12,10 +12,12 @@ namespace Java.Lang
 	{
 		static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
 		IntPtr handle;
+		bool ownHandle;
 
+		/// <summary>A managed-only object: it gets a handle (to itself) the first time one is asked for.</summary>
 		public Object()
 		{
-			SetHandle(JavaVM.ToHandle(this), JniHandleOwnership.DoNotTransfer);
+			ownHandle = true;
 		}
 
 		public Object(IntPtr handle, JniHandleOwnership transfer)
@@ -24,8 +26,17 @@ namespace Java.Lang
 				SetHandle(handle, transfer);
 		}
 
-		public IntPtr Handle => handle;
-		public JniObjectReference PeerReference => new JniObjectReference(handle, JniObjectReferenceType.Global);
+		public IntPtr Handle
+		{
+			get
+			{
+				if (handle == IntPtr.Zero && ownHandle)
+					SetHandle(JavaVM.Add(this), JniHandleOwnership.DoNotTransfer);
+				return handle;
+			}
+		}
+
+		public JniObjectReference PeerReference => new JniObjectReference(Handle, JniObjectReferenceType.Global);
 		public virtual JniPeerMembers JniPeerMembers => _members;
 		protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
 		protected virtual Type ThresholdType => typeof(Object);
@@ -34,6 +45,7 @@ namespace Java.Lang
 		protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
 		{
 			handle = value;
+			ownHandle = false;
 			if (value != IntPtr.Zero)
 				JavaVM.SetPeer(value, this);
 		}
@@ -89,6 +101,8 @@ namespace Java.Lang
 		public static implicit operator Object(bool value) => new Boolean(value);
 		public static implicit operator Object(double value) => new Double(value);
 		public static implicit operator Object(float value) => new Float(value);
+		public static implicit operator Object(Object[] value) => value == null ? null : new JavaArray<Object>(value);
+		public static explicit operator Object[](Object value) => value == null ? null : ((JavaArray<Object>)value).ToArray();
 		public static explicit operator string(Object value) => value?.ToString();
 		public static explicit operator int(Object value) => ((Integer)value).IntValue();
 		public static explicit operator long(Object value) => ((Long)value).LongValue();
