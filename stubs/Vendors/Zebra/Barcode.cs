@@ -19,7 +19,14 @@ namespace Symbol.XamarinEMDK
 
 namespace Symbol.XamarinEMDK.Barcode
 {
-	public enum ScannerResults { Success, Failure, ScannerNotEnabled }
+	/// <summary>A read's result (a Java enum in the SDK).</summary>
+	public sealed class ScannerResults
+	{
+		readonly string name;
+		ScannerResults(string name) { this.name = name; }
+		public override string ToString() => name;
+		public static readonly ScannerResults Success = new("SUCCESS"), Failure = new("FAILURE");
+	}
 
 	public class ScannerException : Exception
 	{

@@ -7,6 +7,7 @@ using Calcium;
 using Calcium.Services;
 using Com.Cipherlab.Barcode;
 using Com.Cipherlab.Barcode.Decoder;
+using Lanrabex.Browser;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.DeviceSupport.Sdks.CipherLab;

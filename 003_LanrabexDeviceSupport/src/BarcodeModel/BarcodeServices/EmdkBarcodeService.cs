@@ -1,6 +1,7 @@
  using System;
 using Android;
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;

@@ -5,6 +5,7 @@ using Android.App;
 using Calcium;
 using Calcium.Services;
 using Com.Honeywell.Aidc;
+using Lanrabex.Browser;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders;

@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Device;
 using Calcium;
 using Calcium.Services;
+using Lanrabex.Browser;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Settings;
 using Lanrabex.DeviceSupport.Sdks.CipherLab;
