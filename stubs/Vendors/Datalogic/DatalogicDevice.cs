@@ -18,7 +18,7 @@ namespace Com.Datalogic.Decode
 			public string JavaClass { get; }
 			public Dictionary<string, object> Fields { get; } = new Dictionary<string, object>();
 			public object Value { get; set; }
-			public List<object> Listeners { get; } = new List<object>();
+			public Dictionary<string, List<object>> Listeners { get; } = new Dictionary<string, List<object>>();
 			public bool Decoding { get; set; }
 		}
 
@@ -73,10 +73,12 @@ namespace Com.Datalogic.Decode
 				case "getText": return o.Fields["text"];
 				case "getRawData": return o.Fields["raw"];
 				case "getBarcodeID": return o.Fields["barcodeID"];
-				case "addReadListener": case "addStartListener": case "addStopListener": case "addTimeoutListener": o.Listeners.Add(args[0]); return 0;
-				case "removeReadListener": case "removeStartListener": case "removeStopListener": case "removeTimeoutListener": o.Listeners.Remove(args[0]); return 0;
-				case "startDecode": case "pressTrigger": o.Decoding = true; Notify(o, "OnScanStarted"); return 0;
-				case "stopDecode": case "releaseTrigger": o.Decoding = false; Notify(o, "OnScanStopped"); return 0;
+				case "addReadListener": case "addStartListener": case "addStopListener": case "addTimeoutListener":
+					(o.Listeners.TryGetValue(name.Substring(3), out var list) ? list : o.Listeners[name.Substring(3)] = new List<object>()).Add(args[0]); return 0;
+				case "removeReadListener": case "removeStartListener": case "removeStopListener": case "removeTimeoutListener":
+					o.Listeners.GetValueOrDefault(name.Substring(6))?.Remove(args[0]); return 0;
+				case "startDecode": case "pressTrigger": o.Decoding = true; Notify(o, "StartListener", "OnScanStarted"); return 0;
+				case "stopDecode": case "releaseTrigger": o.Decoding = false; Notify(o, "StopListener", "OnScanStopped"); return 0;
 				case "release": lock (managers) managers.Remove(o); return 0;
 				case "setDefaults": Properties = new JavaObject(Properties.JavaClass); return 0;
 				default: return 0;
@@ -101,9 +103,9 @@ namespace Com.Datalogic.Decode
 			_ => value
 		};
 
-		static void Notify(JavaObject manager, string callback, object argument = null)
+		static void Notify(JavaObject manager, string kind, string callback, object argument = null)
 		{
-			foreach (var l in manager.Listeners.ToArray())
+			foreach (var l in manager.Listeners.GetValueOrDefault(kind)?.ToArray() ?? Array.Empty<object>())
 			{
 				var method = l.GetType().GetMethod(callback);
 				if (method == null) continue;
@@ -126,7 +128,7 @@ namespace Com.Datalogic.Decode
 			result.Fields["text"] = data;
 			result.Fields["raw"] = Encoding.UTF8.GetBytes(data);
 			result.Fields["barcodeID"] = Constant(Pkg + "decode/BarcodeID", barcodeId);
-			Notify(manager, "OnRead", result);
+			Notify(manager, "ReadListener", "OnRead", result);
 			return true;
 		}
 	}
