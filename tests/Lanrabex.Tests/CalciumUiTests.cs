@@ -79,6 +79,44 @@ namespace Lanrabex.Tests
 			Assert.Equal(new object[] { OptionsGenerator.GeneralCategory, "Lengths" }, groups.Select(g => g.Key));
 		}
 
+		[Fact]
+		public void OptionTemplateLayoutBindsToTheOptionsReaderWriter()
+		{
+			string dir = AppContext.BaseDirectory;
+			while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "002_Lanrabex", "Resources")))
+				dir = System.IO.Path.GetDirectoryName(dir);
+			Android.App.HostSettings.ResourceFolder = System.IO.Path.Combine(dir, "002_Lanrabex", "Resources");
+			Android.App.HostSettings.ResourceDesignerType = typeof(Resource);
+			var decoder = new Decoder();
+			var readerWriter = new OptionsGenerator().GenerateOptionList(decoder).First().ReaderWriter;
+			int layoutId = Lanrabex.Browser.Views.OptionLayoutMappings.GetLayoutId(readerWriter);
+			var row = (LinearLayout)Android.Views.LayoutInflater.From(new Android.App.Application()).Inflate(layoutId, null);
+
+			new XmlBindingApplicator().ApplyBindings(row, readerWriter, layoutId);
+			var title = (TextView)row.GetChildAt(0);
+			var toggle = (Switch)row.GetChildAt(1);
+			Assert.Equal("Enabled", title.Text);
+			Assert.True(toggle.Checked);
+
+			toggle.Checked = false;
+			Assert.False(decoder.Enabled);
+		}
+
+		[Fact]
+		public async System.Threading.Tasks.Task QuestionWaitsForTheButtonChosenInTheDialog()
+		{
+			var service = new Calcium.DialogModel.DialogService();
+			var answer = service.AskOkCancelQuestionAsync("Delete?", "Bookmarks");
+			Android.App.AlertDialog dialog;
+			lock (Android.App.Dialog.Showing)
+				dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Last(d => d.Message == "Delete?");
+			Assert.False(answer.IsCompleted);
+
+			dialog.GetButton((int)Android.Content.DialogButtonType.Negative).PerformClick();
+			Assert.False(await answer);
+			Assert.False(dialog.IsShowing);
+		}
+
 		class PageViewModel : ViewModelBase
 		{
 			string title;
