@@ -35,7 +35,24 @@ namespace Android.Views
 				activity.DispatchTouchEvent(MotionEvent.Obtain(t, t, MotionEventActions.Down, x, y, 0));
 				return activity.DispatchTouchEvent(MotionEvent.Obtain(t, t + 50, MotionEventActions.Up, x, y, 0));
 			}
+			if (!view.HasOnClickListeners && Row(view, out var list, out var row)) { int p = list.GetPositionForView(row); return list.PerformItemClick(row, p, list.GetItemIdAtPosition(p)); }
 			return view.PerformClick();
+		}
+
+		/// <summary>A long press: a row of a list view raises the list's item long click (else the row's context menu), any other view PerformLongClick.</summary>
+		public static bool LongPress(View view)
+		{
+			if (Row(view, out var list, out var row)) { int p = list.GetPositionForView(row); return list.PerformItemLongClick(row, p, list.GetItemIdAtPosition(p)) || row.ShowContextMenu(); }
+			return view.PerformLongClick();
+		}
+
+		/// <summary>Whether the view is (inside) a row of an adapter view (ListView, ExpandableListView ...), whose row is then given.</summary>
+		static bool Row(View view, out AdapterView list, out View row)
+		{
+			row = view; list = null;
+			while (row?.Parent is View p && !(p is AdapterView)) row = p;
+			list = row?.Parent as AdapterView;
+			return list != null;
 		}
 
 		/// <summary>Typing into a text view: focus, then the text replaces what it held (text-changed callbacks run).</summary>
