@@ -230,6 +230,19 @@ namespace Android.Widget
 		public virtual void SetSelectionFromTop(int position, int y) => SetSelection(position);
 		public virtual ScrollState TranscriptMode { get; set; }
 		protected override void Populate() { base.Populate(); Scroll?.Invoke(this, new ScrollEventArgs(this, 0, ChildCount, Count)); }
+		View touched;
+		/// <summary>A tap on a row (that did not take the touch itself) is the list's item click.</summary>
+		public override bool OnTouchEvent(MotionEvent e)
+		{
+			if (!Enabled) return false;
+			float x = e.GetX() + ScrollX, y = e.GetY() + ScrollY;
+			View under = null;
+			for (int i = ChildCount - 1; i >= 0 && under == null; i--) { var c = GetChildAt(i); if (x >= c.Left && x < c.Right && y >= c.Top && y < c.Bottom) under = c; }
+			if (e.Action == MotionEventActions.Down) touched = under;
+			else if (e.Action == MotionEventActions.Up && touched != null && touched == under) { int p = GetPositionForView(under); touched = null; PerformItemClick(under, p, GetItemIdAtPosition(p)); }
+			else if (e.Action == MotionEventActions.Cancel) touched = null;
+			return true;
+		}
 	}
 
 	public class ListView : AbsListView
