@@ -77,14 +77,14 @@ namespace Calcium
 	/// <summary>A choice in a list: the text shown, and the value it stands for.</summary>
 	public class SelectableItem
 	{
-		public SelectableItem(string displayName, object value)
+		public SelectableItem(string displayName, object item)
 		{
 			DisplayName = displayName;
-			Value = value;
+			Item = item;
 		}
 
 		public string DisplayName { get; }
-		public object Value { get; }
+		public object Item { get; }
 
 		public override string ToString() => DisplayName;
 	}

@@ -251,7 +251,7 @@ namespace Lanrabex.Browser.BrowserModel
                 if (a.Value == null) { return; }
                 var item = a.Value as SelectableItem;
                 if (item == null) { return; }
-                var url = (string)item.Value;
+                var url = (string)item.Item;
                 selectedAction(url);
             };
 

@@ -71,7 +71,7 @@ namespace Lanrabex.Browser.Settings
 				// user cancelled.
 				return;
 			}
-			var role = (UserRole) selectedUserRole.Value;
+			var role = (UserRole) selectedUserRole.Item;
 
 			IList<MenuId> menuIds = EnumToListConverter.CreateEnumValueList<MenuId>();
 			// Unknown has no menu behind it, so it is not offered.
