@@ -10,7 +10,7 @@ namespace Lanrabex.Browser
     /// Option for a string setting that also exposes an update command; the command is refreshed
     /// whenever the stored setting changes.
     /// </summary>
-    public class StringUpdateOption: UserOptions.StringUserOption
+    public class StringUpdateOption: Calcium.UserOptionsModel.UserOptions.StringUserOption
     {
         public StringUpdateOption(Func<string> titleFunc, string settingKey, Func<string> defaultValueFunc, string inputScope = null)
             : base(titleFunc, settingKey, defaultValueFunc, inputScope)
