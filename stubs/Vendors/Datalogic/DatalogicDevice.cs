@@ -27,7 +27,7 @@ namespace Com.Datalogic.Decode
 		const string Pkg = "com/datalogic/";
 		static readonly string[] classes = ("decode/BarcodeManager decode/DecodeResult decode/configuration/ScannerProperties decode/configuration/SymbologyBase decode/configuration/SymbologyLengths "
 			+ "device/configuration/PropertyGroup device/configuration/BooleanProperty device/configuration/NumericProperty device/configuration/TextProperty device/configuration/CharacterProperty device/configuration/EnumProperty "
-			+ "decode/BarcodeID decode/Symbology device/BootType device/power/WakeupSource").Split(' ');
+			+ "decode/BarcodeID decode/Symbology device/BootType device/power/WakeupSource device/power/PowerManager device/ErrorManager").Split(' ');
 		static readonly string[] symbologies = "Aztec Codabar Code128 Code39 Code93 Datamatrix Discrete25 Ean13 Ean8 Gs1DataBar14 Gs1DataBarExpanded Gs1DataBarLimited Interleaved25 Matrix25 Maxicode Micropdf417 Msi Pdf417 PostalUsps4State PostalAustralian PostalJapan PostalKix PostalUsPlanet PostalUsPostnet PostalRoyalMail QRCode UpcA UpcE".Split(' ');
 		static readonly Dictionary<(string, string), JavaEnum> constants = new Dictionary<(string, string), JavaEnum>();
 		static readonly List<JavaObject> managers = new List<JavaObject>();
@@ -42,7 +42,7 @@ namespace Com.Datalogic.Decode
 			if (installed) return;
 			installed = true;
 			foreach (var c in classes.Concat(symbologies.Select(s => "decode/configuration/" + s)))
-				JavaVM.RegisterClass(Pkg + c, Handle);
+				JavaVM.RegisterClass(Pkg + c, (self, id, args) => id.StartsWith("<init>") ? New(Pkg + c) : Handle(self, id, args));
 		}
 
 		/// <summary>The value last set on a scanner property, e.g. ("code39", "enable"); null when never set.</summary>
@@ -65,7 +65,6 @@ namespace Com.Datalogic.Decode
 			}
 			switch (name)
 			{
-				case "<init>": var m = new JavaObject(Pkg + "decode/BarcodeManager"); lock (managers) managers.Add(m); return m;
 				case "valueOf": return Constant(sig.Substring(sig.IndexOf(')') + 2).TrimEnd(';'), (string)args[0]);
 				case "edit": return Properties;
 				case "set": o.Value = Unwrap(args[0]); return 0;
@@ -81,8 +80,16 @@ namespace Com.Datalogic.Decode
 				case "stopDecode": case "releaseTrigger": o.Decoding = false; Notify(o, "StopListener", "OnScanStopped"); return 0;
 				case "release": lock (managers) managers.Remove(o); return 0;
 				case "setDefaults": Properties = new JavaObject(Properties.JavaClass); return 0;
-				default: return 0;
+				default: if (name.StartsWith("set") && o != null) o.Fields[name.Substring(3)] = args.Length == 1 ? Unwrap(args[0]) : args; return 0;
 			}
+		}
+
+		static JavaObject New(string javaClass)
+		{
+			var o = new JavaObject(javaClass);
+			if (javaClass.EndsWith("/BarcodeManager"))
+				lock (managers) managers.Add(o);
+			return o;
 		}
 
 		static JavaEnum Constant(string cls, string name)

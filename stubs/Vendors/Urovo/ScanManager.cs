@@ -61,4 +61,19 @@ namespace Android.Device
 			return true;
 		}
 	}
+
+	/// <summary>The Java side of the Urovo DeviceManager (reached through the JNI stand-in): keeps each setting it is given.</summary>
+	public static class UrovoDevice
+	{
+		/// <summary>The arguments of the last call of each DeviceManager setter, by method name (e.g. "setAirplaneMode").</summary>
+		public static Dictionary<string, object[]> Settings { get; } = new Dictionary<string, object[]>();
+
+		public static void Install() => Java.Interop.JavaVM.RegisterClass("android/device/DeviceManager", (self, id, args) =>
+		{
+			var name = id.Substring(0, id.IndexOf('.'));
+			if (name == "<init>") return new object();
+			lock (Settings) Settings[name] = args;
+			return id.EndsWith(")Z") ? (object)true : null;
+		});
+	}
 }
