@@ -17,7 +17,7 @@ namespace Calcium.Concurrency
 		Task SendAsync(Action action);
 		Task SendAsync(Func<Task> action);
 		/// <summary>Queues the action to run later on the UI thread.</summary>
-		void Post(Action action);
+		void Post(Action action, [System.Runtime.CompilerServices.CallerMemberName] string memberName = null);
 		Task PostAsync(Action action);
 		/// <summary>Queues the action, letting pushCount rounds of other queued work run first.</summary>
 		Task PostWithDeferralAsync(Action action, uint pushCount = 0);
@@ -80,7 +80,7 @@ namespace Calcium.Concurrency
 			return source.Task;
 		}
 
-		public void Post(Action action)
+		public void Post(Action action, [System.Runtime.CompilerServices.CallerMemberName] string memberName = null)
 		{
 			if (handler == null)
 			{
