@@ -89,3 +89,21 @@ namespace Calcium
 		public override string ToString() => DisplayName;
 	}
 }
+
+namespace Calcium
+{
+	/// <summary>Snaps a value on a slider to the nearest tick.</summary>
+	public class TickSnapper
+	{
+		/// <summary>The tick nearest to value, counting ticks every tickDistance from minimum, kept within maximum.</summary>
+		public int CalculateOffset(int minimum, int maximum, int value, int tickDistance)
+		{
+			if (tickDistance <= 0)
+			{
+				return value;
+			}
+			int snapped = minimum + (int)Math.Round((value - minimum) / (double)tickDistance, MidpointRounding.AwayFromZero) * tickDistance;
+			return Math.Clamp(snapped, minimum, maximum);
+		}
+	}
+}

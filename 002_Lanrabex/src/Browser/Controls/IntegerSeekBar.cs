@@ -10,6 +10,7 @@ using Android.Views;
 using Calcium;
 using Calcium.Messaging;
 using Calcium.Services;
+using JetBrains.Annotations;
 using Lanrabex.UI;
 
 namespace Lanrabex.Browser.Controls

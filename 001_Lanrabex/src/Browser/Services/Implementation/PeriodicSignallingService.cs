@@ -1,5 +1,4 @@
 using Calcium.Messaging;
-using Calcium.Platform;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
