@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.InversionOfControl;
 using Calcium.Messaging;
 using Calcium.Services;
+using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Views;
 using Lanrabex.Licensing;
 using Lanrabex.UI.Controls;
@@ -83,6 +85,22 @@ namespace Lanrabex.Tests
 			Assert.Same(container.Resolve<INagLogic>(), container.Resolve<INagLogic>());
 			Assert.NotSame(container.Resolve<object>(), container.Resolve<object>());
 			Assert.Throws<ResolutionException>(() => container.Resolve<IMessageSubscriber<string>>());
+		}
+
+		[Fact]
+		public void DownloadProgressNotifiesOnlyWhenTheValueChanges()
+		{
+			var transfer = new TransferInfo { FileSizeInBytes = 2048 };
+			var changed = new List<string>();
+			transfer.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+			transfer.BytesReceived = 512;
+			Assert.Equal(new[] { nameof(TransferInfo.BytesReceived), nameof(TransferInfo.PercentComplete) }, changed);
+			Assert.Equal(25, transfer.PercentComplete);
+
+			changed.Clear();
+			transfer.BytesReceived = 512;
+			Assert.Empty(changed);
 		}
 	}
 }

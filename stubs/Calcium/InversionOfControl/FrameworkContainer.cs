@@ -43,9 +43,12 @@ namespace Calcium.InversionOfControl
 			=> Register(typeof(TFrom), typeof(TTo), singleton, key);
 
 		public void Register(Type fromType, Type toType, bool singleton = true, string key = null)
+			=> registry[(fromType, key)] = Creator(toType, singleton);
+
+		Func<object> Creator(Type toType, bool singleton)
 		{
 			Func<object> create = () => Build(toType);
-			registry[(fromType, key)] = singleton ? Once(create) : create;
+			return singleton ? Once(create) : create;
 		}
 
 		public bool IsRegistered(Type type, string key = null) => registry.ContainsKey((type, key));
@@ -65,8 +68,8 @@ namespace Calcium.InversionOfControl
 			var defaultType = type.GetCustomAttribute<DefaultTypeAttribute>(false);
 			if (defaultType != null)
 			{
-				Register(type, defaultType.Type, defaultType.Singleton);
-				return Resolve(type);
+				// GetOrAdd, so threads resolving at once share one singleton.
+				return registry.GetOrAdd((type, null), _ => Creator(defaultType.Type, defaultType.Singleton))();
 			}
 			if (type.IsInterface || type.IsAbstract || type.IsPrimitive || type == typeof(string))
 			{
