@@ -61,13 +61,24 @@ namespace Android.App
 
 		public static T Launch<T>(Intent intent = null) where T : Activity => (T)Launch(typeof(T), intent);
 
+		static IEnumerable<Type> ActivityTypes => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+			.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
+			.Where(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>() != null);
+
+		/// <summary>The activity an intent names: its component, else (for an intent aimed at this app's package) the
+		/// launcher activity for MAIN, or the activity whose intent filter takes the action and data scheme.</summary>
 		static Type Resolve(Intent intent)
 		{
 			if (intent.Component?.Type != null)
 				return intent.Component.Type;
 			if (intent.Component != null)
 				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(intent.Component.ClassName, false, true)).FirstOrDefault(t => t != null);
-			return null;
+			if (intent.Package != HostSettings.PackageName)
+				return null;
+			if (intent.Action == Intent.ActionMain)
+				return ActivityTypes.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>().MainLauncher);
+			return ActivityTypes.FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)
+				&& (f.DataSchemes ?? (f.DataScheme == null ? new string[0] : new[] { f.DataScheme })).DefaultIfEmpty(intent.Data?.Scheme).Contains(intent.Data?.Scheme)));
 		}
 
 		/// <summary>StartActivity: an activity of the app starts on the main loop; any other intent is recorded in ExternalIntents.</summary>

@@ -26,7 +26,7 @@ namespace Android.App
 		/// <summary>The app's Resource designer type (nested classes String, Id, Layout ... with int fields).</summary>
 		public static Type ResourceDesignerType { get; set; }
 
-		public static string PackageName { get; set; } = "com.lanrabex.browser";
+		public static string PackageName { get; set; } = "lanrabex.browser";
 
 		internal static string Folder(params string[] parts)
 		{

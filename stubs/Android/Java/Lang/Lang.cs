@@ -151,7 +151,8 @@ namespace Java.Lang
 		public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 		public static long NanoTime() => System.Diagnostics.Stopwatch.GetTimestamp() * (1000000000L / System.Diagnostics.Stopwatch.Frequency);
 		public static string GetProperty(string key) => key == "line.separator" ? "\n" : null;
-		public static void Exit(int status) => Environment.Exit(status);
+		/// <summary>Ends the app as the process would end: its activities are destroyed and ActivityThread.ProcessKilled is raised (the host decides whether to exit).</summary>
+		public static void Exit(int status) => Android.App.ActivityThread.KillProcess();
 		public static void Gc() => GC.Collect();
 	}
 }
