@@ -343,6 +343,10 @@ namespace Calcium.UI.Data
 
 		public void ApplyBindings(object rootView, object dataContext, int layoutResourceId)
 		{
+			// An activity's layout root is the first child of its content frame.
+			if (rootView is Android.App.Activity activity
+				&& activity.FindViewById(Android.Views.Window.IdAndroidContent) is Android.Views.ViewGroup content && content.ChildCount > 0)
+				rootView = content.GetChildAt(0);
 			var resources = new Android.Content.Res.Resources();
 			string file = Path.Combine(Android.App.HostSettings.ResourceFolder ?? string.Empty, "layout", resources.Lookup(layoutResourceId).name + ".xml");
 			var root = XDocument.Load(file).Root;
