@@ -33,6 +33,11 @@ namespace Calcium.UI.Data
 		public string ChangedEvent { get; set; }
 	}
 
+	/// <summary>A view that takes the item it shows as its data context.</summary>
+	public interface IAttachDataContext : IAttachObject<object>
+	{
+	}
+
 	public interface IStaticResourceRegistry
 	{
 		object this[string key] { get; set; }
