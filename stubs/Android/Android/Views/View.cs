@@ -143,7 +143,16 @@ namespace Android.Views
 		public virtual bool IsFocused => focused;
 		public virtual bool HasFocus => focused;
 		public virtual bool RequestFocus() => RequestFocus(FocusSearchDirection.Down);
-		public virtual bool RequestFocus(FocusSearchDirection direction) { if (!focused) { focused = true; OnFocusChanged(true, direction, null); } return true; }
+		/// <summary>Takes the focus from the view in this window that has it (one focused view per window).</summary>
+		public virtual bool RequestFocus(FocusSearchDirection direction)
+		{
+			if (focused) return true;
+			if (visibility != ViewStates.Visible || !enabled) return false;
+			var previous = RootView.FindFocus();
+			if (previous != null && previous != this) previous.ClearFocus();
+			focused = true; OnFocusChanged(true, direction, null);
+			return true;
+		}
 		public virtual bool RequestFocusFromTouch() => RequestFocus();
 		public virtual void ClearFocus() { if (focused) { focused = false; OnFocusChanged(false, 0, null); } }
 		public virtual View FindFocus() => focused ? this : null;
