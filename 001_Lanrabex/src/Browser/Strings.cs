@@ -1,6 +1,6 @@
 namespace Lanrabex.Browser 
 {
-    using AppResources = Lanrabex.Browser.Resources.Strings;
+    using AppResources = Lanrabex.Browser.AppResources;
 
     /// <summary>
     /// Each property reads its text from AppResources on every call and keeps nothing, so a value

@@ -23,7 +23,6 @@ namespace Lanrabex.Browser.Theming
 	using Browser.Windows;
 	using UI;
 	using Views;
-    using Views.Dashboard.ViewModels;
 
     [System.Reflection.Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
 	public partial class Theme : ObservableBase, IXmlConvertible

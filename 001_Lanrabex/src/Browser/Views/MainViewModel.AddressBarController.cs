@@ -30,7 +30,6 @@ using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.VoiceModel;
 using Calcium.SettingsModel;
 using Lanrabex.Logging;
-using Debug = Lanrabex.Logging.Debug;
 
 namespace Lanrabex.Browser.Views
 {

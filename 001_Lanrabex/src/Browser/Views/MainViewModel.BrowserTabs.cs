@@ -20,7 +20,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using RequestType = Lanrabex.Network.Adblocking.RequestType;
 
 namespace Lanrabex.Browser.Views
 {

@@ -41,7 +41,7 @@ namespace Lanrabex.Browser.Views
         private const string addressBarLocationBubbleKey = "AddressBarLocationBubble";
         private bool addressBarLocationSet;
 
-        private Cloud.Licensing.EligibleUpgradeResponse eligibleUpgradeResponse;
+        private Lanrabex.Cloud.Licensing.EligibleUpgradeResponse eligibleUpgradeResponse;
         private bool waitingForEligibleUpgradeResponse;
 
         #endregion Fields
