@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Calcium;
+using Calcium.DialogModel;
+using Calcium.Services;
+using Calcium.SettingsModel;
+using Lanrabex.Browser;
+using Lanrabex.Browser.Enterprise.Licensing;
+using Lanrabex.Browser.Licensing;
+using Lanrabex.Browser.Data;
+using Lanrabex.Licensing;
+using Lanrabex.Licensing.LicenseModel;
+using Lanrabex.SettingsModel;
+using Vendors.Licensing;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	[Collection("Licensing")]
+	public class LicensingTests
+	{
+		readonly DialogService dialogs = new DialogService();
+
+		public LicensingTests()
+		{
+			HostSettings.ResourceFolder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+			HostSettings.ResourceDesignerType = typeof(Resource);
+			Dependency.Register<IDialogService>(dialogs);
+			if (!Dependency.IsRegistered<ISettingsService>())
+			{
+				SqlLiteConnectionPool.Instance.GetConnection().CreateTable<StorageSetting>();
+				var store = new SqliteSettingsStore();
+				store.Initialize();
+				Dependency.Register<ISettingsService>(new SettingsService(store));
+			}
+			Dependency.Register<Context>(Application.Context);
+		}
+
+		static string Base64Url(string json) =>
+			Convert.ToBase64String(Encoding.UTF8.GetBytes(json)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+
+		async Task<OpenDialog> AnswerNextDialogAsync()
+		{
+			for (int i = 0; i < 500 && dialogs.OpenDialogs.Count == 0; i++)
+				await Task.Delay(10);
+			var dialog = dialogs.OpenDialogs.Single();
+			dialog.Respond(0);
+			return dialog;
+		}
+
+		[Fact]
+		public async Task SubscriptionBoughtThroughTheStoreEndsUnpaid()
+		{
+			Dependency.Register<Activity>(new Activity());
+			var donator = new GooglePlayDonator();
+
+			var product = await donator.GetProduct();
+			await donator.PurchaseSafelyAsync(product);
+
+			var licensing = Dependency.Resolve<IGooglePlayLicensingService>();
+			await licensing.CheckStatusAsync();
+			Assert.False(licensing.LicensedCachedValue);
+			Assert.Contains(dialogs.Toasts, t => t.Body == AppResources.Global_ProblemCommunicatingWithServer);
+			Assert.Empty(dialogs.OpenDialogs);
+		}
+	}
+}
