@@ -3,7 +3,6 @@ using Calcium;
 using Calcium.ComponentModel;
 using Lanrabex.Browser.BrowserModel;
 
-using droid=Android.Support.V4.Print;
 
 namespace Lanrabex.Browser.Printing
 {

@@ -38,7 +38,7 @@ namespace Android.Media
 	}
 	public enum SoundEffect { KeyClick = 0 }
 
-	public enum Tone { Dtmf0 = 0, Dtmf1 = 1, PropBeep = 24, PropAck = 25, PropNack = 26, PropPrompt = 27, PropBeep2 = 28, CdmaAlertCallGuard = 93, SupError = 21, SupConfirm = 32 }
+	public enum Tone { Dtmf0 = 0, Dtmf1 = 1, PropBeep = 24, PropAck = 25, PropNack = 26, PropPrompt = 27, PropBeep2 = 28, CdmaOneMinBeep = 88, CdmaAlertCallGuard = 93, SupError = 21, SupConfirm = 32 }
 	public class ToneGenerator : Java.Lang.Object
 	{
 		/// <summary>Every tone started on any generator: (stream, tone, duration ms).</summary>
