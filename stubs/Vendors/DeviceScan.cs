@@ -8,6 +8,17 @@ namespace Vendors
 	public static class DeviceScan
 	{
 		/// <summary>
+		/// Starts the device-side services the stand-ins answer from: Bluebird's barcode service (broadcasts) and the
+		/// Java classes of Datalogic and of the Urovo DeviceManager (JNI). The host calls it once the application exists.
+		/// </summary>
+		public static void Install()
+		{
+			Lanrabex.DeviceSupport.Sdks.Bluebird.BluebirdDevice.Install();
+			Com.Datalogic.Decode.DatalogicDevice.Install();
+			Android.Device.UrovoDevice.Install();
+		}
+
+		/// <summary>
 		/// Delivers <paramref name="data"/> through the first opened vendor scanner. <paramref name="symbology"/> is a name
 		/// such as "Code128", "Ean13", "QRCode" (each vendor's own spelling, case ignored; default Code 128), or a
 		/// one-letter Honeywell code id. False when no scanner is open.
