@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
+using Calcium.Collections;
 using System.Linq;
 using System.Xml.Linq;
 using Calcium.UIModel;
@@ -77,7 +77,7 @@ namespace Lanrabex.Browser.MenuCustomization
 		}
 
 		[Ignore]
-		public ObservableCollection<CustomizedMenuItem> Items { get; } = new ObservableCollection<CustomizedMenuItem>();
+		public ObservableMultiList<CustomizedMenuItem> Items { get; } = new ObservableMultiList<CustomizedMenuItem>();
 
 		public XElement ToXElement() => new XElement(XmlNames.Root,
 			new XElement(XmlNames.VersionElement, formatVersion),
