@@ -1,6 +1,7 @@
 using Android.Graphics;
 using Android.Views;
 using Calcium.Concurrency;
+using Calcium;
 using Calcium.Messaging;
 using Microsoft.Phone.Controls;
 using Lanrabex.Browser.Controls;

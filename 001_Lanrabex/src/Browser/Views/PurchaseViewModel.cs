@@ -3,6 +3,7 @@ using Lanrabex.Browser.Billing;
 using Lanrabex.Browser.Billing.Abstractions;
 using Lanrabex.Browser.Enterprise.Licensing;
 using Calcium.Navigation;
+using Calcium;
 using Calcium.UIModel.Input;
 using Calcium.UIModel;
 using Calcium.InversionOfControl;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using Calcium;
+using Calcium.ComponentModel;
 using Lanrabex.Browser;
 using Lanrabex.Browser.Cloud;
 using Calcium.LauncherModel.Launchers;
