@@ -52,8 +52,16 @@ namespace Calcium.Logging
 			{
 				return;
 			}
-			WriteAsync(level, message, exception, properties, memberName, filePath, lineNumber).ContinueWith(
-				t => Console.Error.WriteLine("Log write failed: " + t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+			// A failing log must not fail the code that logs.
+			try
+			{
+				WriteAsync(level, message, exception, properties, memberName, filePath, lineNumber).ContinueWith(
+					t => Console.Error.WriteLine("Log write failed: " + t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+			}
+			catch (Exception ex)
+			{
+				Console.Error.WriteLine("Log write failed: " + ex);
+			}
 		}
 
 		public void Trace(string message, Exception exception = null, IDictionary<string, object> properties = null,
