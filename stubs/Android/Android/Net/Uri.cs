@@ -30,7 +30,7 @@ namespace Android.Net
 		System.Uri Sys => System.Uri.TryCreate(text, UriKind.Absolute, out var u) && IsHierarchical ? u : null;
 		public string Host => Sys is System.Uri u && u.Host.Length > 0 ? u.Host : null;
 		public int Port => Sys is System.Uri u && !u.IsDefaultPort ? u.Port : -1;
-		public string Authority => Sys is System.Uri u && u.Authority.Length > 0 ? u.Authority : null;
+		public string Authority => Sys is System.Uri u && u.Authority.Length > 0 ? (u.UserInfo.Length > 0 ? u.UserInfo + "@" : "") + u.Authority : null;
 		public string EncodedAuthority => Authority;
 		public string UserInfo => Sys?.UserInfo is string s && s.Length > 0 ? s : null;
 		public string Path => IsHierarchical ? Decode(EncodedPath) : null;
