@@ -314,6 +314,12 @@ namespace Calcium.Services
 	using Calcium.InversionOfControl;
 	using Calcium.UserOptionsModel;
 
+	/// <summary>Tells the options screens that the registered options were rebuilt.</summary>
+	public class OptionsChangedMessage : Calcium.Messaging.MessageBase<object>
+	{
+		public OptionsChangedMessage(object sender) : base(sender, null) { }
+	}
+
 	[DefaultType(typeof(UserOptionsService), Singleton = true)]
 	public interface IUserOptionsService
 	{
