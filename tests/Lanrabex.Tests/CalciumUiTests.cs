@@ -48,6 +48,28 @@ namespace Lanrabex.Tests
 			Assert.False(OpenSettings().TryGetSetting(key, out int _));
 		}
 
+		[Fact]
+		public void SerializedSettingKeepsItsTypeValueAndLocation()
+		{
+			var element = new SerializableSetting("SearchProvider", SearchProvider.Yandex, StorageLocation.Roaming).ToXElement();
+			var read = new SerializableSetting(System.Xml.Linq.XElement.Parse(element.ToString()));
+
+			Assert.Equal(SearchProvider.Yandex, read.SettingValue);
+			Assert.Equal(StorageLocation.Roaming, read.StorageLocation);
+		}
+
+		[Fact]
+		public void RoutingRunsTheRouteRegisteredForThePathWithItsArgument()
+		{
+			var routing = new Calcium.Navigation.RoutingService();
+			object received = null;
+			routing.RegisterPath("/Help/", arg => received = arg);
+
+			routing.Navigate("/Help/Tabs", "tabs");
+			Assert.Equal("tabs", received);
+			Assert.Throws<KeyNotFoundException>(() => routing.Navigate("/Missing"));
+		}
+
 		class Decoder
 		{
 			[Option(Title = "Enabled", DefaultValue = true)]
