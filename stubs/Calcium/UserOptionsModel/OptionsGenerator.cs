@@ -75,7 +75,6 @@ namespace Calcium.UserOptionsModel
 			};
 		}
 
-		public int? MinValue => (attribute as OptionIntRangeAttribute)?.MinValue;
 		public int? MaxValue => (attribute as OptionIntRangeAttribute)?.MaxValue;
 
 		protected override string DefaultTemplateName
