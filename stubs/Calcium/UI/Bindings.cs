@@ -281,7 +281,9 @@ namespace Calcium.UI.Data
 				}
 				string eventName = expression.ChangedEvent ?? (expression.Target == "Text" ? "AfterTextChanged"
 					: expression.Target == "Checked" ? "CheckedChange" : expression.Target == "Progress" ? "ProgressChanged" : expression.Target + "Changed");
-				AttachViewEvent(eventName, UpdateSource);
+				// A view with no such event can't report changes, so the binding only feeds it.
+				if (view.GetType().GetEvent(eventName) != null)
+					AttachViewEvent(eventName, UpdateSource);
 			}
 
 			void AttachViewEvent(string eventName, Action action)
