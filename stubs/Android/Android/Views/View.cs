@@ -365,6 +365,7 @@ namespace Android.Views
 		}
 		public virtual bool GetGlobalVisibleRect(Rect r) { var l = new int[2]; GetLocationInWindow(l); r.Set(l[0], l[1], l[0] + Width, l[1] + Height); return IsShown; }
 		public virtual bool GetLocalVisibleRect(Rect r) { r.Set(0, 0, Width, Height); return IsShown; }
+		public virtual void GetWindowVisibleDisplayFrame(Rect outRect) { var m = Context?.Resources?.DisplayMetrics; outRect.Set(0, 0, m?.WidthPixels ?? Display.Width, m?.HeightPixels ?? Display.Height); }
 		public virtual void GetHitRect(Rect r) => r.Set(Left, Top, Right, Bottom);
 		public virtual void GetDrawingRect(Rect r) => r.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
 

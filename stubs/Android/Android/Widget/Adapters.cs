@@ -265,6 +265,7 @@ namespace Android.Widget
 	}
 	public class GridView : AbsListView
 	{
+		protected GridView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public GridView(Context context) : base(context) { }
 		public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual int NumColumns { get; set; } = 1;
@@ -278,6 +279,7 @@ namespace Android.Widget
 
 	public abstract class AbsSpinner : AdapterView<ISpinnerAdapter>
 	{
+		protected AbsSpinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		protected AbsSpinner(Context context) : base(context) { }
 		protected AbsSpinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected AbsSpinner(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
@@ -285,6 +287,7 @@ namespace Android.Widget
 	}
 	public class Spinner : AbsSpinner
 	{
+		protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Spinner(Context context) : base(context) { }
 		public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public Spinner(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }

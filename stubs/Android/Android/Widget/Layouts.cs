@@ -144,6 +144,7 @@ namespace Android.Widget
 
 	public class Space : View
 	{
+		protected Space(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Space(Context context) : base(context) { }
 		public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
 	}
@@ -214,6 +215,7 @@ namespace Android.Widget
 	}
 	public abstract class AbsSeekBar : ProgressBar
 	{
+		protected AbsSeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		protected AbsSeekBar(Context context) : base(context) { }
 		protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual Drawable Thumb { get; set; }
@@ -221,6 +223,7 @@ namespace Android.Widget
 	}
 	public class SeekBar : AbsSeekBar
 	{
+		protected SeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public SeekBar(Context context) : base(context) { }
 		public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public SeekBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
@@ -244,6 +247,7 @@ namespace Android.Widget
 	}
 	public class RatingBar : AbsSeekBar
 	{
+		protected RatingBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public RatingBar(Context context) : base(context) { }
 		public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public float Rating { get; set; }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics.Drawables;
+using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
@@ -128,6 +129,7 @@ namespace Android.Widget
 
 	public class MediaController : FrameLayout
 	{
+		protected MediaController(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public interface IMediaPlayerControl
 		{
 			bool CanPause(); bool CanSeekBackward(); bool CanSeekForward(); void Pause(); void SeekTo(int pos); void Start();
@@ -149,6 +151,7 @@ namespace Android.Widget
 
 	public class VideoView : View
 	{
+		protected VideoView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public VideoView(Context context) : base(context) { }
 		public VideoView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public Android.Net.Uri VideoUri { get; private set; }

@@ -152,6 +152,7 @@ namespace Android.Widget
 	}
 	public class AutoCompleteTextView : EditText
 	{
+		protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public AutoCompleteTextView(Context context) : base(context) { }
 		public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual IListAdapter Adapter { get; set; }
@@ -222,6 +223,7 @@ namespace Android.Widget
 	}
 	public class ToggleButton : CompoundButton
 	{
+		protected ToggleButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public ToggleButton(Context context) : base(context) { }
 		public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public string TextOn { get; set; }
@@ -229,12 +231,14 @@ namespace Android.Widget
 	}
 	public class RadioButton : CompoundButton
 	{
+		protected RadioButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public RadioButton(Context context) : base(context) { }
 		public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public override void Toggle() { if (!Checked) Checked = true; }
 	}
 	public class CheckedTextView : TextView, ICheckable
 	{
+		protected CheckedTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public CheckedTextView(Context context) : base(context) { }
 		public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public bool Checked { get; set; }
