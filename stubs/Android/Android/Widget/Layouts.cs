@@ -227,6 +227,7 @@ namespace Android.Widget
 		public SeekBar(Context context) : base(context) { }
 		public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public SeekBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
+		public SeekBar(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs) { }
 		public interface IOnSeekBarChangeListener { void OnProgressChanged(SeekBar seekBar, int progress, bool fromUser); void OnStartTrackingTouch(SeekBar seekBar); void OnStopTrackingTouch(SeekBar seekBar); }
 		public class ProgressChangedEventArgs : EventArgs { public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; } public SeekBar SeekBar { get; } public int Progress { get; } public bool FromUser { get; } }
 		public class StartTrackingTouchEventArgs : EventArgs { public StartTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; } public SeekBar SeekBar { get; } }
