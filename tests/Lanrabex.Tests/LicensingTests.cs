@@ -54,6 +54,43 @@ namespace Lanrabex.Tests
 			return dialog;
 		}
 
+		static string ForgedLicence()
+		{
+			long exp = DateTimeOffset.UtcNow.AddYears(1).ToUnixTimeSeconds();
+			// Well formed and claiming a licence for this product and device, but its signature is forged.
+			return Base64Url("{\"alg\":\"RS256\",\"typ\":\"JWT\"}") + "." +
+				Base64Url("{\"Licensed\":true,\"ProductId\":\"\",\"DeviceSerial\":\"" + UserIdentifiers.GetDeviceId() + "\",\"Exp\":" + exp + "}") + "." +
+				Base64Url("forged");
+		}
+
+		[Fact]
+		public void LicenceNotSignedByTheLicensorDoesNotParse()
+		{
+			Assert.ThrowsAny<Exception>(() => new DeviceClient().ParseToken(ForgedLicence(), EncryptedStrings.Licensing.LiciumPublicKey));
+		}
+
+		[Fact]
+		public async Task StatusCheckAgainstTheRefusingServerGrantsNoStatus()
+		{
+			using var server = new LicenceServer();
+			var proxy = HttpClient.DefaultProxy;
+			// This machine's HTTP proxy setting sends the licence client's requests to the server stand-in.
+			HttpClient.DefaultProxy = new WebProxy(server.Url);
+			try
+			{
+				var refused = await Assert.ThrowsAsync<HttpRequestException>(() => new DeviceClient().GetStatusAsync(
+					EncryptedStrings.Licensing.IndustrialBrowserProductId, UserIdentifiers.GetDeviceId(), "api-key",
+					EncryptedStrings.Licensing.LiciumPublicKey));
+
+				Assert.Contains("403", refused.Message);
+				Assert.True(server.Requests > 0);
+			}
+			finally
+			{
+				HttpClient.DefaultProxy = proxy;
+			}
+		}
+
 		[Fact]
 		public async Task SubscriptionBoughtThroughTheStoreEndsUnpaid()
 		{
