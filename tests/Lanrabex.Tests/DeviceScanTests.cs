@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Lanrabex.Tests
 {
+	[Collection("Device")]
 	public class DeviceScanTests
 	{
 		class Collector : IMessageSubscriber<BarcodeScannerDataReceivedEvent>

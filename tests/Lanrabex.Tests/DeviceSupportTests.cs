@@ -21,6 +21,11 @@ using Xunit;
 
 namespace Lanrabex.Tests
 {
+	/// <summary>The device stand-ins are process-wide, as the device is: these tests run on their own.</summary>
+	[CollectionDefinition("Device", DisableParallelization = true)]
+	public class DeviceCollection { }
+
+	[Collection("Device")]
 	public class DeviceSupportTests
 	{
 		static T Decoder<T>(IDeviceConfiguration configuration, int id) where T : class
