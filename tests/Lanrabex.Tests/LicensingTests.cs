@@ -106,5 +106,16 @@ namespace Lanrabex.Tests
 			Assert.Contains(dialogs.Toasts, t => t.Body == AppResources.Global_ProblemCommunicatingWithServer);
 			Assert.Empty(dialogs.OpenDialogs);
 		}
+
+		[Fact]
+		public async Task HtmlAppPurchaseThroughTheStoreFailsAndLeavesTheProductUnowned()
+		{
+			Dependency.Register<Activity>(new Activity());
+			IInAppPurchaseService purchases = new InAppPurchaseService();
+
+			Assert.Equal(PurchaseAddInResult.Failed, await purchases.PurchaseProductAsync("pkg", "HtmlApp_Pro"));
+			Assert.False(purchases.OwnsProduct("pkg_Pro"));
+			Assert.Empty(await purchases.GetOwnedProductsForHostedAppAsync("pkg"));
+		}
 	}
 }
