@@ -12,7 +12,6 @@ using Android.Graphics;
 using Android.Net.Http;
 using Android.Webkit;
 using Calcium.Services;
-using Org.Apache.Http.Conn;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Views;
 using Lanrabex.Browser.AdBlocking;
@@ -416,12 +415,6 @@ namespace Lanrabex.Browser.BrowserModel {
             Dynamic = 1,
             Internal = 2,
             Cache = 3,
-        }
-
-        private struct ScrollOffsets
-        {
-            public int Top;
-            public int Left;
         }
     }
 }

@@ -7,19 +7,6 @@ namespace Lanrabex.Browser.BrowserModel
 	partial class JSScripts
 	{
 		/// <summary>
-		/// Static readonly fields can only be assigned by an initializer or static constructor of
-		/// this class, so each script stays fixed once the type is initialized.
-		/// </summary>
-		readonly static string googleHomepageScript;
-		readonly static string mainscript;
-		readonly static string appHostScript;
-		readonly static string audioElementShimScript;
-		readonly static string googleCseScript;
-		readonly static string jsonScript;
-		readonly static string supportsJsonScript;
-		readonly static string unhandledErrorScript;
-
-		/// <summary>
 		/// Getter-only properties let other browser code read a script but never replace it.
 		/// </summary>
 		internal static string GoogleHomepageScript => googleHomepageScript;

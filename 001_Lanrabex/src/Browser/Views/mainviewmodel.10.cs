@@ -61,13 +61,6 @@ namespace Lanrabex.Browser.Views
 		ICompositeViewModel,
 		IRootViewModel
 	{
-		private enum SetPrivateBrowsingStateResult
-		{
-			StateSet,
-			AlreadySet,
-			Cancelled
-		}
-
 		[System.Reflection.Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
 		internal static class VisualStates
         {
@@ -88,7 +81,7 @@ namespace Lanrabex.Browser.Views
 			internal static readonly string ScreenMode = "MainView_ScreenMode";
 		}
 
-		private class Timings
+		internal class Timings
         {
 			internal static readonly int preloadAdsTimeMS = 35000;
 			internal static readonly int retrieveDemographicsMs = 20000;

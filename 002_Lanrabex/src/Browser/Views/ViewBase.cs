@@ -85,6 +85,11 @@ namespace Lanrabex.Browser.Views
 			UIContext.Instance.Post(action);
 		}
 
+		/// <summary>
+		/// The object the view's bindings read from.
+		/// </summary>
+		public object DataContext { get; set; }
+
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
