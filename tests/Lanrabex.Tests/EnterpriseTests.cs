@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Calcium;
@@ -13,6 +14,7 @@ using Calcium.Logging;
 using Calcium.Services;
 using Calcium.SettingsModel;
 using Lanrabex.Browser.Data;
+using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Enterprise.Logging;
 using Lanrabex.RemoteConfiguration;
 using Lanrabex.SettingsModel;
@@ -21,6 +23,21 @@ using Xunit;
 
 namespace Lanrabex.Tests
 {
+	static class TestDataFolder
+	{
+		/// <summary>
+		/// As on Android, the personal folder (the app's data folder, which holds the SQLite file) is
+		/// the run's files folder.
+		/// </summary>
+		[ModuleInitializer]
+		internal static void Initialize()
+		{
+			string files = Path.Combine(Android.App.HostSettings.DataFolder, "files");
+			Directory.CreateDirectory(files);
+			Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", files);
+		}
+	}
+
 	public class EnterpriseTests
 	{
 		static EnterpriseTests()
@@ -28,6 +45,9 @@ namespace Lanrabex.Tests
 			var connection = SqlLiteConnectionPool.Instance.GetConnection();
 			connection.CreateTable<StorageSetting>();
 			connection.CreateTable<PageLogEntry>(true);
+			connection.Execute("PRAGMA foreign_keys=ON");
+			connection.CreateTable<RemoteApplicationMemento>(true);
+			connection.CreateTable<JavaScriptItem>(true);
 			if (!Dependency.IsRegistered<ISettingsService>())
 			{
 				var store = new SqliteSettingsStore();
@@ -93,6 +113,20 @@ namespace Lanrabex.Tests
 
 			Assert.True(log.DeleteEntries(before, DateTime.UtcNow.AddSeconds(1)) >= 1);
 			Assert.DoesNotContain(log.GetEntries(before, null), x => x.Message == message);
+		}
+
+		[Fact]
+		public void DeletingARemoteApplicationDeletesItsScripts()
+		{
+			var connection = SqlLiteConnectionPool.Instance.GetConnection();
+			var application = new RemoteApplicationMemento { OriginatorTypeName = typeof(RemoteWebApplication).AssemblyQualifiedName };
+			connection.Insert(application);
+			connection.Insert(new JavaScriptItem { Name = "pre-scan", Content = "1;", RemoteApplicationId = application.DatabaseId });
+
+			connection.Delete(application);
+
+			Assert.Empty(connection.Query<JavaScriptItem>("SELECT * FROM " + JavaScriptItem.TableName + " WHERE RemoteApplicationId = ?", application.DatabaseId));
+			Assert.Throws<SQLiteException>(() => connection.Insert(new JavaScriptItem { Name = "orphan", RemoteApplicationId = application.DatabaseId }));
 		}
 	}
 }
