@@ -144,6 +144,7 @@ namespace Android.Widget
 
 	public class Space : View
 	{
+		protected Space(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Space(Context context) : base(context) { }
 		public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
 	}
@@ -214,6 +215,7 @@ namespace Android.Widget
 	}
 	public abstract class AbsSeekBar : ProgressBar
 	{
+		protected AbsSeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		protected AbsSeekBar(Context context) : base(context) { }
 		protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual Drawable Thumb { get; set; }
@@ -221,9 +223,11 @@ namespace Android.Widget
 	}
 	public class SeekBar : AbsSeekBar
 	{
+		protected SeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public SeekBar(Context context) : base(context) { }
 		public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public SeekBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
+		public SeekBar(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs) { }
 		public interface IOnSeekBarChangeListener { void OnProgressChanged(SeekBar seekBar, int progress, bool fromUser); void OnStartTrackingTouch(SeekBar seekBar); void OnStopTrackingTouch(SeekBar seekBar); }
 		public class ProgressChangedEventArgs : EventArgs { public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; } public SeekBar SeekBar { get; } public int Progress { get; } public bool FromUser { get; } }
 		public class StartTrackingTouchEventArgs : EventArgs { public StartTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; } public SeekBar SeekBar { get; } }
@@ -244,6 +248,7 @@ namespace Android.Widget
 	}
 	public class RatingBar : AbsSeekBar
 	{
+		protected RatingBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public RatingBar(Context context) : base(context) { }
 		public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public float Rating { get; set; }
