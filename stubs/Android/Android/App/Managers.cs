@@ -100,6 +100,17 @@ namespace Android.App
 			return id;
 		}
 
+		/// <summary>Lists a file the app wrote itself as a finished download.</summary>
+		public long AddCompletedDownload(string title, string description, bool isMediaScannerScannable, string mimeType, string path, long length, bool showNotification)
+		{
+			lock (rows)
+			{
+				long id = ++nextId;
+				rows[id] = new Dictionary<string, object> { [ColumnId] = id, [ColumnStatus] = (int)DownloadStatus.Successful, [ColumnReason] = 0, [ColumnLocalFilename] = path, [ColumnTitle] = title, [ColumnMediaType] = mimeType, [ColumnTotalSizeBytes] = length };
+				return id;
+			}
+		}
+
 		public Android.Database.ICursor InvokeQuery(Query query)
 		{
 			lock (rows)
