@@ -33,6 +33,13 @@ namespace Calcium.UI.Data
 		public string ChangedEvent { get; set; }
 	}
 
+	/// <summary>Inflates a layout whose root view is of the type asked for, in the current context.</summary>
+	public class ViewFactory
+	{
+		public T CreateView<T>(int layoutResourceId) where T : Android.Views.View
+			=> (T)Android.Views.LayoutInflater.From(Dependency.Resolve<Android.Content.Context>()).Inflate(layoutResourceId, null);
+	}
+
 	/// <summary>A view that takes the item it shows as its data context.</summary>
 	public interface IAttachDataContext : IAttachObject<object>
 	{
