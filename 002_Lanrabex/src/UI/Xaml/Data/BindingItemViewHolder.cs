@@ -5,46 +5,47 @@ using Android.Views;
 
 namespace Lanrabex.UI.Xaml.Data
 {
-    /// <summary>
-    /// Holds one row of a BindingRecyclerViewAdapter: a placeholder view until the first bind
-    /// inflates the row's layout, the row's data context, and the actions that undo its bindings.
-    /// </summary>
-    public class BindingItemViewHolder : RecyclerView.ViewHolder
-    {
-        private readonly List<Action> disconnectActions = new List<Action>();
+	/// <summary>
+	/// A recycler view holder that starts with a placeholder view, which the adapter replaces with
+	/// the item's layout on first bind, and that keeps the actions undoing its bindings.
+	/// </summary>
+	public class BindingItemViewHolder : RecyclerView.ViewHolder
+	{
+		readonly List<Action> disconnectActions = new List<Action>();
 
-        public BindingItemViewHolder(ViewGroup parent, BindingRecyclerViewAdapter adapter)
-            : base(new DummyView(parent.Context))
-        {
-            Parent = parent;
-        }
+		public BindingItemViewHolder(ViewGroup parent, BindingRecyclerViewAdapter adapter) : base(new DummyView(parent.Context))
+		{
+			Parent = parent;
+			Adapter = adapter;
+		}
 
-        public ViewGroup Parent { get; }
+		public ViewGroup Parent { get; }
 
-        public object DataContext { get; set; }
+		public BindingRecyclerViewAdapter Adapter { get; }
 
-        public new View ItemView
-        {
-            get => base.ItemView;
-            set => base.ItemView = value;
-        }
+		public new View ItemView
+		{
+			get => base.ItemView;
+			set => base.ItemView = value;
+		}
 
-        public void AddDisconnectAction(Action action)
-        {
-            disconnectActions.Add(action);
-        }
+		public object DataContext { get; set; }
 
-        /// <summary>
-        /// Runs and forgets the disconnect actions, so each runs once.
-        /// </summary>
-        public void DisconnectFromView()
-        {
-            var actions = disconnectActions.ToArray();
-            disconnectActions.Clear();
-            foreach (var action in actions)
-            {
-                action();
-            }
-        }
-    }
+		public void AddDisconnectAction(Action action)
+		{
+			disconnectActions.Add(action);
+		}
+
+		/// <summary>
+		/// Runs the disconnect actions once, removing the item view's bindings.
+		/// </summary>
+		public void DisconnectFromView()
+		{
+			foreach (var action in disconnectActions)
+			{
+				action();
+			}
+			disconnectActions.Clear();
+		}
+	}
 }
