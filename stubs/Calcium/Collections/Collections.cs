@@ -9,20 +9,28 @@ using Calcium.ComponentModel;
 
 namespace Calcium.Collections
 {
-	/// <summary>Items under a key, e.g. the bookmarks of a folder; Title is read when asked for.</summary>
+	/// <summary>
+	/// Items under a key, e.g. the bookmarks of a folder. Title is read from TitleFunc when asked
+	/// for; RaiseOnTitlePropertyChanged tells bindings it may have changed (e.g. with the language).
+	/// </summary>
 	public class GroupedList<T> : ObservableCollection<T>
 	{
-		readonly Func<string> titleFunc;
-
 		public GroupedList(object key, IEnumerable<T> items, Func<string> titleFunc = null) : base(items ?? Enumerable.Empty<T>())
 		{
 			Key = key;
-			this.titleFunc = titleFunc;
+			TitleFunc = titleFunc;
 		}
 
 		public object Key { get; }
 
-		public string Title => titleFunc?.Invoke() ?? Key?.ToString();
+		public Func<string> TitleFunc { get; }
+
+		public string Title => TitleFunc?.Invoke() ?? Key?.ToString();
+
+		/// <summary>An id for list views, which the caller assigns.</summary>
+		public int ListId { get; set; }
+
+		public void RaiseOnTitlePropertyChanged() => OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
 
 		public override string ToString() => Title;
 	}
