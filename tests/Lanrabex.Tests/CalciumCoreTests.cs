@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Calcium;
+using Calcium.Cryptography;
+using Calcium.Cryptography.Implementation;
 using Calcium.InversionOfControl;
 using Calcium.Messaging;
 using Calcium.Services;
 using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Views;
 using Lanrabex.Licensing;
+using Lanrabex.RemoteConfiguration;
 using Lanrabex.UI.Controls;
 using Xunit;
 
@@ -101,6 +107,26 @@ namespace Lanrabex.Tests
 			changed.Clear();
 			transfer.BytesReceived = 512;
 			Assert.Empty(changed);
+		}
+
+		[Fact]
+		public async Task SignedConfigurationExportReadsBackOnlyWithItsKeyAndPassword()
+		{
+			Dependency.Register<ISigner>(() => new RsaSigner());
+			using var rsa = RSA.Create(2048);
+			using var otherRsa = RSA.Create(2048);
+			var file = Path.GetTempFileName();
+			var generator = new ConfigGenerator();
+			await generator.GenerateBinaryConfigAsync(new Dictionary<string, object> { ["HomepageUrl"] = "https://example.com/" },
+				file, "secret", rsa.ToXmlString(true));
+
+			var settings = (await generator.GetSettingsFromFile(file, "secret", rsa.ToXmlString(false))).ToList();
+
+			Assert.Equal("HomepageUrl", Assert.Single(settings).Name);
+			Assert.Equal("https://example.com/", settings[0].SettingValue?.ToString());
+			await Assert.ThrowsAsync<CryptographicException>(() => generator.GetSettingsFromFile(file, "secret", otherRsa.ToXmlString(false)));
+			await Assert.ThrowsAnyAsync<Exception>(() => generator.GetSettingsFromFile(file, "wrong", rsa.ToXmlString(false)));
+			File.Delete(file);
 		}
 	}
 }
