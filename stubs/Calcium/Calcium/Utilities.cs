@@ -1,4 +1,4 @@
-// Stands in for small Calcium helpers: a timing scope, known file extensions and string formatting.
+// Stands in for small Calcium helpers: a timing scope and string formatting.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -28,15 +28,6 @@ namespace Calcium
 				log.Debug($"{name} took {stopwatch.ElapsedMilliseconds} ms");
 			}
 		}
-	}
-
-	/// <summary>File extensions, without the leading dot, grouped by what the device can do with them.</summary>
-	public class KnownFileExtensions
-	{
-		public ISet<string> PlayableExtensions { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-		{
-			"mp3", "mp4", "m4a", "m4v", "aac", "wav", "ogg", "oga", "ogv", "webm", "3gp", "flac", "mkv", "mid", "midi", "amr"
-		};
 	}
 
 	public static class StringExtensions
