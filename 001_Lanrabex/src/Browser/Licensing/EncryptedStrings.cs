@@ -2,8 +2,8 @@ namespace Lanrabex.Browser
 {
 	/// <summary>
 	/// The app's hidden strings, with the members the code reads. Their values stay hidden: none is
-	/// decoded or written out in plain text, so each is empty. With no licence public key no token
-	/// verifies; a URL a job needs comes from the app's own setting (e.g. LicenseStatusUrl).
+	/// decoded or written out in plain text, so each is empty. With no licence public key no licence
+	/// token verifies.
 	/// </summary>
 	internal static class EncryptedStrings
 	{
