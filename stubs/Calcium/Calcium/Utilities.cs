@@ -1,4 +1,4 @@
-// Stands in for small Calcium helpers: a timing scope, known file extensions and string formatting.
+// Stands in for small Calcium helpers: a timing scope and string formatting.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -28,15 +28,6 @@ namespace Calcium
 				log.Debug($"{name} took {stopwatch.ElapsedMilliseconds} ms");
 			}
 		}
-	}
-
-	/// <summary>File extensions, without the leading dot, grouped by what the device can do with them.</summary>
-	public class KnownFileExtensions
-	{
-		public ISet<string> PlayableExtensions { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-		{
-			"mp3", "mp4", "m4a", "m4v", "aac", "wav", "ogg", "oga", "ogv", "webm", "3gp", "flac", "mkv", "mid", "midi", "amr"
-		};
 	}
 
 	public static class StringExtensions
@@ -87,5 +78,23 @@ namespace Calcium
 		public object Item { get; }
 
 		public override string ToString() => DisplayName;
+	}
+}
+
+namespace Calcium
+{
+	/// <summary>Snaps a value on a slider to the nearest tick.</summary>
+	public class TickSnapper
+	{
+		/// <summary>The tick nearest to value, counting ticks every tickDistance from minimum, kept within maximum.</summary>
+		public int CalculateOffset(int minimum, int maximum, int value, int tickDistance)
+		{
+			if (tickDistance <= 0)
+			{
+				return value;
+			}
+			int snapped = minimum + (int)Math.Round((value - minimum) / (double)tickDistance, MidpointRounding.AwayFromZero) * tickDistance;
+			return Math.Clamp(snapped, minimum, maximum);
+		}
 	}
 }

@@ -33,6 +33,18 @@ namespace Calcium.UI.Data
 		public string ChangedEvent { get; set; }
 	}
 
+	/// <summary>Inflates a layout whose root view is of the type asked for, in the current context.</summary>
+	public class ViewFactory
+	{
+		public T CreateView<T>(int layoutResourceId) where T : Android.Views.View
+			=> (T)Android.Views.LayoutInflater.From(Dependency.Resolve<Android.Content.Context>()).Inflate(layoutResourceId, null);
+	}
+
+	/// <summary>A view that takes the item it shows as its data context.</summary>
+	public interface IAttachDataContext : IAttachObject<object>
+	{
+	}
+
 	public interface IStaticResourceRegistry
 	{
 		object this[string key] { get; set; }
@@ -276,7 +288,9 @@ namespace Calcium.UI.Data
 				}
 				string eventName = expression.ChangedEvent ?? (expression.Target == "Text" ? "AfterTextChanged"
 					: expression.Target == "Checked" ? "CheckedChange" : expression.Target == "Progress" ? "ProgressChanged" : expression.Target + "Changed");
-				AttachViewEvent(eventName, UpdateSource);
+				// A view with no such event can't report changes, so the binding only feeds it.
+				if (view.GetType().GetEvent(eventName) != null)
+					AttachViewEvent(eventName, UpdateSource);
 			}
 
 			void AttachViewEvent(string eventName, Action action)
@@ -343,6 +357,10 @@ namespace Calcium.UI.Data
 
 		public void ApplyBindings(object rootView, object dataContext, int layoutResourceId)
 		{
+			// An activity's layout root is the first child of its content frame.
+			if (rootView is Android.App.Activity activity
+				&& activity.FindViewById(Android.Views.Window.IdAndroidContent) is Android.Views.ViewGroup content && content.ChildCount > 0)
+				rootView = content.GetChildAt(0);
 			var resources = new Android.Content.Res.Resources();
 			string file = Path.Combine(Android.App.HostSettings.ResourceFolder ?? string.Empty, "layout", resources.Lookup(layoutResourceId).name + ".xml");
 			var root = XDocument.Load(file).Root;

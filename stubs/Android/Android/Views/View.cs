@@ -143,7 +143,16 @@ namespace Android.Views
 		public virtual bool IsFocused => focused;
 		public virtual bool HasFocus => focused;
 		public virtual bool RequestFocus() => RequestFocus(FocusSearchDirection.Down);
-		public virtual bool RequestFocus(FocusSearchDirection direction) { if (!focused) { focused = true; OnFocusChanged(true, direction, null); } return true; }
+		/// <summary>Takes the focus from the view in this window that has it (one focused view per window).</summary>
+		public virtual bool RequestFocus(FocusSearchDirection direction)
+		{
+			if (focused) return true;
+			if (visibility != ViewStates.Visible || !enabled) return false;
+			var previous = RootView.FindFocus();
+			if (previous != null && previous != this) previous.ClearFocus();
+			focused = true; OnFocusChanged(true, direction, null);
+			return true;
+		}
 		public virtual bool RequestFocusFromTouch() => RequestFocus();
 		public virtual void ClearFocus() { if (focused) { focused = false; OnFocusChanged(false, 0, null); } }
 		public virtual View FindFocus() => focused ? this : null;
@@ -356,6 +365,7 @@ namespace Android.Views
 		}
 		public virtual bool GetGlobalVisibleRect(Rect r) { var l = new int[2]; GetLocationInWindow(l); r.Set(l[0], l[1], l[0] + Width, l[1] + Height); return IsShown; }
 		public virtual bool GetLocalVisibleRect(Rect r) { r.Set(0, 0, Width, Height); return IsShown; }
+		public virtual void GetWindowVisibleDisplayFrame(Rect outRect) { var m = Context?.Resources?.DisplayMetrics; outRect.Set(0, 0, m?.WidthPixels ?? Display.Width, m?.HeightPixels ?? Display.Height); }
 		public virtual void GetHitRect(Rect r) => r.Set(Left, Top, Right, Bottom);
 		public virtual void GetDrawingRect(Rect r) => r.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
 
