@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
 using Calcium.ComponentModel;
@@ -31,6 +32,13 @@ namespace Calcium.UI.Data
 		public object ConverterParameter { get; set; }
 		/// <summary>The view event that signals a change of the target, for two-way bindings.</summary>
 		public string ChangedEvent { get; set; }
+	}
+
+	/// <summary>A converter whose result arrives later (e.g. an image fetched for a URL).</summary>
+	public interface IAsyncValueConverter
+	{
+		Task<object> ConvertAsync(object value, Type targetType, object parameter, CultureInfo culture);
+		Task<object> ConvertBackAsync(object value, Type targetType, object parameter, CultureInfo culture);
 	}
 
 	/// <summary>Inflates a layout whose root view is of the type asked for, in the current context.</summary>
