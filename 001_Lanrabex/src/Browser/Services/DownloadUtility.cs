@@ -12,7 +12,10 @@ namespace Lanrabex.Browser.Services
 	/// </summary>
 	class DownloadUtility
 	{
-		static readonly KnownFileExtensions knownFileExtensions = new KnownFileExtensions();
+		/// <summary>
+		/// Extensions of pages the browser shows rather than downloads.
+		/// </summary>
+		static readonly string[] pageExtensions = { "", ".htm", ".html", ".xhtml", ".php", ".asp", ".aspx", ".jsp", ".cgi", ".shtml" };
 
 		/// <summary>
 		/// True when the URI names a file rather than a page, e.g. "http://host/a.pdf".
@@ -23,7 +26,7 @@ namespace Lanrabex.Browser.Services
 			if (uri == null || !uri.IsAbsoluteUri || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
 				return false;
 			string extension = Path.GetExtension(uri.AbsolutePath).ToLowerInvariant();
-			if (knownFileExtensions.PageExtensions.Contains(extension))
+			if (pageExtensions.Contains(extension))
 				return false;
 			remoteFile = new RemoteFile(uri, Path.GetFileName(uri.AbsolutePath), extension, extension);
 			return true;
