@@ -16,6 +16,7 @@ using Calcium.SettingsModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Enterprise.Logging;
+using Lanrabex.Browser.Favourites;
 using Lanrabex.RemoteConfiguration;
 using Lanrabex.SettingsModel;
 using SQLite;
@@ -127,6 +128,22 @@ namespace Lanrabex.Tests
 
 			Assert.Empty(connection.Query<JavaScriptItem>("SELECT * FROM " + JavaScriptItem.TableName + " WHERE RemoteApplicationId = ?", application.DatabaseId));
 			Assert.Throws<SQLiteException>(() => connection.Insert(new JavaScriptItem { Name = "orphan", RemoteApplicationId = application.DatabaseId }));
+		}
+
+		[Fact]
+		public void ExportedBookmarksImportIntoTheirFolders()
+		{
+			var bookmarks = FavouritesSingleton.Instance;
+			var favourite = new Favourite("Intranet", "https://intranet.example/" + Guid.NewGuid()) { Category = "Work" };
+			bookmarks.AddFavourite(favourite);
+			bookmarks.MoveFavourite(favourite, "Tools");
+			var exported = bookmarks.ToXElement();
+
+			bookmarks.FromXElement(new System.Xml.Linq.XElement("Browser", exported));
+
+			var imported = Assert.Single(bookmarks.Favourites, x => x.Url == favourite.Url);
+			Assert.Equal("Tools", imported.Category);
+			Assert.DoesNotContain(bookmarks.FolderGroups.Single(g => ((Folder)((TreeNode)g.Key).Content).Title == "Work"), n => n.Content is Favourite f && f.Url == favourite.Url);
 		}
 	}
 }
