@@ -1,65 +1,61 @@
 using System;
-using System.Xml.Linq;
-using Calcium.IO;
-using Calcium.Messaging;
+using Calcium.ComponentModel;
 
 namespace Lanrabex.Browser.Favourites
 {
 	/// <summary>
-	/// A bookmark: a titled URL in the folder its Category names.
+	/// A bookmark: a page's title and url.
 	/// </summary>
-	public class Favourite : IXmlConvertible
+	public class Favourite : ObservableBase
 	{
-		public Favourite() { }
+		string title, url;
+
+		public Favourite()
+		{
+		}
 
 		public Favourite(string title, string url)
 		{
-			Title = title;
-			Url = url;
+			this.title = title;
+			this.url = url;
+		}
+
+		public string Title
+		{
+			get => title;
+			set
+			{
+				title = value;
+				OnPropertyChanged();
+			}
+		}
+
+		public string Url
+		{
+			get => url;
+			set
+			{
+				url = value;
+				OnPropertyChanged();
+			}
 		}
 
 		public Guid Id { get; set; } = Guid.NewGuid();
 
-		public string Title { get; set; }
-
-		public string Url { get; set; }
-
+		/// <summary>
+		/// The title of the bookmark's folder.
+		/// </summary>
 		public string Category { get; set; }
 
+		public Favourite Clone() => (Favourite)MemberwiseClone();
+
+		/// <summary>
+		/// Takes the title and url of the other bookmark, as when an edit is applied or undone.
+		/// </summary>
 		public void CopyValues(Favourite other)
 		{
 			Title = other.Title;
 			Url = other.Url;
-			Category = other.Category;
 		}
-
-		public Favourite Clone() => new Favourite(Title, Url) { Id = Id, Category = Category };
-
-		public XElement ToXElement() => new XElement("Favourite", new XElement("Id", Id), new XElement("Title", Title), new XElement("Url", Url));
-
-		public void FromXElement(XElement element)
-		{
-			Id = (Guid?)element.Element("Id") ?? Guid.NewGuid();
-			Title = (string)element.Element("Title");
-			Url = (string)element.Element("Url");
-		}
-	}
-
-	/// <summary>
-	/// A bookmarks folder.
-	/// </summary>
-	public class Folder
-	{
-		public string Title { get; set; }
-	}
-
-	public class FavouriteAddedMessage : MessageBase<Favourite>
-	{
-		public FavouriteAddedMessage(object sender, Favourite favourite) : base(sender, favourite) { }
-	}
-
-	public class FavouriteRemovedMessage : MessageBase<Favourite>
-	{
-		public FavouriteRemovedMessage(object sender, Favourite favourite) : base(sender, favourite) { }
 	}
 }

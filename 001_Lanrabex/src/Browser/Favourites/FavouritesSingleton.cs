@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,7 +15,7 @@ namespace Lanrabex.Browser.Favourites
 	/// </summary>
 	public class FavouritesSingleton
 	{
-		const string RootName = "Bookmarks", FolderName = "Folder";
+		const string RootName = "Bookmarks", FolderName = "Folder", FavouriteName = "Favourite";
 		static FavouritesSingleton instance;
 
 		public static FavouritesSingleton Instance => instance ??= Load();
@@ -85,7 +86,7 @@ namespace Lanrabex.Browser.Favourites
 
 		public XElement ToXElement() => new XElement(RootName, FolderGroups.Select(g => new XElement(FolderName,
 			new XAttribute("Title", ((Folder)((TreeNode)g.Key).Content).Title ?? string.Empty),
-			g.Select(n => n.Content).OfType<Favourite>().Select(f => f.ToXElement()))));
+			g.Select(n => n.Content).OfType<Favourite>().Select(f => new XElement(FavouriteName, new XElement("Id", f.Id), new XElement("Title", f.Title), new XElement("Url", f.Url))))));
 
 		/// <summary>
 		/// Replaces the bookmarks with those of the element (or of its Bookmarks child).
@@ -104,12 +105,12 @@ namespace Lanrabex.Browser.Favourites
 			{
 				string title = (string)folderElement.Attribute("Title");
 				AddFolder(title);
-				foreach (XElement favouriteElement in folderElement.Elements("Favourite"))
-				{
-					var favourite = new Favourite { Category = title };
-					favourite.FromXElement(favouriteElement);
-					Add(favourite);
-				}
+				foreach (XElement favouriteElement in folderElement.Elements(FavouriteName))
+					Add(new Favourite((string)favouriteElement.Element("Title"), (string)favouriteElement.Element("Url"))
+					{
+						Id = (Guid?)favouriteElement.Element("Id") ?? Guid.NewGuid(),
+						Category = title,
+					});
 			}
 		}
 	}
