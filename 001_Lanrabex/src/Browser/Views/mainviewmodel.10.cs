@@ -17,7 +17,9 @@ using Calcium.UI.Data;
 using Calcium.UIModel;
 using Calcium.UIModel.Input;
 using Newtonsoft.Json.Linq;
+using Lanrabex.ApplicationModel;
 using Lanrabex.Browser.ApplicationModel;
+using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Licensing;
 using Lanrabex.Browser.Services;
@@ -61,13 +63,6 @@ namespace Lanrabex.Browser.Views
 		ICompositeViewModel,
 		IRootViewModel
 	{
-		private enum SetPrivateBrowsingStateResult
-		{
-			StateSet,
-			AlreadySet,
-			Cancelled
-		}
-
 		[System.Reflection.Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
 		internal static class VisualStates
         {
@@ -88,7 +83,7 @@ namespace Lanrabex.Browser.Views
 			internal static readonly string ScreenMode = "MainView_ScreenMode";
 		}
 
-		private class Timings
+		internal class Timings
         {
 			internal static readonly int preloadAdsTimeMS = 35000;
 			internal static readonly int retrieveDemographicsMs = 20000;
