@@ -12,10 +12,7 @@ namespace Lanrabex.Browser.Services
 	/// </summary>
 	class DownloadUtility
 	{
-		/// <summary>
-		/// Extensions of pages the browser shows rather than downloads.
-		/// </summary>
-		static readonly string[] pageExtensions = { "", ".htm", ".html", ".xhtml", ".php", ".asp", ".aspx", ".jsp", ".cgi", ".shtml" };
+		static readonly KnownFileExtensions knownFileExtensions = new KnownFileExtensions();
 
 		/// <summary>
 		/// True when the URI names a file rather than a page, e.g. "http://host/a.pdf".
@@ -26,7 +23,7 @@ namespace Lanrabex.Browser.Services
 			if (uri == null || !uri.IsAbsoluteUri || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
 				return false;
 			string extension = Path.GetExtension(uri.AbsolutePath).ToLowerInvariant();
-			if (pageExtensions.Contains(extension))
+			if (knownFileExtensions.PageExtensions.Contains(extension))
 				return false;
 			remoteFile = new RemoteFile(uri, Path.GetFileName(uri.AbsolutePath), extension, extension);
 			return true;
