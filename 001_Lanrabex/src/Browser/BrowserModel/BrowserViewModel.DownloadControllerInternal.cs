@@ -17,7 +17,6 @@ using Lanrabex.Browser.Services;
 using Lanrabex.Browser.Views;
 using IO = System.IO;
 using Lanrabex.Browser.UI;
-using IORange = Lanrabex.Browser.Services.Range<int>;
 namespace Lanrabex.Browser.BrowserModel
 {
 	partial class BrowserViewModel
