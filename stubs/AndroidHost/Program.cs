@@ -1,12 +1,116 @@
-// The start: does the Android host's part for the app (see ../../README.md). Filled in by the start issue.
+// The start: does the Android host's part for the app (see ../../README.md): reads the manifest's launcher activity, creates the
+// application, launches the activity with a MAIN intent (a VIEW intent for a url), pumps the main looper and takes typed input.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Xml.Linq;
+using Environment = System.Environment;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
 namespace AndroidHost
 {
+	public static class Host
+	{
+		static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+		static readonly Assembly App = Assembly.Load("Lanrabex");
+
+		/// <summary>The manifest's launcher activity type (found by name, as Android does).</summary>
+		public static Type LauncherActivity { get; private set; }
+
+		/// <summary>Starts the app as Android would, in a fresh data folder; pumps the main loop until it is idle and its pages loaded.</summary>
+		public static Activity Launch(string url = null)
+		{
+			var res = Enumerable.Range(0, 8).Select(i => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, string.Concat(Enumerable.Repeat("../", i)), "002_Lanrabex/Resources")))
+				.FirstOrDefault(Directory.Exists) ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+			var manifest = XDocument.Load(Path.Combine(res, "AndroidManifest.xml")).Root;
+			string package = (string)manifest.Attribute("package");
+			Type TypeOf(string name) => name == null ? null : App.GetType(name.StartsWith(".") ? package + name : name, true, true);
+			var launcher = manifest.Descendants("activity").First(a => a.Descendants("category").Any(c => (string)c.Attribute(A + "name") == Intent.CategoryLauncher));
+			ActivityThread.Reset();
+			HostSettings.ResourceFolder = res;
+			HostSettings.ResourceDesignerType = TypeOf(package + ".Resource");
+			HostSettings.PackageName = package;
+			HostSettings.DataFolder = Path.Combine(Path.GetTempPath(), "android-host", Environment.ProcessId + "-" + DateTime.UtcNow.Ticks);
+			Build.Manufacturer = Environment.GetEnvironmentVariable("ANDROID_MANUFACTURER") ?? Build.Manufacturer;
+			Looper.PrepareMainLooper();
+			ActivityThread.CreateApplication(TypeOf((string)manifest.Element("application")?.Attribute(A + "name")));
+			Vendors.DeviceScan.Install();
+			LauncherActivity = TypeOf((string)launcher.Attribute(A + "name"));
+			var intent = url == null ? new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher) : new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
+			var activity = ActivityThread.Launch(LauncherActivity, intent.SetPackage(package));
+			Pump(() => WebViews().Any(w => w.Url != null));
+			return activity;
+		}
+
+		/// <summary>The WebViews in the top activity's window.</summary>
+		public static IEnumerable<Android.Webkit.WebView> WebViews()
+		{
+			IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
+			return ActivityThread.Current == null ? new Android.Webkit.WebView[0] : All(ActivityThread.Current.Window.DecorView).OfType<Android.Webkit.WebView>();
+		}
+
+		/// <summary>Runs the main loop until it has been idle for a moment with no page loading (and <paramref name="until"/> holds), or the timeout.</summary>
+		public static bool Pump(Func<bool> until = null, int timeoutMs = 30000)
+		{
+			long end = Environment.TickCount64 + timeoutMs, idle = Environment.TickCount64;
+			while (Environment.TickCount64 < end)
+			{
+				if (Looper.Pump() > 0) idle = Environment.TickCount64;
+				else if (Environment.TickCount64 - idle > 300 && !WebViews().Any(w => w.IsLoading) && (until?.Invoke() ?? true)) return true;
+				Thread.Sleep(5);
+			}
+			return false;
+		}
+
+		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).</summary>
+		public static string Command(string line)
+		{
+			var p = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			var top = ActivityThread.Current;
+			View Find() => ViewHost.Find(top, p[1]) ?? throw new ArgumentException("no view #" + p[1]);
+			switch (p.FirstOrDefault())
+			{
+				case "tap": ViewHost.Tap(top, Find()); break;
+				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
+				case "key": ViewHost.Key(top, Enum.Parse<Keycode>(p[1], true)); break;
+				case "back": ViewHost.Key(top, Keycode.Back); break;
+				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
+				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
+				case "dump": return top == null ? "no activity" : ViewHost.Dump(top.Window.DecorView);
+				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
+				case null: break;
+				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], dump, quit";
+			}
+			Pump(timeoutMs: 10000);
+			return "";
+		}
+	}
+
 	public static class Program
 	{
 		public static int Main(string[] args)
 		{
-			System.Console.WriteLine("The Android host stand-in cannot launch the app yet.");
-			return 1;
+			Host.Launch(args.FirstOrDefault());
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, open, scan or quit");
+			for (string line; (line = Console.ReadLine()) != null;)
+			{
+				try
+				{
+					var output = Host.Command(line);
+					if (output == null) return 0;
+					if (output.Length > 0) Console.WriteLine(output.TrimEnd());
+				}
+				catch (Exception e) { Console.WriteLine(e.GetBaseException()); }
+			}
+			Host.Command("quit");
+			return 0;
 		}
 	}
 }
