@@ -1,3 +1,4 @@
+using System;
 using Calcium.ComponentModel;
 
 namespace Lanrabex.Browser.Favourites
@@ -38,6 +39,13 @@ namespace Lanrabex.Browser.Favourites
 				OnPropertyChanged();
 			}
 		}
+
+		public Guid Id { get; set; } = Guid.NewGuid();
+
+		/// <summary>
+		/// The title of the bookmark's folder.
+		/// </summary>
+		public string Category { get; set; }
 
 		public Favourite Clone() => (Favourite)MemberwiseClone();
 
