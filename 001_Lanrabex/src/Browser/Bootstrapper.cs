@@ -492,16 +492,11 @@ namespace Lanrabex.Browser
                     exception);
             }
 
-            // The stub is registered only when the barcode libraries are absent; when they exist,
-            // nothing is registered here.
-            if (BarcodeScanningServiceStub.DoBarcodeReaderLibrariesExist())
-            {
-                monitor.IncrementProgress("Barcode service initializing");
-            }
-            else
-            {
-                Dependency.Register<IBarcodeScanningService, BarcodeScanningServiceStub>();
-            }
+            // The device configuration service registers the scanning service for the device's
+            // make (the stub's subclass for an unknown make).
+            var deviceConfigurationService = new Lanrabex.DeviceSupport.DeviceConfigurationService();
+            Dependency.Register<Lanrabex.DeviceSupport.IDeviceConfigurationService>(deviceConfigurationService);
+            deviceConfigurationService.Initialize();
 
             Calcium.Dependency.Register<IFaviconService>(() => new FaviconService());
             monitor.IncrementProgress("Favicon Service initialized");
@@ -534,6 +529,7 @@ namespace Lanrabex.Browser
             RegisterAndAddToList<IRemoteConfigurationService>(new RemoteConfigurationService(), services);
             RegisterAndAddToList<IPeriodicSignallingService>(new PeriodicSignallingService(), services);
             RegisterAndAddToList<InUseMonitor>(new InUseMonitor(), services);
+            RegisterAndAddToList<INagScreenController>(new NagScreenController(), services);
 
             // This call only resolves the file service; its result is discarded.
             Calcium.Dependency.Resolve<JSFileService, JSFileService>();

@@ -123,6 +123,7 @@ namespace Lanrabex.Browser
                     // The returned actions are held back and run only after the registrations
                     // below, so they can resolve the services registered here.
                     var postBootstrapActions = await bootstrapper.Run(context, monitor);
+                    ((Android.App.Application)context.ApplicationContext).RegisterActivityLifecycleCallbacks(new Lanrabex.Browser.ApplicationModel.ApplicationLifecycleMonitor().ActivityMonitor);
 
                     // Not a singleton: each resolve creates a new fragment, since a fragment
                     // instance cannot be attached to more than one host.
