@@ -1,1 +1,1 @@
-using System; namespace Lanrabex.Browser{[Serializable][System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum AppBarButtonMinimizedLocation{BottomRight, BottomLeft,}}
+using System; namespace Lanrabex.Browser{[Serializable][System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum AppBarButtonMinimizedLocation{BottomRight, BottomLeft, BelowAppBar,}}

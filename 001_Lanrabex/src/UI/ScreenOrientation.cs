@@ -5,7 +5,7 @@ namespace Lanrabex.UI
     [Obfuscation(Exclude = true, Feature = "renaming", ApplyToMembers = true)]
     public enum ScreenOrientation
 	{
-		Portait,
+		Portrait,
 		Landscape
 	}
 }

@@ -26,7 +26,7 @@ namespace Lanrabex.Browser.Enterprise
             switch (requiredOrientation)
             {
                 case ScreenRotationMode.LockPortrait:
-                    return ScreenOrientation.Portait;
+                    return ScreenOrientation.Portrait;
                 case ScreenRotationMode.LockLandscape:
                     return ScreenOrientation.Landscape;
             }

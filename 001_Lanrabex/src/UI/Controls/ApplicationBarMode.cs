@@ -6,6 +6,9 @@ namespace Lanrabex.UI.Controls
 	public enum ApplicationBarMode
 	{
 		Normal,
-		Minimized
+		Minimized,
+		Maximized,
+		StatusBar,
+		None
 	}
 }

@@ -8,6 +8,12 @@ namespace Lanrabex.UI.Controls
 		Normal,
 		Expanded,
         TopContentOnly,
-        Minimized
+        Minimized,
+        MinimizedExpanded,
+        TopContentMode,
+        TopContentExpanded,
+        Back,
+        Hidden,
+        Ready
 	}
 }

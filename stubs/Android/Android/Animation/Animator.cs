@@ -18,8 +18,8 @@ namespace Android.Animation
 		public class AnimationCancelEventArgs : EventArgs { public AnimationCancelEventArgs(Animator a) { Animation = a; } public Animator Animation { get; } }
 		public class AnimationRepeatEventArgs : EventArgs { public AnimationRepeatEventArgs(Animator a) { Animation = a; } public Animator Animation { get; } }
 		public event EventHandler<AnimationStartEventArgs> AnimationStart;
-		public event EventHandler<AnimationEndEventArgs> AnimationEnd;
-		public event EventHandler<AnimationCancelEventArgs> AnimationCancel;
+		public event EventHandler AnimationEnd;
+		public event EventHandler AnimationCancel;
 		public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
 		readonly List<IAnimatorListener> listeners = new List<IAnimatorListener>();
 		public IList<IAnimatorListener> Listeners => listeners;
