@@ -34,6 +34,10 @@ namespace Calcium
 	{
 		/// <summary>Fills the format's placeholders with the arguments, e.g. "{0} of {1}".With(1, 2).</summary>
 		public static string With(this string format, params object[] args) => string.Format(CultureInfo.CurrentCulture, format, args);
+
+		public static bool ContainsIgnoreCase(this string text, string value) => text.IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0;
+
+		public static string UrlDecode(this string text) => System.Net.WebUtility.UrlDecode(text);
 	}
 }
 

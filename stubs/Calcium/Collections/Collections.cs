@@ -117,3 +117,25 @@ namespace Calcium.Collections
 		}
 	}
 }
+
+namespace Calcium.Collections
+{
+	/// <summary>Adds, inserts and removes many items of a collection at once, one item at a time.</summary>
+	public static class CollectionRangeExtensions
+	{
+		public static void AddRange<T>(this System.Collections.Generic.ICollection<T> collection, System.Collections.Generic.IEnumerable<T> items)
+		{
+			foreach (var item in System.Linq.Enumerable.ToList(items)) collection.Add(item);
+		}
+
+		public static void InsertRange<T>(this System.Collections.Generic.IList<T> list, System.Collections.Generic.IEnumerable<T> items, int index)
+		{
+			foreach (var item in System.Linq.Enumerable.ToList(items)) list.Insert(index++, item);
+		}
+
+		public static void RemoveRange<T>(this System.Collections.Generic.ICollection<T> collection, System.Collections.Generic.IEnumerable<T> items)
+		{
+			foreach (var item in System.Linq.Enumerable.ToList(items)) collection.Remove(item);
+		}
+	}
+}

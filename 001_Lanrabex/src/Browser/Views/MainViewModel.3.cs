@@ -183,7 +183,7 @@ namespace Lanrabex.Browser.Views
 				// With the Back setting, go back in history unless this tab began from an external
 				// link, so that the external app's back stack is not replaced by this tab's
 				// history.
-				if (backButtonBehavior == HardwareBackButtonAction.Back && !atExternalBeginning)
+				if (backButtonBehavior == HardwareBackButtonAction.NavigateBack && !atExternalBeginning)
 				{
 					var navigateBackCommand = selectedBrowserViewModel?.Commands.NavigateBackCommand;
 					if (navigateBackCommand != null && navigateBackCommand.CanExecute(null))
@@ -392,7 +392,7 @@ namespace Lanrabex.Browser.Views
 		{
 			// After the keyboard hides in full screen, re-raise FullScreen after a one-second
 			// delay so the view lays out full screen again once the keyboard has gone.
-			if (fullScreen && message.Payload == KeyboardState.Hidden)
+			if (fullScreen && message.Payload == KeyboardState.Closed)
 			{
 				SafeExecutor.ExecuteSafelyAsync(async () =>
 				{

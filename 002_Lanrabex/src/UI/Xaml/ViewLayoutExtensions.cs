@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 
-namespace Lanrabex.UI
+namespace Lanrabex.UI.Xaml
 {
     public static class ViewLayoutExtensions
     {
