@@ -17,7 +17,7 @@ namespace Calcium
 		public static void Register<T>(T instance, string key = null) => container.Register(instance, key);
 
 		/// <summary>A singleton factory runs once, on the first Resolve; otherwise it runs on each Resolve.</summary>
-		public static void Register<T>(Func<T> factory, bool singleton = true, string key = null) => container.Register(factory, singleton, key);
+		public static void Register<T>(Func<T> factory, bool isSingleton = true, string key = null) => container.Register(factory, isSingleton, key);
 
 		public static void Register<TFrom, TTo>(bool singleton = true, string key = null) where TTo : TFrom
 			=> container.Register<TFrom, TTo>(singleton, key);

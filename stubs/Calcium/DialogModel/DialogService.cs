@@ -239,12 +239,12 @@ namespace Calcium.DialogModel
 		public async Task<bool> AskOkCancelQuestionAsync(string question, string caption = null)
 			=> await Show(Caption(caption, DefaultQuestionCaptionFunc), question, null, Strings.OkayFunc, Strings.CancelFunc) == 0;
 
-		public async Task<bool> AskYesNoQuestionAsync(string question, string caption = null)
-			=> await Show(Caption(caption, DefaultQuestionCaptionFunc), question, null, Strings.YesFunc, Strings.NoFunc) == 0;
+		public async Task<bool> AskYesNoQuestionAsync(string body, string caption = null)
+			=> await Show(Caption(caption, DefaultQuestionCaptionFunc), body, null, Strings.YesFunc, Strings.NoFunc) == 0;
 
-		public async Task<YesNoCancelQuestionResult> AskYesNoCancelQuestionAsync(string question, string caption = null)
+		public async Task<YesNoCancelQuestionResult> AskYesNoCancelQuestionAsync(string message, string caption = null)
 		{
-			int? index = await Show(Caption(caption, DefaultQuestionCaptionFunc), question, null, Strings.YesFunc, Strings.NoFunc, Strings.CancelFunc);
+			int? index = await Show(Caption(caption, DefaultQuestionCaptionFunc), message, null, Strings.YesFunc, Strings.NoFunc, Strings.CancelFunc);
 			return index == 0 ? YesNoCancelQuestionResult.Yes : index == 1 ? YesNoCancelQuestionResult.No : YesNoCancelQuestionResult.Cancel;
 		}
 
@@ -289,8 +289,8 @@ namespace Calcium.Services
 		Task ShowToastAsync(string body, string caption = null);
 		Task ShowToastAsync(ToastParameters parameters);
 		Task<bool> AskOkCancelQuestionAsync(string question, string caption = null);
-		Task<bool> AskYesNoQuestionAsync(string question, string caption = null);
-		Task<YesNoCancelQuestionResult> AskYesNoCancelQuestionAsync(string question, string caption = null);
+		Task<bool> AskYesNoQuestionAsync(string body, string caption = null);
+		Task<YesNoCancelQuestionResult> AskYesNoCancelQuestionAsync(string message, string caption = null);
 		Task<QuestionResponse<TResponse>> AskQuestionAsync<TResponse>(IQuestion<TResponse> question);
 		Task<DialogResult> ShowDialogAsync(object content, string title = null, DialogButton dialogButton = DialogButton.OK,
 			DialogImage dialogImage = DialogImage.None, DialogController controller = null);

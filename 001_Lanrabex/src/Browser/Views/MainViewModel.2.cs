@@ -705,7 +705,7 @@ namespace Lanrabex.Browser.Views
                                     resumeCoordinatorOnAppBarContract = false;
                                 }
                                 Messenger.PublishAsync(new MainViewModelEvent(this, MainViewModelEvent.MainViewModelEventType.RequestLayout));
-                            }, sleepMilliseconds: 500);
+                            }, millisecondsDelay: 500);
                         }
                     }
                     

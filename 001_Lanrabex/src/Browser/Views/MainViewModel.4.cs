@@ -127,7 +127,7 @@ namespace Lanrabex.Browser.Views
                     OnPropertyChanged(nameof(ShowTabCloseButton));
                     break;
 
-                case nameof(AppSettings.AutoHideTabHeader):
+                case nameof(AppSettings.MainViewSettings.AutoHideTabHeader):
                     UpdateTabHeaderState();
                     break;
 
@@ -146,7 +146,7 @@ namespace Lanrabex.Browser.Views
                     OnPropertyChanged(nameof(OrientationIndicatorEnabled));
                     break;
 
-                case nameof(AppSettings.AddressBarMode):
+                case nameof(AppSettings.EnterpriseSettings.AddressBarMode):
                     OnPropertyChanged(nameof(AddressBarVisible));
                     OnPropertyChanged(nameof(AddressBarReadOnly));
                     break;
@@ -1230,7 +1230,7 @@ namespace Lanrabex.Browser.Views
             // Nothing here resumes it on return.
             if (LaunchpadVisible)
             {
-                Messenger.PublishAsync(new HaltUIActivitiesMessage<LaunchpadViewModel>(this, haltActivities: true), true);
+                Messenger.PublishAsync(new HaltUIActivitiesMessage<LaunchpadViewModel>(this, halt: true), true);
             }
         }
 

@@ -719,7 +719,7 @@ namespace Lanrabex.Browser.Views
                 for (var i = 0; i < maxToAdd && i < count; i++)
                 {
                     var result = results.ResultList[i];
-                    this.AddSuggestion(result, insertAtTop: false);
+                    this.AddSuggestion(result, insertAtEnd: true);
                 }
 
                 this.SetSearchSuggestionsVisibility();

@@ -69,7 +69,7 @@ namespace Lanrabex.Browser.Views
 
                 // Needed to reset state to off because of a bug on Android where the app activation while pressing the back
                 // button can cause only part of the address bar stuff to be transitioned back in
-                AddressBarController.SetAddressBarState(show: false);
+                AddressBarController.SetAddressBarState(open: false);
             }
 #if __ANDROID__
             if (message.State == ApplicationLifeCycleState.Deactivated)

@@ -168,7 +168,7 @@ namespace Lanrabex.Browser.Views
                 switch (settingName)
                 {
                     case nameof(AppSettings.MenuCustomizationSettings):
-                    case nameof(AppSettings.Licensed):
+                    case nameof(AppSettings.EnterpriseSettings.Licensed):
                         // The rebuild is marshalled through InvokeIfRequiredAsync because the
                         // rebuilt collections may be bound to the UI.
                         await SafeExecutor.InvokeIfRequiredAsync(RepopulateMenus);

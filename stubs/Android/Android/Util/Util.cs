@@ -45,6 +45,7 @@ namespace Android.Util
 		public static int Error(string tag, Java.Lang.Throwable tr, string msg) => WriteLine(LogPriority.Error, tag, msg + "\n" + tr);
 		public static int Error(string tag, string msg, Java.Lang.Throwable tr) => Error(tag, tr, msg);
 		public static int Wtf(string tag, string msg) => WriteLine(LogPriority.Assert, tag, msg);
+		public static int Wtf(string tag, Java.Lang.Throwable tr, string msg) => WriteLine(LogPriority.Assert, tag, msg + "\n" + tr);
 		public static bool IsLoggable(string tag, LogPriority level) => true;
 		public static string GetStackTraceString(Java.Lang.Throwable tr) => tr?.ToString() ?? "";
 	}
