@@ -61,7 +61,7 @@ namespace Calcium.SettingsModel
 			this.store = store ?? throw new ArgumentNullException(nameof(store));
 		}
 
-		public T GetSetting<T>(string key, T defaultValue) => TryGetSetting(key, out T value) ? value : defaultValue;
+		public T GetSetting<T>(string key, T defaultValue = default) => TryGetSetting(key, out T value) ? value : defaultValue;
 
 		public bool TryGetSetting<T>(string key, out T value)
 		{
@@ -191,7 +191,7 @@ namespace Calcium.Services
 
 	public interface ISettingsService
 	{
-		T GetSetting<T>(string key, T defaultValue);
+		T GetSetting<T>(string key, T defaultValue = default);
 		bool TryGetSetting<T>(string key, out T value);
 		bool TryGetSetting(string key, Type settingType, out object value);
 		bool ContainsSetting<T>(string key);

@@ -463,14 +463,14 @@ namespace Lanrabex.Browser.Views
             {
                 OnPropertyChanged(nameof(MobilizerModeVisible));
             }
-            else if (message.SettingName == nameof(AppSettings.UserAuthenticatedWithConfigurationPassword))
+            else if (message.SettingName == nameof(AppSettings.EnterpriseSettings.UserAuthenticatedWithConfigurationPassword))
             {
                 RefreshCommands();
             }
-            else if (message.SettingName == nameof(AppSettings.OverrideVendorConfiguration))
+            else if (message.SettingName == nameof(AppSettings.EnterpriseSettings.OverrideVendorConfiguration))
             {
                 // Not awaited, so errors from the reload are not seen by this handler.
-                ReloadOptionAsync(nameof(AppSettings.OverrideVendorConfiguration)).ConfigureAwait(false);
+                ReloadOptionAsync(nameof(AppSettings.EnterpriseSettings.OverrideVendorConfiguration)).ConfigureAwait(false);
             }
         }
 
