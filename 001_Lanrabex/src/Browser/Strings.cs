@@ -1,6 +1,5 @@
 namespace Lanrabex.Browser 
 {
-    using AppResources = Lanrabex.Browser.AppResources;
 
     /// <summary>
     /// Each property reads its text from AppResources on every call and keeps nothing, so a value
