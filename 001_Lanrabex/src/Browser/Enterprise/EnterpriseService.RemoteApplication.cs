@@ -20,9 +20,9 @@ namespace Lanrabex.Browser.Enterprise
 				ITileService tileService = Dependency.Resolve<ITileService>();
 				TileRegion appsRegion = tileService.GetTileRegion(TileRegionId.RemoteApplications);
 				Dictionary<String, ITile> tilesById = new Dictionary<String, ITile>();
-				foreach (ITile tile in appsRegion.Tiles)
+				foreach (ITile existingTile in appsRegion.Tiles)
 				{
-					tilesById[tile.Id] = tile;
+					tilesById[existingTile.Id] = existingTile;
 				}
 				if (tilesById.ContainsKey("Remote Application Example 01"))
 				{
@@ -53,7 +53,7 @@ namespace Lanrabex.Browser.Enterprise
 					"\tfield.focus();\r\n" +
 					"}";
 
-				var preScanHandler = new Lanrabex.Browser.MenuModel.JavaScriptItem()
+				var preScanHandler = new JavaScriptItem()
 				{
 					Name = "My Custom Pre-Scan Handler",
 					Content = preScanScript,
@@ -65,7 +65,7 @@ namespace Lanrabex.Browser.Enterprise
 					"if (field) {\r\n" +
 					"\tfield.click();\r\n" +
 					"}";
-				var postScanHandler = new Lanrabex.Browser.MenuModel.JavaScriptItem()
+				var postScanHandler = new JavaScriptItem()
 				{
 					Name = "My Custom Post-Scan Handler",
 					Content = postScanScript,

@@ -494,7 +494,7 @@ namespace Lanrabex.Browser.MenuModel
 				return;
 			}
 
-			messenger.PublishAsync(new OpenPagesRequest(this, urls));
+			messenger.PublishAsync(new BrowserModel.OpenPagesRequest(this, urls));
 			messenger.PublishAsync(new TilePerformedActionEventArgs(this, this));
 
 			if (this.PostLaunchAction != null)

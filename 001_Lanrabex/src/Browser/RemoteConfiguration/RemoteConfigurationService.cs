@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Lanrabex.RemoteConfiguration;
 using Lanrabex.ServiceModel;
 
-namespace Lanrabex.Browser.RemoteConfiguration
+namespace Lanrabex.Browser
 {
 	interface IRemoteConfigurationService : IService
 	{

@@ -4,6 +4,7 @@ using Calcium.Logging;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.Speech;
 using Lanrabex.Browser.Views;
+using Lanrabex.Browser.Views.Messages;
 using Lanrabex.Services;
 using Lanrabex.UI;
 using System;
@@ -37,7 +38,7 @@ namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 		{
 			// Fire-and-forget: the returned task is not awaited, so IsFullScreen may still report
 			// the old state right after this call.
-			this.messenger.PublishAsync(new FullScreenRequest(this, fullScreen ? FullScreenRequest.ScreenMode.FullScreen : FullScreenRequest.ScreenMode.Default));
+			this.messenger.PublishAsync(new FullScreenRequest(this, fullScreen ? FullScreenRequest.ScreenMode.FullScreen : FullScreenRequest.ScreenMode.PartialScreen));
 		}
 
 		internal bool IsFullScreen()
