@@ -103,7 +103,7 @@ namespace Lanrabex.Tests
 			var licensing = Dependency.Resolve<IGooglePlayLicensingService>();
 			await licensing.CheckStatusAsync();
 			Assert.False(licensing.LicensedCachedValue);
-			Assert.Contains(dialogs.Toasts, t => t.Body == AppResources.Global_ProblemCommunicatingWithServer);
+			Assert.Contains(dialogs.Toasts, t => t.Body as string == AppResources.Global_ProblemCommunicatingWithServer);
 			Assert.Empty(dialogs.OpenDialogs);
 		}
 

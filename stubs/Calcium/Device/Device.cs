@@ -45,12 +45,12 @@ namespace Calcium.Device
 
 		public void Stop() => LastDuration = TimeSpan.Zero;
 
-		public async Task VibrateAsync(uint durationMS, int intervalMS, int repeatCount)
+		public async Task VibrateAsync(uint durationMS, uint intervalMS, uint repeatCount)
 		{
-			for (int i = 0; i <= repeatCount; i++)
+			for (long i = 0; i <= repeatCount; i++)
 			{
 				Start(TimeSpan.FromMilliseconds(durationMS));
-				await Task.Delay((int)durationMS + (i < repeatCount ? Math.Max(intervalMS, 0) : 0));
+				await Task.Delay((int)durationMS + (i < repeatCount ? (int)intervalMS : 0));
 			}
 			Stop();
 		}
@@ -100,7 +100,7 @@ namespace Calcium.Services
 	{
 		void Start(TimeSpan duration);
 		/// <summary>Vibrates for durationMS, then repeats repeatCount times after intervalMS pauses.</summary>
-		Task VibrateAsync(uint durationMS, int intervalMS, int repeatCount);
+		Task VibrateAsync(uint durationMS, uint intervalMS, uint repeatCount);
 	}
 
 	public interface IClipboardService

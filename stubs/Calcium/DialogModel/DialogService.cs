@@ -31,7 +31,7 @@ namespace Calcium.DialogModel
 	public class ToastParameters
 	{
 		public string Caption { get; set; }
-		public string Body { get; set; }
+		public object Body { get; set; }
 		public int MillisecondsUntilHidden { get; set; } = 3000;
 		public ToastVerticalOrientation VerticalOrientation { get; set; } = ToastVerticalOrientation.Bottom;
 	}
@@ -231,7 +231,7 @@ namespace Calcium.DialogModel
 		{
 			Toasts.Add(parameters);
 			Context context = Dependency.TryResolve(out Activity activity) ? activity : Android.App.Application.Context;
-			string text = string.Join(Environment.NewLine, new[] { parameters.Caption, parameters.Body }.Where(t => !string.IsNullOrEmpty(t)));
+			string text = string.Join(Environment.NewLine, new[] { parameters.Caption, parameters.Body as string }.Where(t => !string.IsNullOrEmpty(t)));
 			Toast.MakeText(context, text, parameters.MillisecondsUntilHidden > 2000 ? ToastLength.Long : ToastLength.Short).Show();
 			return Task.CompletedTask;
 		}

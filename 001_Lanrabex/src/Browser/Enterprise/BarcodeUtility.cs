@@ -123,8 +123,7 @@ namespace Lanrabex.Browser.Enterprise
             var optionSetter = new OptionPropertySetter();
             optionSetter.SetOptionProperties(config, newPropertiesInsensitive);
 
-            // skipReset keeps the scanner from being reset while the new settings are applied.
-            scannerService.SetConfiguration(config, skipReset: true);
+            scannerService.SetConfiguration(config, raiseExceptionOnError: true);
         }
 
         public bool IsScannerActive()

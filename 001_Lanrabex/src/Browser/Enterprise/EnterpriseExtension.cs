@@ -174,7 +174,7 @@ namespace Lanrabex.Browser.Enterprise
 
 
             // inject user javascript
-            var userJs = RemoteApplication.JavaScriptItems.Where(x => x.ExecutionEvent == ScriptExecutionEvent.PageLoaded && x.Enabled && !String.IsNullOrWhiteSpace(x.Content));
+            var userJs = RemoteApplication.JavaScriptItems.Where(x => x.ExecutionEvent == ScriptExecutionEvent.PageLoad && x.Enabled && !String.IsNullOrWhiteSpace(x.Content));
             foreach (var item in userJs)
             {
                 var script = item.Content;

@@ -186,7 +186,7 @@ namespace Lanrabex.Browser.Enterprise
 			return UserRoles.Administrator | UserRoles.User;
 		}
 
-		public string GeneratePasswordHash(string text, string salt, int version)
+		public string GeneratePasswordHash(string text, string salt = null, int hashingLoopExponent = 1)
 		{
 			var cryptoService = Dependency.Resolve<Cryptography.ICryptographyService>();
 			return cryptoService.GenerateBase64Hash(text, Cryptography.HashAlgorithmType.Sha1);

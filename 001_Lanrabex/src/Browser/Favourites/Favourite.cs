@@ -47,6 +47,11 @@ namespace Lanrabex.Browser.Favourites
 		/// </summary>
 		public string Category { get; set; }
 
+		/// <summary>
+		/// Words that open the bookmark by voice; blank for none.
+		/// </summary>
+		public string SpeechPhrase { get; set; }
+
 		public Favourite Clone() => (Favourite)MemberwiseClone();
 
 		/// <summary>

@@ -150,6 +150,20 @@ namespace Lanrabex.Browser.MenuModel
 			}
 		}
 
+		/// <summary>
+		/// Starts the package download, shows its progress on the tile and tells the user.
+		/// </summary>
+		async Task ShowDownloadDialog(RemoteFile remoteFile)
+		{
+			var result = await Dependency.Resolve<IDownloadService>().BeginDownload(remoteFile, false);
+			if (result.TransferInfo != null)
+			{
+				TransferInfo = result.TransferInfo;
+				tile.ProgressVisible = true;
+			}
+			await ShowDownloadStartedMessage(result.Value);
+		}
+
 		async Task ShowDownloadStartedMessage(BeginDownloadResultValue downloadResultValue)
 		{
 			var dialogService = Dependency.Resolve<IDialogService>();

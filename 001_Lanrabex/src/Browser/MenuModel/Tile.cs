@@ -82,7 +82,7 @@ namespace Lanrabex.Browser.MenuModel
             Dependency.Resolve<IMessenger>().Subscribe(this);
         }
 
-        public Tile(string id, string title, string url, string frontImageUrl, ThemeColor backgroundColor, Guid favoriteId)
+        public Tile(string id, string title, string url, string frontImageUrl, ThemeColor backgroundColor = null, Guid favouriteId = default)
             : this()
         {
             htmlAppInstallationManager = new HtmlAppInstallationManager(this);
@@ -94,7 +94,7 @@ namespace Lanrabex.Browser.MenuModel
             {
                 this.backgroundColor = backgroundColor;
             }
-            this.favoriteId = favoriteId;
+            this.favoriteId = favouriteId;
         }
 
         public Tile(XElement tileElement)

@@ -294,13 +294,13 @@ namespace Lanrabex.Browser.MenuModel
 		{
 			// Update FavoriteTiles that don't set these colors
 			// when the theme has changed.
-			if (!this.backgroundNonDefault && message.Payload == nameof(ITheme.BrowserTabFillColor))
+			if (!this.backgroundNonDefault && message.Payload == nameof(Theme.BrowserTabFillColor))
 			{
 				this.backgroundColor = AppSettings.Instance.Theme.BrowserTabFillColor;
 				OnPropertyChanged(nameof(BackgroundColor));
 			}
 
-			if (!this.foregroundNonDefault && message.Payload == nameof(ITheme.ForegroundColor))
+			if (!this.foregroundNonDefault && message.Payload == nameof(Theme.ForegroundColor))
 			{
 				this.foregroundColor = AppSettings.Instance.Theme.ForegroundColor;
 				OnPropertyChanged(nameof(ForegroundColor));

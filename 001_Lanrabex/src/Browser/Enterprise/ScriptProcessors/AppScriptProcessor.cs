@@ -24,10 +24,10 @@ namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 			switch (methodName)
 			{
 				case "getVersion":
-					return new ScriptCallResult(scriptHandlers.GetVersion(), success:true);
+					return new ScriptCallResult(scriptHandlers.GetVersion(), handled: true);
 
 				case "isLicensed":
-					return new ScriptCallResult(scriptHandlers.IsLicensed(), success:true);
+					return new ScriptCallResult(scriptHandlers.IsLicensed(), handled: true);
 
 				case "minimize":
 					scriptHandlers.Minimize();

@@ -111,7 +111,7 @@ partial class DeviceScriptHandlers
             Board = Android.OS.Build.Board,
             Hardware = Android.OS.Build.Hardware,
             Serial = Android.OS.Build.Serial,
-            DeviceId = Licensing.UserIdentifiers.GetDeviceId(),
+            DeviceId = Lanrabex.Licensing.UserIdentifiers.GetDeviceId(),
             ApiLevel = (int)Android.OS.Build.VERSION.SdkInt,
             Sdk = Android.OS.Build.VERSION.Sdk,
             BuildId = Android.OS.Build.Id,
