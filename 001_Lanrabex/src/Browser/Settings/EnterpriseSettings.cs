@@ -534,12 +534,12 @@ namespace Lanrabex.Browser.Settings
 
         public const string NetworkErrorNavigationKey = "NetworkErrorNavigation";
         /// <summary>
-        /// Evaluated once, when the type is initialised. Industrial deployments default to Retry
-        /// and others to Default. Changing DeploymentConfiguration.Industrial afterwards does not
+        /// Evaluated once, when the type is initialised. Industrial deployments default to PreventNavigation
+        /// and others to RedirectToErrorPage. Changing DeploymentConfiguration.Industrial afterwards does not
         /// affect this default.
         /// </summary>
         internal static NavigationErrorAction networkErrorNavigationDefaultValue
-            = IndustrialBrowser ? NavigationErrorAction.Retry : NavigationErrorAction.Default;
+            = IndustrialBrowser ? NavigationErrorAction.PreventNavigation : NavigationErrorAction.RedirectToErrorPage;
 
         /// <summary>
         /// Gets the action to take when navigation fails due to a network error
@@ -556,7 +556,7 @@ namespace Lanrabex.Browser.Settings
         /// Uses the same one-time, deployment-dependent default as NetworkErrorNavigation.
         /// </summary>
         internal static readonly NavigationErrorAction navigationErrorActionDefaultValue
-            = IndustrialBrowser ? NavigationErrorAction.Retry : NavigationErrorAction.Default;
+            = IndustrialBrowser ? NavigationErrorAction.PreventNavigation : NavigationErrorAction.RedirectToErrorPage;
 
         /// <summary>
         /// Gets the action to take when navigation fails for any reason.

@@ -22,7 +22,7 @@ namespace Lanrabex.Browser.Services
       // The session is created once and reused; later calls only reactivate it.
       if ( ms == null )
       {
-        var context = ApplicationEx.AppContext;
+        var context = Android.App.Application.Context;
 
         ms = new MediaSession( context, context.PackageName );
         ms.SetFlags( MediaSessionFlags.HandlesMediaButtons | MediaSessionFlags.HandlesTransportControls );
@@ -92,10 +92,10 @@ namespace Lanrabex.Browser.Services
           return MediaButton.PlayPause;
 
         case Keycode.MediaNext:
-          return MediaButton.Forward;
+          return MediaButton.Next;
 
         case Keycode.MediaPrevious:
-          return MediaButton.Back;
+          return MediaButton.Previous;
       }
 
       throw new ArgumentOutOfRangeException();

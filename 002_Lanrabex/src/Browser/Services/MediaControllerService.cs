@@ -50,7 +50,7 @@ namespace Lanrabex.Browser.Services
                 MediaButtonListener.StopListening();
                 Dependency.Resolve<IMessenger>().PublishAsync(new MediaControllerVisibilityChangedMessage(this, ViewVisibility.Hidden));
             }
-            else if (state == MediaPlayerState.Playing)
+            else if (state == MediaPlayerState.Started)
             {
                 vuMeter.Visible = true;
                 vuMeter.Play();
