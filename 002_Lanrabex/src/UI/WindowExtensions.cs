@@ -10,13 +10,13 @@ namespace Lanrabex.UI
 
         public static bool IsImmersiveModeOn(this Window window)
         {
-            return (window.DecorView.SystemUiVisibility & (int)SystemUiFlags.ImmersiveSticky) != 0;
+            return ((int)window.DecorView.SystemUiVisibility & (int)SystemUiFlags.ImmersiveSticky) != 0;
         }
 
         public static void SetImmersiveMode(this Window window, bool on)
         {
             var decorView = window.DecorView;
-            decorView.SystemUiVisibility = on ? decorView.SystemUiVisibility | (int)immersiveFlags : decorView.SystemUiVisibility & ~(int)immersiveFlags;
+            decorView.SystemUiVisibility = (StatusBarVisibility)(on ? (int)decorView.SystemUiVisibility | (int)immersiveFlags : (int)decorView.SystemUiVisibility & ~(int)immersiveFlags);
         }
 
         /// <summary>

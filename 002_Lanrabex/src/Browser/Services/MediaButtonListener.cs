@@ -92,10 +92,10 @@ namespace Lanrabex.Browser.Services
           return MediaButton.PlayPause;
 
         case Keycode.MediaNext:
-          return MediaButton.Forward;
+          return MediaButton.Next;
 
         case Keycode.MediaPrevious:
-          return MediaButton.Back;
+          return MediaButton.Previous;
       }
 
       throw new ArgumentOutOfRangeException();

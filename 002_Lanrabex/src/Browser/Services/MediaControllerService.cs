@@ -28,8 +28,8 @@ namespace Lanrabex.Browser.Services
             // Removing before adding keeps the handler attached once when the same proxy is shown
             // again; a different previous proxy stays subscribed.
             mediaPlayerProxy.StateChanged -= HandleMediaPlayerStateChanged;
-            // Stops the meter without releasing it so it can be played again for the new proxy.
-            vuMeter.Stop(release: false);
+            // Stops the meter at once, without the drop animation, for the new proxy.
+            vuMeter.Stop(animate: false);
 
             mediaPlayer = mediaPlayerProxy;
             mediaPlayerProxy.StateChanged += HandleMediaPlayerStateChanged;
@@ -43,14 +43,14 @@ namespace Lanrabex.Browser.Services
             // ignored until ShowPlayer is called again.
             if (state == MediaPlayerState.Stopped)
             {
-                vuMeter.Stop(release: true);
+                vuMeter.Stop(animate: true);
                 vuMeter.Visible = false;
                 mediaPlayer.StateChanged -= HandleMediaPlayerStateChanged;
                 HidePlayer();
                 MediaButtonListener.StopListening();
                 Dependency.Resolve<IMessenger>().PublishAsync(new MediaControllerVisibilityChangedMessage(this, ViewVisibility.Hidden));
             }
-            else if (state == MediaPlayerState.Playing)
+            else if (state == MediaPlayerState.Started)
             {
                 vuMeter.Visible = true;
                 vuMeter.Play();

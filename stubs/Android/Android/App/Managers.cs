@@ -1,5 +1,5 @@
 // Stand-in for android.app PendingIntent, AlarmManager (fires on the main loop), DownloadManager (downloads with
-// HttpClient into the run's external storage and broadcasts completion) and android.app.job.JobInfo.
+// HttpClient into the run's external storage and broadcasts completion) android.app.job.JobInfo and KeyguardManager.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -162,6 +162,12 @@ namespace Android.App
 			public long GetLong(int columnIndex) => Convert.ToInt64(Value(columnIndex) ?? 0);
 			public void Close() { }
 		}
+	}
+	/// <summary>The lock screen: secure when the host says the device has a PIN, pattern or password.</summary>
+	public class KeyguardManager : Java.Lang.Object
+	{
+		public static bool Secure { get; set; }
+		public bool IsKeyguardSecure => Secure;
 	}
 }
 

@@ -54,6 +54,7 @@ namespace Android.Content
 			SystemServices[PowerService] = c => new PowerManager();
 			SystemServices[VibratorService] = c => new Vibrator();
 			SystemServices[ClipboardService] = c => new ClipboardManager();
+			SystemServices[KeyguardService] = c => new KeyguardManager();
 		}
 
 		protected Context() { }
@@ -182,6 +183,9 @@ namespace Android.Content
 	public class ContextWrapper : Context
 	{
 		Context baseContext;
+
+		/// <summary>An activity's window under the name its code sees, so that Window.IdAndroidContent reads through the Window property as on Android.</summary>
+		public class Window : Android.Views.Window { public Window(Context context) : base(context) { } }
 
 		public ContextWrapper(Context context) { baseContext = context; }
 		protected ContextWrapper() { }

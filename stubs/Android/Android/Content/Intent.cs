@@ -204,4 +204,9 @@ namespace Android.Content
 			public void Finish() { }
 		}
 	}
+	public class ActivityNotFoundException : Java.Lang.RuntimeException
+	{
+		public ActivityNotFoundException() { }
+		public ActivityNotFoundException(string message) : base(message) { }
+	}
 }

@@ -48,8 +48,8 @@ namespace Android.Support.V7.Widget
 		public virtual void SetItemViewCacheSize(int size) { }
 		public virtual void SetRecyclerListener(IRecyclerListener l) => recyclerListener = l;
 		internal IRecyclerListener recyclerListener;
-		public event EventHandler<RecyclerEventArgs> Recycled;
-		internal void RaiseRecycled(ViewHolder h) { recyclerListener?.OnViewRecycled(h); Recycled?.Invoke(this, new RecyclerEventArgs(h)); }
+		public event EventHandler<RecyclerEventArgs> RecyclerEvent;
+		internal void RaiseRecycled(ViewHolder h) { recyclerListener?.OnViewRecycled(h); RecyclerEvent?.Invoke(this, new RecyclerEventArgs(h)); }
 		public virtual int ScrollState { get; private set; }
 		public virtual bool IsComputingLayout { get; private set; }
 		public State StateValue { get; } = new State();

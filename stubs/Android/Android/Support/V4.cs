@@ -403,6 +403,11 @@ namespace Android.Support.V7.Widget
 		public string Subtitle { get; set; }
 		public IMenu Menu { get; } = new MenuStandIn(null);
 	}
+	public class SwitchCompat : Android.Widget.CompoundButton
+	{
+		public SwitchCompat(Context context) : base(context) { }
+		public SwitchCompat(Context context, IAttributeSet attrs) : base(context, attrs) { }
+	}
 	public class AppCompatEditText : Android.Widget.EditText
 	{
 		public AppCompatEditText(Context context) : base(context) { }

@@ -71,6 +71,29 @@ namespace Android.Views
 		public override string ToString() => $"KeyEvent {{ action={Action}, keyCode={KeyCode} }}";
 	}
 
+	public enum KeyboardType { Numeric = 1, Predictive = 2, Alpha = 3, Full = 4, SpecialFunction = 5, BuiltInKeyboard = 0, VirtualKeyboard = -1 }
+	/// <summary>The built-in key map: letters, digits and the keys KeyEvent prints; other characters travel as one Multiple event.</summary>
+	public class KeyCharacterMap : Java.Lang.Object
+	{
+		public static KeyCharacterMap Load(KeyboardType deviceId) => new KeyCharacterMap();
+		public KeyEvent[] GetEvents(char[] chars)
+		{
+			var list = new System.Collections.Generic.List<KeyEvent>();
+			foreach (char c in chars)
+			{
+				var lower = char.ToLowerInvariant(c);
+				var code = lower >= 'a' && lower <= 'z' ? Keycode.A + (lower - 'a') : c >= '0' && c <= '9' ? Keycode.Num0 + (c - '0') : Keycode.Unknown;
+				for (var k = Keycode.Comma; code == Keycode.Unknown && k <= Keycode.At; k++) if (new KeyEvent(KeyEventActions.Down, k).UnicodeChar == c) code = k;
+				if (code == Keycode.Unknown) { list.Add(new KeyEvent(SystemClock.UptimeMillis(), c.ToString(), 0, KeyEventFlags.None)); continue; }
+				var meta = char.IsUpper(c) ? MetaKeyStates.ShiftOn : MetaKeyStates.None;
+				long t = SystemClock.UptimeMillis();
+				list.Add(new KeyEvent(t, t, KeyEventActions.Down, code, 0, meta));
+				list.Add(new KeyEvent(t, t, KeyEventActions.Up, code, 0, meta));
+			}
+			return list.ToArray();
+		}
+	}
+
 	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, HoverMove = 7, Scroll = 8, HoverEnter = 9, HoverExit = 10, Mask = 255, PointerIndexMask = 65280, PointerIndexShift = 8 }
 
 	public class MotionEvent : Java.Lang.Object

@@ -74,8 +74,7 @@ namespace Android.Views
 		public virtual bool NestedScrollingEnabled { get; set; }
 		public virtual bool WillNotDraw { get; set; }
 		public virtual ScrollbarStyles ScrollBarStyle { get; set; }
-		public virtual int SystemUiVisibility { get; set; }
-		public virtual StatusBarVisibility SystemUiVisibilityFlags { get => (StatusBarVisibility)SystemUiVisibility; set => SystemUiVisibility = (int)value; }
+		public virtual StatusBarVisibility SystemUiVisibility { get; set; }
 		public virtual float Alpha { get; set; } = 1f;
 		public virtual float TranslationX { get; set; }
 		public virtual float TranslationY { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for Android.Webkit's client classes, requests, results, settings, cookies and storage: they keep what is set on them.
+// Stand-in for Android.Webkit's client classes, requests, results, settings, cookies, icons and storage: they keep what is set on them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -300,6 +300,13 @@ namespace Android.Webkit
 	}
 
 	/// <summary>Web storage per origin: DeleteAllData and DeleteOrigin clear what pages stored (nothing stores here but tests).</summary>
+	/// <summary>The favicon store: keeps the folder it was opened on.</summary>
+	public class WebIconDatabase : Java.Lang.Object
+	{
+		public static WebIconDatabase Instance { get; } = new WebIconDatabase();
+		public string Path { get; private set; }
+		public virtual void Open(string path) => Path = path;
+	}
 	public class WebStorage : Java.Lang.Object
 	{
 		public static WebStorage Instance { get; } = new WebStorage();

@@ -91,7 +91,7 @@ namespace Android.Widget
 		public virtual void SetSingleLine(bool singleLine) { SingleLine = singleLine; if (singleLine) MaxLines = 1; }
 		public virtual void SetSingleLine() => SetSingleLine(true);
 		public bool SingleLine { get; private set; }
-		public virtual TextUtils.TruncateAt Ellipsize { get; set; }
+		public virtual TextUtils.TruncateAt? Ellipsize { get; set; }
 		public virtual bool TextIsSelectable { get; set; }
 		public virtual void SetTextIsSelectable(bool b) => TextIsSelectable = b;
 		public virtual int LineCount => text.Split('\n').Length;
@@ -220,6 +220,7 @@ namespace Android.Widget
 		public string TextOn { get; set; }
 		public string TextOff { get; set; }
 		public bool ShowText { get; set; }
+		public virtual Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; } = new Android.Graphics.Drawables.ColorDrawable();
 	}
 	public class ToggleButton : CompoundButton
 	{
