@@ -373,7 +373,7 @@ namespace Lanrabex.Browser
             {
                 // With nothing stored, the homepage follows the current search provider on every
                 // read. Only a saved value pins it.
-                string defaultValue = (SearchProvider != SearchProvider.Blank) ? GetSearchHomepageForSearchProvider() : WellKnownUrls.BlankPageUrl;
+                string defaultValue = (SearchProvider != SearchProvider.None) ? GetSearchHomepageForSearchProvider() : WellKnownUrls.BlankPageUrl;
 				return settingsService.GetSetting(HomePageUrlKey, defaultValue);
 			}
 			set

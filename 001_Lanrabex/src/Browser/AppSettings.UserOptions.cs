@@ -150,7 +150,7 @@ namespace Lanrabex.Browser
 
                 // Url
                 searchRegistration.Add(new StringUserOption(() => AppResources.Options_HomePageUrl_Title, HomePageUrlKey,
-                    () => SearchProvider != SearchProvider.Blank ? GetSearchHomepageForSearchProvider() : WellKnownUrls.BlankPageUrl, "Url")
+                    () => SearchProvider != SearchProvider.None ? GetSearchHomepageForSearchProvider() : WellKnownUrls.BlankPageUrl, "Url")
                 {
                     SaveSettingFunc = HandleSaveHomepageUrlOption
                 });

@@ -1,3 +1,4 @@
+using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Favourites;
 using Lanrabex.Browser.Search;
 using Lanrabex.Browser.Services;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Lanrabex.Browser
@@ -44,6 +45,15 @@ namespace Lanrabex.Browser
 				SearchProvider.Sogou => "https://www.sogou.com/",
 				_ => "https://www.google.com/",
 			};
+		}
+
+		/// <summary>
+		/// Whether the url is on the site of one of the search providers.
+		/// </summary>
+		public bool IsSearchProviderUrl(Uri uri)
+		{
+			return uri != null && uri.IsAbsoluteUri && Enum.GetValues<SearchProvider>()
+				.Any(provider => string.Equals(new Uri(GetSearchHomepageForSearchProvider(provider)).Host, uri.Host, StringComparison.OrdinalIgnoreCase));
 		}
 
 		/// <summary>

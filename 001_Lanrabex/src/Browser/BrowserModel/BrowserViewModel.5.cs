@@ -20,6 +20,7 @@ namespace Lanrabex.Browser.BrowserModel
     using Lanrabex.Browser.Services.Permissions;
     using Lanrabex.Browser.UI;
     using Lanrabex.Data.FactoryModel;
+    using Lanrabex.IO;
     using Lanrabex.Networking;
     using Uri = global::System.Uri;
     using UriKind = global::System.UriKind;

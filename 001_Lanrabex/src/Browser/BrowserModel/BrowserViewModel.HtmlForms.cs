@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Lanrabex.Browser.BrowserModel.HtmlFormModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Cryptography;
 using Calcium;
