@@ -5,16 +5,25 @@ namespace Lanrabex.IO
 	public static class FileNameGenerator
 	{
 		/// <summary>
-		/// Returns <paramref name="path"/>, or when a file is there already, the path with " (n)"
-		/// before the extension for the lowest n that is free.
+		/// The path itself when no file has it, else the first free one of "name (1).ext", "name (2).ext" ...
 		/// </summary>
 		public static string GenerateUniqueFileName(string path)
 		{
-			var result = path;
-			for (int i = 1; File.Exists(result); i++)
+			if (!File.Exists(path))
 			{
-				result = Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + " (" + i + ")" + Path.GetExtension(path));
+				return path;
 			}
+
+			string directory = Path.GetDirectoryName(path) ?? string.Empty;
+			string name = Path.GetFileNameWithoutExtension(path);
+			string extension = Path.GetExtension(path);
+			string result;
+			int number = 1;
+			do
+			{
+				result = Path.Combine(directory, $"{name} ({number++}){extension}");
+			}
+			while (File.Exists(result));
 
 			return result;
 		}
