@@ -1,1 +1,1 @@
-using System; namespace Lanrabex.Browser.BrowserModel{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum MobilizerMode{Disabled, EnabledWithImages, EnabledWithoutImages}}
+using System; namespace Lanrabex.Browser.BrowserModel{[System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum MobilizerMode{Disabled, EnabledWithImages, EnabledWithoutImages, Automatic, Enabled = Automatic}}

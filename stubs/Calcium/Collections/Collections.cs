@@ -13,15 +13,15 @@ namespace Calcium.Collections
 	/// Items under a key, e.g. the bookmarks of a folder. Title is read from TitleFunc when asked
 	/// for; RaiseOnTitlePropertyChanged tells bindings it may have changed (e.g. with the language).
 	/// </summary>
-	public class GroupedList<T> : ObservableCollection<T>
+	public class GroupedList<TKey, T> : ObservableCollection<T>
 	{
-		public GroupedList(object key, IEnumerable<T> items, Func<string> titleFunc = null) : base(items ?? Enumerable.Empty<T>())
+		public GroupedList(TKey key, IEnumerable<T> items, Func<string> titleFunc = null) : base(items ?? Enumerable.Empty<T>())
 		{
 			Key = key;
 			TitleFunc = titleFunc;
 		}
 
-		public object Key { get; }
+		public TKey Key { get; }
 
 		public Func<string> TitleFunc { get; }
 
@@ -33,6 +33,11 @@ namespace Calcium.Collections
 		public void RaiseOnTitlePropertyChanged() => OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
 
 		public override string ToString() => Title;
+	}
+
+	public class GroupedList<T> : GroupedList<object, T>
+	{
+		public GroupedList(object key, IEnumerable<T> items, Func<string> titleFunc = null) : base(key, items, titleFunc) { }
 	}
 
 	/// <summary>An observable list that can add many items at once, raising one Reset.</summary>

@@ -14,7 +14,7 @@ namespace Calcium.UIModel.Input
 	{
 		void RaiseCanExecuteChanged();
 		/// <summary>Re-evaluates the command's state for the parameter.</summary>
-		void Refresh(object commandParameter);
+		void Refresh(object commandParameter = null);
 	}
 
 	public interface IUICommand : ICommandBase, INotifyPropertyChanged
@@ -70,7 +70,7 @@ namespace Calcium.UIModel.Input
 
 		public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
 
-		public virtual void Refresh(object commandParameter) => RaiseCanExecuteChanged();
+		public virtual void Refresh(object commandParameter = null) => RaiseCanExecuteChanged();
 	}
 
 	public class ActionCommand : ActionCommand<object>
@@ -119,7 +119,7 @@ namespace Calcium.UIModel.Input
 			return Task.CompletedTask;
 		}
 
-		public override void Refresh(object commandParameter) => RefreshAsync(commandParameter);
+		public override void Refresh(object commandParameter = null) => RefreshAsync(commandParameter);
 	}
 
 	public class UICommand : UICommand<object>
@@ -135,6 +135,20 @@ namespace Calcium.UIModel.Input
 
 		public AsyncActionCommand(Func<object, Task> executeFunc, Func<object, bool> canExecuteFunc = null)
 			: base(null, canExecuteFunc) => this.executeFunc = executeFunc;
+
+		readonly Func<object, Task<bool>> canExecuteAsyncFunc;
+
+		/// <summary>The predicate is asynchronous: it is evaluated by RefreshAsync, CanExecute answers its last result.</summary>
+		public AsyncActionCommand(Func<object, Task> executeFunc, Func<object, Task<bool>> canExecuteAsyncFunc)
+			: this(executeFunc) => this.canExecuteAsyncFunc = canExecuteAsyncFunc;
+
+		public override bool CanExecute(object parameter) => canExecuteAsyncFunc == null ? base.CanExecute(parameter) : Enabled;
+
+		public override async Task RefreshAsync(object commandParameter = null)
+		{
+			if (canExecuteAsyncFunc != null) Enabled = await canExecuteAsyncFunc(commandParameter);
+			await base.RefreshAsync(commandParameter);
+		}
 
 		public Task ExecuteAsync(object parameter = null) => executeFunc(parameter);
 

@@ -36,6 +36,9 @@ namespace Calcium.UIModel
 
 		/// <summary>Runs the action on the UI thread, after what is already queued there.</summary>
 		public void BeginInvoke(Action action) => UIContext.Instance.Post(action);
+
+		/// <summary>Runs the action on the UI thread: at once when already on it, else waits for it there.</summary>
+		protected void InvokeIfRequired(Action action) => UIContext.Instance.Send(action);
 	}
 
 	public abstract class PageViewModelBase : ViewModelBase, INavigationAware

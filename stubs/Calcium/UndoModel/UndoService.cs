@@ -11,22 +11,29 @@ namespace Calcium.UndoModel
 		void Undo();
 	}
 
+	/// <summary>What a unit's actions receive: the argument the unit was made with.</summary>
+	public class UnitEventArgs<TArgument> : EventArgs
+	{
+		public UnitEventArgs(TArgument argument) => Argument = argument;
+		public TArgument Argument { get; }
+	}
+
 	public class UndoableUnit<TArgument> : IUndoableUnit
 	{
-		readonly Action<TArgument> execute, undo;
-		readonly TArgument argument;
+		readonly Action<UnitEventArgs<TArgument>> execute, undo;
+		readonly UnitEventArgs<TArgument> args;
 
-		public UndoableUnit(Action<TArgument> execute, Action<TArgument> undo, string description, TArgument argument = default)
+		public UndoableUnit(Action<UnitEventArgs<TArgument>> execute, Action<UnitEventArgs<TArgument>> undo, string description, TArgument argument = default)
 		{
 			this.execute = execute;
 			this.undo = undo;
-			this.argument = argument;
+			args = new UnitEventArgs<TArgument>(argument);
 			Description = description;
 		}
 
 		public string Description { get; }
-		public void PerformTask() => execute(argument);
-		public void Undo() => undo(argument);
+		public void PerformTask() => execute(args);
+		public void Undo() => undo(args);
 	}
 
 	/// <summary>Keeps the performed units; Undo reverts the last one.</summary>

@@ -36,6 +36,9 @@ namespace Lanrabex.Browser.Favourites
 			}
 		}
 
+		/// <summary>Sets Selected without raising ChildSelected.</summary>
+		public void SetSelectedWithoutRaisingEvent(bool value) => Assign(ref selected, value, nameof(Selected));
+
 		public bool Selectable { get => selectable; set => Assign(ref selectable, value, nameof(Selectable)); }
 
 		public string VisualState { get => visualState; set => Assign(ref visualState, value, nameof(VisualState)); }

@@ -361,7 +361,7 @@ namespace Lanrabex.Browser.Views
         {
             // The launchpad is made visible after a 1000 delay through the safe executor, while
             // the back navigation below runs straight away.
-            this.SafeExecutor.BeginSafeInvokeAsync(
+            SafeExecutor.BeginSafeInvokeAsync(
                 async () =>
                 {
 					await this.Messenger.PublishAsync(new ChangeVisibilityRequest<LaunchpadViewModel>(this, ViewVisibility.Visible));

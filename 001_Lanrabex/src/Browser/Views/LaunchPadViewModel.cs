@@ -1161,7 +1161,7 @@ namespace Lanrabex.Browser.Views
 
             // The image is written and the tile added only after OK, so cancelling leaves nothing
             // in storage or in the region.
-            if (dialogViewModel.IncludeMode == PageTileIncludeMode.CurrentTile)
+            if (dialogViewModel.IncludeMode == PageTileIncludeMode.CurrentTab)
             {
                 using (var storageFile = IsolatedStorageFile.GetUserStoreForApplication())
                 {
@@ -1408,8 +1408,8 @@ namespace Lanrabex.Browser.Views
                 {
                     TabsSelectorVisible = false,
                     IncludeMode = tile is TileFolder
-                        ? PageTileIncludeMode.TileFolder
-                        : PageTileIncludeMode.CurrentTile
+                        ? PageTileIncludeMode.AllTabs
+                        : PageTileIncludeMode.CurrentTab
                 };
 
                 var dialogService = Dependency.Resolve<IDialogService>();

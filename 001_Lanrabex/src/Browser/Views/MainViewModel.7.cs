@@ -55,95 +55,43 @@ public partial class MainViewModel : CustomViewModel,
     public partial class MainViewModelCommands : IMessageSubscriber<SettingChangeEventArgs>, IMessageSubscriber<UserRoleChangedEvent>
     {
         /// <summary>
-        /// Each read-aloud command wraps the singleton returned by its Command entry and is tagged
-        /// with a resource id key, so two views binding to the same property share one instance and
-        /// its state.
+        /// These commands are created by the constructor (MainViewModel.Commands).
         /// </summary>
-        public StyleableCommand TtsForwardCommand { get; } = new StyleableCommand(
-            Command.TtsForward.Get()).WithKey(Resource.Id.MainViewModelCommands_TtsForward);
+        public StyleableCommand TtsForwardCommand { get; }
 
-        public StyleableCommand TtsStopCommand { get; } = new StyleableCommand(
-            Command.TtsStop.Get()).WithKey(Resource.Id.MainViewModelCommands_TtsStop);
+        public StyleableCommand TtsStopCommand { get; }
 
-        public StyleableCommand TtsPauseCommand { get; } = new StyleableCommand(
-            Command.TtsPause.Get()).WithKey(Resource.Id.MainViewModelCommands_TtsPause);
+        public StyleableCommand TtsPauseCommand { get; }
 
-        public StyleableCommand TtsResumeCommand { get; } = new StyleableCommand(
-            Command.TtsResume.Get()).WithKey(Resource.Id.MainViewModelCommands_TtsResume);
+        public StyleableCommand TtsResumeCommand { get; }
 
-        /// <summary>
-        /// Composite command with no key of its own; it starts empty here, so executing it does
-        /// nothing until child commands are registered with it.
-        /// </summary>
-        public StyleableCompositeCommand TtsPauseResumeCommand { get; } =
-            new StyleableCompositeCommand(Command.TtsPauseResume.Get());
+        public StyleableCompositeCommand TtsPauseResumeCommand { get; }
 
-        /// <summary>
-        /// Clearing commands share the history image but with an overlay, so they stay visually
-        /// distinct from ShowHistoryCommand and ShowSharingHistoryCommand, which use the plain
-        /// image.
-        /// </summary>
-        public StyleableCommand ClearHistoryCommand { get; } = new StyleableCommand(
-            Command.ClearHistory.Get())
-            .WithKey(Resource.Id.MainView_ClearHistory)
-            .WithHistoryImageOverlay();
+        public StyleableCommand ClearHistoryCommand { get; }
 
-        public StyleableCommand ClearSharingHistoryCommand { get; } = new StyleableCommand(
-            Command.ClearSharingHistory.Get())
-            .WithKey(Resource.Id.MainView_ClearSharingHistory)
-            .WithHistoryImageOverlay();
+        public StyleableCommand ClearSharingHistoryCommand { get; }
 
-        public StyleableCommand ToggleShowImagesOnWebPagesCommand { get; } = new StyleableCommand(
-            Command.ToggleShowImagesOnWebPages.Get())
-            .WithKey(Resource.Id.MainView_ToggleShowImagesOnWebsites);
+        public StyleableCommand ToggleShowImagesOnWebPagesCommand { get; }
 
-        public StyleableCommand ToggleDesktopModeCommand { get; } = new StyleableCommand(
-            Command.ToggleDesktopMode.Get())
-            .WithKey(Resource.Id.MainView_ToggleDesktopMode);
+        public StyleableCommand ToggleDesktopModeCommand { get; }
 
-        public StyleableCommand ToggleMobilizationCommand { get; } = new StyleableCommand(
-            Command.ToggleMobilization.Get())
-            .WithKey(Resource.Id.MainView_Mobilization);
+        public StyleableCommand ToggleMobilizationCommand { get; }
 
-        public StyleableCommand ShowHistoryCommand { get; } = new StyleableCommand(
-            Command.History.Get())
-            .WithKey(Resource.Id.MainView_History)
-            .WithHistoryImage();
+        public StyleableCommand ShowHistoryCommand { get; }
 
-        public StyleableCommand ShowOptionsCommand { get; } = new StyleableCommand(
-            Command.Options.Get())
-            .WithKey(Resource.Id.MainView_Settings)
-            .WithSettingsImage();
+        public StyleableCommand ShowOptionsCommand { get; }
 
-        public StyleableCommand ShowFavouritesCommand { get; } = new StyleableCommand(
-            Command.Favourites.Get())
-            .WithKey(Resource.Id.MainView_Favourites)
-            .WithFavouriteImage();
+        public StyleableCommand ShowFavouritesCommand { get; }
 
-        public StyleableCommand ToggleApplicationBarExpandedCommand { get; } = 
-            new StyleableCommand(Command.ToggleExpandAppBar.Get())
-            .WithKey(Resource.Id.MainView_ToggleAppBarExpanded);
+        public StyleableCommand ToggleApplicationBarExpandedCommand { get; }
 
-        public StyleableCommand ShowEnterpriseAdministrationCommand { get; } =
-            new StyleableCommand(Command.ShowEnterpriseAdministration.Get())
-            .WithKey(Resource.Id.MainView_ShowEnterpriseAdministration);
+        public StyleableCommand ShowEnterpriseAdministrationCommand { get; }
 
-        public StyleableCommand PrintPageCommand { get; } =
-            new StyleableCommand(Command.PrintPage.Get())
-            .WithKey(Resource.Id.MainView_PrintPage);
+        public StyleableCommand PrintPageCommand { get; }
 
-        /// <summary>
-        /// The property name says save, but it wraps Command.DownloadPage and is keyed
-        /// MainView_DownloadPage; menus and lookups find it by that key, not by the property name.
-        /// </summary>
-        public StyleableCommand SavePageCommand { get; } =
-            new StyleableCommand(Command.DownloadPage.Get())
-            .WithKey(Resource.Id.MainView_DownloadPage);
+        public StyleableCommand SavePageCommand { get; }
 
-        public StyleableCommand ShowSharingHistoryCommand { get; } = new StyleableCommand(
-            Command.SharingHistory.Get())
-            .WithKey(Resource.Id.MainView_SharingHistory)
-            .WithHistoryImage();
+        public StyleableCommand ShowSharingHistoryCommand { get; }
 
         /// <summary>
         /// Unlike the other commands this one is settable and nullable, so callers must check for

@@ -247,7 +247,7 @@ namespace Lanrabex.Browser.Views
                     return true;
                 }
 
-                return selectedBrowserViewModel.MobilizerMode != MobilizationMode.None;
+                return selectedBrowserViewModel.MobilizerMode != MobilizerMode.Disabled;
             }
 
             #endregion

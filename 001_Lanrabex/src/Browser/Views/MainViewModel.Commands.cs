@@ -236,8 +236,8 @@ namespace Lanrabex.Browser.Views
                 ToggleDesktopModeCommand.IsCheckedFunc = a => vm.SelectedBrowserViewModel?.DesktopModeEnabled ?? false;
 
                 ToggleMobilizationCommand = factory.CreateCommand("Toggle Speed Mode", _ => '\ue3dd', _ => AppResources.TabMenu_SpeedMode, _ => vm.ToggleMobilization());
-                // Checked state comes from MobilizationIsChecked and not from a toggle function.
-                ToggleMobilizationCommand.IsCheckedFunc = MobilizationIsChecked;
+                // Checked state comes from IsMobilizerModeActive and not from a toggle function.
+                ToggleMobilizationCommand.IsCheckedFunc = IsMobilizerModeActive;
 
                 ShowEnterpriseAdministrationCommand = factory.CreateCommand(MainCommandIds.ShowEnterpriseAdministration, _ => Lanrabex.Browser.Resources.MaterialIconCharacters.SupervisorAccount, _ => AppResources.AppBar_Button_ShowEnterpriseAdministration, vm.ShowEnterpriseAdministration);
 

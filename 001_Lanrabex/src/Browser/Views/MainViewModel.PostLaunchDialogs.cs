@@ -47,7 +47,7 @@ namespace Lanrabex.Browser.Views
 							AnalyticsService.SendEvent("Dialog", "New in this version", "Agreed to Review", this.AppSettings.RunCount);
 							// The review command is deferred two dispatches so it runs after the
 							// dialog has closed.
-							BeginInvoke(() => BeginInvoke(() => this.SafeExecutor.ExecuteSafely(() => this.ReviewCommand.Execute(null))));
+							BeginInvoke(() => BeginInvoke(() => SafeExecutor.ExecuteSafely(() => this.ReviewCommand.Execute(null))));
 						}
 						else if (result == 1)
 						{
@@ -81,7 +81,7 @@ namespace Lanrabex.Browser.Views
 							{
 								this.AppSettings.UserAgreedToReview = true;
 								AnalyticsService.SendEvent("Dialog", "Agreed to Review", string.Empty, this.AppSettings.RunCount);
-								BeginInvoke(() => BeginInvoke(() => this.SafeExecutor.ExecuteSafely(() => this.ReviewCommand.Execute(null))));
+								BeginInvoke(() => BeginInvoke(() => SafeExecutor.ExecuteSafely(() => this.ReviewCommand.Execute(null))));
 							}
 							else if (revResult == RateAndReviewResult.BuyFullVersion)
 							{

@@ -10,6 +10,7 @@ namespace Lanrabex.Browser.Views {
     public enum SortableBookmarkField {
         Date = 0x00000000,
         Title = 0x00000001,
-        Url = 0x00000002
+        Url = 0x00000002,
+        None = 0x00000003
     }
 }

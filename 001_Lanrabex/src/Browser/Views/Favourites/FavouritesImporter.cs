@@ -9,6 +9,12 @@ namespace Lanrabex.Browser.Views.Favourites
 {
     class FavouritesImporter
     {
+		/// <summary>
+		/// A bookmarks file in the HTML format browsers export, which the Import command reads.
+		/// </summary>
+		internal const string sample = "<!DOCTYPE NETSCAPE-Bookmark-file-1>\n<TITLE>Bookmarks</TITLE>\n<H1>Bookmarks</H1>\n<DL><p>\n"
+			+ "<DT><H3 ADD_DATE=\"1\">Work</H3>\n<DL><p>\n<DT><A HREF=\"http://example.com/\" ADD_DATE=\"1\">Example</A>\n</DL><p>\n</DL><p>\n";
+
 		public async Task Import(string xml)
 		{
 			// First of all, we need to trim off all the old HTML-related rubbish
