@@ -345,15 +345,15 @@ namespace Lanrabex.UI.Xaml
 
                 foreach (var t in tiles)
                 {
-                    // Every tile but the active one becomes a partner. The active one is shown
-                    // large.
+                    // Every tile but the active one becomes inactive. The active one is shown
+                    // active.
                     if (t != activeTile)
-                        t.DisplayModes = TileDisplayModes.Partner | TileDisplayModes.Placeholder;
+                        t.DisplayModes = TileDisplayModes.Inactive | TileDisplayModes.Reorder;
                 }
 
                 if (activeTile != null)
                 {
-                    activeTile.DisplayModes = TileDisplayModes.Large | TileDisplayModes.Placeholder;
+                    activeTile.DisplayModes = TileDisplayModes.Active | TileDisplayModes.Reorder;
                     OverlayTileButtons(activeView);
 
                     // From here a plain press on a tile starts a drag.
@@ -369,7 +369,7 @@ namespace Lanrabex.UI.Xaml
 
                 foreach (var t in tiles)
                 {
-                    t.DisplayModes = TileDisplayModes.None;
+                    t.DisplayModes = TileDisplayModes.Default;
                 }
 
                 HideTileButtons();
