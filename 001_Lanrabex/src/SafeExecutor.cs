@@ -73,11 +73,12 @@ namespace Lanrabex
 		}
 
 		/// <summary>
-		/// Queues the action on the UI thread, even when called on it.
+		/// Queues the action on the UI thread, even when called on it, after delayMs milliseconds when given.
 		/// </summary>
-		public static void PushSafeInvoke(Action action, [CallerMemberName] string name = null)
+		public static void PushSafeInvoke(Action action, int delayMs = 0, [CallerMemberName] string name = null)
 		{
-			UIContext.Instance.Post(() => ExecuteSafely(action, name));
+			if (delayMs > 0) BeginSafeInvoke(action, delayMs, name);
+			else UIContext.Instance.Post(() => ExecuteSafely(action, name));
 		}
 
 		/// <summary>

@@ -724,7 +724,7 @@ namespace Lanrabex.Browser
             var tilePadding = this.Resources.GetDimensionPixelOffset(Resource.Dimension.HubTile_Normal_Size_Internal_Padding);
             var totalGridWidth = this.Resources.GetDimensionPixelOffset(Resource.Dimension.Grid_Tile_Padding_Horizontal);
 
-            var pixelWidth = Lanrabex.Browser.Launcher.UI.Controls.TileWidthCalculator.CalculatePixelWidth(screenWidthOverride - (2 * totalGridWidth), (int)(tilePadding));
+            Lanrabex.Browser.Launcher.UI.Controls.TileWidthCalculator.CalculatePixelWidth(screenWidthOverride - (2 * totalGridWidth), (int)(tilePadding));
         }
 
         private void HandleGlobalLayout(object sender1, System.EventArgs eventArgs)

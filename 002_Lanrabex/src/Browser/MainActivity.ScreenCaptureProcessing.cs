@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Views.Animations;
 using Android.Widget;
 using Calcium;
+using Lanrabex.Browser.Views;
 using Path = System.IO.Path;
 
 namespace Lanrabex.Browser

@@ -85,6 +85,7 @@ namespace SlidingMenuSharp.App
 		SlidingMenu slidingMenu;
 
 		public SlidingMenu SlidingMenu => slidingMenu ??= new SlidingMenu(this);
+		public bool RespondsToBackButton { get; set; } = true;
 
 		public void SetBehindContentView(View view) => SlidingMenu.Menu = view;
 	}

@@ -3,6 +3,7 @@ namespace Lanrabex.Browser.ApplicationModel {
     using System;
 
     using Android.App;
+    using Android.Content;
     using Android.OS;
     using Android.Util;
 

@@ -16,6 +16,7 @@ namespace Lanrabex.Browser.Controls
     using Calcium;
     using System.Threading.Tasks;
     using Java.IO;
+    using Orientation = Android.Widget.Orientation;
 
     /// <summary>
     /// Dialog for picking a file name or a folder; the async call returns once the dialog is

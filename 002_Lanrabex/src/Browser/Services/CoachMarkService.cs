@@ -27,10 +27,10 @@ namespace Lanrabex.Browser.Services
     {
       switch ( location )
       {
-        case CoachMarkLocation.LeftEdge:
+        case CoachMarkLocation.SwipeRight:
           ShowSwipeCoachMark( location );
           break;
-        case CoachMarkLocation.RightEdge:
+        case CoachMarkLocation.SwipeLeft:
           ShowSwipeCoachMark( location );
           break;
       }
@@ -55,7 +55,7 @@ namespace Lanrabex.Browser.Services
       bubble.SetY( offsetY );
 
       string text;
-      if ( location == CoachMarkLocation.LeftEdge )
+      if ( location == CoachMarkLocation.SwipeRight )
       {
         text = AppResources.CoachMark_SwipeRightToOpenLaunchpad;
         layoutParams.Gravity = GravityFlags.Left;

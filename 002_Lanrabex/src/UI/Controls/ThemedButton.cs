@@ -82,7 +82,7 @@ namespace Lanrabex.UI.Controls
 
 			// The disabled text colour is derived from the same foreground, so it follows theme
 			// changes.
-			var foregroundColorWeak = foregroundColor.ChangeAlpha(0.5f);
+			var foregroundColorWeak = ColorUtility.ChangeAlpha(foregroundColor, 0.5f);
 
 			{
 				int[][] states = new int[][]

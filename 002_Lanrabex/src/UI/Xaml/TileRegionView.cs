@@ -284,7 +284,7 @@ namespace Lanrabex.UI.Xaml
                 ActiveTileView = tileView;
                 ActiveTile = tileView.Tile;
 
-                ((((BindingRecyclerViewAdapter)recyclerView.GetAdapter())).StartDrag(tileView));
+                (((BindingRecyclerViewAdapter)recyclerView.GetAdapter())).StartDrag(tileView);
                 // IndexOf gives -1 for a tile not in the collection. No scroll then.
                 var i = tiles.IndexOf(tileView.Tile);
                 if (i > -1)
@@ -348,12 +348,12 @@ namespace Lanrabex.UI.Xaml
                     // Every tile but the active one becomes a partner. The active one is shown
                     // large.
                     if (t != activeTile)
-                        t.DisplayModes = TileDisplayModes.Partner | TileDisplayModes.Placeholder;
+                        t.DisplayModes = TileDisplayModes.Reorder | TileDisplayModes.Inactive;
                 }
 
                 if (activeTile != null)
                 {
-                    activeTile.DisplayModes = TileDisplayModes.Large | TileDisplayModes.Placeholder;
+                    activeTile.DisplayModes = TileDisplayModes.Reorder | TileDisplayModes.Active;
                     OverlayTileButtons(activeView);
 
                     // From here a plain press on a tile starts a drag.
@@ -369,7 +369,7 @@ namespace Lanrabex.UI.Xaml
 
                 foreach (var t in tiles)
                 {
-                    t.DisplayModes = TileDisplayModes.None;
+                    t.DisplayModes = TileDisplayModes.Default;
                 }
 
                 HideTileButtons();
