@@ -51,8 +51,8 @@ namespace Lanrabex.Browser.BrowserModel
 					{
 						return;
 					}
-					var fileName = IO.Path.GetFileName(url);
-					string extension = IO.Path.GetExtension(url);
+					var fileName = System.IO.Path.GetFileName(url);
+					string extension = System.IO.Path.GetExtension(url);
 					var remoteFile = new RemoteFile(theUri, fileName, extension, extension);
 					var downloadUtility = Dependency.Resolve<DownloadUtility>();
 					downloadUtility.RetrieveRemoteFileInfo(remoteFile);

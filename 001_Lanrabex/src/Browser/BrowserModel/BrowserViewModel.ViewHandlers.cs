@@ -52,7 +52,7 @@ namespace Lanrabex.Browser.BrowserModel {
       
             public bool IsPageRequest(string url)
             {
-                if (ClientUrlFilter.ShouldHandleRequest(url) != UrlHandling.Ordinary)
+                if (ClientUrlFilter.ShouldHandleRequest(url) != RequestType.Page)
                 {
                     return false;
                 }

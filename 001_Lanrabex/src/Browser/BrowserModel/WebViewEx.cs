@@ -184,7 +184,7 @@ namespace Lanrabex.Browser.BrowserModel
 					this.RequestFocusNodeHref(message);
 				}
 
-				if (type != PageElementType.None)
+				if (type != PageElementType.Unknown)
 				{
 					var extra = result.Extra;
 					vm.OpenContextMenu(type, result.Extra, extra);
@@ -336,9 +336,9 @@ namespace Lanrabex.Browser.BrowserModel
 					if (!searchMenuItemId_UseProperty.HasValue)
 					{
 						var javaClass = Java.Lang.Class.ForName("com.android.internal.R$id");
-						Field field = javaClass.GetDeclaredField("websearch");
-						field.Accessible = true;
-						var result =  field.GetInt(null);
+						Field @field = javaClass.GetDeclaredField("websearch");
+						@field.Accessible = true;
+						var result =  @field.GetInt(null);
 						searchMenuItemId_UseProperty = result;
 							
 					}

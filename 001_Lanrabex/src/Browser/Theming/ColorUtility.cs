@@ -19,7 +19,7 @@ namespace Lanrabex.Browser.Theming
             // times 1.5 gives 1.2, which is clamped to 1.
             float colorValue = hsv[2] * levelBetween0And1;
 
-            colorValue = colorValue.Clamp(0f, 1f);
+            colorValue = Math.Clamp(colorValue, 0f, 1f);
 
             hsv[2] = colorValue;
 
