@@ -22,7 +22,7 @@ namespace Lanrabex.Browser.Services
       // The session is created once and reused; later calls only reactivate it.
       if ( ms == null )
       {
-        var context = ApplicationEx.AppContext;
+        var context = Android.App.Application.Context;
 
         ms = new MediaSession( context, context.PackageName );
         ms.SetFlags( MediaSessionFlags.HandlesMediaButtons | MediaSessionFlags.HandlesTransportControls );
