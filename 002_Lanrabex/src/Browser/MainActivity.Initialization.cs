@@ -699,7 +699,7 @@ namespace Lanrabex.Browser
 
                         this.BeginInvoke(() =>
                         {
-                            this.ViewModel.RecordTiming(Views.AnalyticsTiming.MainActivityInitialization, mainActivityTime);
+                            this.ViewModel.RecordTiming(Views.AnalyticsTiming.MainActivityStartTime, mainActivityTime);
                         });
 
                         this.Messenger.PublishAsync(new MainViewReadyMessage());

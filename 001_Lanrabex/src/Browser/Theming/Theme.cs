@@ -88,7 +88,7 @@ namespace Lanrabex.Browser.Theming
         Drawable viewBackground;
         ThemeType themeType;
 
-        public IList<ThemeType> ThemeTypes { get; } = EnumToListConverter.CreateEnumValueList<ThemeType>();
+        public IList<ThemeType> ThemeTypes { get; } = EnumToListConverter.CreateEnumValueList(new[] { ThemeType.LightAndTransparent, ThemeType.Industrial });
         readonly ErrorHandlingCommand clearHubBackgroundImageUrlCommand;
         const int classVersion = 1;
         string backgroundImageUrl = DefaultHubBackgroundImageUrl;

@@ -10,6 +10,8 @@ namespace Lanrabex.Browser.Theming
 	[Obfuscation(ApplyToMembers=true, Exclude=true, Feature="renaming")]
 	public enum ThemeType {
 		Light,
-		Dark
+		Dark,
+		// Chosen by code only, never offered in the options (Theme.ThemeTypes leaves them out).
+		LightAndTransparent, Industrial
 	}
 }

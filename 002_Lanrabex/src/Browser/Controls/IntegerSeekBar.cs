@@ -256,7 +256,7 @@ namespace Lanrabex.Browser.Controls
 		public Task ReceiveMessageAsync(ThemePropertyChangedMessage message)
 		{
 			// Only accent colour changes recolour the bar.
-			if (message.Payload == nameof(ITheme.TabAccentColor))
+			if (message.Payload == nameof(Theming.Theme.TabAccentColor))
 			{
 				SetColors();
 			}
