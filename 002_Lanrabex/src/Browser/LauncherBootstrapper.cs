@@ -10,6 +10,7 @@ using Lanrabex.Browser.Views;
 using Lanrabex.Browser.Controls;
 using Lanrabex.UI.Xaml;
 using Lanrabex.UI.Xaml.Data;
+using Lanrabex.UI.Controls;
 
 namespace Lanrabex.Browser
 {

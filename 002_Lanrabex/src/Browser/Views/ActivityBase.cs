@@ -226,7 +226,7 @@ namespace Lanrabex.Browser.Views
 
 			// The first child of the content frame is the activity's root layout; it gets the
 			// theme's background colour.
-			var view = (ViewGroup)this.FindViewById(Window.IdAndroidContent);
+			var view = (ViewGroup)this.FindViewById(Android.Views.Window.IdAndroidContent);
 			view.GetChildAt(0).SetBackgroundColor(theme.BackgroundColor.Color);
 
 			((INavigationAware)this.ViewModel)?.HandleNavigatedTo(new NavigatedArgs(null,

@@ -64,7 +64,7 @@ namespace Lanrabex.Browser.Views
 				if (vm == null)
 				{
 					throw new Exception("ListViewActivity requires either an instance of ListViewActivityArgs to be passed to the " +
-						nameof(INavigationService) + " or a list item layout ID to be set along with an " + nameof(IListViewModel) + ".");
+						nameof(INavigationService) + " or a list item layout ID to be set along with an " + nameof(IListViewArgs) + ".");
 				}
 			}
 			else

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using Calcium.MissingTypes.System.Windows.Data;
+using Calcium.UI.Adapters;
+
+namespace Lanrabex.UI.Xaml.Data
+{
+	/// <summary>
+	/// A list to the adapter its target takes: a BindingRecyclerViewAdapter for a recycler view,
+	/// else a BindableListAdapter. The parameter is the item layout (id or name).
+	/// </summary>
+	public class AdaptiveCollectionConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			if (!(value is IEnumerable items))
+				return null;
+			var list = items as IList ?? items.Cast<object>().ToList();
+			var layoutId = parameter is int id ? id : new Android.Content.Res.Resources().GetIdentifier(parameter?.ToString(), "layout", null);
+			return typeof(Android.Support.V7.Widget.RecyclerView.Adapter).IsAssignableFrom(targetType)
+				? new BindingRecyclerViewAdapter(list, layoutId)
+				: (object)new BindableListAdapter(list, layoutId);
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+	}
+
+	/// <summary>Whether the passcode indicator at the parameter's position (from 1) has received its digit.</summary>
+	public class DigitReceivedConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+			=> System.Convert.ToInt32(value ?? 0) >= System.Convert.ToInt32(parameter, CultureInfo.InvariantCulture);
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+	}
+}
+
+namespace Lanrabex.Browser
+{
+	/// <summary>A language code (e.g. "de" or "pt-BR") to the language's own name; unknown codes stay as they are.</summary>
+	public class LanguageNameConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+			=> value is string code && TryGetCulture(code, out var language) ? language.NativeName : value;
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+
+		/// <summary>Whether the code is the two-letter code of a known language, for which speech can be asked.</summary>
+		public static bool IsSpeechLanguage(string iso639_1Code)
+			=> TryGetCulture(iso639_1Code, out var language) && string.Equals(language.TwoLetterISOLanguageName, iso639_1Code, StringComparison.OrdinalIgnoreCase);
+
+		static bool TryGetCulture(string code, out CultureInfo language)
+		{
+			language = null;
+			if (string.IsNullOrWhiteSpace(code))
+				return false;
+			try
+			{
+				language = CultureInfo.GetCultureInfo(code);
+				return !language.EnglishName.StartsWith("Unknown", StringComparison.Ordinal);
+			}
+			catch (CultureNotFoundException)
+			{
+				return false;
+			}
+		}
+	}
+}
