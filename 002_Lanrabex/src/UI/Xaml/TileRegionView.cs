@@ -284,7 +284,7 @@ namespace Lanrabex.UI.Xaml
                 ActiveTileView = tileView;
                 ActiveTile = tileView.Tile;
 
-                ((((BindingRecyclerViewAdapter)recyclerView.GetAdapter())).StartDrag(tileView));
+                (((BindingRecyclerViewAdapter)recyclerView.GetAdapter())).StartDrag(tileView);
                 // IndexOf gives -1 for a tile not in the collection. No scroll then.
                 var i = tiles.IndexOf(tileView.Tile);
                 if (i > -1)
@@ -345,15 +345,15 @@ namespace Lanrabex.UI.Xaml
 
                 foreach (var t in tiles)
                 {
-                    // Every tile but the active one becomes inactive. The active one is shown
-                    // active.
+                    // Every tile but the active one becomes a partner. The active one is shown
+                    // large.
                     if (t != activeTile)
-                        t.DisplayModes = TileDisplayModes.Inactive | TileDisplayModes.Reorder;
+                        t.DisplayModes = TileDisplayModes.Reorder | TileDisplayModes.Inactive;
                 }
 
                 if (activeTile != null)
                 {
-                    activeTile.DisplayModes = TileDisplayModes.Active | TileDisplayModes.Reorder;
+                    activeTile.DisplayModes = TileDisplayModes.Reorder | TileDisplayModes.Active;
                     OverlayTileButtons(activeView);
 
                     // From here a plain press on a tile starts a drag.
