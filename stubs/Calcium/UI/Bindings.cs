@@ -287,6 +287,11 @@ namespace Calcium.UI.Data
 			/// <summary>A view that notifies its own property changes is observed; else its change event.</summary>
 			void AttachTargetChanged()
 			{
+				if (XmlBindingApplicator.TryGetViewBinder(view.GetType(), expression.Target, out var binder))
+				{
+					viewDetachers.Add(binder.Attach(view, value => UpdateSource()));
+					return;
+				}
 				if (view is INotifyPropertyChanged notifier)
 				{
 					PropertyChangedEventHandler handler = (s, e) => { if (e.PropertyName == expression.Target) UpdateSource(); };
@@ -351,7 +356,7 @@ namespace Calcium.UI.Data
 	/// e.g. Binding="[{Target:'Text',Source:'Title'},{Target:'Click',Source:'SaveCommand'}]".
 	/// The element's view is found by its android:id, else by its position under the root.
 	/// </summary>
-	public class XmlBindingApplicator
+	public partial class XmlBindingApplicator
 	{
 		readonly List<Action> unbindActions = new List<Action>();
 		readonly BindingApplicator applicator = new BindingApplicator();

@@ -10,6 +10,7 @@ namespace Lanrabex.Browser.Theming
 	[Obfuscation(ApplyToMembers=true, Exclude=true, Feature="renaming")]
 	public enum ThemeType {
 		Light,
-		Dark
+		Dark,
+		Industrial
 	}
 }

@@ -36,35 +36,3 @@ namespace Lanrabex.UI.Xaml.Data
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
 	}
 }
-
-namespace Lanrabex.Browser
-{
-	/// <summary>A language code (e.g. "de" or "pt-BR") to the language's own name; unknown codes stay as they are.</summary>
-	public class LanguageNameConverter : IValueConverter
-	{
-		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-			=> value is string code && TryGetCulture(code, out var language) ? language.NativeName : value;
-
-		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
-
-		/// <summary>Whether the code is the two-letter code of a known language, for which speech can be asked.</summary>
-		public static bool IsSpeechLanguage(string iso639_1Code)
-			=> TryGetCulture(iso639_1Code, out var language) && string.Equals(language.TwoLetterISOLanguageName, iso639_1Code, StringComparison.OrdinalIgnoreCase);
-
-		static bool TryGetCulture(string code, out CultureInfo language)
-		{
-			language = null;
-			if (string.IsNullOrWhiteSpace(code))
-				return false;
-			try
-			{
-				language = CultureInfo.GetCultureInfo(code);
-				return !language.EnglishName.StartsWith("Unknown", StringComparison.Ordinal);
-			}
-			catch (CultureNotFoundException)
-			{
-				return false;
-			}
-		}
-	}
-}

@@ -15,18 +15,8 @@ using Lanrabex.UI.Controls;
 
 namespace Lanrabex.Browser.Views
 {
-	/// <summary>The dialog that edits a page tile; its data context is an EditPageTileDialogViewModel.</summary>
-	public interface IPageTileEditor : IBindableView
-	{
-	}
-
 	/// <summary>The first-run welcome content.</summary>
 	public interface IWelcomeDialog : IBindableView
-	{
-	}
-
-	/// <summary>The content of the rate-and-review prompt.</summary>
-	public interface IRateAndReviewDialog
 	{
 	}
 

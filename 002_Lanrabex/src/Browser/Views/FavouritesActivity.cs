@@ -244,7 +244,7 @@ namespace Lanrabex.Browser.Views
             var viewModel = GetFavouritesViewModel();
             switch (e.PropertyName)
             {
-                case nameof(ViewModel.UIFocussed):
+                case nameof(TabViewModel.UIFocussed):
                     break;
                 case nameof(viewModel.ExpandedGroupIndex):
                     EnsureLoaded();

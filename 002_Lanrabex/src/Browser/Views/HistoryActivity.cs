@@ -158,7 +158,7 @@ namespace Lanrabex.Browser.Views
         {
             switch (e.PropertyName)
             {
-                case nameof(ViewModel.UIFocussed):
+                case nameof(TabViewModel.UIFocussed):
                     break;
                 // After groups load, the first group is expanded only if no group is expanded yet,
                 // so a group the user opened stays open.

@@ -20,6 +20,7 @@ using Lanrabex.Browser.Theming;
 using Lanrabex.UI.Controls;
 using Lanrabex.UI.Xaml;
 using Lanrabex.UI.Xaml.Data;
+using Lanrabex.UI.Xaml.Controls;
 using Resource = global::Lanrabex.Browser.Resource;
 
 namespace Lanrabex.Browser.Views
@@ -472,7 +473,7 @@ namespace Lanrabex.Browser.Views
         {
             // Only a change of the theme type repaints the background; other theme properties are
             // ignored here.
-            if (message.Payload == nameof(AppSettings.ThemeType))
+            if (message.Payload == nameof(Theme.ThemeType))
             {
                 RefreshBackground(message.Theme);
             }
