@@ -31,7 +31,8 @@ namespace Calcium.DialogModel
 	public class ToastParameters
 	{
 		public string Caption { get; set; }
-		public string Body { get; set; }
+		/// <summary>The text, or a view (e.g. a caption with an icon) shown as the toast.</summary>
+		public object Body { get; set; }
 		public int MillisecondsUntilHidden { get; set; } = 3000;
 		public ToastVerticalOrientation VerticalOrientation { get; set; } = ToastVerticalOrientation.Bottom;
 	}
@@ -231,8 +232,10 @@ namespace Calcium.DialogModel
 		{
 			Toasts.Add(parameters);
 			Context context = Dependency.TryResolve(out Activity activity) ? activity : Android.App.Application.Context;
-			string text = string.Join(Environment.NewLine, new[] { parameters.Caption, parameters.Body }.Where(t => !string.IsNullOrEmpty(t)));
-			Toast.MakeText(context, text, parameters.MillisecondsUntilHidden > 2000 ? ToastLength.Long : ToastLength.Short).Show();
+			string text = string.Join(Environment.NewLine, new[] { parameters.Caption, parameters.Body as string }.Where(t => !string.IsNullOrEmpty(t)));
+			var toast = Toast.MakeText(context, text, parameters.MillisecondsUntilHidden > 2000 ? ToastLength.Long : ToastLength.Short);
+			if (parameters.Body is Android.Views.View view) toast.View = view;
+			toast.Show();
 			return Task.CompletedTask;
 		}
 

@@ -22,5 +22,11 @@ namespace Lanrabex.Browser.Services
 		public Task PurchaseAddIn(string productId) => Dependency.Resolve<IInAppPurchaseService>().PurchaseProductAsync(productId);
 
 		public Task Refresh() => Task.CompletedTask;
+
+		/// <summary>The ids of the add-ins the app checks for.</summary>
+		public static class AddInNames
+		{
+			public const string TextToSpeechControl = nameof(TextToSpeechControl);
+		}
 	}
 }

@@ -249,7 +249,7 @@ namespace Lanrabex.Browser.Views
         private void ContactForPricing(object arg)
         {
 #pragma warning disable 4014
-            Windows.System.Launcher.LaunchUriAsync(
+            global::Windows.System.Launcher.LaunchUriAsync(
 #pragma warning restore 4014
                 new Uri("mailto:sales@vendor.example?subject=LicenseForSIB_" + serial + "&body=" + serial, UriKind.Absolute));
         }

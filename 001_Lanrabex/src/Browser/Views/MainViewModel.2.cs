@@ -82,11 +82,11 @@ namespace Lanrabex.Browser.Views
 
             var showTabCloseWarning = false;
             // The warning is shown only when at least one tab has PageLoadedFrom equal to
-            // FrontPage. With no tabs, or none from that source, all tabs stay open and only the
+            // InternalOrExternal. With no tabs, or none from that source, all tabs stay open and only the
             // mode switches.
             foreach (var viewModel in browserViewModels)
             {
-                if (viewModel.PageLoadedFrom == PageLoadSource.FrontPage)
+                if (viewModel.PageLoadedFrom == BrowserViewModel.LoadedFrom.InternalOrExternal)
                 {
                     showTabCloseWarning = true;
                     break;
@@ -804,7 +804,7 @@ namespace Lanrabex.Browser.Views
         {
             var fullScreen = newFullScreenValue ?? this.fullScreen;
 
-            ApplicationBarMode = AppSettings.MainAppBarDefaultMode == MainAppBarDefaultMode.Minimized
+            ApplicationBarMode = AppSettings.MainAppBarDefaultMode == ApplicationBarMode.Minimized
                 ? ApplicationBarMode.Minimized
                 : fullScreen ? ApplicationBarMode.None : ApplicationBarMode.StatusBar;
         }

@@ -532,7 +532,7 @@ namespace Lanrabex.Browser.Views
                 return;
             }
 
-            controller.ToggleDesktopModeCommand.Execute();
+            controller.ToggleDesktopModeCommand.Execute(null);
 
             BeginInvoke(async () =>
             {

@@ -323,7 +323,7 @@ namespace Lanrabex.Browser.Views
                         return;
                     }
 
-                    var activity = Dependency.Resolve<Activity>();
+                    var activity = Dependency.Resolve<Android.App.Activity>();
 
                     Guid fileNamePart = Guid.NewGuid();
                     var fileNameWithoutExtension = fileNamePart.ToString("N");
@@ -602,6 +602,16 @@ namespace Lanrabex.Browser.Views
                 }
             }
 
+            /// <summary>
+            /// Restarts the app, so that a setting read at start (settingName) takes effect.
+            /// </summary>
+            private Task RestartAppAsync(string settingName)
+            {
+                vm.Log.Info("Restarting the app to apply " + settingName);
+                Dependency.Resolve<IApp>().Restart();
+                return Task.CompletedTask;
+            }
+
             #region Visual State
 
             internal async void SetAddressBarState(bool open)
@@ -611,7 +621,7 @@ namespace Lanrabex.Browser.Views
                     var appBar = vm.ApplicationBar;
                     if (appBar != null)
                     {
-                        await appBar.HideAllButTopContent(revealAddressBarIfConfigurationAllows: true);
+                        await appBar.HideAllButTopContent(true);
                         await Task.Yield();
                         vm.AddressBar?.FocusTextBox();
                     }

@@ -443,7 +443,7 @@ namespace Lanrabex.Browser.Views {
                     {
                         // Choosing yes sends the user to the store instead of reading, so the page
                         // is not read on this call.
-                        Launcher.LaunchUrl("market://search?q=Text to Speech, Cereproc, Ivona");
+                        global::Windows.System.Launcher.LaunchUrl("market://search?q=Text to Speech, Cereproc, Ivona");
                         return;
                     }
                 }

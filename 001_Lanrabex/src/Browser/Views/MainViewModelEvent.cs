@@ -16,7 +16,7 @@ namespace Lanrabex.Browser.Views
 
         public MainViewModelEventType EventType { get; private set; }
 
-        internal MainViewModelEvent(object sender, MainViewModelEventType eventType, object payload) 
+        internal MainViewModelEvent(object sender, MainViewModelEventType eventType, object payload = null) 
             : base(sender, payload)
         {
             EventType = eventType;
