@@ -26,7 +26,12 @@ namespace Calcium.InversionOfControl
 		/// <summary>When true, a resolved object's [InjectDependencies] properties are filled too.</summary>
 		public bool PropertyInjectionAttributesEnabled { get; set; } = true;
 
-		public FrameworkContainer() => Register<IContainer>(this);
+		/// <summary>The container and the UI context (which views take while they are built, before any bootstrapper runs) are there from the start.</summary>
+		public FrameworkContainer()
+		{
+			Register<IContainer>(this);
+			Register<Concurrency.ISynchronizationContext>(UIContext.Instance);
+		}
 
 		static Func<object> Once(Func<object> create)
 		{
