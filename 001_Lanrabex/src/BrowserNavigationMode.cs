@@ -1,1 +1,1 @@
-using System; namespace Lanrabex.Browser.BrowserModel{[Serializable][System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum BrowserNavigationMode{None, Back, Forward, NewPage, Refresh}}
+using System; namespace Lanrabex.Browser.BrowserModel{[Serializable][System.Reflection.ObfuscationAttribute(Exclude=true, Feature="renaming", ApplyToMembers=true)] public enum BrowserNavigationMode{None, Back, Forward, NewPage, Refresh, Link}}

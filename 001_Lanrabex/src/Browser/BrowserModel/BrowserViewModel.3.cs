@@ -1063,7 +1063,7 @@ namespace Lanrabex.Browser.BrowserModel
 
             // The reload is delayed by the scroll-record period, and the scroll position is
             // restored when loading finishes. A proxy that is gone by then is skipped.
-            this.SafeExecutor.BeginSafeInvoke(() =>    
+            SafeExecutor.BeginSafeInvoke(() =>    
             {
                 if (browserProxy == null)
                 {

@@ -143,14 +143,14 @@ namespace Lanrabex.Browser.BrowserModel
         {
             // GET USER AGENT SUFFIX
 
-            if (this.userAgentSuffix_UseMethodGetUserAgentSuffix == null)
+            if (userAgentSuffix_UseMethodGetUserAgentSuffix == null)
             {
                 // The suffix is built once and cached in the field. Spaces are removed from the
                 // application name so it forms a single product token in the user agent.
                 String fullAppName = BuildInfo.ApplicationVersionName;
-                this.userAgentSuffix_UseMethodGetUserAgentSuffix = " " + Localized.ApplicationName.Replace(" ", "") + "/" + fullAppName;
+                userAgentSuffix_UseMethodGetUserAgentSuffix = " " + AppResources.AppName.Replace(" ", "") + "/" + fullAppName;
             }
-            return this.userAgentSuffix_UseMethodGetUserAgentSuffix;
+            return userAgentSuffix_UseMethodGetUserAgentSuffix;
         }
 
         public async void HandleDropDownMenuButtonClick(object arg)
@@ -821,7 +821,7 @@ namespace Lanrabex.Browser.BrowserModel
 
                     // Hiding a tab hibernates it only when memory status calls for it and the page
                     // allows hibernation. The one second delay lets the view settle first.
-                    bool shouldHibernate = MainViewModel.MemoryStatusChangedBehavior.ShouldVirtualizeTab(
+                    bool shouldHibernate = Views.MainViewModel.MemoryStatusChangedBehavior.ShouldVirtualizeTab(
                         Dependency.Resolve<IMemoryUsageService>().MemoryStatus);
 
                     if (shouldHibernate && this.uri != null && !ShouldHibernatePage(this.uri))
@@ -928,13 +928,13 @@ namespace Lanrabex.Browser.BrowserModel
             urlToOpen = argArray[0].UrlDecode();
             TabMode tabMode;
             // BrowserExtension is used without a null check here, unlike in ToXElement.
-            if (this.BrowserExtension.TabsExceededAction == TabsExceededAction.NewTabAtEndArea)
+            if (this.BrowserExtension.TabsExceededAction == Enterprise.TabsExceededAction.OpenInCurrentTab)
             {
-                tabMode = TabMode.NewAtEndArea;
+                tabMode = TabMode.NewIfAvailableOrExisting;
             }
             else
             {
-                tabMode = TabMode.NewInCurrentArea;
+                tabMode = TabMode.NewIfAvailable;
             }
             var args = new NavigateCommandArgs(urlToOpen, tabMode, focusTab: true, NavigationOptions.SaveHistory, null, NavigateRequestOrigin.Internal);
             Dependency.Resolve<IMessenger>().PublishAsync(args, true);

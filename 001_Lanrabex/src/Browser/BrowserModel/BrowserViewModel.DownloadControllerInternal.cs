@@ -40,6 +40,18 @@ namespace Lanrabex.Browser.BrowserModel
 			}
 
 			/// <summary>
+			/// A video URL's file name with its format (MP4, 3GP, 3GP HD, as the page's video links
+			/// name them), e.g. "clip.mp4 (MP4)"; the URL itself when it has neither.
+			/// </summary>
+			internal string GetFriendlyNameForVideoFormat(string url)
+			{
+				var lowerUrl = url.ToLowerInvariant();
+				string format = lowerUrl.Contains("3gphd") ? "3GP HD" : lowerUrl.Contains("3gp") ? "3GP" : lowerUrl.Contains("mp4") ? "MP4" : null;
+				string name = Uri.TryCreate(url, UriKind.Absolute, out Uri uri) ? System.IO.Path.GetFileName(uri.AbsolutePath) : null;
+				return string.IsNullOrEmpty(name) ? format ?? url : format == null ? name : name + " (" + format + ")";
+			}
+
+			/// <summary>
 			/// A URL that is not absolute is ignored. The file name and extension come from the URL
 			/// path, and any failure is logged rather than thrown.
 			/// </summary>

@@ -55,7 +55,7 @@ namespace Lanrabex.Browser.Settings
 		/// Industrial deployments open full screen at launch; others open in the normal browser
 		/// mode.
 		/// </summary>
-		internal static readonly ScreenMode screenModeAtLaunchDefaultValue = IndustrialBrowser ? ScreenMode.FullScreen : ScreenMode.Browser;
+		internal static readonly ScreenMode screenModeAtLaunchDefaultValue = IndustrialBrowser ? ScreenMode.FullScreen : ScreenMode.Normal;
 
 		public ScreenMode ScreenModeAtLaunch
 		{

@@ -47,6 +47,11 @@ namespace Lanrabex.UI.Commanding
       return new ReadOnlyDictionary<string, ObservableCollection<IUICommand>>(commandListDictionary);
     }
 
+    public ObservableCollection<IUICommand> AddCommands(string id, params IUICommand[] commands)
+    {
+      return AddCommands(id, (IEnumerable<IUICommand>)commands);
+    }
+
     public ObservableCollection<IUICommand> AddCommands(string id, IEnumerable<IUICommand> commands)
     {
       id.IsNotNullOrWhiteSpace(nameof(id));
@@ -170,7 +175,7 @@ namespace Lanrabex.UI.Commanding
     public async Task ReceiveMessageAsync(ThemePropertyChangedMessage message)
     {
       // Only an accent colour change triggers the icon colour refresh.
-      if (message.Payload == nameof(SettingsManager.AccentColor))
+      if (message.Payload == nameof(Lanrabex.Browser.Theming.Theme.AccentColor))
       {
         await RefreshAllIconColorAsync();
       }
