@@ -61,6 +61,12 @@ namespace Lanrabex.Browser.Views
 		public PageTileEditor(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public PageTileEditor(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected override int LayoutResourceId => Resource.Layout.PageTileEditor;
+
+		protected override void OnFinishInflate()
+		{
+			base.OnFinishInflate();
+			FindViewById(Resource.Id.PageTileEditor_ColorLabel_TextView).Click += (sender, e) => (DataContext as EditPageTileDialogViewModel)?.ChooseBackgroundColor();
+		}
 	}
 
 	public class WelcomeDialog : BoundLayoutView, IWelcomeDialog
@@ -83,6 +89,25 @@ namespace Lanrabex.Browser.Views
 		public PasscodeDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public PasscodeDialog(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		protected override int LayoutResourceId => Resource.Layout.PasscodeDialog;
+
+		static readonly int[] digitButtonIds =
+		{
+			Resource.Id.Passcode_Button0_PasscodeKey, Resource.Id.Passcode_Button1_PasscodeKey, Resource.Id.Passcode_Button2_PasscodeKey,
+			Resource.Id.Passcode_Button3_PasscodeKey, Resource.Id.Passcode_Button4_PasscodeKey, Resource.Id.Passcode_Button5_PasscodeKey,
+			Resource.Id.Passcode_Button6_PasscodeKey, Resource.Id.Passcode_Button7_PasscodeKey, Resource.Id.Passcode_Button8_PasscodeKey,
+			Resource.Id.Passcode_Button9_PasscodeKey
+		};
+
+		/// <summary>Each key enters its digit through the view model's EnterDigitCommand.</summary>
+		protected override void OnFinishInflate()
+		{
+			base.OnFinishInflate();
+			for (int i = 0; i < digitButtonIds.Length; i++)
+			{
+				int digit = i;
+				FindViewById(digitButtonIds[i]).Click += (sender, e) => ViewModel?.EnterDigitCommand.Execute(digit);
+			}
+		}
 
 		public PasscodeEntryViewModel ViewModel
 		{
