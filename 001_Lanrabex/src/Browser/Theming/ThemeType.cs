@@ -11,6 +11,7 @@ namespace Lanrabex.Browser.Theming
 	public enum ThemeType {
 		Light,
 		Dark,
-		Industrial
+		// Chosen by code only, never offered in the options (Theme.ThemeTypes leaves them out).
+		LightAndTransparent, Industrial
 	}
 }
