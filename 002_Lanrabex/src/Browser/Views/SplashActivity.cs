@@ -44,8 +44,10 @@ namespace Lanrabex.Browser.Views
 
 		public override void OnBackPressed() => Close();
 
+		/// <summary>Once seen (or skipped), the slider is not shown at later launches.</summary>
 		void Close()
 		{
+			new Settings.BasicPreferencesManager(this).SetFirstTimeLaunch(false);
 			SetResult(Result.Ok);
 			Finish();
 		}
