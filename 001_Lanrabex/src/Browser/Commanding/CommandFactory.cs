@@ -34,18 +34,18 @@ namespace Lanrabex.Browser.Commanding
 
 		public StyleableCommand<T> CreateCommand<T>(string key, Func<T, string> icon, Func<T, string> label,
 			Action<T> handler, Func<T, bool> canExecute = null, Func<T, bool> isToggleFunc = null,
-			Func<T, string> gestureHintFunc = null)
+			Func<T, string> gestureHintFunc = null, int styleResId = 0, string fontName = null)
 		{
 			var command = new StyleableCommand<T>(handler, canExecute);
-			Initialize(command, key, Cast(icon), Cast(label), Cast(isToggleFunc), Cast(gestureHintFunc), 0, null);
+			Initialize(command, key, Cast(icon), Cast(label), Cast(isToggleFunc), Cast(gestureHintFunc), styleResId, fontName);
 			return command;
 		}
 
 		public StyleableCommand<T> CreateCommand<T>(string key, Func<T, char> icon, Func<T, string> label,
 			Action<T> handler, Func<T, bool> canExecute = null, Func<T, bool> isToggleFunc = null,
-			Func<T, string> gestureHintFunc = null)
+			Func<T, string> gestureHintFunc = null, int styleResId = 0, string fontName = null)
 		{
-			return CreateCommand(key, arg => icon(arg).ToString(), label, handler, canExecute, isToggleFunc, gestureHintFunc);
+			return CreateCommand(key, arg => icon(arg).ToString(), label, handler, canExecute, isToggleFunc, gestureHintFunc, styleResId, fontName);
 		}
 
 		static Func<object, TResult> Cast<T, TResult>(Func<T, TResult> func)

@@ -127,7 +127,7 @@ namespace Lanrabex.Browser.Theming
             return result;
         }
 
-        public static bool HasSimilarBrightness(Color color1, Color color2, int tolerance)
+        public static bool HasSimilarBrightness(Color color1, Color color2, int tolerance = 50)
         {
             var c1Brightness = GetPerceivedBrightness(color1);
             var c2Brightness = GetPerceivedBrightness(color2);

@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Calcium;
 using Calcium.Messaging;
+using Calcium.Services;
 
 namespace Lanrabex.Browser.Views
 {

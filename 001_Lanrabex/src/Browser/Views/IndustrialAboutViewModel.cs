@@ -4,6 +4,7 @@ using Calcium;
 using Calcium.Services;
 using Calcium.SettingsModel;
 using Lanrabex.UI.Xaml;
+using Lanrabex.Browser.Settings;
 
 namespace Lanrabex.Browser.Views
 {

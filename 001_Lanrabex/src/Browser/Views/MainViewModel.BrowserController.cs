@@ -35,11 +35,10 @@ namespace Lanrabex.Browser.Views
             private readonly MainViewModel vm;
 
             /// <summary>
-            /// The controller subscribes itself through the messenger passed in. The base
-            /// constructor is told to use the default messenger.
+            /// The controller subscribes itself through the messenger passed in.
             /// </summary>
             internal BrowserControllerInternal(MainViewModel vm, IMessenger messenger)
-                : base(useDefaultMessenger: true)
+                : base()
             {
                 this.vm = vm;
                 messenger.Subscribe(this);

@@ -99,7 +99,7 @@ namespace Lanrabex.Browser.Views
 				this.TabMenuOpen = open;
 				this.SetTabContextMenuVisualState(open);
 				if(open)
-					this.vm.UpdateTabHeaderState(ignorePropertyRootSetting: true);
+					this.vm.UpdateTabHeaderState(true);
 			}
 
 			public void HandleTabContextMenuTouchBackgroundTap()

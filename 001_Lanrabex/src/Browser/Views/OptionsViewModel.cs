@@ -930,7 +930,7 @@ namespace Lanrabex.Browser.Views
                 colorPicker.Closed -= closedHandler;
 
                 // Cancel or any result other than OK leaves the theme unchanged.
-                if (e.Result != ColorPickerResult.OK)
+                if (e.Result != Calcium.UIModel.DialogResult.OK)
                 {
                     return;
                 }

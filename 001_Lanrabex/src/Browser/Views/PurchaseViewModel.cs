@@ -218,8 +218,8 @@ namespace Lanrabex.Browser.Views
             {
                 var licensingService = Dependency.Resolve<IGooglePlayLicensingService>();
                 licensingService.ReceivePurchase(
-				    orderId: purchase.Id,
-				    sku: purchase.ProductId,
+				    purchaseId: purchase.Id,
+				    productId: purchase.ProductId,
 				    microsPrice: product.MicrosPrice,
 				    currencyCode: product.CurrencyCode);
 

@@ -47,7 +47,7 @@ namespace Lanrabex.UI.Commanding
       return new ReadOnlyDictionary<string, ObservableCollection<IUICommand>>(commandListDictionary);
     }
 
-    public ObservableCollection<IUICommand> AddCommands(string id, IEnumerable<IUICommand> commands)
+    public ObservableCollection<IUICommand> AddCommands(string id, params IEnumerable<IUICommand> commands)
     {
       id.IsNotNullOrWhiteSpace(nameof(id));
       commands.IsNotNull(nameof(commands));

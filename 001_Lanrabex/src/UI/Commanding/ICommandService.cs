@@ -9,7 +9,7 @@ namespace Lanrabex.UI.Commanding
 		/// <summary>
 		/// Registers a group of commands under id and returns them as an observable collection.
 		/// </summary>
-		ObservableCollection<IUICommand> AddCommands(string id, System.Collections.Generic.IEnumerable<IUICommand> commands);
+		ObservableCollection<IUICommand> AddCommands(string id, params System.Collections.Generic.IEnumerable<IUICommand> commands);
 		IUICommand GetCommand(string id);
 		void AddCommand(string groupId, IUICommand command);
         /// <summary>
