@@ -138,7 +138,7 @@ namespace Android.Views
 
 		static ViewStates ParseVisibility(string v) => v == "gone" ? ViewStates.Gone : v == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
 
-		/// <summary>Gives the view what its element sets: id, tag, visibility, enabled, focus and click flags, text, hint, checked, orientation, padding.</summary>
+		/// <summary>Gives the view what its element sets: id, tag, visibility, enabled, focus and click flags, text, hint, single line, IME action, checked, orientation, padding.</summary>
 		void ApplyAttributes(View view, XElement e)
 		{
 			foreach (var a in e.Attributes().Where(x => x.Name.Namespace == A))
@@ -159,6 +159,8 @@ namespace Android.Views
 					case "padding": { int p = Dimension(v); view.SetPadding(p, p, p, p); break; }
 					case "text": if (view is Android.Widget.TextView tv) tv.Text = ResolveText(v); break;
 					case "hint": if (view is Android.Widget.TextView th) th.Hint = ResolveText(v); break;
+					case "singleLine": if (view is Android.Widget.TextView ts) ts.SetSingleLine(v == "true"); break;
+					case "imeOptions": if (view is Android.Widget.TextView ti && Enum.TryParse(v.Replace("action", ""), true, out InputMethods.ImeAction ime)) ti.ImeOptions = ime; break;
 					case "checked": if (view is Android.Widget.ICheckable c) c.Checked = v == "true"; break;
 					case "orientation": if (view is Android.Widget.LinearLayout ll) ll.Orientation = v == "vertical" ? Android.Widget.Orientation.Vertical : Android.Widget.Orientation.Horizontal; break;
 					case "background": if (v.StartsWith("#")) view.SetBackgroundColor(Android.Graphics.Color.ParseColor(v)); else view.SetBackgroundResource(ResolveReference(v)); break;
