@@ -53,5 +53,7 @@ namespace Calcium
 		public static T AssertIsNotNull<T>(this T value, string name) => AssertArg.IsNotNull(value, name);
 
 		public static string AssertIsNotNullOrWhiteSpace(this string value, string name) => AssertArg.IsNotNullOrWhiteSpace(value, name);
+
+		public static string IsNotNullOrWhiteSpace(this string value, string name) => AssertArg.IsNotNullOrWhiteSpace(value, name);
 	}
 }

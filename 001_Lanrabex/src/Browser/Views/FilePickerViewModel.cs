@@ -42,6 +42,17 @@ namespace Lanrabex.Browser.Views
             get { return this.selectItemCommand; }
         }
 
+        /// <summary>
+        /// The downloaded file chosen; choosing one closes the picker.
+        /// </summary>
+        public TransferInfo SelectedItem { get; private set; }
+
+        private void SelectItem(TransferInfo item)
+        {
+            SelectedItem = item;
+            NavigationService.GoBack();
+        }
+
         public IEnumerable<TransferInfo> Transfers
         {
             get { return Dependency.Resolve<IDownloadService>().Transfers; }

@@ -285,6 +285,26 @@ namespace Lanrabex.Browser.Views
 
 		public ErrorHandlingCommand EditPostScanJavaScriptCommand => editPostScanJavaScriptCommand;
 
+		private async void EditPreScanJavaScript(object arg)
+		{
+			PreScanJavaScript = await EditTextAsync(AppResources.RemoteApplicationView_Option_PreScanJavaScript, PreScanJavaScript);
+		}
+
+		private async void EditPostScanJavaScript(object arg)
+		{
+			PostScanJavaScript = await EditTextAsync(AppResources.RemoteApplicationView_Option_PostScanJavaScript, PostScanJavaScript);
+		}
+
+		/// <summary>
+		/// Asks for the text with the current text filled in; cancelling keeps the current text.
+		/// </summary>
+		private async Task<string> EditTextAsync(string caption, string text)
+		{
+			var question = new Calcium.DialogModel.TextQuestion(caption) { DefaultResponse = text };
+			var response = (await DialogService.AskQuestionAsync(question)).Response;
+			return response.HasValidAnswer ? response.Text : text;
+		}
+
 		public bool KeyboardWedgeEnabled
 		{
 		    get => keyboardWedgeEnabled;
