@@ -170,7 +170,7 @@ namespace Lanrabex.UI.Commanding
     public async Task ReceiveMessageAsync(ThemePropertyChangedMessage message)
     {
       // Only an accent colour change triggers the icon colour refresh.
-      if (message.Payload == nameof(SettingsManager.AccentColor))
+      if (message.Payload == nameof(Lanrabex.Browser.Theming.Theme.AccentColor))
       {
         await RefreshAllIconColorAsync();
       }
