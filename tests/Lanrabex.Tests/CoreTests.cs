@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using Looper = Android.OS.Looper;
+using Calcium.Services;
+using Lanrabex.Browser;
+using Lanrabex.Browser.Speech;
+using Lanrabex.Cryptography;
+using Lanrabex.IO;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	[Collection("Device")]
+	public class CoreTests
+	{
+		[Fact]
+		public void PageTextIsReadAloudWithoutItsScriptsAndPauseHoldsThePlace()
+		{
+			var text = new HtmlParser().GetReadingText(
+				"<html><head><title>T</title><style>p{}</style></head><body><script>var x = 1;</script>" +
+				"<p>The first paragraph of the page, long enough to be read on its own.</p>" +
+				"<div>The second paragraph follows &amp; ends the page here.</div></body></html>");
+			Assert.True(text.Successful);
+			Assert.Equal("The first paragraph of the page, long enough to be read on its own." + Environment.NewLine +
+				"The second paragraph follows & ends the page here.", text.Text);
+
+			var reader = new SpeechReader();
+			int finished = 0;
+			reader.FinishedReading += (s, e) => finished++;
+			reader.Speak(new SpeakArgs(text.Text, "en", this, 1.0));
+			reader.PauseSpeaking();
+			Looper.Pump();
+			Assert.Equal(0, finished);
+			Assert.True(reader.SpeechQueued && reader.CanResumeSpeaking && reader.Owner == this);
+
+			reader.ResumeSpeaking();
+			Looper.Pump();
+			Assert.Equal(1, finished);
+			Assert.False(reader.SpeechQueued);
+		}
+
+		[Fact]
+		public void SavedFileGetsAFreeNameBesideAnExistingOne()
+		{
+			var folder = Directory.CreateTempSubdirectory().FullName;
+			var path = Path.Combine(folder, "page.html");
+			Assert.Equal(path, FileNameGenerator.GenerateUniqueFileName(path));
+			File.WriteAllText(path, "");
+			File.WriteAllText(Path.Combine(folder, "page (1).html"), "");
+			Assert.Equal(Path.Combine(folder, "page (2).html"), FileNameGenerator.GenerateUniqueFileName(path));
+		}
+
+		[Fact]
+		public void SavedPasswordDecryptsOnlyWithItsPasswordAndSalt()
+		{
+			var service = new CryptographyService();
+			var cipherText = service.EncryptString("secret", "pw", "salt");
+			Assert.NotEqual("secret", cipherText);
+			Assert.Equal("secret", service.DecryptString(cipherText, "pw", "salt"));
+			Assert.ThrowsAny<Exception>(() => Assert.Equal("secret", service.DecryptString(cipherText, "other", "salt")));
+		}
+
+		[Fact]
+		public void TextTagsTakeTheLocalizedStringsAndAppValues()
+		{
+			var parser = new StringParserService();
+			new StringParserConfiguration().Apply(parser);
+			Assert.Equal(AppResources.Options_ScreenModeAtLaunch + " / " + AppResources.AppName,
+				parser.Parse("${l:Options_ScreenModeAtLaunch} / ${a:AppName}"));
+		}
+	}
+}
