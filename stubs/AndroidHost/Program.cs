@@ -45,7 +45,13 @@ namespace AndroidHost
 			LauncherActivity = TypeOf((string)launcher.Attribute(A + "name"));
 			var intent = url == null ? new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher) : new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
 			var activity = ActivityThread.Launch(LauncherActivity, intent.SetPackage(package));
-			Pump(() => WebViews().Any(w => w.Url != null));
+			// A first run shows the welcome slider over the launcher activity; the user skips it (back).
+			Pump(() => WebViews().Any(w => w.Url != null) || ActivityThread.Current != activity);
+			if (ActivityThread.Current != activity && ActivityThread.Current != null)
+			{
+				ActivityThread.Current.OnBackPressed();
+				Pump(() => WebViews().Any(w => w.Url != null));
+			}
 			return activity;
 		}
 
