@@ -17,8 +17,18 @@ namespace Android.App
 					DataFolder = Path.Combine(Path.GetTempPath(), "android-standin", Environment.ProcessId + "-" + DateTime.UtcNow.Ticks);
 				return dataFolder;
 			}
-			set { dataFolder = value; Directory.CreateDirectory(value); }
+			set
+			{
+				dataFolder = value;
+				Directory.CreateDirectory(value);
+				// As on Android, the app's personal folder (Environment.SpecialFolder.Personal) is its files folder.
+				Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Folder("files"));
+			}
 		}
+
+		/// <summary>The run's folder is in place before any app code asks for its personal folder.</summary>
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void Initialize() => _ = DataFolder;
 
 		/// <summary>The app's Resources folder (holding values/, layout/ ...).</summary>
 		public static string ResourceFolder { get; set; }
