@@ -25,6 +25,7 @@ def write(left):
     groups = {}
     for f in sorted(left):
         groups.setdefault(group(f), []).append(f)
+    os.makedirs(OUT, exist_ok=True)  # git keeps no empty folder once every file is in
     for old in glob.glob(os.path.join(OUT, '*.props')):
         os.remove(old)
     for g, files in groups.items():

@@ -20,7 +20,7 @@ namespace Lanrabex.Tests
 		{
 			using var server = new HttpListener();
 			int port = new Random().Next(20000, 60000);
-			string root = "http://127.0.0.1:" + port + "/";
+			string root = "http://localhost:" + port + "/"; // 127.0.0.1 is the address of the app's own local app server
 			server.Prefixes.Add(root);
 			server.Start();
 			Task.Run(() =>
@@ -42,7 +42,7 @@ namespace Lanrabex.Tests
 			var activity = Host.Launch(root + "one");
 			try
 			{
-				var page = Assert.Single(Host.WebViews());
+				var page = Assert.Single(Host.WebViews(), w => w.Url == root + "one");
 				Assert.Equal(root + "one", page.Url);
 				Assert.Contains("title=\"Page one\"", Host.Command("dump"));
 

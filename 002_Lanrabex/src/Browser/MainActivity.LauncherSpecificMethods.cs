@@ -26,22 +26,22 @@ namespace Lanrabex.Browser
             {
                 var newApplicationBarState = message.Payload;
 
-                // Leaving the address bar's focus on any change except into the Back state.
-                if (newApplicationBarState != ApplicationBarState.Back && newApplicationBarState != this.applicationBar.State)
+                // Leaving the address bar's focus on any change except into top content mode (the address bar being typed in; the app bar sends no Back state).
+                if (newApplicationBarState != ApplicationBarState.TopContentMode && newApplicationBarState != this.applicationBar.State)
                 {
                     this.addressBar.EnterUnfocusedState();
                 }
 
                 if (this.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
                 {
-                    // In portrait the Back state always shows the system tray. Leaving it restores
+                    // In portrait top content mode always shows the system tray. Leaving it restores
                     // the setting for full screen.
-                    if (newApplicationBarState == ApplicationBarState.Back && newApplicationBarState != applicationBar.State)
+                    if (newApplicationBarState == ApplicationBarState.TopContentMode && newApplicationBarState != applicationBar.State)
                     {
                         // Turn on
                         this.Window.SetSystemTrayVisibility(true);
                     }
-                    else if (this.applicationBar.State == ApplicationBarState.Back && newApplicationBarState != ApplicationBarState.Back)
+                    else if (this.applicationBar.State == ApplicationBarState.TopContentMode && newApplicationBarState != ApplicationBarState.TopContentMode)
                     {
                         var systemTrayVisibility = !ViewModel.FullScreen && ViewModel.SystemTrayVisible;
 
