@@ -17,7 +17,19 @@ namespace Calcium.IO
 
 	public class BinarySerializer : IBinarySerializer
 	{
-		static readonly JsonSerializerSettings settings = new() { TypeNameHandling = TypeNameHandling.Auto };
+		static readonly JsonSerializerSettings settings = new() { TypeNameHandling = TypeNameHandling.Auto, ContractResolver = new NoPlatformObjects() };
+
+		/// <summary>Leaves out members holding Android objects (views, drawables): they are made again, not stored.</summary>
+		class NoPlatformObjects : Newtonsoft.Json.Serialization.DefaultContractResolver
+		{
+			protected override Newtonsoft.Json.Serialization.JsonProperty CreateProperty(System.Reflection.MemberInfo member, MemberSerialization memberSerialization)
+			{
+				var property = base.CreateProperty(member, memberSerialization);
+				if (typeof(Java.Lang.Object).IsAssignableFrom(property.PropertyType))
+					property.ShouldSerialize = _ => false;
+				return property;
+			}
+		}
 
 		public byte[] Serialize(object value) => Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value, typeof(object), settings));
 

@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using Android.Webkit;
+using AndroidHost;
+using Calcium;
+using Calcium.Services;
+using Lanrabex.Browser;
+using Lanrabex.Browser.ApplicationModel;
+using Lanrabex.Browser.BrowserModel;
+using Lanrabex.Browser.Enterprise;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	/// <summary>
+	/// The enterprise jobs through the started app: configuration export and import, URL rules and the page
+	/// script API of a remote application.
+	/// </summary>
+	[Collection("Device")]
+	public class EnterpriseAppTests
+	{
+		static T Run<T>(Func<Task<T>> action)
+		{
+			var task = Task.Run(action);
+			Assert.True(Host.Pump(() => task.IsCompleted), "timed out");
+			return task.Result;
+		}
+
+		static void Launch(string url = null)
+		{
+			Host.Launch(url);
+			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+				Host.Command("tap Welcome_SkipButton");
+		}
+
+		/// <summary>Serves a titled page for every path, at 127.0.0.1 and localhost.</summary>
+		static HttpListener Serve(out int port)
+		{
+			var server = new HttpListener();
+			port = new Random().Next(20000, 60000);
+			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			server.Prefixes.Add("http://localhost:" + port + "/");
+			server.Start();
+			Task.Run(() =>
+			{
+				while (server.IsListening)
+				{
+					try
+					{
+						var c = server.GetContext();
+						var body = Encoding.UTF8.GetBytes("<html><head><title>Page " + c.Request.Url.AbsolutePath.Trim('/') + "</title></head><body>hi</body></html>");
+						c.Response.ContentType = "text/html";
+						c.Response.OutputStream.Write(body);
+						c.Response.Close();
+					}
+					catch (Exception) { }
+				}
+			});
+			return server;
+		}
+
+		/// <summary>Opens the remote application in a tab, as its launchpad tile does.</summary>
+		static void OpenRemoteApplication(RemoteWebApplication app)
+		{
+			Run(async () => { await Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app); return 0; });
+			Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(app.StartUrl, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
+			Host.Pump(() => Host.WebViews().Any(w => w.Url == app.StartUrl));
+		}
+
+		[Fact]
+		public void ExportedConfigurationRestoresItsValuesWhenImported()
+		{
+			Launch();
+			try
+			{
+				var settings = AppSettings.Instance;
+				var service = Dependency.Resolve<IEnterpriseService>();
+				settings.LaunchPasscodeRequired = true;
+				settings.LaunchPasscode = "2468";
+				var xml = Run(() => service.GetConfigurationXmlAsync());
+				settings.LaunchPasscodeRequired = false;
+				settings.LaunchPasscode = null;
+
+				Run(async () => { await service.ImportConfigurationAsync(xml); return 0; });
+
+				Assert.True(settings.LaunchPasscodeRequired);
+				Assert.Equal("2468", settings.LaunchPasscode);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void DenyRuleKeepsARemoteApplicationFromAnotherHost()
+		{
+			using var server = Serve(out int port);
+			string app = "http://127.0.0.1:" + port + "/app", other = "http://localhost:" + port + "/";
+			Launch();
+			var rules = Run(() => AppSettings.Instance.UrlRulesSetting.GetItems());
+			var rule = new UrlRule { Url = other + "*", MatchAction = UrlRuleAction.Deny };
+			rules.Add(rule);
+			try
+			{
+				OpenRemoteApplication(new RemoteWebApplication { Name = "Rules", StartUrl = app });
+				var page = Host.WebViews().First(w => w.Url == app);
+
+				page.LoadUrl(other + "denied");
+				Host.Pump();
+
+				Assert.DoesNotContain(Host.WebViews(), w => w.Url == other + "denied");
+			}
+			finally
+			{
+				rules.Remove(rule);
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void PageScriptGetsTheAppVersionThroughTheEnterpriseExtension()
+		{
+			using var server = Serve(out int port);
+			string app = "http://127.0.0.1:" + port + "/scripted";
+			Launch();
+			try
+			{
+				OpenRemoteApplication(new RemoteWebApplication { Name = "Scripted", StartUrl = app });
+				var page = Host.WebViews().First(w => w.Url == app);
+				var bridge = page.JavascriptInterfaces.First(i => i.Value is BrowserViewModel.JavaScriptInterfaceInternal);
+
+				var response = Run(() => Task.FromResult((string)page.CallJavascriptInterface(bridge.Key, "GetResult", "{\"MethodName\":\"app.getVersion\"}")));
+
+				var version = Newtonsoft.Json.Linq.JObject.Parse(response);
+				Assert.Equal(BuildInfo.ApplicationVersionName, (string)version["name"]);
+				Assert.Equal(BuildInfo.VersionCode, (int)version["code"]);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+	}
+}
