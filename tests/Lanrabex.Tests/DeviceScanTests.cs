@@ -22,8 +22,7 @@ namespace Lanrabex.Tests
 
 		static BarcodeScannerDataReceivedEvent Scan(IBarcodeScanningService service, System.Func<bool> trigger, string data)
 		{
-			if (!Dependency.IsRegistered<Activity>())
-				Dependency.Register<Activity>(new Activity());
+			DeviceSupportTests.RegisterActivity();
 			var collector = new Collector();
 			Dependency.Resolve<IMessenger>().Subscribe(collector);
 			service.Start();

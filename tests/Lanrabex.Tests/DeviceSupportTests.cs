@@ -28,6 +28,15 @@ namespace Lanrabex.Tests
 	[Collection("Device")]
 	public class DeviceSupportTests
 	{
+		/// <summary>An activity for the device services, with the app's resources set as the host sets them.</summary>
+		internal static void RegisterActivity()
+		{
+			HostSettings.ResourceFolder = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources");
+			HostSettings.ResourceDesignerType = typeof(Lanrabex.Browser.Resource);
+			if (!Dependency.IsRegistered<Activity>())
+				Dependency.Register<Activity>(new Activity());
+		}
+
 		static T Decoder<T>(IDeviceConfiguration configuration, int id) where T : class
 		{
 			Assert.True(configuration.TryGetDecoderWithNativeId(id, out var decoder));
@@ -81,8 +90,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void BluebirdConfigurationReachesTheDeviceServiceAsParameterBroadcasts()
 		{
-			if (!Dependency.IsRegistered<Activity>())
-				Dependency.Register<Activity>(new Activity());
+			RegisterActivity();
 			var device = BluebirdDevice.Install();
 			var configuration = new BluebirdConfigurationGenerator().GetConfiguration(null);
 			Decoder<IBarcodeDecoder>(configuration, (int)BluebirdDecoderId.Code128).Enabled = false;
