@@ -22,6 +22,12 @@ namespace Lanrabex.Tests
 
 		static BarcodeScannerDataReceivedEvent Scan(IBarcodeScanningService service, System.Func<bool> trigger, string data)
 		{
+			// A scan reads AppSettings, which exists once the app's bootstrapper has run: the host starts the app first.
+			if (!Dependency.IsRegistered<Lanrabex.Browser.BootstrapperProgressMonitor>())
+			{
+				AndroidHost.Host.Launch();
+				AndroidHost.Host.Command("quit");
+			}
 			DeviceSupportTests.RegisterActivity();
 			var collector = new Collector();
 			Dependency.Resolve<IMessenger>().Subscribe(collector);

@@ -10,6 +10,7 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 	{
 		const string Prefix = "kr.co.bluebird.android.bbapi.action.";
 		static BluebirdDevice instance;
+		static Context registeredOn;
 
 		public int Handle { get; private set; }
 		public bool IsOpen { get; private set; }
@@ -19,11 +20,12 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 
 		public static BluebirdDevice Instance => instance;
 
-		/// <summary>Starts the device's barcode service (receives the BBAPI actions on the application context).</summary>
+		/// <summary>Starts the device's barcode service (receives the BBAPI actions on the application context); again on a new application, whose start forgets the receivers.</summary>
 		public static BluebirdDevice Install()
 		{
-			if (instance != null) return instance;
-			instance = new BluebirdDevice();
+			if (instance != null && registeredOn == Application.Context) return instance;
+			instance ??= new BluebirdDevice();
+			registeredOn = Application.Context;
 			var filter = new IntentFilter();
 			foreach (var action in new[] { "BARCODE_OPEN", "BARCODE_CLOSE", "BARCODE_SET_TRIGGER", "BARCODE_SET_PARAMETER" })
 				filter.AddAction(Prefix + action);
