@@ -22,8 +22,11 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 		/// <summary>Starts the device's barcode service (receives the BBAPI actions on the application context).</summary>
 		public static BluebirdDevice Install()
 		{
-			if (instance != null) return instance;
-			instance = new BluebirdDevice();
+			// A fresh start (the host's launch) forgets the receivers, so an installed device registers again.
+			if (instance == null)
+				instance = new BluebirdDevice();
+			else
+				try { Application.Context.UnregisterReceiver(instance); } catch (Java.Lang.IllegalArgumentException) { }
 			var filter = new IntentFilter();
 			foreach (var action in new[] { "BARCODE_OPEN", "BARCODE_CLOSE", "BARCODE_SET_TRIGGER", "BARCODE_SET_PARAMETER" })
 				filter.AddAction(Prefix + action);
