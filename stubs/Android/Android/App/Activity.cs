@@ -71,7 +71,8 @@ namespace Android.App
 		internal void DoResume() { resumed = true; OnResume(); OnPostResume(); Each(c => c.OnActivityResumed(this)); }
 		internal void DoPause() { resumed = false; OnUserLeaveHint(); OnPause(); Each(c => c.OnActivityPaused(this)); }
 		internal void DoStop() { started = false; OnStop(); Each(c => c.OnActivityStopped(this)); }
-		internal void DoDestroy() { IsDestroyed = true; OnDestroy(); Each(c => c.OnActivityDestroyed(this)); }
+		// As on Android, the window leaves the screen after OnDestroy: its views get OnDetachedFromWindow.
+		internal void DoDestroy() { IsDestroyed = true; OnDestroy(); Each(c => c.OnActivityDestroyed(this)); window?.Detach(); }
 		internal void DoNewIntent(Intent intent) => OnNewIntent(intent);
 		internal void DoActivityResult(int code, Result result, Intent data) => OnActivityResult(code, result, data);
 		internal void DoSaveInstanceState(Bundle b) { OnSaveInstanceState(b); Each(c => c.OnActivitySaveInstanceState(this, b)); }
