@@ -22,11 +22,12 @@ namespace Lanrabex.DeviceSupport.Sdks.Bluebird
 		/// <summary>Starts the device's barcode service (receives the BBAPI actions on the application context).</summary>
 		public static BluebirdDevice Install()
 		{
-			if (instance != null) return instance;
-			instance = new BluebirdDevice();
+			instance ??= new BluebirdDevice();
 			var filter = new IntentFilter();
 			foreach (var action in new[] { "BARCODE_OPEN", "BARCODE_CLOSE", "BARCODE_SET_TRIGGER", "BARCODE_SET_PARAMETER" })
 				filter.AddAction(Prefix + action);
+			// The device's service outlives a fresh start of the app (a host launch forgets the receivers): it registers again.
+			try { Application.Context.UnregisterReceiver(instance); } catch (Java.Lang.IllegalArgumentException) { }
 			Application.Context.RegisterReceiver(instance, filter);
 			return instance;
 		}
