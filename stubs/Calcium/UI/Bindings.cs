@@ -409,7 +409,7 @@ namespace Calcium.UI.Data
 			if (id != null && id.Contains('/'))
 			{
 				int viewId = resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id", null);
-				var found = rootView.GetType().GetMethod("FindViewById", new[] { typeof(int) })?.Invoke(rootView, new object[] { viewId });
+				var found = rootView.GetType().GetMethods().FirstOrDefault(m => m.Name == "FindViewById" && !m.IsGenericMethodDefinition && m.GetParameters().Length == 1)?.Invoke(rootView, new object[] { viewId });
 				if (found != null)
 					return found;
 			}

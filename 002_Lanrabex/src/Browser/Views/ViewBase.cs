@@ -13,59 +13,67 @@ using Calcium.UI.Data;
 namespace Lanrabex.Browser.Views
 {
 	/// <summary>
-	/// A view made of a layout: each constructor inflates the layout into the view and then calls
-	/// InitializeView, where the subclass finds its child views.
+	/// A view made of a layout: the layout is inflated into the view, then InitializeView runs,
+	/// where the subclass finds its child views.
 	/// </summary>
 	public abstract class ViewBase : FrameLayout, INotifyPropertyChanged
 	{
-		/// <summary>
-		/// The layouts being inflated on this thread. A layout whose root is the view itself is not
-		/// inflated again inside its own inflation.
-		/// </summary>
-		[ThreadStatic] static HashSet<int> layoutsInflating;
-
 		readonly XmlBindingApplicator bindingApplicator = new XmlBindingApplicator();
 
 		protected ViewBase(IntPtr javaReference, JniHandleOwnership transfer, int layoutResourceId) : base(javaReference, transfer)
 		{
-			Initialize(layoutResourceId);
+			Initialize(layoutResourceId, false);
 		}
 
 		protected ViewBase(Context context, int layoutResourceId) : base(context)
 		{
-			Initialize(layoutResourceId);
+			Initialize(layoutResourceId, false);
 		}
 
 		protected ViewBase(Context context, IAttributeSet attrs, int layoutResourceId) : base(context, attrs)
 		{
-			Initialize(layoutResourceId);
+			Initialize(layoutResourceId, attrs != null);
 		}
 
 		protected ViewBase(Context context, IAttributeSet attrs, int defStyleAttr, int layoutResourceId) : base(context, attrs, defStyleAttr)
 		{
-			Initialize(layoutResourceId);
+			Initialize(layoutResourceId, attrs != null);
 		}
 
 		protected ViewBase(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes, int layoutResourceId)
 			: base(context, attrs, defStyleAttr, defStyleRes)
 		{
-			Initialize(layoutResourceId);
+			Initialize(layoutResourceId, attrs != null);
 		}
 
-		void Initialize(int layoutResourceId)
+		int layoutResourceId;
+		bool fromLayoutFile, loaded;
+
+		/// <summary>A view made in code loads at once; one made from a layout file waits for the file's children.</summary>
+		void Initialize(int layoutResourceId, bool fromLayoutFile)
 		{
-			layoutsInflating ??= new HashSet<int>();
-			if (Context != null && layoutsInflating.Add(layoutResourceId))
-			{
-				try
-				{
-					LayoutInflater.From(Context).Inflate(layoutResourceId, this, true);
-				}
-				finally
-				{
-					layoutsInflating.Remove(layoutResourceId);
-				}
-			}
+			this.layoutResourceId = layoutResourceId;
+			this.fromLayoutFile = fromLayoutFile;
+			if (!fromLayoutFile)
+				Load();
+		}
+
+		protected override void OnFinishInflate()
+		{
+			base.OnFinishInflate();
+			if (fromLayoutFile && !loaded)
+				Load();
+		}
+
+		/// <summary>
+		/// A layout file whose root is this view brings the content as its children; otherwise the
+		/// view inflates its own layout into itself.
+		/// </summary>
+		void Load()
+		{
+			loaded = true;
+			if (ChildCount == 0 && Context != null)
+				LayoutInflater.From(Context).Inflate(layoutResourceId, this, true);
 
 			InitializeView();
 		}
