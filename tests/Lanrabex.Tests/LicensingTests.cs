@@ -70,6 +70,17 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public async Task ImportedLicenceNotSignedByTheLicensorIsRefusedWithTheAppsMessage()
+		{
+			var importing = new ManagedLicenseService().ImportLicenseWithUIAsync(ForgedLicence());
+
+			var dialog = await AnswerNextDialogAsync();
+
+			Assert.False(await importing);
+			Assert.StartsWith("License is invalid.", dialog.Content as string);
+		}
+
+		[Fact]
 		public async Task StatusCheckAgainstTheRefusingServerGrantsNoStatus()
 		{
 			using var server = new LicenceServer();
