@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Android.Webkit;
 using AndroidHost;
 using Calcium;
+using Calcium.DialogModel;
 using Calcium.Services;
 using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
@@ -88,6 +89,46 @@ namespace Lanrabex.Tests
 
 				Assert.True(settings.LaunchPasscodeRequired);
 				Assert.Equal("2468", settings.LaunchPasscode);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		/// <summary>Answers the sign-in question with the password and returns whether signing in succeeded.</summary>
+		static bool SignIn(IEnterpriseService service, string password)
+		{
+			var dialogs = (DialogService)Dependency.Resolve<IDialogService>();
+			var signingIn = Task.Run(() => service.SignInAsAdministrator(dialogs));
+			Assert.True(Host.Pump(() => dialogs.OpenDialogs.Count == 1));
+			var question = dialogs.OpenDialogs[0];
+			question.Text = password;
+			question.Respond(0);
+			Assert.True(Host.Pump(() => signingIn.IsCompleted));
+			return signingIn.Result;
+		}
+
+		[Fact]
+		public void AdministratorSignsInOnlyWithThePasswordSetForTheConfiguration()
+		{
+			Launch();
+			try
+			{
+				var service = Dependency.Resolve<IEnterpriseService>();
+				var enterprise = AppSettings.Instance.EnterpriseSettings;
+				// Stored as the administration screen stores a new password.
+				enterprise.ConfigurationPasswordHash = service.GeneratePasswordHash("s3cret");
+				enterprise.ConfigurationPasswordRequired = true;
+				enterprise.UserAuthenticatedWithConfigurationPassword = false;
+
+				Assert.False(SignIn(service, "wrong"));
+				Assert.False(enterprise.UserAuthenticatedWithConfigurationPassword);
+				Assert.True(SignIn(service, "s3cret"));
+				Assert.True(enterprise.UserAuthenticatedWithConfigurationPassword);
+
+				Run(async () => { await service.SignOutAsAdministratorAsync(this); return 0; });
+				Assert.False(enterprise.UserAuthenticatedWithConfigurationPassword);
 			}
 			finally
 			{
