@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Webkit;
 using AndroidHost;
@@ -133,6 +134,35 @@ namespace Lanrabex.Tests
 			finally
 			{
 				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void ScannedBarcodeIsWedgedIntoTheRemoteApplicationsPage()
+		{
+			using var server = Serve(out int port);
+			string app = "http://127.0.0.1:" + port + "/wedge";
+			Launch();
+			try
+			{
+				OpenRemoteApplication(new RemoteWebApplication { Name = "Wedge", StartUrl = app });
+				var page = Host.WebViews().First(w => w.Url == app);
+				page.Scripts.Clear();
+
+				// As the make's scanning service publishes a scan (DeviceScanTests show each make's does).
+				Dependency.Resolve<IMessenger>().PublishAsync(new BarcodeScannerDataReceivedEvent(Dependency.Resolve<IBarcodeScanningService>(),
+					"4006381333931", null, 0, "EAN_13", null, DateTime.Now, null));
+				Host.Pump();
+
+				// The extension hands the scan to the page's wedge script, Base64-encoded.
+				var decoded = page.Scripts.SelectMany(script => Regex.Matches(script, "\"([A-Za-z0-9+/=]{16,})\"")
+					.Select(m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value))));
+				Assert.Contains(decoded, d => d.Contains("receiveScanDataForKeyboardWedge") && d.Contains("\"barcodeText\":\"4006381333931\""));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
 			}
 		}
 
