@@ -93,10 +93,22 @@ namespace Lanrabex.Browser.Views
 			UIContext.Instance.Post(action);
 		}
 
+		object dataContext;
+
 		/// <summary>
-		/// The object the view's bindings read from.
+		/// The object the bindings of the view's layout read from; setting it binds the layout to it.
 		/// </summary>
-		public object DataContext { get; set; }
+		public object DataContext
+		{
+			get => dataContext;
+			set
+			{
+				bindingApplicator.RemoveBindings();
+				dataContext = value;
+				if (value != null)
+					Bind(this, value, layoutResourceId);
+			}
+		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
