@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using AndroidHost;
+using Calcium;
+using Calcium.UserOptionsModel;
 using Looper = Android.OS.Looper;
 using Calcium.Services;
 using Lanrabex.Browser;
@@ -37,6 +42,39 @@ namespace Lanrabex.Tests
 			Looper.Pump();
 			Assert.Equal(1, finished);
 			Assert.False(reader.SpeechQueued);
+		}
+
+		[Fact]
+		public void ChangingTheSearchProviderMovesAProviderHomepageButKeepsAChosenOne()
+		{
+			Host.Launch();
+			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+				Host.Command("tap Welcome_SkipButton");
+			try
+			{
+				var settings = AppSettings.Instance;
+				var option = Dependency.Resolve<IUserOptionsService>().UserOptionGroupings.SelectMany(g => g)
+					.First(o => o.UserOption.SettingKey == AppSettings.SearchProviderKey);
+				void Choose(SearchProvider provider)
+				{
+					option.Setting = provider;
+					var task = Task.Run(option.Save);
+					Assert.True(Host.Pump(() => task.IsCompleted), "timed out");
+				}
+
+				settings.HomePageUrl = "https://www.bing.com/";
+				Choose(SearchProvider.DuckDuckGo);
+				Assert.Equal("https://duckduckgo.com/", settings.HomePageUrl);
+
+				settings.HomePageUrl = "https://example.org/start";
+				Choose(SearchProvider.Bing);
+				Assert.Equal(SearchProvider.Bing, settings.SearchProvider);
+				Assert.Equal("https://example.org/start", settings.HomePageUrl);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
 		}
 
 		[Fact]
