@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading.Tasks;
 using AndroidHost;
 using Calcium;
@@ -8,6 +10,7 @@ using Calcium.UserOptionsModel;
 using Looper = Android.OS.Looper;
 using Calcium.Services;
 using Lanrabex.Browser;
+using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Speech;
 using Lanrabex.Cryptography;
 using Lanrabex.IO;
@@ -42,6 +45,67 @@ namespace Lanrabex.Tests
 			Looper.Pump();
 			Assert.Equal(1, finished);
 			Assert.False(reader.SpeechQueued);
+		}
+
+		class ReadingMessages : Calcium.Messaging.IMessageSubscriber<StartedReadingMessage>, Calcium.Messaging.IMessageSubscriber<StoppedReadingMessage>
+		{
+			public bool Started, Stopped;
+			public Task ReceiveMessageAsync(StartedReadingMessage message) { Started = true; return Task.CompletedTask; }
+			public Task ReceiveMessageAsync(StoppedReadingMessage message) { Stopped = true; return Task.CompletedTask; }
+		}
+
+		[Fact]
+		public void ReadingThePageAloudSpeaksTheTabsSourceToTheEnd()
+		{
+			const string page = "<html><head><title>Story</title></head><body><p>A page that is read aloud from its first sentence to its last one.</p></body></html>";
+			using var server = new HttpListener();
+			int port = new Random().Next(20000, 60000);
+			string url = "http://localhost:" + port + "/story";
+			server.Prefixes.Add("http://localhost:" + port + "/");
+			server.Start();
+			Task.Run(() =>
+			{
+				while (server.IsListening)
+				{
+					try
+					{
+						var c = server.GetContext();
+						c.Response.ContentType = "text/html";
+						c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(page));
+						c.Response.Close();
+					}
+					catch (Exception) { }
+				}
+			});
+
+			Host.Launch(url);
+			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+				Host.Command("tap Welcome_SkipButton");
+			try
+			{
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url)));
+				var webView = Host.WebViews().First(w => w.Url == url);
+				// The page's injected script hands its source to the app, as it does on load.
+				var pageInterface = webView.JavascriptInterfaces.Values.First(o => o.GetType().GetMethod("ProcessSource") != null);
+				pageInterface.GetType().GetMethod("ProcessSource").Invoke(pageInterface, new object[] { url, page });
+
+				var tab = Dependency.Resolve<IMainViewModel>().SelectedBrowserViewModel;
+				var messages = new ReadingMessages();
+				var messenger = Dependency.Resolve<IMessenger>();
+				messenger.Subscribe(messages);
+				messenger.PublishAsync(new ReadPageMessage(tab), true);
+				Assert.True(Host.Pump(() => messages.Stopped), "not read to the end");
+
+				var reader = Dependency.Resolve<ISpeechReader>();
+				Assert.True(messages.Started);
+				Assert.Same(tab, reader.Owner);
+				Assert.False(reader.SpeechQueued);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
 		}
 
 		[Fact]
