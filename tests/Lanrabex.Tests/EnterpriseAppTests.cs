@@ -2,10 +2,12 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Webkit;
 using AndroidHost;
 using Calcium;
+using Calcium.DialogModel;
 using Calcium.Services;
 using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
@@ -92,6 +94,75 @@ namespace Lanrabex.Tests
 			finally
 			{
 				Host.Command("quit");
+			}
+		}
+
+		/// <summary>Answers the sign-in question with the password and returns whether signing in succeeded.</summary>
+		static bool SignIn(IEnterpriseService service, string password)
+		{
+			var dialogs = (DialogService)Dependency.Resolve<IDialogService>();
+			var signingIn = Task.Run(() => service.SignInAsAdministrator(dialogs));
+			Assert.True(Host.Pump(() => dialogs.OpenDialogs.Count == 1));
+			var question = dialogs.OpenDialogs[0];
+			question.Text = password;
+			question.Respond(0);
+			Assert.True(Host.Pump(() => signingIn.IsCompleted));
+			return signingIn.Result;
+		}
+
+		[Fact]
+		public void AdministratorSignsInOnlyWithThePasswordSetForTheConfiguration()
+		{
+			Launch();
+			try
+			{
+				var service = Dependency.Resolve<IEnterpriseService>();
+				var enterprise = AppSettings.Instance.EnterpriseSettings;
+				// Stored as the administration screen stores a new password.
+				enterprise.ConfigurationPasswordHash = service.GeneratePasswordHash("s3cret");
+				enterprise.ConfigurationPasswordRequired = true;
+				enterprise.UserAuthenticatedWithConfigurationPassword = false;
+
+				Assert.False(SignIn(service, "wrong"));
+				Assert.False(enterprise.UserAuthenticatedWithConfigurationPassword);
+				Assert.True(SignIn(service, "s3cret"));
+				Assert.True(enterprise.UserAuthenticatedWithConfigurationPassword);
+
+				Run(async () => { await service.SignOutAsAdministratorAsync(this); return 0; });
+				Assert.False(enterprise.UserAuthenticatedWithConfigurationPassword);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void ScannedBarcodeIsWedgedIntoTheRemoteApplicationsPage()
+		{
+			using var server = Serve(out int port);
+			string app = "http://127.0.0.1:" + port + "/wedge";
+			Launch();
+			try
+			{
+				OpenRemoteApplication(new RemoteWebApplication { Name = "Wedge", StartUrl = app });
+				var page = Host.WebViews().First(w => w.Url == app);
+				page.Scripts.Clear();
+
+				// As the make's scanning service publishes a scan (DeviceScanTests show each make's does).
+				Dependency.Resolve<IMessenger>().PublishAsync(new BarcodeScannerDataReceivedEvent(Dependency.Resolve<IBarcodeScanningService>(),
+					"4006381333931", null, 0, "EAN_13", null, DateTime.Now, null));
+				Host.Pump();
+
+				// The extension hands the scan to the page's wedge script, Base64-encoded.
+				var decoded = page.Scripts.SelectMany(script => Regex.Matches(script, "\"([A-Za-z0-9+/=]{16,})\"")
+					.Select(m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value))));
+				Assert.Contains(decoded, d => d.Contains("receiveScanDataForKeyboardWedge") && d.Contains("\"barcodeText\":\"4006381333931\""));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
 			}
 		}
 
