@@ -109,6 +109,30 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void MailtoLinkOpensTheEmailComposerWithItsFields()
+		{
+			Host.Launch();
+			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+				Host.Command("tap Welcome_SkipButton");
+			try
+			{
+				Android.App.ActivityThread.ExternalIntents.Clear();
+				Assert.False(Host.WebViews().First().FollowLink("mailto:ann@example.org?subject=Hi&cc=bob@example.org&body=See%20this"));
+				Host.Pump();
+
+				var intent = Assert.Single(Android.App.ActivityThread.ExternalIntents, i => i.Action == Android.Content.Intent.ActionSendto);
+				Assert.Equal(new[] { "ann@example.org" }, intent.GetStringArrayExtra(Android.Content.Intent.ExtraEmail));
+				Assert.Equal(new[] { "bob@example.org" }, intent.GetStringArrayExtra(Android.Content.Intent.ExtraCc));
+				Assert.Equal("Hi", intent.GetStringExtra(Android.Content.Intent.ExtraSubject));
+				Assert.Equal("See this", intent.GetStringExtra(Android.Content.Intent.ExtraText));
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
 		public void ChangingTheSearchProviderMovesAProviderHomepageButKeepsAChosenOne()
 		{
 			Host.Launch();
