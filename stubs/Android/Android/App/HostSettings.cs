@@ -23,6 +23,8 @@ namespace Android.App
 				Directory.CreateDirectory(value);
 				// As on Android, the app's personal folder (Environment.SpecialFolder.Personal) is its files folder.
 				Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Folder("files"));
+				// As on Android, local application data (isolated storage's root) is below the files folder; .NET keeps the first root of a process.
+				Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder("files", ".local", "share"));
 			}
 		}
 
