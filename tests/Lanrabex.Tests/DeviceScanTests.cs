@@ -35,6 +35,7 @@ namespace Lanrabex.Tests
 			Looper.Pump();
 			Assert.True(trigger());
 			Looper.Pump();
+			service.Pause(); // closes its scanner, so the app's own scanner takes the next scan
 			var e = Assert.Single(collector.Received, x => x.Sender == service);
 			Assert.Equal(data, e.Text);
 			return e;

@@ -10,7 +10,7 @@ namespace Calcium.ApplicationModel
 		Stop, Closing, Closed, Exiting, Terminating, WillBeUnloaded
 	}
 
-	/// <summary>Published by the app's life cycle monitor when the app changes state.</summary>
+	/// <summary>Published when the app changes state: by the framework's NavigationMonitor (Initialized, Start, Stop) and the app's life cycle monitor.</summary>
 	public class ApplicationLifeCycleMessage : MessageBase<ApplicationLifeCycleState>
 	{
 		public ApplicationLifeCycleMessage(object sender, ApplicationLifeCycleState state) : base(sender, state) { }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Calcium.ApplicationModel;
 using Calcium.Services;
 
 namespace Calcium.Navigation
@@ -123,10 +124,26 @@ namespace Calcium.Navigation
 		}
 	}
 
-	/// <summary>Watches navigation for the framework; started by the app's bootstrapper.</summary>
-	public class NavigationMonitor
+	/// <summary>
+	/// Watches navigation for the framework; started by the app's bootstrapper once its container is filled. It then
+	/// announces the app Initialized, and follows Android's activities: Start when one starts, Stop when one stops.
+	/// </summary>
+	public class NavigationMonitor : Java.Lang.Object, Android.App.Application.IActivityLifecycleCallbacks
 	{
-		public void Initialize() { }
+		public void Initialize()
+		{
+			((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(this);
+			Publish(ApplicationLifeCycleState.Initialized);
+		}
+
+		void Publish(ApplicationLifeCycleState state) => Dependency.Resolve<IMessenger>().PublishAsync(new ApplicationLifeCycleMessage(this, state));
+		public void OnActivityStarted(Android.App.Activity activity) => Publish(ApplicationLifeCycleState.Start);
+		public void OnActivityStopped(Android.App.Activity activity) => Publish(ApplicationLifeCycleState.Stop);
+		public void OnActivityCreated(Android.App.Activity activity, Android.OS.Bundle savedInstanceState) { }
+		public void OnActivityResumed(Android.App.Activity activity) { }
+		public void OnActivityPaused(Android.App.Activity activity) { }
+		public void OnActivitySaveInstanceState(Android.App.Activity activity, Android.OS.Bundle outState) { }
+		public void OnActivityDestroyed(Android.App.Activity activity) { }
 	}
 }
 
