@@ -58,25 +58,8 @@ namespace Lanrabex.Tests
 		public void ReadingThePageAloudSpeaksTheTabsSourceToTheEnd()
 		{
 			const string page = "<html><head><title>Story</title></head><body><p>A page that is read aloud from its first sentence to its last one.</p></body></html>";
-			using var server = new HttpListener();
-			int port = new Random().Next(20000, 60000);
+			using var server = EnterpriseAppTests.Serve(out int port, page);
 			string url = "http://localhost:" + port + "/story";
-			server.Prefixes.Add("http://localhost:" + port + "/");
-			server.Start();
-			Task.Run(() =>
-			{
-				while (server.IsListening)
-				{
-					try
-					{
-						var c = server.GetContext();
-						c.Response.ContentType = "text/html";
-						c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(page));
-						c.Response.Close();
-					}
-					catch (Exception) { }
-				}
-			});
 
 			Host.Launch(url);
 			if (Host.Command("dump").Contains("#Welcome_SkipButton"))

@@ -38,8 +38,8 @@ namespace Lanrabex.Tests
 				Host.Command("tap Welcome_SkipButton");
 		}
 
-		/// <summary>Serves a titled page for every path, at 127.0.0.1 and localhost.</summary>
-		static HttpListener Serve(out int port)
+		/// <summary>Serves the given page, or a page titled after its path, for every path, at 127.0.0.1 and localhost.</summary>
+		internal static HttpListener Serve(out int port, string page = null)
 		{
 			var server = new HttpListener();
 			port = new Random().Next(20000, 60000);
@@ -53,7 +53,7 @@ namespace Lanrabex.Tests
 					try
 					{
 						var c = server.GetContext();
-						var body = Encoding.UTF8.GetBytes("<html><head><title>Page " + c.Request.Url.AbsolutePath.Trim('/') + "</title></head><body>hi</body></html>");
+						var body = Encoding.UTF8.GetBytes(page ?? "<html><head><title>Page " + c.Request.Url.AbsolutePath.Trim('/') + "</title></head><body>hi</body></html>");
 						c.Response.ContentType = "text/html";
 						c.Response.OutputStream.Write(body);
 						c.Response.Close();

@@ -18,26 +18,8 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void HostStartsTheAppOnAServedPageAndTheAddressBarLoadsAnotherWithAHistoryRow()
 		{
-			using var server = new HttpListener();
-			int port = new Random().Next(20000, 60000);
+			using var server = EnterpriseAppTests.Serve(out int port);
 			string root = "http://localhost:" + port + "/"; // 127.0.0.1 is the address of the app's own local app server
-			server.Prefixes.Add(root);
-			server.Start();
-			Task.Run(() =>
-			{
-				while (server.IsListening)
-				{
-					try
-					{
-						var c = server.GetContext();
-						var body = Encoding.UTF8.GetBytes("<html><head><title>Page " + c.Request.Url.AbsolutePath.Trim('/') + "</title></head><body>hi</body></html>");
-						c.Response.ContentType = "text/html";
-						c.Response.OutputStream.Write(body);
-						c.Response.Close();
-					}
-					catch (Exception) { }
-				}
-			});
 
 			var activity = Host.Launch(root + "one");
 			try

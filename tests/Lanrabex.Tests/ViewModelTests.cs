@@ -20,23 +20,8 @@ namespace Lanrabex.Tests
 		/// <summary>Launches the app on a served page and runs the test on its main view model and page address.</summary>
 		static void OnServedPage(Action<MainViewModel, string> test)
 		{
-			using var server = new HttpListener();
-			string url = "http://127.0.0.1:" + new Random().Next(20000, 60000) + "/one";
-			server.Prefixes.Add(url.Substring(0, url.Length - 3));
-			server.Start();
-			Task.Run(() =>
-			{
-				while (server.IsListening)
-				{
-					try
-					{
-						var c = server.GetContext();
-						c.Response.OutputStream.Write(Encoding.UTF8.GetBytes("<html><head><title>Page</title></head></html>"));
-						c.Response.Close();
-					}
-					catch (Exception) { }
-				}
-			});
+			using var server = EnterpriseAppTests.Serve(out int port);
+			string url = "http://127.0.0.1:" + port + "/one";
 
 			Host.Launch(url);
 			try
