@@ -2,6 +2,10 @@ using System;
 using System.Linq;
 using AndroidHost;
 using Calcium;
+using Calcium.Services;
+using Calcium.UserOptionsModel;
+using Calcium.UserOptionsModel.UserOptions;
+using Lanrabex.Browser.Data;
 using Lanrabex.Browser;
 using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Views;
@@ -54,6 +58,18 @@ namespace Lanrabex.Tests
 			launchpad.UndoCommand.Execute(null);
 			Host.Pump();
 			Assert.Same(tile, launchpad.PagesTileRegion.Tiles[1]);
+		});
+
+		[Fact]
+		public void DeleteDataNowOptionDeletesTheBrowsingHistory() => OnServedPage((main, url) =>
+		{
+			var history = Dependency.Resolve<IBrowserDatabase>();
+			Assert.NotEmpty(history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result);
+
+			var option = Dependency.Resolve<IUserOptionsService>().UserOptionGroupings.SelectMany(g => g)
+				.Select(o => o.UserOption).OfType<CommandOption>().Single(o => o.Title == AppResources.Option_DeleteDataNow_Title);
+			option.Command.Execute(null);
+			Assert.True(Host.Pump(() => history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result.Count == 0), "history kept");
 		});
 	}
 }
