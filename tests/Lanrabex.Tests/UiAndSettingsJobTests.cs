@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using AndroidHost;
 using Calcium;
 using Calcium.Services;
@@ -7,6 +8,8 @@ using Calcium.UserOptionsModel;
 using Calcium.UserOptionsModel.UserOptions;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser;
+using Lanrabex.Browser.Enterprise;
+using Lanrabex.Browser.MenuCustomization;
 using Lanrabex.Browser.MenuModel;
 using Lanrabex.Browser.Views;
 using Xunit;
@@ -35,13 +38,11 @@ namespace Lanrabex.Tests
 			}
 		}
 
-		static void ConfirmDialog()
+		static T Run<T>(Func<Task<T>> action)
 		{
-			Android.App.AlertDialog dialog;
-			lock (Android.App.Dialog.Showing)
-				dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Last();
-			dialog.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
-			Host.Pump();
+			var task = Task.Run(action);
+			Assert.True(Host.Pump(() => task.IsCompleted), "timed out");
+			return task.Result;
 		}
 
 		[Fact]
@@ -70,6 +71,19 @@ namespace Lanrabex.Tests
 				.Select(o => o.UserOption).OfType<CommandOption>().Single(o => o.Title == AppResources.Option_DeleteDataNow_Title);
 			option.Command.Execute(null);
 			Assert.True(Host.Pump(() => history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result.Count == 0), "history kept");
+		});
+
+		[Fact]
+		public void MenuItemHiddenInTheAdministratorsCustomizedMenuLeavesTheMainMenu() => OnServedPage((main, url) =>
+		{
+			var settings = AppSettings.Instance.MenuCustomizationSettings;
+			var menu = Run(() => settings.GetMenu(MenuId.MainApplicationBarMenu, UserRole.Administrator));
+			var item = menu.Items.First(i => i.PresentInMenu && !i.Required && main.Commands.MenuCommands.Contains(i.Command));
+
+			item.PresentInMenu = false;
+			Run(async () => { await settings.SaveAsync(true); return 0; });
+			Assert.True(Host.Pump(() => !main.Commands.MenuCommands.Contains(item.Command)), "still in the menu");
+			Assert.Contains(Run(() => settings.GetMenu(MenuId.MainApplicationBarMenu, UserRole.User)).Items, i => i.CommandId == item.CommandId && i.PresentInMenu);
 		});
 	}
 }
