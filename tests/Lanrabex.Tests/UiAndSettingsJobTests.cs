@@ -85,5 +85,16 @@ namespace Lanrabex.Tests
 			Assert.True(Host.Pump(() => !main.Commands.MenuCommands.Contains(item.Command)), "still in the menu");
 			Assert.Contains(Run(() => settings.GetMenu(MenuId.MainApplicationBarMenu, UserRole.User)).Items, i => i.CommandId == item.CommandId && i.PresentInMenu);
 		});
+
+		[Fact]
+		public void AppBarTakesTheColourChosenForTheTheme() => OnServedPage((main, url) =>
+		{
+			var theme = AppSettings.Instance.Theme;
+			var colour = theme.AppBarBackgroundColors.First(c => !c.Color.Equals(main.AppBarBackgroundColor));
+
+			theme.AppBarBackgroundColor = colour;
+			Host.Pump();
+			Assert.Equal(colour.Color, main.AppBarBackgroundColor);
+		});
 	}
 }
