@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content.PM;
+using Android.Views;
 using AndroidHost;
 using Calcium;
 using Calcium.Services;
@@ -95,6 +98,32 @@ namespace Lanrabex.Tests
 			theme.AppBarBackgroundColor = colour;
 			Host.Pump();
 			Assert.Equal(colour.Color, main.AppBarBackgroundColor);
+		});
+
+		[Fact]
+		public void FullScreenHidesTheTabsAndMakesTheWindowImmersive() => OnServedPage((main, url) =>
+		{
+			var decor = ActivityThread.Current.Window.DecorView;
+			main.Commands.GoFullScreenCommand.Execute(null);
+			Host.Pump();
+			Assert.False(main.TabHeadersVisible);
+			Assert.NotEqual(0, (int)decor.SystemUiVisibility & (int)SystemUiFlags.ImmersiveSticky);
+
+			main.Commands.GoPartialScreenCommand.Execute(null);
+			Host.Pump();
+			Assert.Equal(0, (int)decor.SystemUiVisibility & (int)SystemUiFlags.ImmersiveSticky);
+		});
+
+		[Fact]
+		public void OrientationLockFixesTheActivitysOrientation() => OnServedPage((main, url) =>
+		{
+			main.Commands.ToggleOrientationLockCommand.Execute(null);
+			Host.Pump();
+			Assert.NotEqual(ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
+
+			main.Commands.ToggleOrientationLockCommand.Execute(null);
+			Host.Pump();
+			Assert.Equal(ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
 		});
 	}
 }
