@@ -125,5 +125,18 @@ namespace Lanrabex.Tests
 			Host.Pump();
 			Assert.Equal(ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
 		});
+
+		[Fact]
+		public void AboutCommandShowsTheAboutViewInADialog() => OnServedPage((main, url) =>
+		{
+			main.Commands.AboutCommand.Execute(null);
+			Host.Pump();
+			Dialog dialog;
+			lock (Dialog.Showing)
+				dialog = Dialog.Showing.Last();
+			Assert.Equal(AppResources.About_Title, dialog.Title);
+			static bool HasAbout(View v) => v is AboutView || v is ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => HasAbout(g.GetChildAt(i)));
+			Assert.True(HasAbout(dialog.Window.DecorView));
+		});
 	}
 }
