@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.Views;
 using AndroidHost;
@@ -127,7 +128,7 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
-		public void AboutCommandShowsTheAboutViewInADialog() => OnServedPage((main, url) =>
+		public void AboutCommandShowsTheAboutViewWhoseFeedbackCommandComposesAMail() => OnServedPage((main, url) =>
 		{
 			main.Commands.AboutCommand.Execute(null);
 			Host.Pump();
@@ -135,8 +136,16 @@ namespace Lanrabex.Tests
 			lock (Dialog.Showing)
 				dialog = Dialog.Showing.Last();
 			Assert.Equal(AppResources.About_Title, dialog.Title);
-			static bool HasAbout(View v) => v is AboutView || v is ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => HasAbout(g.GetChildAt(i)));
-			Assert.True(HasAbout(dialog.Window.DecorView));
+			static AboutView Find(View v) => v as AboutView ?? (v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).Select(i => Find(g.GetChildAt(i))).FirstOrDefault(x => x != null) : null);
+			var about = Find(dialog.Window.DecorView);
+
+			((AboutViewModel)about.DataContext).SendFeedbackCommand.Execute(null);
+			Host.Pump();
+			Intent mail;
+			lock (ActivityThread.ExternalIntents)
+				mail = ActivityThread.ExternalIntents.Last();
+			Assert.Equal(Intent.ActionSendto, mail.Action);
+			Assert.Single(mail.GetStringArrayExtra(Intent.ExtraEmail));
 		});
 	}
 }
