@@ -147,5 +147,14 @@ namespace Lanrabex.Tests
 			Assert.Equal(Intent.ActionSendto, mail.Action);
 			Assert.Single(mail.GetStringArrayExtra(Intent.ExtraEmail));
 		});
+
+		[Fact]
+		public void ExitCommandFinishesTheAppAfterSavingItsSession() => OnServedPage((main, url) =>
+		{
+			AppSettings.Instance.LastSessionExitedCorrectlyFlag = false;
+			main.Commands.ExitAppCommand.Execute(null);
+			Assert.True(Host.Pump(() => ActivityThread.Current == null), "still running");
+			Assert.True(AppSettings.Instance.LastSessionExitedCorrectlyFlag);
+		});
 	}
 }
