@@ -34,5 +34,30 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 			}
 		}
+
+		[Fact]
+		public void DeviceConfigurationScreenSavesAndAppliesADecoderToTheScanner()
+		{
+			Host.Launch();
+			try
+			{
+				AppSettings.Instance.DeviceConfigurationSettings.ShowDeviceConfiguration(null);
+				Host.Pump(() => ActivityThread.Current is OptionListActivity);
+				var screen = Assert.IsType<OptionListActivity>(ActivityThread.Current);
+				var options = ((Calcium.ComponentModel.IProvider<System.Collections.Generic.IList<Calcium.UserOptionsModel.IUserOptionReaderWriter>>)screen.ViewModel).ProvidedItem;
+				options.Single(o => o.UserOption.Title == "Illumination Brightness").Setting = 7;
+				Host.Command("back");
+
+				var saved = Dependency.Resolve<Lanrabex.Browser.Data.IBrowserDatabase>().SelectDeviceConfigurationsAsync().Result;
+				Assert.Equal(7, saved.OfType<Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.EmdkDeviceConfiguration>().Single().IlluminationBrightness);
+				var service = Dependency.Resolve<Lanrabex.Browser.Enterprise.IBarcodeScanningService>();
+				dynamic applied = ((Symbol.XamarinEMDK.Barcode.Scanner)service.GetType().GetField("scanner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service)).AppliedConfig;
+				Assert.Equal(7, (int)applied.ReaderParams.ReaderSpecific.ImagerSpecific.IlluminationBrightness);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
 	}
 }
