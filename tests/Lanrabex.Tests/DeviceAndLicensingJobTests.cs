@@ -59,5 +59,51 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 			}
 		}
+
+		[Fact]
+		public void BuyingTheFullVersionFromTheMainViewEndsUnpaid()
+		{
+			Host.Launch();
+			try
+			{
+				int toasts = Android.Widget.Toast.Shown.Count;
+				var main = (MainViewModel)Dependency.Resolve<IMainViewModel>();
+				main.BuyFullVersionCommand.Execute(null);
+				Host.Pump();
+
+				// The store's answer is unpaid: the app says so and stays unlicensed, with no thanks for a purchase.
+				Assert.Contains(AppResources.Global_ProblemCommunicatingWithServer, Android.Widget.Toast.Shown.Skip(toasts));
+				Assert.False(Dependency.Resolve<Lanrabex.Browser.Enterprise.Licensing.IGooglePlayLicensingService>().LicensedCachedValue);
+				lock (Dialog.Showing) Assert.DoesNotContain(Dialog.Showing, d => Android.Views.ViewHost.Dump(d.Window.DecorView).Contains(AppResources.Purchase_ThankYouForYourPurchase));
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void NagScreenShowsOnAnUnlicensedApp()
+		{
+			Host.Launch();
+			try
+			{
+				var nag = Dependency.Resolve<Lanrabex.Browser.Licensing.INagScreenController>();
+				var timer = (System.Timers.Timer)nag.GetType().GetField("timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(nag);
+				timer.Interval = 10; // the first nag comes 30 to 60 seconds after the start
+				Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Count > 0; }, 5000);
+
+				Dialog shown;
+				lock (Dialog.Showing) shown = Assert.Single(Dialog.Showing);
+				Assert.Equal(AppResources.Dialogs_EvaluationVersion_Caption, shown.Title);
+				Assert.Contains("NagScreenView", Android.Views.ViewHost.Dump(shown.Window.DecorView));
+				Assert.False(AppSettings.Instance.EnterpriseSettings.Licensed);
+				shown.Dismiss();
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
 	}
 }

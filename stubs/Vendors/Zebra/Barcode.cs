@@ -144,7 +144,13 @@ namespace Symbol.XamarinEMDK.Barcode
 			RaiseStatus(StatusData.ScannerStates.Waiting);
 		}
 
-		public void CancelRead() => IsReadPending = false;
+		// A cancelled read returns the scanner to Idle, reported later as the device's status callbacks are.
+		public void CancelRead()
+		{
+			if (!IsReadPending) return;
+			IsReadPending = false;
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => { if (IsEnabled && !IsReadPending) RaiseStatus(StatusData.ScannerStates.Idle); });
+		}
 
 		public ScannerConfig GetConfig() => config.Clone();
 
