@@ -105,5 +105,18 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 			}
 		}
+
+		[Fact]
+		public void UrovoDeviceManagerCallsReachTheDevice()
+		{
+			Android.Device.UrovoDevice.Install();
+			var manager = new Android.Device.DeviceManager();
+
+			Assert.True(manager.SetCurrentTime(1234));
+			manager.SetLockTaskMode("com.example", true);
+
+			Assert.Equal(new object[] { 1234L }, Android.Device.UrovoDevice.Settings["setCurrentTime"]);
+			Assert.Equal(new object[] { "com.example", true }, Android.Device.UrovoDevice.Settings["setLockTaskMode"]);
+		}
 	}
 }
