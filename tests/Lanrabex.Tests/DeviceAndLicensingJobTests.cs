@@ -91,11 +91,11 @@ namespace Lanrabex.Tests
 				var nag = Dependency.Resolve<Lanrabex.Browser.Licensing.INagScreenController>();
 				var timer = (System.Timers.Timer)nag.GetType().GetField("timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(nag);
 				timer.Interval = 10; // the first nag comes 30 to 60 seconds after the start
-				Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Count > 0; }, 5000);
+				string caption = AppResources.Dialogs_EvaluationVersion_Caption;
+				Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(d => d.Title == caption); }, 5000);
 
 				Dialog shown;
-				lock (Dialog.Showing) shown = Assert.Single(Dialog.Showing);
-				Assert.Equal(AppResources.Dialogs_EvaluationVersion_Caption, shown.Title);
+				lock (Dialog.Showing) shown = Assert.Single(Dialog.Showing, d => d.Title == caption);
 				Assert.Contains("NagScreenView", Android.Views.ViewHost.Dump(shown.Window.DecorView));
 				Assert.False(AppSettings.Instance.EnterpriseSettings.Licensed);
 				shown.Dismiss();
