@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 using AndroidHost;
 using Calcium;
 using Calcium.Services;
@@ -15,7 +19,7 @@ namespace Lanrabex.Tests
 	public class DeviceAndLicensingJobTests
 	{
 		[Fact]
-		public void LicenseScreenShowsTheDeviceUnlicensed()
+		public void LicenseScreenShowsTheDeviceUnlicensedAndRefusesAnUnsignedLicenceFile()
 		{
 			Host.Launch();
 			try
@@ -23,11 +27,36 @@ namespace Lanrabex.Tests
 				Dependency.Resolve<INavigationService>().Navigate(Routes.License);
 				Host.Pump();
 				var screen = Assert.IsType<LicenseViewActivity>(ActivityThread.Current);
-				var view = (Android.Views.ViewGroup)screen.FindViewById(Resource.Id.View_LicenseView);
+				var view = (ViewGroup)screen.FindViewById(Resource.Id.View_LicenseView);
 				// No licence is stored: the licence line is empty beside the device's serial.
-				Assert.Equal(UserIdentifiers.GetDeviceId(), ((Android.Widget.TextView)view.GetChildAt(1)).Text);
-				Assert.Equal("", ((Android.Widget.TextView)view.GetChildAt(8)).Text ?? "");
+				Assert.Equal(UserIdentifiers.GetDeviceId(), ((TextView)view.GetChildAt(1)).Text);
+				Assert.Equal("", ((TextView)view.GetChildAt(8)).Text ?? "");
 				Assert.False(Dependency.Resolve<Lanrabex.Browser.Services.IManagedLicenseService>().IsLicensedAsync().Result);
+
+				// The user imports a licence file that isn't signed by the licensor, picking it in the screen's file picker.
+				string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+				System.IO.Directory.CreateDirectory(folder);
+				System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "forged.lic"), "e30.eyJMaWNlbnNlZCI6dHJ1ZX0.forged");
+				IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
+				List<Dialog> before;
+				lock (Dialog.Showing) before = Dialog.Showing.ToList();
+				Func<Dialog, bool> isPicker = d => !before.Contains(d) && d.IsShowing && All(d.Window.DecorView).OfType<ListView>().Any();
+				view.GetChildAt(9).PerformClick(); // Import
+				Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(isPicker); }, 5000);
+				AlertDialog picker;
+				lock (Dialog.Showing) picker = (AlertDialog)Dialog.Showing.Single(isPicker);
+				var files = All(picker.Window.DecorView).OfType<ListView>().Single();
+				files.PerformItemClick(files.GetChildAt(0), 0, 0);
+				picker.GetButton((int)DialogButtonType.Positive).PerformClick();
+				Func<Dialog, bool> refusal = d => !before.Contains(d) && d.IsShowing && Android.Views.ViewHost.Dump(d.Window.DecorView).Contains("License is invalid.");
+				Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(refusal); }, 5000);
+
+				// The app refuses it with its own message and stays unlicensed.
+				Dialog refused;
+				lock (Dialog.Showing) refused = Assert.Single(Dialog.Showing, d => refusal(d));
+				refused.Dismiss();
+				Assert.Equal("", ((TextView)view.GetChildAt(8)).Text ?? "");
+				Assert.False(AppSettings.Instance.EnterpriseSettings.LicenseCodeValid);
 			}
 			finally
 			{

@@ -84,7 +84,8 @@ namespace Android.Widget
 		}
 		View MakeRow(ViewGroup parent)
 		{
-			try { Context.Resources.Lookup(resource); return LayoutInflater.From(Context).Inflate(resource, parent, false); } catch (Android.Content.Res.Resources.NotFoundException) { }
+			if (resource >> 24 != 0x01) // Android's own layouts (package 0x01) have no file here
+				try { Context.Resources.Lookup(resource); return LayoutInflater.From(Context).Inflate(resource, parent, false); } catch (Android.Content.Res.Resources.NotFoundException) { }
 			return new TextView(Context) { Id = textViewResourceId == 0 ? View.NoId : textViewResourceId, LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent) };
 		}
 	}
