@@ -3,6 +3,7 @@ using System.Linq;
 using AndroidHost;
 using Calcium;
 using Lanrabex.Browser;
+using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Views;
 using Xunit;
 
@@ -26,6 +27,16 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 				server.Stop();
 			}
+		}
+
+		/// <summary>Taps a button of the dialog shown last, as the user would.</summary>
+		static void Answer(Android.Content.DialogButtonType button)
+		{
+			Android.App.AlertDialog dialog;
+			lock (Android.App.Dialog.Showing)
+				dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Last();
+			dialog.GetButton((int)button).PerformClick();
+			Host.Pump();
 		}
 
 		static string Url(MainViewModel main) => main.SelectedBrowserViewModel?.Uri?.ToString();
@@ -59,5 +70,57 @@ namespace Lanrabex.Tests
 			Assert.True(AppSettings.Instance.YTBackgroundEnabled);
 			Assert.Equal(root + "one", Url(main));
 		});
+	
+		[Fact]
+		public void DesktopModeIsToggledForTheSelectedTabOnly() => OnServedPage((main, root) =>
+		{
+			var tab = main.SelectedBrowserViewModel;
+			main.Commands.ToggleDesktopModeCommand.Execute(null);
+			Host.Pump();
+			Assert.True(main.SelectedBrowserDesktopModeEnabled);
+			Assert.Equal(root + "one", Url(main));
+
+			main.Commands.NewTabCommand.Execute(null);
+			Host.Pump();
+			Assert.NotSame(tab, main.SelectedBrowserViewModel);
+			Assert.False(main.SelectedBrowserDesktopModeEnabled);
+			Assert.True(tab.DesktopModeEnabled);
+		});
+
+		[Fact]
+		public void PrivateBrowsingWritesNoHistory() => OnServedPage((main, root) =>
+		{
+			main.Commands.TogglePrivateBrowsingCommand.Execute(null);
+			Host.Pump();
+			Answer(Android.Content.DialogButtonType.Negative); // keep the tabs open
+			Answer(Android.Content.DialogButtonType.Positive); // the private browsing message
+			Assert.True(AppSettings.Instance.PrivateBrowsingEnabled);
+
+			Host.Command("text AddressBar_EditText " + root + "secret");
+			Host.Command("key Enter");
+			Assert.Equal(root + "secret", Url(main));
+			Assert.Empty(Dependency.Resolve<IBrowserDatabase>().SelectHistoryItemsAsync(root + "secret", DateTime.UtcNow.AddMinutes(-5)).Result);
+		});
+
+		[Fact]
+		public void KnownAdHostIsBlockedWhileThePageLoads()
+		{
+			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Ads</title><script src=\"http://ads.2mdn.net/a.js\"></script></head><body><img src=\"/pic.png\"></body></html>");
+			Host.Launch("http://localhost:" + port + "/ads");
+			try
+			{
+				var page = Assert.Single(Host.WebViews(), w => w.Title == "Ads");
+				lock (page.Requests)
+				{
+					Assert.Contains(("http://ads.2mdn.net/a.js", true), page.Requests);
+					Assert.Contains(("http://localhost:" + port + "/pic.png", false), page.Requests);
+				}
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
 	}
 }
