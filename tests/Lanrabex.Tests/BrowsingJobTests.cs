@@ -122,5 +122,37 @@ namespace Lanrabex.Tests
 				server.Stop();
 			}
 		}
+	
+		[Fact]
+		public void TypedTextSuggestsAVisitedPage() => OnServedPage((main, root) =>
+		{
+			Host.Command("text AddressBar_EditText " + root + "two");
+			Host.Command("key Enter");
+
+			Host.Command("tap AddressBar_EditText");
+			Host.Command("text AddressBar_EditText Page tw");
+			Host.Pump(() => main.AddressBarController.SearchSuggestions.Any());
+			Assert.Contains(main.AddressBarController.SearchSuggestions, r => r is HistorySuggestion && r.Url == root + "two");
+		});
+
+		[Fact]
+		public void FindOnPageSearchesTheTextTheUserTypes() => OnServedPage((main, root) =>
+		{
+			var page = Assert.Single(Host.WebViews(), w => w.Url == root + "one");
+			int matches = -1;
+			page.FindResultReceived += (s, e) => matches = e.NumberOfMatches;
+
+			main.Commands.FindOnPageCommand.Execute(null);
+			Host.Pump();
+			Android.App.AlertDialog dialog;
+			lock (Android.App.Dialog.Showing)
+				dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Last();
+			Views(dialog.Window.DecorView).OfType<Android.Widget.EditText>().Single().Text = "HI";
+			Answer(Android.Content.DialogButtonType.Positive);
+			Assert.Equal(1, matches);
+		});
+
+		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
+			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 	}
 }
