@@ -152,6 +152,26 @@ namespace Lanrabex.Tests
 			Assert.Equal(1, matches);
 		});
 
+		[Fact]
+		public void MarketAndIntentLinksGoToTheStoreAndAPopUpOpensInANewTab() => OnServedPage((main, root) =>
+		{
+			var page = Assert.Single(Host.WebViews(), w => w.Url == root + "one");
+			Android.App.ActivityThread.ExternalIntents.Clear();
+			Assert.False(page.FollowLink("market://details?id=com.example.app"));
+			Assert.False(page.FollowLink("intent://scan/#Intent;scheme=zxing;package=com.example.scanner;end"));
+			Host.Pump();
+			Assert.Equal(new[] { "market://details?id=com.example.app", "market://details?id=com.example.scanner" },
+				Android.App.ActivityThread.ExternalIntents.Where(i => i.Action == Android.Content.Intent.ActionView).Select(i => i.Data.ToString()));
+			Assert.Equal(root + "one", page.Url);
+
+			int tabs = main.BrowserViewModels.Count;
+			page.SetHitTestResult(Android.Webkit.HitTestResult.SrcAnchorType, root + "popup");
+			page.OpenWindow(null);
+			Host.Pump();
+			Assert.Equal(tabs + 1, main.BrowserViewModels.Count);
+			Assert.Equal(root + "popup", Url(main));
+		});
+
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
 			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 	}
