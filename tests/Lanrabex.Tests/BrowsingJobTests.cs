@@ -172,6 +172,38 @@ namespace Lanrabex.Tests
 			Assert.Equal(root + "popup", Url(main));
 		});
 
+		[Fact]
+		public void ImagesOffReloadsTheTabWithoutItsImages()
+		{
+			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Pics</title></head><body><img src=\"/pic.png\"></body></html>");
+			string url = "http://localhost:" + port + "/pics";
+			Host.Launch(url);
+			try
+			{
+				var main = (MainViewModel)Dependency.Resolve<IMainViewModel>();
+				var page = Assert.Single(Host.WebViews(), w => w.Url == url);
+				lock (page.Requests) page.Requests.Clear();
+				main.Commands.ToggleShowImagesOnWebPagesCommand.Execute(null);
+				Host.Pump();
+				Assert.False(main.SelectedBrowserViewModel.ShowImagesOnWebPages);
+				lock (page.Requests)
+					Assert.Equal(new[] { url }, page.Requests.Select(r => r.Url));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void TextSizeOptionZoomsTheOpenTab() => OnServedPage((main, root) =>
+		{
+			Dependency.Resolve<Calcium.Services.ISettingsService>().SetSetting("WebPageTextSize", 1.5);
+			Host.Pump();
+			Assert.Equal(150, Assert.Single(Host.WebViews(), w => w.Url == root + "one").Settings.TextZoom);
+		});
+
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
 			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 	}
