@@ -204,6 +204,17 @@ namespace Lanrabex.Tests
 			Assert.Equal(150, Assert.Single(Host.WebViews(), w => w.Url == root + "one").Settings.TextZoom);
 		});
 
+		[Fact]
+		public void ExportCommandUrlSavesTheConfigurationToTheChosenFolder() => OnServedPage((main, root) =>
+		{
+			string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+			Host.Command("text AddressBar_EditText browser://commands/export-config");
+			Host.Command("key Enter");
+			Answer(Android.Content.DialogButtonType.Positive); // the folder shown
+			Assert.True(Host.Pump(() => System.IO.Directory.GetFiles(folder, "Config-*").Any()));
+			Assert.Equal(root + "one", Url(main));
+		});
+
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
 			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 	}
