@@ -20,7 +20,10 @@ namespace Lanrabex.Tests
 			Host.Launch(root + "one");
 			try
 			{
-				test((MainViewModel)Dependency.Resolve<IMainViewModel>(), root);
+				var main = (MainViewModel)Dependency.Resolve<IMainViewModel>();
+				main.Commands.CloseAllButSelectedTabCommand.Execute(null); // tabs restored from earlier launches in this process
+				Host.Pump();
+				test(main, root);
 			}
 			finally
 			{
@@ -100,12 +103,17 @@ namespace Lanrabex.Tests
 			Host.Command("key Enter");
 			Assert.Equal(root + "secret", Url(main));
 			Assert.Empty(Dependency.Resolve<IBrowserDatabase>().SelectHistoryItemsAsync(root + "secret", DateTime.UtcNow.AddMinutes(-5)).Result);
+
+			main.Commands.TogglePrivateBrowsingCommand.Execute(null); // settings outlive a launch in this process
+			Host.Pump();
+			Answer(Android.Content.DialogButtonType.Negative);
+			Assert.False(AppSettings.Instance.PrivateBrowsingEnabled);
 		});
 
 		[Fact]
 		public void KnownAdHostIsBlockedWhileThePageLoads()
 		{
-			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Ads</title><script src=\"http://ads.2mdn.net/a.js\"></script></head><body><img src=\"/pic.png\"></body></html>");
+			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Ads</title><script src=\"http://ads.2mdn.net/a.js\"></script></head><body><script src=\"/app.js\"></script></body></html>");
 			Host.Launch("http://localhost:" + port + "/ads");
 			try
 			{
@@ -113,7 +121,7 @@ namespace Lanrabex.Tests
 				lock (page.Requests)
 				{
 					Assert.Contains(("http://ads.2mdn.net/a.js", true), page.Requests);
-					Assert.Contains(("http://localhost:" + port + "/pic.png", false), page.Requests);
+					Assert.Contains(("http://localhost:" + port + "/app.js", false), page.Requests);
 				}
 			}
 			finally
@@ -188,6 +196,8 @@ namespace Lanrabex.Tests
 				Assert.False(main.SelectedBrowserViewModel.ShowImagesOnWebPages);
 				lock (page.Requests)
 					Assert.Equal(new[] { url }, page.Requests.Select(r => r.Url));
+				main.Commands.ToggleShowImagesOnWebPagesCommand.Execute(null); // the host's preference outlives a launch in this process
+				Host.Pump();
 			}
 			finally
 			{
@@ -213,6 +223,31 @@ namespace Lanrabex.Tests
 			Answer(Android.Content.DialogButtonType.Positive); // the folder shown
 			Assert.True(Host.Pump(() => System.IO.Directory.GetFiles(folder, "Config-*").Any()));
 			Assert.Equal(root + "one", Url(main));
+		});
+
+		[Fact]
+		public void RefreshReloadsThePageAndStopEndsALoadThatHangs() => OnServedPage((main, root) =>
+		{
+			var page = Assert.Single(Host.WebViews(), w => w.Url == root + "one");
+			lock (page.Requests) page.Requests.Clear();
+			main.Commands.RefreshCommand.Execute(null);
+			Host.Pump();
+			lock (page.Requests) Assert.Contains((root + "one", false), page.Requests);
+
+			var hang = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0); // accepts and never answers
+			hang.Start();
+			try
+			{
+				Host.Command("text AddressBar_EditText http://localhost:" + ((System.Net.IPEndPoint)hang.LocalEndpoint).Port + "/");
+				main.Commands.SubmitUrlCommand.Execute(null);
+				Host.Pump(timeoutMs: 1500);
+				Assert.True(page.IsLoading);
+				Assert.True(main.SelectedBrowserViewModel.Loading);
+				main.Commands.StopCommand.Execute(null);
+				Assert.True(Host.Pump(timeoutMs: 5000));
+				Assert.False(main.SelectedBrowserViewModel.Loading);
+			}
+			finally { hang.Stop(); }
 		});
 
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>

@@ -11,10 +11,13 @@ using Calcium.ComponentModel;
 using Calcium.UI.Data;
 using Android.Views;
 using Lanrabex.Browser.BrowserModel;
+using Calcium.Messaging;
+using Calcium.Services;
+using System.Threading.Tasks;
 
 namespace Lanrabex.Browser.Views
 {
-    internal class BrowserView : FrameLayout, IProvider<WebView>
+    internal class BrowserView : FrameLayout, IProvider<WebView>, IMessageSubscriber<BrowserControlStopRequest>
     {
         public BrowserView(IntPtr javaReference, JniHandleOwnership transfer)
             : base(javaReference, transfer)
@@ -102,6 +105,13 @@ namespace Lanrabex.Browser.Views
 
             applicator.ApplyBindings(this, vm, template);
             vm.UponBrowserViewInitialized();
+            Dependency.Resolve<IMessenger>().Subscribe(this);
+        }
+
+        Task IMessageSubscriber<BrowserControlStopRequest>.ReceiveMessageAsync(BrowserControlStopRequest message)
+        {
+            if (message.Payload == ViewModel) webViewEx?.StopLoading();
+            return Task.CompletedTask;
         }
 
         private readonly XmlBindingApplicator applicator = new XmlBindingApplicator();
