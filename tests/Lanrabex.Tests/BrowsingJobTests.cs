@@ -51,8 +51,7 @@ namespace Lanrabex.Tests
 			Host.Command("key Enter");
 			Assert.Equal(root + "two", Url(main));
 
-			main.Commands.NavigateBackCommand.Execute(null);
-			Host.Pump();
+			Host.Command("back"); // the device's back key
 			Assert.Equal(root + "one", Url(main));
 			main.Commands.NavigateForwardCommand.Execute(null);
 			Host.Pump();
