@@ -131,15 +131,21 @@ namespace Lanrabex.Tests
 		}
 	
 		[Fact]
-		public void TypedTextSuggestsAVisitedPage() => OnServedPage((main, root) =>
+		public void TypedTextSuggestsAVisitedPageThatATapOpens() => OnServedPage((main, root) =>
 		{
-			Host.Command("text AddressBar_EditText " + root + "two");
-			Host.Command("key Enter");
-
+			foreach (var page in new[] { "two", "three" })
+			{
+				Host.Command("text AddressBar_EditText " + root + page);
+				Host.Command("key Enter");
+			}
 			Host.Command("tap AddressBar_EditText");
 			Host.Command("text AddressBar_EditText Page tw");
 			Host.Pump(() => main.AddressBarController.SearchSuggestions.Any());
 			Assert.Contains(main.AddressBarController.SearchSuggestions, r => r is HistorySuggestion && r.Url == root + "two");
+			var row = Views(Android.App.ActivityThread.Current.FindViewById(Lanrabex.Browser.Resource.Id.tileGrid)).OfType<Android.Widget.TextView>().First(t => t.Text == "Page two");
+			row.PerformClick(); // the user taps the suggestion
+			Host.Pump();
+			Assert.Equal(root + "two", Url(main));
 		});
 
 		[Fact]

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Linq;
 using Android.Content;
 using Android.Util;
 using Android.Widget;
@@ -20,6 +23,34 @@ namespace Lanrabex.Browser.Controls
 		}
 
 		public object DataContext { get; set; }
+
+		IEnumerable itemsSource;
+
+		/// <summary>The suggestions shown, one row each (bound to the address bar's SearchSuggestions); a tap on a row raises SuggestionClick.</summary>
+		public IEnumerable ItemsSource
+		{
+			get => itemsSource;
+			set
+			{
+				if (itemsSource is INotifyCollectionChanged old) old.CollectionChanged -= HandleItemsChanged;
+				itemsSource = value;
+				if (value is INotifyCollectionChanged items) items.CollectionChanged += HandleItemsChanged;
+				HandleItemsChanged(null, null);
+			}
+		}
+
+		void HandleItemsChanged(object sender, NotifyCollectionChangedEventArgs e) => Post(() =>
+		{
+			RemoveAllViews();
+			var list = new LinearLayout(Context) { Orientation = Orientation.Vertical };
+			foreach (var result in itemsSource?.OfType<SearchResultBase>().ToList() ?? new())
+			{
+				var row = new TextView(Context) { Text = result.TitleCleaned ?? result.UrlCleaned };
+				row.Click += (o, a) => OnSuggestionClick(result);
+				list.AddView(row);
+			}
+			AddView(list);
+		});
 
 		public event EventHandler<SuggestionClickEventArgs> SuggestionClick;
 
