@@ -142,7 +142,9 @@ namespace Lanrabex.Tests
 			Host.Command("text AddressBar_EditText Page tw");
 			Host.Pump(() => main.AddressBarController.SearchSuggestions.Any());
 			Assert.Contains(main.AddressBarController.SearchSuggestions, r => r is HistorySuggestion && r.Url == root + "two");
-			var row = Views(Android.App.ActivityThread.Current.FindViewById(Lanrabex.Browser.Resource.Id.tileGrid)).OfType<Android.Widget.TextView>().First(t => t.Text == "Page two");
+			var view = Android.App.ActivityThread.Current.FindViewById(Lanrabex.Browser.Resource.Id.tileGrid);
+			Assert.Equal(Android.Views.ViewStates.Visible, view.Visibility);
+			var row = Views(view).OfType<Android.Widget.TextView>().First(t => t.Text == "Page two");
 			row.PerformClick(); // the user taps the suggestion
 			Host.Pump();
 			Assert.Equal(root + "two", Url(main));
