@@ -69,7 +69,7 @@ namespace Lanrabex.Tests
 		public void DeleteDataNowOptionDeletesTheBrowsingHistory() => OnServedPage((main, url) =>
 		{
 			var history = Dependency.Resolve<IBrowserDatabase>();
-			Assert.NotEmpty(history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result);
+			Assert.True(Host.Pump(() => history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result.Count > 0), "no history row");
 
 			var option = Dependency.Resolve<IUserOptionsService>().UserOptionGroupings.SelectMany(g => g)
 				.Select(o => o.UserOption).OfType<CommandOption>().Single(o => o.Title == AppResources.Option_DeleteDataNow_Title);
@@ -146,6 +146,8 @@ namespace Lanrabex.Tests
 				mail = ActivityThread.ExternalIntents.Last();
 			Assert.Equal(Intent.ActionSendto, mail.Action);
 			Assert.Single(mail.GetStringArrayExtra(Intent.ExtraEmail));
+			dialog.OnBackPressed();
+			Host.Pump();
 		});
 
 		[Fact]
