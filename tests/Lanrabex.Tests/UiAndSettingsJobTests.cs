@@ -68,6 +68,9 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void DeleteDataNowOptionDeletesTheBrowsingHistory() => OnServedPage((main, url) =>
 		{
+			url = url.Replace("/one", "/two");
+			Host.Command("text AddressBar_EditText " + url);
+			Host.Command("key Enter");
 			var history = Dependency.Resolve<IBrowserDatabase>();
 			Assert.True(Host.Pump(() => history.SelectHistoryItemsAsync(url, DateTime.UtcNow.AddMinutes(-5)).Result.Count > 0), "no history row");
 
