@@ -102,8 +102,9 @@ namespace Lanrabex.Tests
 		{
 			var dialogs = (DialogService)Dependency.Resolve<IDialogService>();
 			var signingIn = Task.Run(() => service.SignInAsAdministrator(dialogs));
-			Assert.True(Host.Pump(() => dialogs.OpenDialogs.Count == 1));
-			var question = dialogs.OpenDialogs[0];
+			// The nag screen (its timer runs on from earlier launches in the test process) may be open too.
+			Assert.True(Host.Pump(() => dialogs.OpenDialogs.Any(d => d.Caption != AppResources.Dialogs_EvaluationVersion_Caption)));
+			var question = dialogs.OpenDialogs.First(d => d.Caption != AppResources.Dialogs_EvaluationVersion_Caption);
 			question.Text = password;
 			question.Respond(0);
 			Assert.True(Host.Pump(() => signingIn.IsCompleted));
