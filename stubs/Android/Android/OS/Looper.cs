@@ -47,15 +47,15 @@ namespace Android.OS
 		}
 
 		/// <summary>Runs the posted messages that are due (and, with <paramref name="runDelayed"/>, those posted
-		/// with a delay before this call) on the calling thread, which becomes the main thread. Returns how many ran.</summary>
+		/// with a delay before this call) on the calling thread, which becomes the main thread. Returns how many ran (quiet ones aside).</summary>
 		public static int Pump(bool runDelayed = false)
 		{
 			var l = MainLooper;
 			l.Thread = System.Threading.Thread.CurrentThread;
 			long limit;
 			lock (l.gate) limit = runDelayed ? l.seq : long.MaxValue;
-			int count = 0;
-			while (count < 100000)
+			int count = 0, quiet = 0;
+			while (count + quiet < 100000)
 			{
 				(long due, long seq, Handler handler, Action action) next = default;
 				lock (l.gate)
@@ -75,7 +75,7 @@ namespace Android.OS
 				}
 				try { next.action(); }
 				catch (System.Exception e) when (Android.Runtime.AndroidEnvironment.RaiseUnhandled(e)) { }
-				count++;
+				if (next.handler.Quiet) quiet++; else count++;
 			}
 			return count;
 		}
@@ -124,6 +124,8 @@ namespace Android.OS
 		public Handler(Looper looper, Action<Message> handler) : this(looper) { callback = handler; }
 
 		public Looper Looper => looper;
+		/// <summary>Messages of a quiet handler (a page's timer ticks) are not counted as work by Pump.</summary>
+		internal bool Quiet { get; set; }
 
 		public virtual void HandleMessage(Message msg) => callback?.Invoke(msg);
 

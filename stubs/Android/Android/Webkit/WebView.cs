@@ -2,7 +2,7 @@
 // sets Url and Title (from <title>) and calls the app's WebViewClient/WebChromeClient overrides on the main loop in Android's order
 // (OnPageStarted, ShouldInterceptRequest per request, OnProgressChanged, OnReceivedTitle, OnPageFinished; OnReceivedError or
 // OnReceivedSslError on failure). Links followed "from the page" (FollowLink) go through ShouldOverrideUrlLoading first.
-// There is no script engine: javascript: URLs and EvaluateJavascript are recorded; AddJavascriptInterface objects are kept.
+// Page scripts, EvaluateJavascript and javascript: URLs run in AngleSharp.Js (WebView.Scripts.cs); AddJavascriptInterface objects are its globals.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +46,7 @@ namespace Android.Webkit
 		internal WebBackForwardList Copy() { var c = new WebBackForwardList { CurrentIndex = CurrentIndex }; c.items.AddRange(items); return c; }
 	}
 
-	public class WebView : AbsoluteLayout
+	public partial class WebView : AbsoluteLayout
 	{
 		static readonly HttpClient sharedClient = MakeClient(false), lenientClient = MakeClient(true);
 		static HttpClient MakeClient(bool lenient)
@@ -99,7 +99,7 @@ namespace Android.Webkit
 		public string PageSource => history.CurrentItem?.Html;
 		/// <summary>The loaded page's text without tags, as find-in-page and read-aloud see it.</summary>
 		public string PageText => PageSource == null ? null : WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(PageSource, "<(script|style|title)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]+>", " "));
-		/// <summary>Every javascript: URL loaded and script evaluated, in order (no engine runs them).</summary>
+		/// <summary>Every javascript: URL loaded and script evaluated, in order.</summary>
 		public readonly List<string> Scripts = new List<string>();
 		/// <summary>The objects given to AddJavascriptInterface by name: call their [JavascriptInterface] methods as page script would.</summary>
 		public readonly Dictionary<string, Java.Lang.Object> JavascriptInterfaces = new Dictionary<string, Java.Lang.Object>();
@@ -107,7 +107,7 @@ namespace Android.Webkit
 		public readonly List<(string Url, bool Intercepted)> Requests = new List<(string, bool)>();
 		/// <summary>Completes when the current load has finished (OnPageFinished has run); the host pumps the main loop meanwhile.</summary>
 		public Task LoadCompleted => loadDone.Task;
-		public bool IsLoading => !loadDone.Task.IsCompleted;
+		public bool IsLoading => !loadDone.Task.IsCompleted || ScriptsRunning;
 
 		public virtual void SetWebViewClient(WebViewClient c) => client = c ?? new WebViewClient();
 		public virtual void SetWebChromeClient(WebChromeClient c) => chrome = c;
@@ -129,14 +129,14 @@ namespace Android.Webkit
 		public virtual void EvaluateJavascript(string script, IValueCallback resultCallback)
 		{
 			Scripts.Add(script);
-			if (resultCallback != null) handler.Post(() => resultCallback.OnReceiveValue(new Java.Lang.String("null")));
+			RunScript(script, resultCallback == null ? null : json => resultCallback.OnReceiveValue(new Java.Lang.String(json)));
 		}
 
 		public virtual void LoadUrl(string url) => LoadUrl(url, null);
 		public virtual void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders)
 		{
 			if (url == null) return;
-			if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)) { Scripts.Add(url.Substring(11)); return; }
+			if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)) { Scripts.Add(url.Substring(11)); RunScript(Uri.UnescapeDataString(url.Substring(11)), null); return; }
 			Start(url, additionalHttpHeaders, -1, false);
 		}
 		public virtual void LoadData(string data, string mimeType, string encoding) => LoadDataWithBaseURL(null, data, mimeType, encoding, null);
@@ -410,11 +410,19 @@ namespace Android.Webkit
 			client.DoUpdateVisitedHistory(this, entryUrl, reload);
 			client.OnPageCommitVisible(this, entryUrl);
 
-			if (page.Error == null && page.Intercepted == null && (page.Mime ?? "").Contains("html")) Subresources(page.Url, item.Html);
-			Progress = 100;
-			chrome?.OnProgressChanged(this, 100);
-			chrome?.OnReceivedTitle(this, item.Title);
-			Finish(entryUrl, done);
+			bool html = (page.Mime ?? "").Contains("html");
+			if (page.Error == null && page.Intercepted == null && html) Subresources(page.Url, item.Html);
+			void Complete(string title)
+			{
+				if (cts.IsCancellationRequested) { done.TrySetResult(false); return; }
+				if (!string.IsNullOrEmpty(title)) item.Title = title;
+				Progress = 100;
+				chrome?.OnProgressChanged(this, 100);
+				chrome?.OnReceivedTitle(this, item.Title);
+				Finish(entryUrl, done);
+			}
+			// The page's scripts run before it finishes loading, as on Android.
+			if (html && Settings.JavaScriptEnabled) OpenDocument(page.Url, item.Html, Complete); else Complete(null);
 		}
 
 		/// <summary>Each script, image, stylesheet and frame the page names goes to ShouldInterceptRequest and OnLoadResource (nothing is fetched).</summary>

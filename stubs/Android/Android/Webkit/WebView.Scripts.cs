@@ -1,0 +1,199 @@
+// Page scripts in the WebView stand-in (see WebView.cs): each HTML page loaded becomes an AngleSharp document whose scripts
+// AngleSharp.Js (Jint) runs, with the AddJavascriptInterface objects as globals, as on Android. Scripts run off the main thread,
+// one job at a time per WebView, as Android's renderer does; what they ask of the app goes to the main looper: alert/confirm/prompt
+// to the WebChromeClient (the script waits for the answer), window.open to OnCreateWindow, link clicks and location changes through
+// ShouldOverrideUrlLoading (FollowLink), timers are posted on the main looper. Filled in plainly where AngleSharp leaves them out:
+// navigator, history, console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.OS;
+using AngleSharp;
+using AngleSharp.Browser;
+using AngleSharp.Dom;
+using AngleSharp.Io;
+using AngleSharp.Scripting;
+using Jint.Native;
+using Jint;
+using Jint.Native.Json;
+
+namespace Android.Webkit
+{
+	public partial class WebView
+	{
+		const string Prelude = @"(function (h) {
+	function def(o, n, v) { try { Object.defineProperty(o, n, { value: v, configurable: true, writable: true }); } catch (e) { } }
+	var w = window, slice = Array.prototype.slice;
+	def(w, 'navigator', { userAgent: h.UserAgent, appName: 'Netscape', appVersion: h.UserAgent.replace(/^Mozilla\//, ''), platform: 'Linux armv8l',
+		vendor: 'Google Inc.', language: 'en-US', languages: ['en-US'], onLine: true, cookieEnabled: true, maxTouchPoints: 5 });
+	def(document, 'all', undefined);
+	if (!Element.prototype.getBoundingClientRect) def(Element.prototype, 'getBoundingClientRect', function () { return { x: 0, y: 0, left: 0, top: 0, right: 0, bottom: 0, width: 0, height: 0 }; });
+	def(w, 'history', { get length() { return h.HistoryLength; }, state: null, go: function (n) { h.Go(n | 0); },
+		back: function () { h.Go(-1); }, forward: function () { h.Go(1); }, pushState: function () { }, replaceState: function () { } });
+	def(w, 'alert', function (m) { h.Alert(m === undefined ? '' : String(m)); });
+	def(w, 'confirm', function (m) { return h.Confirm(m === undefined ? '' : String(m)); });
+	def(w, 'prompt', function (m, d) { return h.Prompt(m === undefined ? '' : String(m), d === undefined || d === null ? null : String(d)); });
+	def(w, 'open', function (u) { h.Open(u === undefined || u === null ? null : String(u)); return null; });
+	function timer(repeat) {
+		return function (f, ms) {
+			var args = slice.call(arguments, 2);
+			return h.Timer(typeof f === 'function' ? function () { f.apply(w, args); } : function () { (0, eval)(String(f)); }, +ms || 0, repeat);
+		};
+	}
+	def(w, 'setTimeout', timer(false));
+	def(w, 'setInterval', timer(true));
+	def(w, 'clearTimeout', function (id) { h.ClearTimer(id | 0); });
+	def(w, 'clearInterval', function (id) { h.ClearTimer(id | 0); });
+	function log(level) { return function () { h.Console(level, slice.call(arguments).join(' ')); }; }
+	def(w, 'console', { log: log(1), info: log(1), warn: log(2), error: log(3), debug: log(4), trace: log(4), dir: log(1) });
+})(__android);
+delete window.__android;
+(document.currentScript || document.scripts[document.scripts.length - 1]).remove();";
+
+		IDocument document;
+		JsScriptingService scripting;
+		int generation, scriptJobs, timerIds;
+		Task scriptQueue = Task.CompletedTask;
+		readonly object scriptGate = new object();
+		readonly HashSet<int> timers = new HashSet<int>();
+		// Timer ticks are the page's own clock, not work: the host's idle check does not count them (see Looper.Pump).
+		readonly Handler quiet = new Handler(Looper.MainLooper) { Quiet = true };
+
+		/// <summary>Whether page scripts are running or queued (a script waiting for the user's answer to a dialog aside).</summary>
+		public bool ScriptsRunning => Volatile.Read(ref scriptJobs) > 0;
+		bool Gone => IsDestroyed || Context is Android.App.Activity a && a.IsDestroyed;
+
+		/// <summary>Runs a job on this WebView's script queue; the count drops on the main looper, after what the job posted there.</summary>
+		void QueueScript(Action job)
+		{
+			Interlocked.Increment(ref scriptJobs);
+			lock (scriptGate)
+				scriptQueue = scriptQueue.ContinueWith(_ =>
+				{
+					try { if (!Gone) job(); }
+					catch (Exception e) { var m = e.GetBaseException().Message; handler.Post(() => ConsoleMessage("Uncaught " + m, MessageLevel.Error)); }
+					finally { quiet.Post(() => Interlocked.Decrement(ref scriptJobs)); }
+				}, TaskScheduler.Default);
+		}
+
+		/// <summary>Makes the loaded page's document and runs its scripts (on the script queue), then calls <paramref name="then"/> on the main looper.</summary>
+		void OpenDocument(string url, string html, Action<string> then)
+		{
+			var interfaces = JavascriptInterfaces.ToList();
+			var userAgent = Settings.UserAgentString;
+			int gen = ++generation;
+			QueueScript(() =>
+			{
+				var js = new JsScriptingService();
+				foreach (var kv in interfaces) js.External[kv.Key] = kv.Value;
+				js.External["__android"] = new PageHost(this, gen, userAgent);
+				var context = BrowsingContext.New(Configuration.Default.With(js).With<INavigationHandler>(c => new PageNavigation(this)));
+				try
+				{
+					var doc = context.OpenAsync(r => r.Content("<script>" + Prelude + "</script>" + html).Address(url)).GetAwaiter().GetResult();
+					if (gen != generation) return;
+					document = doc; scripting = js;
+				}
+				finally { var title = gen == generation ? document?.Title : null; handler.Post(() => then(title)); }
+			});
+		}
+
+		/// <summary>Evaluates script in the current page (on the script queue) and gives its value as JSON, as Android's EvaluateJavascript does.</summary>
+		void RunScript(string script, Action<string> result)
+		{
+			QueueScript(() =>
+			{
+				string json = "null";
+				try
+				{
+					if (document == null) return;
+					var engine = scripting.GetOrCreateJint(document);
+					var value = engine.Evaluate(script);
+					var s = new JsonSerializer(engine).Serialize(value);
+					if (!s.IsUndefined()) json = s.ToString();
+				}
+				finally
+				{
+					if (result != null) handler.Post(() => result(json));
+					ReportTitle();
+				}
+			});
+		}
+
+		/// <summary>A title set by script reaches the history entry and OnReceivedTitle, as on Android.</summary>
+		void ReportTitle()
+		{
+			var title = document?.Title;
+			handler.Post(() =>
+			{
+				var item = history.CurrentItem;
+				if (item == null || string.IsNullOrEmpty(title) || title == item.Title) return;
+				item.Title = title;
+				chrome?.OnReceivedTitle(this, title);
+			});
+		}
+
+		/// <summary>Shows a page dialog through the chrome client on the main looper; the script waits for the answer.</summary>
+		JsResult WaitForDialog(Func<JsResult> show)
+		{
+			JsResult result = null;
+			handler.Post(() => result = show());
+			Interlocked.Decrement(ref scriptJobs);
+			try { while (!Gone && (Volatile.Read(ref result)?.Confirmed == null)) Thread.Sleep(10); }
+			finally { Interlocked.Increment(ref scriptJobs); }
+			return result ?? new JsResult();
+		}
+
+		int StartTimer(JsValue callback, int gen, double delay, bool repeat)
+		{
+			int id = Interlocked.Increment(ref timerIds);
+			lock (timers) timers.Add(id);
+			long ms = double.IsNaN(delay) ? 0 : (long)Math.Min(Math.Max(delay, repeat ? 10 : 0), int.MaxValue);
+			void Fire()
+			{
+				lock (timers) if (gen != generation || Gone || !(repeat ? timers.Contains(id) : timers.Remove(id))) return;
+				QueueScript(() => { if (gen == generation) scripting.GetOrCreateJint(document).Invoke(callback); ReportTitle(); });
+				if (repeat) quiet.PostDelayed(Fire, ms);
+			}
+			quiet.PostDelayed(Fire, ms);
+			return id;
+		}
+
+		/// <summary>What the prelude calls: the page's window functions that go to the app.</summary>
+		public sealed class PageHost
+		{
+			readonly WebView view;
+			readonly int gen;
+			internal PageHost(WebView view, int gen, string userAgent) { this.view = view; this.gen = gen; UserAgent = userAgent; }
+			public string UserAgent { get; }
+			public int HistoryLength => view.history.Size;
+			public void Alert(string message) => view.WaitForDialog(() => view.JsAlert(message));
+			public bool Confirm(string message) => view.WaitForDialog(() => view.JsConfirm(message)).Confirmed == true;
+			public string Prompt(string message, string value) => view.WaitForDialog(() => view.JsPrompt(message, value)) is JsPromptResult r && r.Confirmed == true ? r.Value ?? "" : null;
+			public void Open(string url) => view.handler.Post(() => view.OpenWindow(url, false, false));
+			public void Go(int steps) => view.handler.Post(() => view.GoBackOrForward(steps));
+			public void Console(int level, string message) => view.handler.Post(() => view.ConsoleMessage(message, (MessageLevel)level));
+			public int Timer(JsValue callback, double delay, bool repeat) => view.StartTimer(callback, gen, delay, repeat);
+			public void ClearTimer(int id) { lock (view.timers) view.timers.Remove(id); }
+		}
+
+		/// <summary>Navigation the page starts (link click, location change, form submission) goes to the WebView's loading on the main looper.</summary>
+		sealed class PageNavigation : INavigationHandler
+		{
+			readonly WebView view;
+			public PageNavigation(WebView view) { this.view = view; }
+			public bool SupportsProtocol(string protocol) => !string.Equals(protocol, "javascript", StringComparison.OrdinalIgnoreCase);
+			public Task<IDocument> NavigateAsync(DocumentRequest request, CancellationToken cancel)
+			{
+				var url = request.Target.Href;
+				byte[] post = null;
+				if (request.Method == AngleSharp.Io.HttpMethod.Post) { var m = new MemoryStream(); request.Body?.CopyTo(m); post = m.ToArray(); }
+				view.handler.Post(() => { if (post != null) view.PostUrl(url, post); else view.FollowLink(url); });
+				return Task.FromResult(view.document);
+			}
+		}
+	}
+}
