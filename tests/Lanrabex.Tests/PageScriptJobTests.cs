@@ -10,6 +10,7 @@ using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
+using Lanrabex.ComponentModel;
 using Xunit;
 
 namespace Lanrabex.Tests
@@ -61,6 +62,39 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 				server.Stop();
 			}
+		}
+
+		[Fact]
+		public void ScanGoesIntoThePagesFocusedFieldWithThePostfixItsScriptSet()
+		{
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"airlock.scanning.setScannedTextPostfix('-S');" +
+				"airlock.scanning.onScan.addListener(function (args) { document.title = 'Scanned ' + args.barcodeText; });" +
+				"document.getElementById('code').focus(); document.title = 'Ready';", "<input type='text' id='code'>"));
+			Launch();
+			try
+			{
+				var page = OpenRemoteApplication("http://127.0.0.1:" + port + "/scan", w => w.Title == "Ready");
+
+				Assert.Equal("", Host.Command("scan 12345 EAN13"));
+
+				Assert.True(Host.Pump(() => page.Title == "Scanned 12345"), page.Title);
+				Assert.Equal("\"12345-S\"", Evaluate(page, "document.getElementById('code').value"));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
+		static string Evaluate(WebView page, string script)
+		{
+			string json = null;
+			page.EvaluateJavascript(script, new ValueCallback(v => json = v?.ToString()));
+			Assert.True(Host.Pump(() => json != null));
+			return json;
 		}
 	}
 }

@@ -97,9 +97,7 @@ namespace Lanrabex.Browser.Enterprise.ScriptProcessors
 					return new ScriptCallResult();
 				case "getScannedTextPostfix":
 					return new ScriptCallResult(handlers.GetScannedTextPostfix(), true);
-				// Script must call this exact name; a call named setScannedTextPostfix falls to
-				// the default case and is reported unhandled.
-				case "setScannedTextPost":
+				case "setScannedTextPostfix":
 					handlers.SetScannedTextPostfix(message.Parameter01?.ToString());
 					return new ScriptCallResult();
 				default:
