@@ -88,6 +88,108 @@ namespace Lanrabex.Tests
 			}
 		}
 
+		/// <summary>Serves a page running <paramref name="script"/> once airlock is ready, opens it in a remote application's tab, waits for the
+		/// page's title to start with <paramref name="title"/> and hands the page to <paramref name="test"/>.</summary>
+		static void OnPage(string script, string title, Action<WebView> test, string body = "")
+		{
+			using var server = EnterpriseAppTests.Serve(out int port, Page(script, body));
+			Launch();
+			try
+			{
+				var page = OpenRemoteApplication("http://127.0.0.1:" + port + "/page", w => w.Title.StartsWith(title));
+				test(page);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void BrowsingScriptSetsTheTabsTextZoom() => OnPage(
+			"airlock.browsing.setTextZoomLevel(1.5); document.title = 'Zoom ' + airlock.browsing.getTextZoomLevel();", "Zoom", page =>
+		{
+			Assert.Equal("Zoom 1.5", page.Title);
+			Assert.Equal(150, page.Settings.TextZoom);
+		});
+
+		[Fact]
+		public void DeviceScriptSetsTheScreenBrightness() => OnPage(
+			"airlock.device.setBrightness(0.5); document.title = 'Bright';", "Bright", page =>
+		{
+			Assert.True(Host.Pump(() => Android.App.ActivityThread.Current.Window.Attributes.ScreenBrightness == 0.5f));
+		});
+
+		[Fact]
+		public void IoScriptWritesAFileAndReadsItBack() => OnPage(
+			"var path = airlock.io.getAppFilesDirectory() + '/note.txt'; document.title = 'Path ' + path;" +
+			"airlock.io.openFile(path, airlock.io.FileMode.OPEN_OR_CREATE).then(function (h) {" +
+			"  return airlock.io.writeText(h, 'kept by the page').then(function () { return airlock.io.closeFile(h); }); })" +
+			".then(function () { return airlock.io.readAllText(path); })" +
+			".then(function (text) { document.title = 'Read ' + text; }, function (e) { document.title = 'Read error ' + e; });", "Read", page =>
+		{
+			Assert.Equal("Read kept by the page", page.Title);
+		});
+
+		[Fact]
+		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
+			"airlock.log.info('noted by the page');" +
+			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +
+			" function (e) { document.title = 'Entries error ' + e; });", "Entries", page =>
+		{
+			Assert.Equal("Entries 1", page.Title);
+		});
+
+		[Fact]
+		public void NetworkingScriptTurnsWifiOff() => OnPage(
+			"airlock.networking.setWifiEnabled(false); document.title = 'Wifi ' + airlock.networking.isWifiEnabled() + ' ' + airlock.networking.getNetworkInfo().wifiEnabled;", "Wifi", page =>
+		{
+			try
+			{
+				Assert.Equal("Wifi false false", page.Title);
+			}
+			finally
+			{
+				Dependency.Resolve<Calcium.Services.INetworkConnectionService>().WifiEnabled = true;
+			}
+		});
+
+		[Fact]
+		public void PrintingScriptPrintsThePage()
+		{
+			int before = Android.Print.PrintManager.Instance.PrintJobs.Count;
+			OnPage("airlock.printing.printPage().then(function () { document.title = 'Printed'; }, function (e) { document.title = 'Print error ' + e; });", "Print", page =>
+			{
+				Assert.Equal("Printed", page.Title);
+				Assert.True(Android.Print.PrintManager.Instance.PrintJobs.Count > before);
+			});
+		}
+
+		[Fact]
+		public void SpeechScriptSpeaksItsText() => OnPage(
+			"airlock.speech.speakText('Spoken by the page.'); document.title = 'Spoke';", "Spoke", page =>
+		{
+			Assert.True(Host.Pump(() => { lock (Android.Speech.Tts.TextToSpeech.Spoken) return Android.Speech.Tts.TextToSpeech.Spoken.Contains("Spoken by the page."); }));
+		});
+
+		[Fact]
+		public void UiScriptMakesTheAppFullScreen() => OnPage(
+			"airlock.ui.setFullScreen(true); document.title = 'Full';", "Full", page =>
+		{
+			var main = (Lanrabex.Browser.Views.MainViewModel)Dependency.Resolve<Lanrabex.Browser.IMainViewModel>();
+			try
+			{
+				Assert.True(Host.Pump(() => !main.TabHeadersVisible));
+				Assert.NotEqual(0, (int)Android.App.ActivityThread.Current.Window.DecorView.SystemUiVisibility & (int)Android.Views.SystemUiFlags.ImmersiveSticky);
+			}
+			finally
+			{
+				main.Commands.GoPartialScreenCommand.Execute(null);
+				Host.Pump();
+			}
+		});
+
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)
 		{

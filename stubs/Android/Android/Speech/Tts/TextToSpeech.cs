@@ -27,6 +27,9 @@ namespace Android.Speech.Tts
 
 		public TextToSpeech(Context context, IOnInitListener listener) => handler.Post(() => listener?.OnInit(OperationResult.Success));
 
+		/// <summary>Every utterance spoken, in order, as a listener would hear it (the host and tests read it).</summary>
+		public static readonly System.Collections.Generic.List<string> Spoken = new System.Collections.Generic.List<string>();
+
 		public OperationResult SetOnUtteranceProgressListener(UtteranceProgressListener listener) { this.listener = listener; return OperationResult.Success; }
 
 		/// <summary>Flush drops the utterances not yet reported.</summary>
@@ -37,6 +40,7 @@ namespace Android.Speech.Tts
 			handler.Post(() =>
 			{
 				if (current != epoch) return;
+				lock (Spoken) Spoken.Add(text);
 				listener?.OnStart(utteranceId);
 				listener?.OnDone(utteranceId);
 			});
