@@ -41,7 +41,7 @@ namespace Lanrabex.Tests
 			var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
 			Assert.True(Host.Pump(() => saving.IsCompleted));
 			Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
-			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && (until?.Invoke(w) ?? true))), "the page's script did not finish");
+			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && (until?.Invoke(w) ?? true))), "the page's script did not finish: " + string.Join(", ", Host.WebViews().Select(w => w.Url + " " + w.Title)));
 			return Host.WebViews().First(w => w.Url == url);
 		}
 
@@ -189,6 +189,23 @@ namespace Lanrabex.Tests
 				Host.Pump();
 			}
 		});
+
+		[Fact]
+		public void PagePromptIsAnsweredWithTheTypedText() => OnPage(
+			"document.title = 'Asked'; setTimeout(function () { document.title = 'Hello ' + prompt('Your name?', 'bob'); }, 0);", "Asked", page =>
+		{
+			Android.App.AlertDialog dialog = null;
+			Assert.True(Host.Pump(() => { lock (Android.App.Dialog.Showing) return (dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.IsShowing)) != null; }));
+			var field = Views(dialog.Window.DecorView).OfType<Android.Widget.EditText>().Single();
+			Assert.Equal("bob", field.Text);
+			Android.Views.ViewHost.Type(field, "Ann");
+			dialog.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+
+			Assert.True(Host.Pump(() => page.Title == "Hello Ann"), page.Title);
+		});
+
+		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
+			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)

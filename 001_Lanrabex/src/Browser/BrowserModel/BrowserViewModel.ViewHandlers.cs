@@ -12,6 +12,7 @@ using Android.Graphics;
 using Android.Net.Http;
 using Android.Webkit;
 using Calcium.Services;
+using Calcium.DialogModel;
 using Lanrabex.Browser.Data;
 using Lanrabex.Browser.Views;
 using Lanrabex.Browser.AdBlocking;
@@ -263,10 +264,18 @@ namespace Lanrabex.Browser.BrowserModel {
                     });
             }
 
-            public async Task UponScriptPromptAsync(ScriptPromptEventArgs e)
+            public async Task UponScriptPromptAsync(ScriptAlertEventArgs e)
             {
-                await vm.DialogService.ShowMessageAsync(e.Message, vm.FriendlyUrl);
-                e.Confirm();
+                var response = await vm.DialogService.AskQuestionAsync<TextResponse>(new TextQuestion { Caption = e.Message, DefaultResponse = e.DefaultValue ?? string.Empty });
+                if (response?.Response != null && response.Response.OkCancelQuestionResult == OkCancelQuestionResult.OK)
+                {
+                    e.Text = response.Response.Text;
+                    e.Confirm();
+                }
+                else
+                {
+                    e.Cancel();
+                }
             }
 
             internal async void UponScriptAlertAsync(ScriptAlertEventArgs e)

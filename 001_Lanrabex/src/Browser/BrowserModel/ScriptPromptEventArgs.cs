@@ -9,6 +9,9 @@ namespace Lanrabex.Browser.BrowserModel
 
 		public string Url { get; set; }
 		public string Message { get; set; }
+		/// <summary>The page's default answer to a prompt, and the text the user answers with.</summary>
+		public string DefaultValue { get; set; }
+		public string Text { get; set; }
 
 		public bool Confirmed { get; private set; }
 

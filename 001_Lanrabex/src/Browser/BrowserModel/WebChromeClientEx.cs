@@ -213,9 +213,10 @@ namespace Lanrabex.Browser.BrowserModel {
 			return true;
 		}
 		public override bool OnJsPrompt(WebView view, string url, string message, string defaultValue, JsPromptResult result) {
-			var args = new ScriptPromptEventArgs(url, message, result.Confirm);
+			ScriptAlertEventArgs args = null;
+			args = new ScriptAlertEventArgs(url, message, () => result.Confirm(args.Text), result.Cancel) { DefaultValue = defaultValue };
 			// Returning true tells the WebView the prompt is handled; the result must be confirmed
-			// from the handler.
+			// or cancelled from the handler.
 			vm.ViewHandlers.UponScriptPromptAsync(args).ConfigureAwait(false);
 			return true;
 		}

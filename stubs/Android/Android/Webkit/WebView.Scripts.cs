@@ -55,15 +55,15 @@ delete window.__android;
 
 		IDocument document;
 		JsScriptingService scripting;
-		int generation, scriptJobs, timerIds;
+		int generation, scriptJobs, timerIds, dialogs;
 		Task scriptQueue = Task.CompletedTask;
 		readonly object scriptGate = new object();
 		readonly HashSet<int> timers = new HashSet<int>();
 		// Timer ticks are the page's own clock, not work: the host's idle check does not count them (see Looper.Pump).
 		readonly Handler quiet = new Handler(Looper.MainLooper) { Quiet = true };
 
-		/// <summary>Whether page scripts are running or queued (a script waiting for the user's answer to a dialog aside).</summary>
-		public bool ScriptsRunning => Volatile.Read(ref scriptJobs) > 0;
+		/// <summary>Whether page scripts are running or queued (not while they wait for the user's answer to a dialog).</summary>
+		public bool ScriptsRunning => Volatile.Read(ref scriptJobs) > 0 && Volatile.Read(ref dialogs) == 0;
 		bool Gone => IsDestroyed || Context is Android.App.Activity a && a.IsDestroyed;
 
 		/// <summary>Runs a job on this WebView's script queue; the count drops on the main looper, after what the job posted there.</summary>
@@ -141,9 +141,9 @@ delete window.__android;
 		{
 			JsResult result = null;
 			handler.Post(() => result = show());
-			Interlocked.Decrement(ref scriptJobs);
+			Interlocked.Increment(ref dialogs);
 			try { while (!Gone && (Volatile.Read(ref result)?.Confirmed == null)) Thread.Sleep(10); }
-			finally { Interlocked.Increment(ref scriptJobs); }
+			finally { Interlocked.Decrement(ref dialogs); }
 			return result ?? new JsResult();
 		}
 
@@ -154,7 +154,10 @@ delete window.__android;
 			long ms = double.IsNaN(delay) ? 0 : (long)Math.Min(Math.Max(delay, repeat ? 10 : 0), int.MaxValue);
 			void Fire()
 			{
-				lock (timers) if (gen != generation || Gone || !(repeat ? timers.Contains(id) : timers.Remove(id))) return;
+				lock (timers) if (gen != generation || Gone || !timers.Contains(id)) return;
+				// While the page waits on a dialog its timers wait too.
+				if (Volatile.Read(ref dialogs) > 0) { quiet.PostDelayed(Fire, 50); return; }
+				if (!repeat) lock (timers) timers.Remove(id);
 				QueueScript(() => { if (gen == generation) scripting.GetOrCreateJint(document).Invoke(callback); ReportTitle(); });
 				if (repeat) quiet.PostDelayed(Fire, ms);
 			}
