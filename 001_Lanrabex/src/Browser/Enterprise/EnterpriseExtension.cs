@@ -446,7 +446,7 @@ namespace Lanrabex.Browser.Enterprise
         {
             // NOTE WELL: THIS METHOD IS CALLED ON A BACKGROUND THREAD
 
-            if (message.State == ApplicationLifeCycleState.Resumed)
+            if (message.State == ApplicationLifeCycleState.Activated)
             {
                 await SafeExecutor.ExecuteSafelyAsync(SendNetworkAvailabilityChangedMessage);
             }
@@ -535,7 +535,8 @@ namespace Lanrabex.Browser.Enterprise
 
         /// <summary>
         /// Iterates over a copy so that entries can be removed from the live dictionary while
-        /// looping. One failing Dispose does not stop the rest.
+        /// looping. One failing Dispose does not stop the rest. The registry is then dropped, so
+        /// ProcessScriptCall creates a fresh one.
         /// </summary>
         private void RemoveScriptProcessors()
         {
@@ -569,6 +570,8 @@ namespace Lanrabex.Browser.Enterprise
                     }
                 }
             }
+
+            this.scriptCallProcessors = null;
         }
 
         /// <summary>
