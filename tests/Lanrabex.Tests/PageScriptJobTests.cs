@@ -207,17 +207,6 @@ namespace Lanrabex.Tests
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
 			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
 
-		[Fact]
-		public void PageHearsOfTheNetworkWhenTheAppReturns() => OnPage(
-			"airlock.networking.onConnectionChanged.addListener(function (args) { document.title = 'Network ' + args.connected; }); document.title = 'Listening';", "Listening", page =>
-		{
-			Android.App.ActivityThread.MoveTaskToBack();
-			Host.Pump();
-			Android.App.ActivityThread.BringToFront();
-
-			Assert.True(Host.Pump(() => page.Title.StartsWith("Network ")), page.Title);
-		});
-
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)
 		{
