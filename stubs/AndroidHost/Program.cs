@@ -24,8 +24,8 @@ namespace AndroidHost
 		/// <summary>The manifest's launcher activity type (found by name, as Android does).</summary>
 		public static Type LauncherActivity { get; private set; }
 
-		/// <summary>Starts the app as Android would, in a fresh data folder; pumps the main loop until it is idle and its pages loaded.</summary>
-		public static Activity Launch(string url = null)
+		/// <summary>Starts the app as Android would, in the given data folder (ANDROID_DATA, else a fresh one); pumps the main loop until it is idle and its pages loaded.</summary>
+		public static Activity Launch(string url = null, string dataFolder = null)
 		{
 			var res = Enumerable.Range(0, 8).Select(i => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, string.Concat(Enumerable.Repeat("../", i)), "002_Lanrabex/Resources")))
 				.FirstOrDefault(Directory.Exists) ?? Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -37,7 +37,7 @@ namespace AndroidHost
 			HostSettings.ResourceFolder = res;
 			HostSettings.ResourceDesignerType = TypeOf(package + ".Resource");
 			HostSettings.PackageName = package;
-			HostSettings.DataFolder = Path.Combine(Path.GetTempPath(), "android-host", Environment.ProcessId + "-" + DateTime.UtcNow.Ticks);
+			HostSettings.DataFolder = dataFolder ?? Environment.GetEnvironmentVariable("ANDROID_DATA") ?? Path.Combine(Path.GetTempPath(), "android-host", Environment.ProcessId + "-" + DateTime.UtcNow.Ticks);
 			Build.Manufacturer = Environment.GetEnvironmentVariable("ANDROID_MANUFACTURER") ?? Build.Manufacturer;
 			Looper.PrepareMainLooper();
 			ActivityThread.CreateApplication(TypeOf((string)manifest.Element("application")?.Attribute(A + "name")));

@@ -13,6 +13,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void MainActivityInflatesItsLayoutWithTheAddressBarTabStripAndApplicationBar()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var activity = Host.Launch();
 			try
 			{

@@ -13,8 +13,9 @@ namespace Lanrabex.Tests
 	[Collection("Device")]
 	public class BrowsingJobTests
 	{
-		static void OnServedPage(Action<MainViewModel, string> test)
+		static void OnServedPage(Action<MainViewModel, string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
 			string root = "http://localhost:" + port + "/";
 			Host.Launch(root + "one");
@@ -112,6 +113,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void KnownAdHostIsBlockedWhileThePageLoads()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Ads</title><script src=\"http://ads.2mdn.net/a.js\"></script></head><body><script src=\"/app.js\"></script></body></html>");
 			Host.Launch("http://localhost:" + port + "/ads");
 			try
@@ -190,6 +192,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ImagesOffReloadsTheTabWithoutItsImages()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Pics</title></head><body><img src=\"/pic.png\"></body></html>");
 			string url = "http://localhost:" + port + "/pics";
 			Host.Launch(url);

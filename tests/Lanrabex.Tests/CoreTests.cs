@@ -57,6 +57,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ReadingThePageAloudSpeaksTheTabsSourceToTheEnd()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			const string page = "<html><head><title>Story</title></head><body><p>A page that is read aloud from its first sentence to its last one.</p></body></html>";
 			using var server = EnterpriseAppTests.Serve(out int port, page);
 			string url = "http://localhost:" + port + "/story";
@@ -94,6 +95,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void MailtoLinkOpensTheEmailComposerWithItsFields()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
 				Host.Command("tap Welcome_SkipButton");
@@ -118,6 +120,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ChangingTheSearchProviderMovesAProviderHomepageButKeepsAChosenOne()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			if (Host.Command("dump").Contains("#Welcome_SkipButton"))
 				Host.Command("tap Welcome_SkipButton");

@@ -21,6 +21,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void LicenseScreenShowsTheDeviceUnlicensedAndRefusesAnUnsignedLicenceFile()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -67,6 +68,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void DeviceConfigurationScreenSavesAndAppliesADecoderToTheScanner()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -92,6 +94,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void BuyingTheFullVersionFromTheMainViewEndsUnpaid()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -114,6 +117,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void NagScreenShowsOnAnUnlicensedApp()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{

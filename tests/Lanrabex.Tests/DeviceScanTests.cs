@@ -44,6 +44,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ZebraScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var e = Scan(new EmdkBarcodeService(), () => Symbol.XamarinEMDK.Barcode.Scanner.Simulate("Z-1", Symbol.XamarinEMDK.Barcode.ScanDataCollection.LabelType.Code128), "Z-1");
 			Assert.Equal((int)BarcodeSymbologyId.Code128, e.SymbologyId);
 		}
@@ -51,6 +52,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void HoneywellScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var e = Scan(new HoneywellBarcodeService(), () => Com.Honeywell.Aidc.BarcodeReader.Simulate("H-1", "j"), "H-1");
 			Assert.Equal((int)BarcodeSymbologyId.Code128, e.SymbologyId);
 		}
@@ -58,6 +60,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void CipherLabScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var e = Scan(new CipherLabBarcodeService(), () => Com.Cipherlab.Barcode.ReaderManager.Simulate("C-1", Com.Cipherlab.Barcode.Decoder.BcDecodeType.Code39), "C-1");
 			Assert.Equal((int)BarcodeSymbologyId.Code39, e.SymbologyId);
 		}
@@ -65,6 +68,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void BluebirdScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Lanrabex.DeviceSupport.Sdks.Bluebird.BluebirdDevice.Install();
 			var e = Scan(new BluebirdBarcodeService(), () => Lanrabex.DeviceSupport.Sdks.Bluebird.BluebirdDevice.Simulate("B-1", Lanrabex.DeviceSupport.Sdks.Bluebird.BluebirdApi.SYMBOLOGY_EAN13), "B-1");
 			Assert.Equal((int)BarcodeSymbologyId.Ean13, e.SymbologyId);
@@ -73,6 +77,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void DatalogicScanIsPublishedWithItsBarcodeId()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Com.Datalogic.Decode.DatalogicDevice.Install();
 			var e = Scan(new DatalogicBarcodeService(), () => Com.Datalogic.Decode.DatalogicDevice.Simulate("D-1", "QRCODE"), "D-1");
 			Assert.Equal("QRCODE", e.SymbologyName);
@@ -81,6 +86,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ToughpadScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var e = Scan(new ToughpadBarcodeService(), () => Com.Panasonic.Toughpad.Android.Api.Barcode.BarcodeReaderManager.Simulate("T-1", "code128"), "T-1");
 			Assert.Equal((int)Lanrabex.DeviceSupport.Sdks.Panasonic.Toughpad.ToughpadDecoderId.Code128, e.SymbologyId);
 		}
@@ -88,6 +94,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void UrovoScanIsPublishedWithItsSymbology()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var e = Scan(new UrovoBarcodeService(), () => Android.Device.ScanManager.Simulate("U-1", Android.Device.Scanner.Configuration.Symbology.Pdf417), "U-1");
 			Assert.Equal((int)BarcodeSymbologyId.Pdf417, e.SymbologyId);
 		}

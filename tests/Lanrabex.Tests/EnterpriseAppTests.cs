@@ -75,6 +75,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ExportedConfigurationRestoresItsValuesWhenImported()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Launch();
 			try
 			{
@@ -114,6 +115,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void AdministratorSignsInOnlyWithThePasswordSetForTheConfiguration()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Launch();
 			try
 			{
@@ -141,6 +143,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ScannedBarcodeIsWedgedIntoTheRemoteApplicationsPage()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = Serve(out int port);
 			string app = "http://127.0.0.1:" + port + "/wedge";
 			Launch();
@@ -170,6 +173,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void DenyRuleKeepsARemoteApplicationFromAnotherHost()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = Serve(out int port);
 			string app = "http://127.0.0.1:" + port + "/app", other = "http://localhost:" + port + "/";
 			Launch();
@@ -197,6 +201,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void PageScriptGetsTheAppVersionThroughTheEnterpriseExtension()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = Serve(out int port);
 			string app = "http://127.0.0.1:" + port + "/scripted";
 			Launch();

@@ -26,6 +26,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void TheStartedAppPublishesAScanOfTheDevicesScanner()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{

@@ -20,6 +20,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void AnOptionSwitchedOffInTheOptionsScreenIsSavedToTheSettings()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -47,6 +48,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ThePasscodeDialogsKeysEnterTheCodeAndItsIndicatorsFollow()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{

@@ -18,6 +18,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void HostStartsTheAppOnAServedPageAndTheAddressBarLoadsAnotherWithAHistoryRow()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
 			string root = "http://localhost:" + port + "/"; // 127.0.0.1 is the address of the app's own local app server
 

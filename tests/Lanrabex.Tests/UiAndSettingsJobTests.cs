@@ -24,8 +24,9 @@ namespace Lanrabex.Tests
 	[Collection("Device")]
 	public class UiAndSettingsJobTests
 	{
-		static void OnServedPage(Action<MainViewModel, string> test)
+		static void OnServedPage(Action<MainViewModel, string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
 			string url = "http://localhost:" + port + "/one";
 			Host.Launch(url);

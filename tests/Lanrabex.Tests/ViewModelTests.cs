@@ -18,8 +18,9 @@ namespace Lanrabex.Tests
 	public class ViewModelTests
 	{
 		/// <summary>Launches the app on a served page and runs the test on its main view model and page address.</summary>
-		static void OnServedPage(Action<MainViewModel, string> test)
+		static void OnServedPage(Action<MainViewModel, string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
 			string url = "http://127.0.0.1:" + port + "/one";
 

@@ -91,7 +91,7 @@ namespace Calcium.UI.Data
 			type = null;
 			if (!aliases.TryGetValue(alias, out var a))
 				return false;
-			type = AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType(a.Namespace + "." + typeName)).FirstOrDefault(t => t != null);
+			type = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(BindingExpression).Assembly).Assemblies.Select(x => x.GetType(a.Namespace + "." + typeName)).FirstOrDefault(t => t != null);
 			return type != null;
 		}
 	}

@@ -61,7 +61,7 @@ namespace Android.App
 
 		public static T Launch<T>(Intent intent = null) where T : Activity => (T)Launch(typeof(T), intent);
 
-		static IEnumerable<Type> ActivityTypes => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+		static IEnumerable<Type> ActivityTypes => System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Activity).Assembly).Assemblies.Where(a => !a.IsDynamic)
 			.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
 			.Where(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>() != null);
 
@@ -72,7 +72,7 @@ namespace Android.App
 			if (intent.Component?.Type != null)
 				return intent.Component.Type;
 			if (intent.Component != null)
-				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(intent.Component.ClassName, false, true)).FirstOrDefault(t => t != null);
+				return System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Activity).Assembly).Assemblies.Select(a => a.GetType(intent.Component.ClassName, false, true)).FirstOrDefault(t => t != null);
 			if (intent.Package != HostSettings.PackageName)
 				return null;
 			if (intent.Action == Intent.ActionMain)

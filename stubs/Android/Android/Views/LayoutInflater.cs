@@ -106,7 +106,7 @@ namespace Android.Views
 			lock (types)
 			{
 				if (types.TryGetValue(name, out var t)) return t;
-				var all = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException x) { return x.Types.Where(y => y != null); } })
+				var all = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(View).Assembly).Assemblies.Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException x) { return x.Types.Where(y => y != null); } })
 					.Where(y => typeof(View).IsAssignableFrom(y) && !y.IsAbstract).ToList();
 				var candidates = name.Contains('.') ? new[] { name } : new[] { "Android.Widget." + name, "Android.Views." + name, "Android.Webkit." + name };
 				t = candidates.Select(c => all.FirstOrDefault(y => string.Equals(y.FullName, c, StringComparison.OrdinalIgnoreCase))).FirstOrDefault(y => y != null);
