@@ -47,6 +47,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void PageShowsTheAppVersionFromItsScript()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, Page("document.title = 'Version ' + airlock.app.getVersion().name;"));
 			Launch();
 			try
