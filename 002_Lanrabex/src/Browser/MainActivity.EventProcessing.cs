@@ -138,8 +138,11 @@ namespace Lanrabex.Browser
                         SafeExecutor.PushSafeInvoke(() =>
                         {
                             // Deferred one cycle so that the tab selection and resume work below
-                            // happen first.
-                            MainViewModel.ProcessIntentUri(uri.ToString());
+                            // happen first. A configuration URL goes to its protocol handler.
+                            if (uri.Scheme == Enterprise.EnterpriseService.BrowserConfigurationProtocol)
+                                this.Messenger.PublishAsync(new Enterprise.ProtocolHandlerEvent(this, uri.ToString()));
+                            else
+                                MainViewModel.ProcessIntentUri(uri.ToString());
                         }, 1);
 
                         StartedWithIntent = null;

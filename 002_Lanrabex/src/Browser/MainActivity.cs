@@ -15,6 +15,7 @@ using SlidingMenuSharp.App;
 namespace Lanrabex.Browser
 {
     [IntentFilter(new[] { "android.intent.action.VIEW" }, Categories = new[] { "android.intent.category.DEFAULT", "android.intent.category.BROWSABLE" }, Icon = "@drawable/icon", DataSchemes = new[] { "http", "https" })]
+    [IntentFilter(new[] { "android.intent.action.VIEW" }, Categories = new[] { "android.intent.category.DEFAULT", "android.intent.category.BROWSABLE" }, DataScheme = "IndustrialBrowserConfiguration")]
     [Activity(Label = "@string/Global_ConsumerAppName",
         Icon = "@drawable/icon",
         ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation |
