@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Views;
+using Android.Widget;
 using AndroidHost;
 using Calcium;
 using Calcium.Services;
@@ -23,6 +28,15 @@ namespace Lanrabex.Tests
 			return task.Result;
 		}
 
+		/// <summary>The Options screen's row with the given title (its title, then its field and button).</summary>
+		static ViewGroup OptionRow(string title)
+		{
+			Dependency.Resolve<INavigationService>().Navigate("/Options");
+			Host.Pump(() => ActivityThread.Current is Lanrabex.Browser.Views.OptionsTabsActivity, 5000);
+			IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
+			return (ViewGroup)All(ActivityThread.Current.Window.DecorView).OfType<TextView>().First(t => t.Text == title).Parent;
+		}
+
 		static void SetPreventAppExit(bool value) => Dependency.Resolve<ISettingsService>().SetSetting(Lanrabex.Browser.Settings.EnterpriseSettings.PreventAppExitKey, value);
 
 		[Fact]
@@ -42,6 +56,23 @@ namespace Lanrabex.Tests
 			finally
 			{
 				SetPreventAppExit(false);
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void DeviceConfigurationScreenOpensFromTheOptionsScreen()
+		{
+			Host.Launch();
+			try
+			{
+				var row = OptionRow(AppResources.DeviceConfiguration_Title);
+				Android.Views.ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+
+				Assert.True(Host.Pump(() => ActivityThread.Current is Lanrabex.Browser.Views.OptionListActivity, 5000), "no device configuration screen");
+			}
+			finally
+			{
 				Host.Command("quit");
 			}
 		}

@@ -192,6 +192,8 @@ namespace Lanrabex.Browser
             if (isAdminRole)
             {
                 deviceGroup.Add(new CommandOption(() => AppResources.Option_MenuCustomization_Title, new AsyncActionCommand(arg => MenuCustomizationSettings.ShowSettings(arg))));
+                deviceGroup.Add(new CommandOption(() => AppResources.DeviceConfiguration_Title, new ActionCommand(DeviceConfigurationSettings.ShowDeviceConfiguration)));
+                deviceGroup.Add(new Settings.OptionBuilders.ConfigurationUrlOptionBuilder().CreateOption(EnterpriseSettings, Log));
             }
 
             // Shown as 10–90 and stored as a fraction: 70 on the slider saves DimmerLevel 0.7.
