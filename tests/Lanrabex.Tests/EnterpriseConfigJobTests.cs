@@ -52,6 +52,8 @@ namespace Lanrabex.Tests
 				Host.Command("open " + url);
 
 				Assert.True(AppSettings.Instance.EnterpriseSettings.PreventAppExit);
+				var dialogs = (Calcium.DialogModel.DialogService)Dependency.Resolve<IDialogService>();
+				dialogs.OpenDialogs.Single(d => (string)d.Content == AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message).Respond(0);
 			}
 			finally
 			{
