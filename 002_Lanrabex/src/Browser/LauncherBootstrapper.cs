@@ -32,6 +32,8 @@ namespace Lanrabex.Browser
 
         internal void InitializeCriticalToUI()
         {
+            // Registered on the UI thread before the first activity resumes, so the monitor sees the launch.
+            ((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(new Lanrabex.Browser.ApplicationModel.ApplicationLifecycleMonitor().ActivityMonitor);
             // Registered as a factory rather than a value, so each resolve reads the current
             // setting and a theme change made later is picked up without re-registering.
             Dependency.Register<Theme>(
@@ -124,7 +126,6 @@ namespace Lanrabex.Browser
                     // The returned actions are held back and run only after the registrations
                     // below, so they can resolve the services registered here.
                     var postBootstrapActions = await bootstrapper.Run(context, monitor);
-                    ((Android.App.Application)context.ApplicationContext).RegisterActivityLifecycleCallbacks(new Lanrabex.Browser.ApplicationModel.ApplicationLifecycleMonitor().ActivityMonitor);
 
                     // Not a singleton: each resolve creates a new fragment, since a fragment
                     // instance cannot be attached to more than one host.

@@ -22,6 +22,15 @@ namespace Lanrabex.Browser.Enterprise
 			{
 				Log.Debug("Unable to download configuration file.", ex);
 			}
+			try
+			{
+				// The code sets no password or signing key for the remote settings file.
+				await Dependency.Resolve<IRemoteConfigurationService>().ApplyAsync(string.Empty, null);
+			}
+			catch (Exception ex)
+			{
+				Log.Debug("Unable to apply remote configuration.", ex);
+			}
 		}
 		private async Task DownloadAndApplyConfigurationAsync()
 		{

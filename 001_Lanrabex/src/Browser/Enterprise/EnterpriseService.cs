@@ -208,7 +208,7 @@ namespace Lanrabex.Browser.Enterprise
 
 		Task IMessageSubscriber<ApplicationLifeCycleMessage>.ReceiveMessageAsync(ApplicationLifeCycleMessage message)
 		{
-			if (message.State == ApplicationLifeCycleState.Activated)
+			if (message.State == ApplicationLifeCycleState.Activated || message.State == ApplicationLifeCycleState.InForeground)
 				DownloadAndApplyConfigurationSafely();
 
 			return Task.CompletedTask;
