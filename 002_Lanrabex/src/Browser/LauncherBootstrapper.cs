@@ -34,6 +34,7 @@ namespace Lanrabex.Browser
         {
             // Registered on the UI thread before the first activity resumes, so the monitor sees the launch.
             ((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(new Lanrabex.Browser.ApplicationModel.ApplicationLifecycleMonitor().ActivityMonitor);
+
             // Registered as a factory rather than a value, so each resolve reads the current
             // setting and a theme change made later is picked up without re-registering.
             Dependency.Register<Theme>(
