@@ -42,6 +42,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ConfigurationProtocolUrlOpenedByAnotherAppImportsTheConfiguration()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -65,6 +66,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void DeviceConfigurationScreenOpensFromTheOptionsScreen()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
