@@ -75,6 +75,11 @@ namespace AndroidHost
 			return false;
 		}
 
+		/// <summary>A tag with one NDEF text record, as Android hands a tag its reader read to the activity.</summary>
+		static Intent NfcTag(string text) => new Intent(Android.Nfc.NfcAdapter.ActionNdefDiscovered).SetType("text/plain")
+			.PutExtra(Android.Nfc.NfcAdapter.ExtraId, Guid.NewGuid().ToByteArray().Take(7).ToArray())
+			.PutExtra(Android.Nfc.NfcAdapter.ExtraNdefMessages, new Android.OS.IParcelable[] { new Android.Nfc.NdefMessage(Android.Nfc.NdefRecord.CreateTextRecord("en", text)) });
+
 		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).</summary>
 		public static string Command(string line)
 		{
@@ -89,10 +94,11 @@ namespace AndroidHost
 				case "back": ViewHost.Key(top, Keycode.Back); break;
 				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
+				case "nfc": ActivityThread.Deliver(LauncherActivity, NfcTag(line.Trim().Substring(3).Trim()).SetPackage(HostSettings.PackageName)); break;
 				case "dump": return top == null ? "no activity" : ViewHost.Dump(top.Window.DecorView);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], dump, quit";
+				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], nfc <text>, dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -104,7 +110,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, open, scan or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, open, scan, nfc or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try

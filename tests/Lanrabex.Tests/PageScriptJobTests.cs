@@ -68,6 +68,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void ScanGoesIntoThePagesFocusedFieldWithThePostfixItsScriptSet()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, Page(
 				"airlock.scanning.setScannedTextPostfix('-S');" +
 				"airlock.scanning.onScan.addListener(function (args) { document.title = 'Scanned ' + args.barcodeText; });" +
@@ -91,8 +92,9 @@ namespace Lanrabex.Tests
 
 		/// <summary>Serves a page running <paramref name="script"/> once airlock is ready, opens it in a remote application's tab, waits for the
 		/// page's title to start with <paramref name="title"/> and hands the page to <paramref name="test"/>.</summary>
-		static void OnPage(string script, string title, Action<WebView> test, string body = "")
+		static void OnPage(string script, string title, Action<WebView> test, string body = "", [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, Page(script, body));
 			Launch();
 			try
@@ -159,6 +161,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void PrintingScriptPrintsThePage()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			int before = Android.Print.PrintManager.Instance.PrintJobs.Count;
 			OnPage("airlock.printing.printPage().then(function () { document.title = 'Printed'; }, function (e) { document.title = 'Print error ' + e; });", "Print", page =>
 			{
@@ -207,6 +210,53 @@ namespace Lanrabex.Tests
 
 		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
 			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
+
+		[Fact]
+		public void PageHearsOfTheNetworkWhenTheAppReturns() => OnPage(
+			"airlock.networking.onConnectionChanged.addListener(function (args) { document.title = 'Network ' + args.connected; }); document.title = 'Listening';", "Listening", page =>
+		{
+			Android.App.ActivityThread.MoveTaskToBack();
+			Host.Pump();
+			Android.App.ActivityThread.BringToFront();
+
+			Assert.True(Host.Pump(() => page.Title.StartsWith("Network ")), page.Title);
+		});
+
+		[Fact]
+		public void ScannerTriggerReachesThePageAsAButtonPress() => OnPage(
+			"airlock.device.onButtonPress.addListener(function (args) { document.title += ' ' + args.buttonId + ':' + args.state; }); document.title = 'Buttons';", "Buttons", page =>
+		{
+			Assert.Equal("", Host.Command("scan 12345"));
+
+			Assert.True(Host.Pump(() => page.Title == "Buttons Trigger:0 Trigger:1"), page.Title);
+		});
+
+		[Fact]
+		public void NfcTagReachesThePage()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"airlock.nfc.onTagReceived.addListener(function (args) { document.title = 'Tag ' + args.records[0].payload; }); document.title = 'Waiting';"));
+			Launch();
+			try
+			{
+				var url = "http://127.0.0.1:" + port + "/nfc";
+				var app = new RemoteWebApplication { Name = "Tags", StartUrl = url, NfcReceiveEnabled = true };
+				var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
+				Assert.True(Host.Pump(() => saving.IsCompleted));
+				Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Waiting")));
+
+				Assert.Equal("", Host.Command("nfc Pallet 42"));
+
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Tag Pallet 42")), Host.Command("dump"));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
 
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)

@@ -214,6 +214,9 @@ namespace Lanrabex.Browser
             {
                 var messenger = this.Messenger ?? Calcium.Dependency.Resolve<IMessenger>();
                 messenger.PublishAsync(new IntentReceivedMessage(intent), true);
+                // A tag the device's NFC reader read goes to the pages that listen for tags.
+                if (Lanrabex.Browser.NfcModel.NfcTag.FromIntent(intent) is Lanrabex.Browser.NfcModel.NfcTag tag)
+                    messenger.PublishAsync(new Lanrabex.Browser.NfcModel.NfcTagReceivedMessage(this, tag));
             };
         }
 

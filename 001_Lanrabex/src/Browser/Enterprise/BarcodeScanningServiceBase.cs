@@ -153,6 +153,15 @@ namespace Lanrabex.Browser.Enterprise
             this.Messenger.PublishAsync(new BarcodeReadErrorEvent(this, errorInfo));
         }
 
+        /// <summary>
+        /// The scanner's trigger was pressed or released: pages hear of it as a hardware button
+        /// (device.onButtonPress).
+        /// </summary>
+        protected void PublishTriggerEvent(HardwareButtonModel.ButtonState state)
+        {
+            this.Messenger.PublishAsync(new HardwareButtonModel.HardwareButtonPressedMessage("Trigger", state));
+        }
+
 
     }
 }

@@ -164,11 +164,13 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 		void HandleScanStarted()
 		{
 			Scanning = true;
+			PublishTriggerEvent(Lanrabex.Browser.Enterprise.HardwareButtonModel.ButtonState.Down);
 		}
 
 		void HandleScanStopped()
 		{
 			Scanning = false;
+			PublishTriggerEvent(Lanrabex.Browser.Enterprise.HardwareButtonModel.ButtonState.Up);
 		}
 
 		void HandleScanTimeOut()

@@ -529,6 +529,9 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
             StatusData statusData = e.P0;
 
             StatusData.ScannerStates state = e.P0.State;
+            // The beam goes on while the trigger is held, and the reader is idle again once it is released.
+            if (state == StatusData.ScannerStates.Scanning || state == StatusData.ScannerStates.Idle && scannerState == StatusData.ScannerStates.Scanning)
+                PublishTriggerEvent(state == StatusData.ScannerStates.Scanning ? Lanrabex.Browser.Enterprise.HardwareButtonModel.ButtonState.Down : Lanrabex.Browser.Enterprise.HardwareButtonModel.ButtonState.Up);
             // Stored for the Idle check in ApplyConfiguration.
             scannerState = state;
 

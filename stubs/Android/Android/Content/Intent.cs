@@ -130,6 +130,7 @@ namespace Android.Content
 		public IList<string> GetStringArrayListExtra(string name) => extras?.GetStringArrayList(name);
 		public Bundle GetBundleExtra(string name) => extras?.GetBundle(name);
 		public Java.Lang.Object GetParcelableExtra(string name) => extras?.GetParcelable(name);
+		public IParcelable[] GetParcelableArrayExtra(string name) => extras?.map.TryGetValue(name, out var v) == true ? v as IParcelable[] : null;
 		public Java.IO.ISerializable GetSerializableExtra(string name) => extras?.GetSerializable(name);
 		public Java.Lang.ICharSequence GetCharSequenceExtra(string name) => extras?.GetString(name) is string s ? new Java.Lang.String(s) : null;
 
