@@ -66,33 +66,41 @@ namespace AndroidHost
 		public static bool Pump(Func<bool> until = null, int timeoutMs = 30000)
 		{
 			long end = Environment.TickCount64 + timeoutMs, idle = Environment.TickCount64;
+			int layouts = 0;
 			while (Environment.TickCount64 < end)
 			{
 				if (Looper.Pump() > 0) idle = Environment.TickCount64;
+				// the window is laid out when the loop is idle (again while views ask for it, a few times at most)
+				else if ((layouts == 0 || ViewHost.LayoutPending && layouts < 5) && ActivityThread.Current != null) { layouts++; ViewHost.LayOut(ActivityThread.Current); idle = Environment.TickCount64; }
 				else if (Environment.TickCount64 - idle > 300 && !WebViews().Any(w => w.IsLoading) && (until?.Invoke() ?? true)) return true;
 				Thread.Sleep(5);
 			}
 			return false;
 		}
 
-		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).</summary>
+		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).
+		/// Input goes to the top window (the newest dialog, popup or menu over the activity); a view is named by its id name or, in quotes, by the text it shows.</summary>
 		public static string Command(string line)
 		{
 			var p = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			var top = ActivityThread.Current;
-			View Find() => ViewHost.Find(top, p[1]) ?? throw new ArgumentException("no view #" + p[1]);
+			var window = ViewHost.TopWindow(top);
+			string rest = p.Length > 1 ? line.Trim().Substring(p[0].Length).Trim() : "";
+			string quoted = rest.Length > 1 && rest[0] == '"' && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : null;
+			View Find() => (quoted != null ? ViewHost.FindText(window, quoted) : ViewHost.Find(window, p[1])) ?? throw new ArgumentException("no view " + (quoted != null ? "showing \"" + quoted + "\"" : "#" + p[1]));
 			switch (p.FirstOrDefault())
 			{
 				case "tap": ViewHost.Tap(top, Find()); break;
+				case "hold": if (quoted == null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
-				case "key": ViewHost.Key(top, Enum.Parse<Keycode>(p[1], true)); break;
-				case "back": ViewHost.Key(top, Keycode.Back); break;
+				case "key": ViewHost.Key(top, window, Enum.Parse<Keycode>(p[1], true)); break;
+				case "back": ViewHost.Key(top, window, Keycode.Back); break;
 				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
-				case "dump": return top == null ? "no activity" : ViewHost.Dump(top.Window.DecorView);
+				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], dump, quit";
+				default: return "commands: tap <id-name|\"text\">, hold <id-name|\"text\">, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -104,7 +112,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, open, scan or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, open, scan or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try

@@ -73,13 +73,20 @@ namespace Android.App
 		{
 			var m = OpenedContextMenu; if (m == null) return;
 			OpenedContextMenu = null;
+			WindowManagerStandIn.Instance.RemoveView(contextMenuWindow);
 			OnContextMenuClosed(m);
 		}
+		View contextMenuWindow;
+		/// <summary>Opens the menu in a window of its own over the activity (a tap on an item, or back, closes it).</summary>
 		internal void ShowContextMenuFor(View view, ContextMenuStandIn menu)
 		{
 			menu.ItemSelected = item => { var r = OnContextItemSelected(item); CloseContextMenu(); return r; };
 			OnCreateContextMenu(menu, view, null);
-			if (menu.Size() > 0) OpenedContextMenu = menu;
+			if (menu.Size() == 0) return;
+			CloseContextMenu();
+			OpenedContextMenu = menu;
+			contextMenuWindow = menu.CreateView(CloseContextMenu);
+			WindowManagerStandIn.Instance.AddWindow(contextMenuWindow, new WindowManagerLayoutParams(), this, CloseContextMenu);
 		}
 		public virtual void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo) { }
 		public virtual bool OnContextItemSelected(IMenuItem item) => false;

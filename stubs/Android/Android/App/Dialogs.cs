@@ -1,5 +1,6 @@
 // Stand-in for android.app Dialog, AlertDialog (+Builder), Fragment, DialogFragment and FragmentManager.
-// Shown dialogs are listed in Dialog.Showing; an AlertDialog's title, message, view and buttons are real views in its window.
+// Shown dialogs are listed in Dialog.Showing and their windows added to the window manager (the host's top window, back cancels);
+// an AlertDialog's title, message, view and buttons are real views in its window.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,6 +47,7 @@ namespace Android.App
 			OnStart();
 			IsShowing = true;
 			lock (Showing) Showing.Add(this);
+			WindowManagerStandIn.Instance.AddWindow(Window.DecorView, Window.Attributes, Context, OnBackPressed);
 			ShowEvent?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -54,6 +56,7 @@ namespace Android.App
 			if (!IsShowing) return;
 			IsShowing = false;
 			lock (Showing) Showing.Remove(this);
+			WindowManagerStandIn.Instance.RemoveView(Window.DecorView);
 			OnStop();
 			DismissEvent?.Invoke(this, EventArgs.Empty);
 			dismissListener?.OnDismiss(this);
@@ -66,7 +69,7 @@ namespace Android.App
 			Dismiss();
 		}
 
-		public void Hide() { IsShowing = false; lock (Showing) Showing.Remove(this); }
+		public void Hide() { IsShowing = false; lock (Showing) Showing.Remove(this); WindowManagerStandIn.Instance.RemoveView(Window.DecorView); }
 		public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
 		public void SetCancelable(bool flag) => Cancelable = flag;
 		public void SetCanceledOnTouchOutside(bool cancel) { }

@@ -83,7 +83,43 @@ namespace Android.Support.V7.Widget
 			}
 			finally { IsComputingLayout = false; }
 		}
-		protected override void OnLayout(bool changed, int l, int t, int r, int b) { base.OnLayout(changed, l, t, r, b); }
+		/// <summary>The items in rows of the grid's span count (one for a list), or side by side for a horizontal list; a wrapping view takes their extent.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int w = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Width : MeasureSpec.GetSize(widthMeasureSpec);
+			int h = MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Height : MeasureSpec.GetSize(heightMeasureSpec);
+			var extent = Items(w, h, false);
+			SetMeasuredDimension(ResolveSize(Math.Max(extent.X + PaddingRight, MinimumWidth), widthMeasureSpec), ResolveSize(Math.Max(extent.Y + PaddingBottom, MinimumHeight), heightMeasureSpec));
+		}
+		protected override void OnLayout(bool changed, int l, int t, int r, int b) { Items(r - l, b - t, false); Items(r - l, b - t, true); }
+		/// <summary>A size change lays the items out again through the layout manager (a grid may fit another span count).</summary>
+		protected override void OnSizeChanged(int w, int h, int oldw, int oldh) { base.OnSizeChanged(w, h, oldw, oldh); Relayout(); }
+		Point Items(int w, int h, bool place)
+		{
+			bool horizontal = layout is LinearLayoutManager lm && lm.Orientation == Horizontal;
+			int spans = horizontal ? 1 : (layout as GridLayoutManager)?.SpanCount ?? 1;
+			int column = Math.Max(0, (w - PaddingLeft - PaddingRight) / spans), x = PaddingLeft, y = PaddingTop, line = 0, span = 0, right = 0, bottom = 0;
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var c = GetChildAt(i);
+				if (c.Visibility == ViewStates.Gone) continue;
+				var p = c.LayoutParameters;
+				int size = Math.Min(spans, Math.Max(1, (p as GridLayoutManager.LayoutParams)?.SpanSize ?? 1));
+				int Spec(int dim, int avail, bool scrolls) => dim >= 0 ? MeasureSpec.MakeMeasureSpec(dim, MeasureSpecMode.Exactly) : scrolls ? MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified)
+					: MeasureSpec.MakeMeasureSpec(avail, dim == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.Exactly : MeasureSpecMode.AtMost);
+				if (!place) c.Measure(Spec(p?.Width ?? -1, horizontal ? w : column * size, horizontal), Spec(p?.Height ?? -2, horizontal ? h - PaddingTop - PaddingBottom : h, !horizontal));
+				if (horizontal) { if (place) c.Layout(x, y, x + c.MeasuredWidth, y + c.MeasuredHeight); x += c.MeasuredWidth; }
+				else
+				{
+					if (span + size > spans) { y += line; line = 0; span = 0; }
+					x = PaddingLeft + span * column;
+					if (place) c.Layout(x, y, x + c.MeasuredWidth, y + c.MeasuredHeight);
+					line = Math.Max(line, c.MeasuredHeight); span += size;
+				}
+				right = Math.Max(right, horizontal ? x : x + c.MeasuredWidth); bottom = Math.Max(bottom, horizontal ? y + c.MeasuredHeight : y + line);
+			}
+			return new Point(right, bottom);
+		}
 		protected override void DispatchDraw(Canvas canvas)
 		{
 			foreach (var d in decorations) d.OnDraw(canvas, this, StateValue);

@@ -107,6 +107,25 @@ namespace Android.Support.V4.View
 			adapter.FinishUpdate(this);
 		}
 		sealed class Observer : Android.Database.DataSetObserver { readonly ViewPager v; public Observer(ViewPager v) { this.v = v; } public override void OnChanged() { if (v.adapter != null) v.Populate(); } }
+		/// <summary>Each page fills the pager; pages lie side by side, the current one in view.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int w = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Width : MeasureSpec.GetSize(widthMeasureSpec);
+			int h = MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Height : MeasureSpec.GetSize(heightMeasureSpec);
+			SetMeasuredDimension(w, h);
+			for (int i = 0; i < ChildCount; i++)
+				GetChildAt(i).Measure(MeasureSpec.MakeMeasureSpec(Math.Max(0, w - PaddingLeft - PaddingRight), MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(Math.Max(0, h - PaddingTop - PaddingBottom), MeasureSpecMode.Exactly));
+		}
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var c = GetChildAt(i);
+				var page = adapter == null ? (Position: i, Item: null) : items.FirstOrDefault(x => adapter.IsViewFromObject(c, x.Item));
+				int x = PaddingLeft + (page.Item == null && adapter != null ? i : page.Position - current) * (r - l);
+				c.Layout(x, PaddingTop, x + c.MeasuredWidth, PaddingTop + c.MeasuredHeight);
+			}
+		}
 	}
 
 	public class GestureDetectorCompat : Java.Lang.Object

@@ -183,6 +183,17 @@ namespace Android.Views
 					case "layout_marginRight": case "layout_marginEnd": if (lp is ViewGroup.MarginLayoutParams mr) mr.RightMargin = Dimension(v); break;
 					case "layout_marginBottom": if (lp is ViewGroup.MarginLayoutParams mb) mb.BottomMargin = Dimension(v); break;
 					case "layout_weight": if (lp is Android.Widget.LinearLayout.LayoutParams lw) lw.Weight = float.Parse(v, CultureInfo.InvariantCulture); break;
+					case "layout_gravity":
+						var g = v.Split('|').Select(x => Enum.TryParse(x.Replace("_", ""), true, out GravityFlags f) ? f : 0).Aggregate((GravityFlags)0, (x, y) => x | y);
+						if (lp is Android.Widget.FrameLayout.LayoutParams fg) fg.Gravity = g; else if (lp is Android.Widget.LinearLayout.LayoutParams lg) lg.Gravity = g;
+						break;
+					default:
+						// a RelativeLayout rule: layout_alignParentBottom="true", layout_below="@id/x" ...
+						if (lp is Android.Widget.RelativeLayout.LayoutParams rl && Enum.TryParse(a.Name.LocalName.Substring(7).Replace("to", "").Replace("Of", "Of"), true, out Android.Widget.LayoutRules rule))
+						{
+							if (v == "true") rl.AddRule(rule); else if (v != "false") rl.AddRule(rule, ResolveReference(v));
+						}
+						break;
 				}
 			}
 		}

@@ -183,6 +183,21 @@ namespace Android.Views
 		public IContextMenu SetHeaderIcon(Drawable icon) => this;
 		public IContextMenu SetHeaderView(View view) => this;
 		public void ClearHeader() => HeaderTitle = null;
+
+		/// <summary>The menu as its window shows it: the header, then a row per visible item; a tap on a row taps the item, then the menu closes.</summary>
+		public View CreateView(Action close)
+		{
+			var list = new Android.Widget.LinearLayout(Context) { Orientation = Android.Widget.Orientation.Vertical };
+			if (HeaderTitle != null) list.AddView(new Android.Widget.TextView(Context) { Text = HeaderTitle });
+			foreach (var item in Items.ToArray())
+			{
+				if (!item.IsVisible) continue;
+				var row = new Android.Widget.TextView(Context) { Text = item.Title, Clickable = true, Enabled = item.IsEnabled };
+				row.Click += (s, e) => { item.PerformClick(); close(); };
+				list.AddView(row);
+			}
+			return list;
+		}
 	}
 	public class ContextMenuStandIn : MenuStandIn { public ContextMenuStandIn(Context context) : base(context) { } }
 

@@ -183,8 +183,10 @@ namespace Android.Views
 		public class CreateContextMenuEventArgs : EventArgs { public CreateContextMenuEventArgs(IContextMenu menu, View v, IContextMenuContextMenuInfo info) { Menu = menu; V = v; MenuInfo = info; } public IContextMenu Menu { get; } public View V { get; } public IContextMenuContextMenuInfo MenuInfo { get; } }
 		public class ViewAttachedToWindowEventArgs : EventArgs { public ViewAttachedToWindowEventArgs(View v) { AttachedView = v; } public View AttachedView { get; } }
 		public class ViewDetachedFromWindowEventArgs : EventArgs { public ViewDetachedFromWindowEventArgs(View v) { DetachedView = v; } public View DetachedView { get; } }
-		public event EventHandler Click;
-		public event EventHandler<LongClickEventArgs> LongClick;
+		EventHandler click; EventHandler<LongClickEventArgs> longClick;
+		/// <summary>As SetOnClickListener, a handler makes the view clickable (touches then reach it).</summary>
+		public event EventHandler Click { add { click += value; Clickable = true; } remove => click -= value; }
+		public event EventHandler<LongClickEventArgs> LongClick { add { longClick += value; LongClickable = true; } remove => longClick -= value; }
 		public event EventHandler<TouchEventArgs> Touch;
 		public event EventHandler<KeyEventArgs> KeyPress;
 		public event EventHandler<DragEventArgs> Drag;
@@ -208,14 +210,14 @@ namespace Android.Views
 		public virtual void RemoveOnLayoutChangeListener(IOnLayoutChangeListener l) => layoutListeners.Remove(l);
 		public virtual void AddOnAttachStateChangeListener(IOnAttachStateChangeListener l) => attachListeners.Add(l);
 		public virtual void RemoveOnAttachStateChangeListener(IOnAttachStateChangeListener l) => attachListeners.Remove(l);
-		public virtual bool HasOnClickListeners => clickListener != null || Click != null;
+		public virtual bool HasOnClickListeners => clickListener != null || click != null;
 
 		public virtual bool PerformClick()
 		{
 			if (!enabled) return false;
 			bool handled = false;
 			if (clickListener != null) { clickListener.OnClick(this); handled = true; }
-			if (Click != null) { Click(this, EventArgs.Empty); handled = true; }
+			if (click != null) { click(this, EventArgs.Empty); handled = true; }
 			return handled;
 		}
 		public virtual bool CallOnClick() => PerformClick();
@@ -223,7 +225,7 @@ namespace Android.Views
 		{
 			if (!enabled) return false;
 			if (longClickListener != null && longClickListener.OnLongClick(this)) return true;
-			if (LongClick != null) { var a = new LongClickEventArgs(true); LongClick(this, a); return a.Handled; }
+			if (longClick != null) { var a = new LongClickEventArgs(true); longClick(this, a); return a.Handled; }
 			return ShowContextMenu();
 		}
 		public virtual bool PerformHapticFeedback(FeedbackConstants feedback) => true;
@@ -310,7 +312,9 @@ namespace Android.Views
 			public static int GetSize(int spec) => spec & 0x3fffffff;
 			public static MeasureSpecMode GetMode(int spec) => (MeasureSpecMode)(spec & unchecked((int)0xc0000000));
 		}
-		public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
+		public void Measure(int widthMeasureSpec, int heightMeasureSpec) { OnMeasure(widthMeasureSpec, heightMeasureSpec); LayoutRequested = false; }
+		/// <summary>Whether this view is the given one or inside it.</summary>
+		internal bool IsInside(View ancestor) { for (View v = this; v != null; v = v.Parent as View) if (v == ancestor) return true; return false; }
 		protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
 		{
 			SetMeasuredDimension(GetDefaultSize(MinimumWidth, widthMeasureSpec), GetDefaultSize(MinimumHeight, heightMeasureSpec));
@@ -334,7 +338,9 @@ namespace Android.Views
 		}
 		protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 		protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
-		public virtual void RequestLayout() { LayoutRequested = true; }
+		public virtual void RequestLayout() { LayoutRequested = true; LayoutPending = true; }
+		/// <summary>Whether a view asked for layout since the host's last layout pass.</summary>
+		internal static bool LayoutPending;
 		public bool LayoutRequested { get; private set; }
 		public virtual bool IsLayoutRequested => LayoutRequested;
 		public virtual void ForceLayout() { }

@@ -1,6 +1,8 @@
-// Stand-in for Android.Views.ViewGroup and its layout params: keeps children; FindViewById and touch/key dispatch walk them.
+// Stand-in for Android.Views.ViewGroup and its layout params: keeps children; FindViewById and touch/key dispatch walk them;
+// measure and layout size each child by its layout params (the frame layout's way, unless a subclass lays out otherwise).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -136,9 +138,8 @@ namespace Android.Views
 			if (!DisallowIntercept && OnInterceptTouchEvent(e)) { if (touchTarget != null) { var c = MotionEvent.Obtain(e); c.Action = MotionEventActions.Cancel; touchTarget.DispatchTouchEvent(c); touchTarget = null; } return base.DispatchTouchEvent(e); }
 			if (touchTarget != null) return touchTarget.DispatchTouchEvent(Offset(e, touchTarget));
 			if (e.Action == MotionEventActions.Down)
-				for (int i = children.Count - 1; i >= 0; i--)
+				foreach (var c in Enumerable.Reverse(children).OrderBy(c => Aim != null && Aim.IsInside(c) ? 0 : 1).ToList())
 				{
-					var c = children[i];
 					if (c.Visibility != ViewStates.Visible) continue;
 					float x = e.GetX() + ScrollX, y = e.GetY() + ScrollY;
 					if (x < c.Left || x >= c.Right || y < c.Top || y >= c.Bottom) continue;
@@ -146,6 +147,8 @@ namespace Android.Views
 				}
 			return base.DispatchTouchEvent(e);
 		}
+		/// <summary>The view the host's tap aims at: where laid-out siblings overlap, the touch goes to the child that holds it.</summary>
+		internal static View Aim;
 		static MotionEvent Offset(MotionEvent e, View c) { var m = MotionEvent.Obtain(e); m.OffsetLocation(-c.Left, -c.Top); return m; }
 		public override bool DispatchKeyEvent(KeyEvent e)
 		{
@@ -153,23 +156,61 @@ namespace Android.Views
 			if (f != null && f != this && f.DispatchKeyEvent(e)) return true;
 			return base.DispatchKeyEvent(e);
 		}
+		/// <summary>Places each child at its measured size by its margins and gravity (top left unless a FrameLayout gravity says otherwise).</summary>
 		protected override void OnLayout(bool changed, int l, int t, int r, int b)
 		{
 			foreach (var c in children.ToArray())
 			{
-				var p = c.LayoutParameters;
-				int w = p == null || p.Width == LayoutParams.MatchParent ? r - l : p.Width == LayoutParams.WrapContent ? c.MeasuredWidth : p.Width;
-				int h = p == null || p.Height == LayoutParams.MatchParent ? b - t : p.Height == LayoutParams.WrapContent ? c.MeasuredHeight : p.Height;
-				c.Layout(c.Left, c.Top, c.Left + w, c.Top + h);
+				if (c.Visibility == ViewStates.Gone) continue;
+				var m = c.LayoutParameters as MarginLayoutParams;
+				var g = c.LayoutParameters is Android.Widget.FrameLayout.LayoutParams f && (int)f.Gravity != -1 ? f.Gravity : GravityFlags.Top | GravityFlags.Left;
+				int x = Place((int)g & 7, PaddingLeft + (m?.LeftMargin ?? 0), r - l - PaddingRight - (m?.RightMargin ?? 0), c.MeasuredWidth, 1, 5);
+				int y = Place((int)g & 0x70, PaddingTop + (m?.TopMargin ?? 0), b - t - PaddingBottom - (m?.BottomMargin ?? 0), c.MeasuredHeight, 16, 80);
+				c.Layout(x, y, x + c.MeasuredWidth, y + c.MeasuredHeight);
 			}
 		}
+		/// <summary>The start of a child of the given size between start and end, by a gravity value that centres or puts it at the end.</summary>
+		internal static int Place(int gravity, int start, int end, int size, int centre, int atEnd) => gravity == centre ? start + (end - start - size) / 2 : gravity == atEnd ? end - size : start;
+		/// <summary>Measures each child by its layout params and takes the size of the largest (plus padding) where this group wraps its content.</summary>
 		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
 		{
-			foreach (var c in children.ToArray()) MeasureChild(c, widthMeasureSpec, heightMeasureSpec);
-			base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+			int w = 0, h = 0;
+			foreach (var c in children.ToArray())
+			{
+				if (c.Visibility == ViewStates.Gone) continue;
+				MeasureChildWithMargins(c, widthMeasureSpec, 0, heightMeasureSpec, 0);
+				var m = c.LayoutParameters as MarginLayoutParams;
+				w = Math.Max(w, c.MeasuredWidth + (m?.LeftMargin ?? 0) + (m?.RightMargin ?? 0));
+				h = Math.Max(h, c.MeasuredHeight + (m?.TopMargin ?? 0) + (m?.BottomMargin ?? 0));
+			}
+			SetMeasuredDimension(ResolveSize(Math.Max(w + PaddingLeft + PaddingRight, MinimumWidth), widthMeasureSpec), ResolveSize(Math.Max(h + PaddingTop + PaddingBottom, MinimumHeight), heightMeasureSpec));
+			// children that match a parent that wraps them take its size, once it is known
+			foreach (var c in children.ToArray())
+				if (c.Visibility != ViewStates.Gone && (c.LayoutParameters?.Width == LayoutParams.MatchParent || c.LayoutParameters?.Height == LayoutParams.MatchParent))
+					MeasureChildWithMargins(c, MeasureSpec.MakeMeasureSpec(MeasuredWidth, MeasureSpecMode.Exactly), 0, MeasureSpec.MakeMeasureSpec(MeasuredHeight, MeasureSpecMode.Exactly), 0);
 		}
-		protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
-		protected virtual void MeasureChildren(int w, int h) { foreach (var c in children.ToArray()) MeasureChild(c, w, h); }
+		protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)
+		{
+			var p = child.LayoutParameters ?? GenerateDefaultLayoutParams();
+			child.Measure(GetChildMeasureSpec(parentWidthMeasureSpec, PaddingLeft + PaddingRight, p.Width), GetChildMeasureSpec(parentHeightMeasureSpec, PaddingTop + PaddingBottom, p.Height));
+		}
+		protected virtual void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed)
+		{
+			var p = child.LayoutParameters ?? GenerateDefaultLayoutParams();
+			var m = p as MarginLayoutParams;
+			child.Measure(GetChildMeasureSpec(parentWidthMeasureSpec, PaddingLeft + PaddingRight + (m?.LeftMargin ?? 0) + (m?.RightMargin ?? 0) + widthUsed, p.Width),
+				GetChildMeasureSpec(parentHeightMeasureSpec, PaddingTop + PaddingBottom + (m?.TopMargin ?? 0) + (m?.BottomMargin ?? 0) + heightUsed, p.Height));
+		}
+		/// <summary>A child's measure spec from its parent's, the space already taken and the child's layout size (exact, match or wrap), as Android works it out.</summary>
+		public static int GetChildMeasureSpec(int spec, int padding, int childDimension)
+		{
+			var mode = MeasureSpec.GetMode(spec);
+			int size = Math.Max(0, MeasureSpec.GetSize(spec) - padding);
+			if (childDimension >= 0) return MeasureSpec.MakeMeasureSpec(childDimension, MeasureSpecMode.Exactly);
+			if (mode == MeasureSpecMode.Unspecified) return MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+			return MeasureSpec.MakeMeasureSpec(size, childDimension == LayoutParams.MatchParent ? mode : MeasureSpecMode.AtMost);
+		}
+		protected virtual void MeasureChildren(int w, int h) { foreach (var c in children.ToArray()) if (c.Visibility != ViewStates.Gone) MeasureChild(c, w, h); }
 		protected override void DispatchDraw(Android.Graphics.Canvas canvas) { foreach (var c in children.ToArray()) if (c.Visibility == ViewStates.Visible) c.Draw(canvas); }
 	}
 

@@ -1,8 +1,12 @@
-// The host's side of the screen (not an Android API): find views by id name, tap, type, press keys and print the visible tree,
-// as the device's screen and keys would drive the app.
+// The host's side of the screen (not an Android API): the top window (the newest dialog, popup or menu shown over the activity),
+// a plain layout pass at the screen's size, finding views by id name or shown text, tap, long press, type, press keys and print
+// the visible tree, as the device's screen and keys would drive the app.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Android.App;
+using Android.Content;
 using Android.Widget;
 
 namespace Android.Views
@@ -20,30 +24,124 @@ namespace Android.Views
 			try { return Application.Context.Resources.GetResourceEntryName(v.Id); } catch (Android.Content.Res.Resources.NotFoundException) { return "0x" + v.Id.ToString("x"); }
 		}
 
-		public static View Find(Activity activity, string idName) => activity.Window.DecorView.FindViewById(IdOf(idName));
+		public static View Find(Activity activity, string idName) => Find(activity.Window.DecorView, idName);
+		public static View Find(View window, string idName) => window.FindViewById(IdOf(idName));
 
-		/// <summary>A tap: a touch down and up at the view's centre, dispatched from the window (so parents and touch listeners see it);
-		/// a view no touch reaches (not laid out) gets PerformClick.</summary>
+		/// <summary>The shown view whose text (or content description) is the given text, else the first that contains it.</summary>
+		public static View FindText(View window, string text)
+		{
+			var shown = Shown(window).ToList();
+			string Of(View v) => v is Android.Webkit.WebView ? null : (v as TextView)?.Text is string t && t.Length > 0 ? t : v.ContentDescription;
+			return shown.FirstOrDefault(v => Of(v) == text) ?? shown.FirstOrDefault(v => Of(v)?.Contains(text, StringComparison.OrdinalIgnoreCase) == true);
+		}
+
+		/// <summary>The visible views of a window, parents first.</summary>
+		public static IEnumerable<View> Shown(View root)
+		{
+			if (root.Visibility != ViewStates.Visible) yield break;
+			yield return root;
+			if (root is ViewGroup g && !(root is Android.Webkit.WebView))
+				for (int i = 0; i < g.ChildCount; i++) foreach (var v in Shown(g.GetChildAt(i))) yield return v;
+		}
+
+		static Activity ActivityOf(Context c) { while (!(c is Activity) && c is ContextWrapper w && w.BaseContext != c) c = w.BaseContext; return c as Activity; }
+
+		/// <summary>The windows of the activity's screen, bottom first: its own, then the dialogs, popups and menus shown from it (or from no activity).</summary>
+		public static List<View> Windows(Activity activity)
+		{
+			var wm = WindowManagerStandIn.Instance;
+			var list = new List<View>();
+			if (activity != null) list.Add(activity.Window.DecorView);
+			View[] views; lock (wm.Views) views = wm.Views.ToArray();
+			foreach (var v in views)
+			{
+				var owner = ActivityOf(wm.OwnerOf(v));
+				if (v.Visibility == ViewStates.Visible && (owner == null || owner == activity && !owner.IsDestroyed)) list.Add(v);
+			}
+			return list;
+		}
+
+		/// <summary>The window that input goes to: the newest dialog, popup or menu shown over the activity, else the activity's own.</summary>
+		public static View TopWindow(Activity activity) => Windows(activity).LastOrDefault();
+
+		/// <summary>Measures and lays out each window of the activity's screen at the screen's size (a window that wraps its content takes what it needs).</summary>
+		public static void LayOut(Activity activity)
+		{
+			View.LayoutPending = false;
+			foreach (var w in Windows(activity))
+			{
+				int Spec(int? size, int screen) => MeasureSpecFor(size ?? ViewGroup.LayoutParams.MatchParent, screen);
+				w.Measure(Spec(w.LayoutParameters?.Width, Display.Width), Spec(w.LayoutParameters?.Height, Display.Height));
+				w.Layout(0, 0, w.MeasuredWidth, w.MeasuredHeight);
+			}
+		}
+		static int MeasureSpecFor(int size, int screen) => size >= 0 ? View.MeasureSpec.MakeMeasureSpec(size, MeasureSpecMode.Exactly)
+			: View.MeasureSpec.MakeMeasureSpec(screen, size == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.Exactly : MeasureSpecMode.AtMost);
+
+		/// <summary>Whether a view asked for layout since the last pass.</summary>
+		public static bool LayoutPending => View.LayoutPending;
+
+		/// <summary>A tap: a touch down and up at the view's centre, dispatched from its window (so parents, touch listeners and lists see it; a
+		/// parent that is clickable, or the list row, takes a tap on a view that is not). A view no touch reaches (not laid out, or scrolled
+		/// out of its parent) gets the click of its nearest clickable ancestor, or the item click of its list row.</summary>
 		public static bool Tap(Activity activity, View view)
 		{
 			var loc = new int[2];
 			view.GetLocationInWindow(loc);
-			if (view.Width > 0 && view.Height > 0 && view.IsShown)
+			float x = loc[0] + view.Width / 2f, y = loc[1] + view.Height / 2f;
+			if (view.Width > 0 && view.Height > 0 && view.IsShown && Reachable(view, x, y))
 			{
+				var root = view.RootView;
 				long t = Android.OS.SystemClock.UptimeMillis();
-				float x = loc[0] + view.Width / 2f, y = loc[1] + view.Height / 2f;
-				activity.DispatchTouchEvent(MotionEvent.Obtain(t, t, MotionEventActions.Down, x, y, 0));
-				return activity.DispatchTouchEvent(MotionEvent.Obtain(t, t + 50, MotionEventActions.Up, x, y, 0));
+				bool Dispatch(MotionEvent e) => root == activity?.Window.DecorView ? activity.DispatchTouchEvent(e) : root.DispatchTouchEvent(e);
+				ViewGroup.Aim = view;
+				try
+				{
+					Dispatch(MotionEvent.Obtain(t, t, MotionEventActions.Down, x, y, 0));
+					return Dispatch(MotionEvent.Obtain(t, t + 50, MotionEventActions.Up, x, y, 0));
+				}
+				finally { ViewGroup.Aim = null; }
 			}
-			if (!view.HasOnClickListeners && Row(view, out var list, out var row)) { int p = list.GetPositionForView(row); return list.PerformItemClick(row, p, list.GetItemIdAtPosition(p)); }
+			for (var v = view; v != null; v = v.Parent as View)
+			{
+				if (v.HasOnClickListeners) return v.PerformClick();
+				if (Row(v, out var list, out var row) && row == v) { int p = list.GetPositionForView(row); return list.PerformItemClick(row, p, list.GetItemIdAtPosition(p)); }
+			}
 			return view.PerformClick();
 		}
 
-		/// <summary>A long press: a row of a list view raises the list's item long click (else the row's context menu), any other view PerformLongClick.</summary>
+		/// <summary>Whether the point (in window coordinates) lies inside the view and each of its parents, as a touch must to reach it.</summary>
+		static bool Reachable(View view, float x, float y)
+		{
+			var loc = new int[2];
+			for (var v = view; v != null; v = v.Parent as View)
+			{
+				v.GetLocationInWindow(loc);
+				if (x < loc[0] || y < loc[1] || x >= loc[0] + v.Width || y >= loc[1] + v.Height) return false;
+			}
+			return true;
+		}
+
+		/// <summary>A long press: a row of a list view raises the list's item long click (else the row's context menu), any other view (or its
+		/// nearest long-clickable parent) PerformLongClick.</summary>
 		public static bool LongPress(View view)
 		{
-			if (Row(view, out var list, out var row)) { int p = list.GetPositionForView(row); return list.PerformItemLongClick(row, p, list.GetItemIdAtPosition(p)) || row.ShowContextMenu(); }
+			for (var v = view; v != null; v = v.Parent as View)
+			{
+				if (Row(v, out var list, out var row) && row == v) { int p = list.GetPositionForView(row); return list.PerformItemLongClick(row, p, list.GetItemIdAtPosition(p)) || row.ShowContextMenu(); }
+				if (v.LongClickable || v.ContextMenuOwner != null) return v.PerformLongClick();
+			}
 			return view.PerformLongClick();
+		}
+
+		/// <summary>A long press on the link or image of a page shown in the window that shows the text: the WebView's hit test result then
+		/// names it, and the view is long-pressed. False when no page shows it.</summary>
+		public static bool LongPressPage(View window, string text)
+		{
+			var page = Shown(window).OfType<Android.Webkit.WebView>().FirstOrDefault(w => w.IsShown && w.Width > 0 && w.HitTest(text));
+			if (page == null) return false;
+			LongPress(page);
+			return true;
 		}
 
 		/// <summary>Whether the view is (inside) a row of an adapter view (ListView, ExpandableListView ...), whose row is then given.</summary>
@@ -63,6 +161,17 @@ namespace Android.Views
 		{
 			bool down = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, key));
 			bool up = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, key));
+			return down || up;
+		}
+
+		/// <summary>A key press to the top window that takes keys (a dialog, menu or focusable popup: back cancels it), else to the activity.</summary>
+		public static bool Key(Activity activity, View window, Keycode key)
+		{
+			var back = WindowManagerStandIn.Instance.BackOf(window);
+			if (window == activity?.Window.DecorView || back == null) return activity != null && Key(activity, key);
+			bool down = window.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, key));
+			bool up = window.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, key));
+			if (!up && key == Keycode.Back) { back(); return true; }
 			return down || up;
 		}
 

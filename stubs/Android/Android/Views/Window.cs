@@ -62,14 +62,26 @@ namespace Android.Views
 
 	public interface IWindowManager : IViewManager { Display DefaultDisplay { get; } void RemoveViewImmediate(View view); }
 
-	/// <summary>Keeps the views added to it (overlays, pop-up windows) in <see cref="Views"/>.</summary>
+	/// <summary>Keeps the windows added to it (dialogs, pop-up windows and menus, overlays) in <see cref="Views"/>, newest last,
+	/// each with the activity (context) it belongs to and what the back key does on it.</summary>
 	public class WindowManagerStandIn : Java.Lang.Object, IWindowManager
 	{
 		public static readonly WindowManagerStandIn Instance = new WindowManagerStandIn();
 		public readonly List<View> Views = new List<View>();
+		readonly Dictionary<View, (Context Owner, Action Back)> windows = new Dictionary<View, (Context, Action)>();
 		public Display DefaultDisplay { get; } = new Display();
-		public void AddView(View view, ViewGroup.LayoutParams p) { view.LayoutParameters = p; Views.Add(view); view.DispatchAttached(true); }
-		public void RemoveView(View view) { if (Views.Remove(view)) view.DispatchAttached(false); }
+		public void AddView(View view, ViewGroup.LayoutParams p) => AddWindow(view, p, view.Context, null);
+		public void AddWindow(View view, ViewGroup.LayoutParams p, Context owner, Action back)
+		{
+			view.LayoutParameters = p;
+			lock (Views) { Views.Remove(view); Views.Add(view); windows[view] = (owner, back); }
+			view.DispatchAttached(true);
+		}
+		public void RemoveView(View view) { bool removed; lock (Views) { removed = Views.Remove(view); windows.Remove(view); } if (removed) view.DispatchAttached(false); }
+		/// <summary>The context the window was shown from (its activity, for a dialog or popup), or null.</summary>
+		public Context OwnerOf(View window) { lock (Views) return windows.TryGetValue(window, out var w) ? w.Owner : null; }
+		/// <summary>What the back key does on the window (cancel a dialog, dismiss a popup or menu), or null.</summary>
+		public Action BackOf(View window) { lock (Views) return windows.TryGetValue(window, out var w) ? w.Back : null; }
 		public void RemoveViewImmediate(View view) => RemoveView(view);
 		public void UpdateViewLayout(View view, ViewGroup.LayoutParams p) => view.LayoutParameters = p;
 	}

@@ -208,6 +208,30 @@ namespace Android.Webkit
 			hrefMsg.SendToTarget();
 		}
 		public virtual void RequestImageRef(Message msg) { if (msg == null) return; msg.Data.PutString("url", hit.Extra); msg.SendToTarget(); }
+		/// <summary>A finger on the page's link or image that shows the text (a link's text, an image's alt text or address): sets what
+		/// GetHitTestResult then gives (a link: SrcAnchorType and its href; an image in a link: SrcImageAnchorType, its src and the href;
+		/// an image: ImageType and its src); false when no such element is on the page.</summary>
+		public bool HitTest(string text)
+		{
+			const RegexOptions o = RegexOptions.IgnoreCase | RegexOptions.Singleline;
+			string Abs(string u) { u = WebUtility.HtmlDecode(u); return Uri.TryCreate(Url ?? "about:blank", UriKind.Absolute, out var b) && Uri.TryCreate(b, u, out var a) ? a.ToString() : u; }
+			bool Img(string tag) => Regex.Matches(tag, "\\b(?:alt|src)\\s*=\\s*[\"']([^\"']*)[\"']", o).Any(x => WebUtility.HtmlDecode(x.Groups[1].Value).Contains(text, StringComparison.OrdinalIgnoreCase));
+			string Src(string tag) => Regex.Match(tag, "\\bsrc\\s*=\\s*[\"']([^\"']*)[\"']", o).Groups[1].Value;
+			foreach (Match a in Regex.Matches(PageSource ?? "", "<a\\b[^>]*?\\bhref\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", o))
+			{
+				var img = Regex.Match(a.Groups[2].Value, "<img\\b[^>]*>", o);
+				if (img.Success && Img(img.Value)) { SetHitTestResult(Android.Webkit.HitTestResult.SrcImageAnchorType, Abs(Src(img.Value)), Abs(a.Groups[1].Value)); return true; }
+				if (WebUtility.HtmlDecode(Regex.Replace(a.Groups[2].Value, "<[^>]+>", " ")).Contains(text, StringComparison.OrdinalIgnoreCase)) { SetHitTestResult(Android.Webkit.HitTestResult.SrcAnchorType, Abs(a.Groups[1].Value)); return true; }
+			}
+			foreach (Match img in Regex.Matches(PageSource ?? "", "<img\\b[^>]*>", o))
+				if (Img(img.Value)) { SetHitTestResult(Android.Webkit.HitTestResult.ImageType, Abs(Src(img.Value))); return true; }
+			SetHitTestResult(Android.Webkit.HitTestResult.Unknown, null);
+			return false;
+		}
+		/// <summary>The view takes the space it is given; measured without limits it is the page's size (as a screenshot takes it).</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+			=> SetMeasuredDimension(MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Width : MeasureSpec.GetSize(widthMeasureSpec),
+				MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? Math.Max(ContentHeight, Display.Height) : MeasureSpec.GetSize(heightMeasureSpec));
 
 		// find in page
 		public interface IFindListener : IJavaObject { void OnFindResultReceived(int activeMatchOrdinal, int numberOfMatches, bool isDoneCounting); }

@@ -231,6 +231,38 @@ namespace Android.Widget
 		public virtual void SetSelectionFromTop(int position, int y) => SetSelection(position);
 		public virtual ScrollState TranscriptMode { get; set; }
 		protected override void Populate() { base.Populate(); Scroll?.Invoke(this, new ScrollEventArgs(this, 0, ChildCount, Count)); }
+		protected virtual int Columns => 1;
+		/// <summary>The rows are as wide as a column and as tall as they want; a list that wraps its content is as tall as its rows.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int w = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Width : MeasureSpec.GetSize(widthMeasureSpec);
+			int column = Math.Max(0, (w - PaddingLeft - PaddingRight) / Columns), total = 0, rowHeight = 0;
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var c = GetChildAt(i);
+				if (c.Visibility == ViewStates.Gone) continue;
+				var p = c.LayoutParameters;
+				c.Measure(MeasureSpec.MakeMeasureSpec(p != null && p.Width >= 0 ? p.Width : column, p != null && p.Width == ViewGroup.LayoutParams.WrapContent ? MeasureSpecMode.AtMost : MeasureSpecMode.Exactly),
+					p != null && p.Height >= 0 ? MeasureSpec.MakeMeasureSpec(p.Height, MeasureSpecMode.Exactly) : MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+				rowHeight = Math.Max(rowHeight, c.MeasuredHeight);
+				if (i % Columns == Columns - 1 || i == ChildCount - 1) { total += rowHeight; rowHeight = 0; }
+			}
+			SetMeasuredDimension(ResolveSize(w, widthMeasureSpec), ResolveSize(Math.Max(total + PaddingTop + PaddingBottom, MinimumHeight), heightMeasureSpec));
+		}
+		/// <summary>Places the rows one under another (in columns for a grid).</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			int column = Math.Max(0, (r - l - PaddingLeft - PaddingRight) / Columns), y = PaddingTop, rowHeight = 0;
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var c = GetChildAt(i);
+				if (c.Visibility == ViewStates.Gone) continue;
+				int x = PaddingLeft + i % Columns * column;
+				c.Layout(x, y, x + c.MeasuredWidth, y + c.MeasuredHeight);
+				rowHeight = Math.Max(rowHeight, c.MeasuredHeight);
+				if (i % Columns == Columns - 1) { y += rowHeight; rowHeight = 0; }
+			}
+		}
 		View touched;
 		/// <summary>A tap on a row (that did not take the touch itself) is the list's item click.</summary>
 		public override bool OnTouchEvent(MotionEvent e)
@@ -270,6 +302,7 @@ namespace Android.Widget
 		public GridView(Context context) : base(context) { }
 		public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual int NumColumns { get; set; } = 1;
+		protected override int Columns => Math.Max(1, NumColumns);
 		public virtual void SetColumnWidth(int w) => ColumnWidth = w;
 		public int ColumnWidth { get; private set; }
 		public virtual int HorizontalSpacing { get; set; }

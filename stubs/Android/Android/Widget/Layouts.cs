@@ -65,19 +65,78 @@ namespace Android.Widget
 		public virtual bool BaselineAligned { get; set; } = true;
 		public virtual Drawable DividerDrawable { get; set; }
 		public virtual int ShowDividers { get; set; }
-		/// <summary>Places the children one after another along the orientation.</summary>
+		bool IsVertical => Orientation == Orientation.Vertical;
+		/// <summary>Measures the children one after another along the orientation; what is left goes to the weighted ones.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int along = IsVertical ? heightMeasureSpec : widthMeasureSpec, across = IsVertical ? widthMeasureSpec : heightMeasureSpec;
+			int used = 0, cross = 0; float weights = 0;
+			var shown = new List<View>();
+			for (int i = 0; i < ChildCount; i++) if (GetChildAt(i).Visibility != ViewStates.Gone) shown.Add(GetChildAt(i));
+			int Margins(View c, bool a) { var m = c.LayoutParameters as MarginLayoutParams; return m == null ? 0 : a == IsVertical ? m.TopMargin + m.BottomMargin : m.LeftMargin + m.RightMargin; }
+			void MeasureOne(View c, int alongSpec) { if (IsVertical) MeasureChildWithMargins(c, across, 0, alongSpec, 0); else MeasureChildWithMargins(c, alongSpec, 0, across, 0); }
+			int Along(View c) => IsVertical ? c.MeasuredHeight : c.MeasuredWidth;
+			int padAlong = IsVertical ? PaddingTop + PaddingBottom : PaddingLeft + PaddingRight;
+			foreach (var c in shown)
+			{
+				float w = (c.LayoutParameters as LayoutParams)?.Weight ?? 0;
+				weights += w;
+				if (w > 0 && MeasureSpec.GetMode(along) == MeasureSpecMode.Exactly) continue;
+				int left = Math.Max(0, MeasureSpec.GetSize(along) - used);
+				MeasureOne(c, MeasureSpec.GetMode(along) == MeasureSpecMode.Unspecified ? along : MeasureSpec.MakeMeasureSpec(left, MeasureSpec.GetMode(along) == MeasureSpecMode.Exactly && (IsVertical ? c.LayoutParameters?.Height : c.LayoutParameters?.Width) == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.AtMost : MeasureSpec.GetMode(along)));
+				used += Along(c) + Margins(c, true);
+			}
+			if (weights > 0 && MeasureSpec.GetMode(along) != MeasureSpecMode.Unspecified)
+			{
+				int rest = Math.Max(0, MeasureSpec.GetSize(along) - padAlong - used);
+				foreach (var c in shown)
+				{
+					float w = (c.LayoutParameters as LayoutParams)?.Weight ?? 0;
+					if (w <= 0) continue;
+					int size = (int)(rest * w / (WeightSum > 0 ? WeightSum : weights)) + (MeasureSpec.GetMode(along) == MeasureSpecMode.Exactly ? 0 : Along(c));
+					used -= MeasureSpec.GetMode(along) == MeasureSpecMode.Exactly ? 0 : Along(c) + Margins(c, true);
+					var m = c.LayoutParameters as MarginLayoutParams;
+					int cs = GetChildMeasureSpec(across, (IsVertical ? PaddingLeft + PaddingRight : PaddingTop + PaddingBottom) + Margins(c, false), IsVertical ? c.LayoutParameters.Width : c.LayoutParameters.Height);
+					var exact = MeasureSpec.MakeMeasureSpec(Math.Max(0, size), MeasureSpecMode.Exactly);
+					if (IsVertical) c.Measure(cs, exact); else c.Measure(exact, cs);
+					used += Along(c) + Margins(c, true);
+				}
+			}
+			foreach (var c in shown) cross = Math.Max(cross, (IsVertical ? c.MeasuredWidth : c.MeasuredHeight) + Margins(c, false));
+			int w0 = IsVertical ? cross + PaddingLeft + PaddingRight : used + padAlong, h0 = IsVertical ? used + padAlong : cross + PaddingTop + PaddingBottom;
+			SetMeasuredDimension(ResolveSize(Math.Max(w0, MinimumWidth), widthMeasureSpec), ResolveSize(Math.Max(h0, MinimumHeight), heightMeasureSpec));
+			foreach (var c in shown) // children that match a parent that wraps them across take its size
+				if ((IsVertical ? c.LayoutParameters?.Width : c.LayoutParameters?.Height) == ViewGroup.LayoutParams.MatchParent && MeasureSpec.GetMode(across) != MeasureSpecMode.Exactly)
+				{
+					int cs = MeasureSpec.MakeMeasureSpec(Math.Max(0, (IsVertical ? MeasuredWidth - PaddingLeft - PaddingRight : MeasuredHeight - PaddingTop - PaddingBottom) - Margins(c, false)), MeasureSpecMode.Exactly);
+					int a = MeasureSpec.MakeMeasureSpec(Along(c), MeasureSpecMode.Exactly);
+					if (IsVertical) c.Measure(cs, a); else c.Measure(a, cs);
+				}
+		}
+		/// <summary>Places the children one after another along the orientation, at their measured sizes and margins.</summary>
 		protected override void OnLayout(bool changed, int l, int t, int r, int b)
 		{
-			int pos = 0;
+			int pos = IsVertical ? PaddingTop : PaddingLeft;
 			for (int i = 0; i < ChildCount; i++)
 			{
 				var c = GetChildAt(i);
 				if (c.Visibility == ViewStates.Gone) continue;
-				var p = c.LayoutParameters;
-				int w = p == null || p.Width == ViewGroup.LayoutParams.MatchParent ? r - l : p.Width == ViewGroup.LayoutParams.WrapContent ? c.MeasuredWidth : p.Width;
-				int h = p == null || p.Height == ViewGroup.LayoutParams.MatchParent ? b - t : p.Height == ViewGroup.LayoutParams.WrapContent ? c.MeasuredHeight : p.Height;
-				if (Orientation == Orientation.Vertical) { c.Layout(0, pos, w, pos + h); pos += h; }
-				else { c.Layout(pos, 0, pos + w, h); pos += w; }
+				var m = c.LayoutParameters as MarginLayoutParams;
+				int g = (int)((c.LayoutParameters as LayoutParams)?.Gravity ?? (GravityFlags)(-1));
+				if (IsVertical)
+				{
+					pos += m?.TopMargin ?? 0;
+					int x = Place(g == -1 ? 3 : g & 7, PaddingLeft + (m?.LeftMargin ?? 0), r - l - PaddingRight - (m?.RightMargin ?? 0), c.MeasuredWidth, 1, 5);
+					c.Layout(x, pos, x + c.MeasuredWidth, pos + c.MeasuredHeight);
+					pos += c.MeasuredHeight + (m?.BottomMargin ?? 0);
+				}
+				else
+				{
+					pos += m?.LeftMargin ?? 0;
+					int y = Place(g == -1 ? 48 : g & 0x70, PaddingTop + (m?.TopMargin ?? 0), b - t - PaddingBottom - (m?.BottomMargin ?? 0), c.MeasuredHeight, 16, 80);
+					c.Layout(pos, y, pos + c.MeasuredWidth, y + c.MeasuredHeight);
+					pos += c.MeasuredWidth + (m?.RightMargin ?? 0);
+				}
 			}
 		}
 	}
@@ -107,6 +166,57 @@ namespace Android.Widget
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 		public virtual GravityFlags Gravity { get; set; }
 		public virtual void SetGravity(GravityFlags gravity) => Gravity = gravity;
+
+		readonly Dictionary<View, Rect> places = new Dictionary<View, Rect>();
+		/// <summary>Measures and places each child by its rules (aligned to the parent, beside or aligned with a sibling, centred), siblings named
+		/// before their use (a second round settles the rest); a wrapping layout takes the extent of its children.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int W = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Width : MeasureSpec.GetSize(widthMeasureSpec);
+			int H = MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? Display.Height : MeasureSpec.GetSize(heightMeasureSpec);
+			places.Clear();
+			int right = 0, bottom = 0;
+			for (int round = 0; round < 2; round++)
+				for (int i = 0; i < ChildCount; i++)
+				{
+					var c = GetChildAt(i);
+					if (c.Visibility == ViewStates.Gone) continue;
+					var p = c.LayoutParameters as LayoutParams ?? new LayoutParams(c.LayoutParameters ?? GenerateDefaultLayoutParams());
+					Rect Of(LayoutRules rule) { int id = p.GetRule(rule); if (id == 0) return null; for (int j = 0; j < ChildCount; j++) if (GetChildAt(j).Id == id) return places.TryGetValue(GetChildAt(j), out var r) ? r : null; return null; }
+					int? l = null, r2 = null, t = null, b = null;
+					if (p.GetRule(LayoutRules.AlignParentLeft) != 0 || p.GetRule(LayoutRules.AlignParentStart) != 0) l = PaddingLeft + p.LeftMargin;
+					if (p.GetRule(LayoutRules.AlignParentRight) != 0 || p.GetRule(LayoutRules.AlignParentEnd) != 0) r2 = W - PaddingRight - p.RightMargin;
+					if (p.GetRule(LayoutRules.AlignParentTop) != 0) t = PaddingTop + p.TopMargin;
+					if (p.GetRule(LayoutRules.AlignParentBottom) != 0) b = H - PaddingBottom - p.BottomMargin;
+					if ((Of(LayoutRules.RightOf) ?? Of(LayoutRules.EndOf)) is Rect ro) l = ro.Right + p.LeftMargin;
+					if ((Of(LayoutRules.LeftOf) ?? Of(LayoutRules.StartOf)) is Rect lo) r2 = lo.Left - p.RightMargin;
+					if (Of(LayoutRules.Below) is Rect be) t = be.Bottom + p.TopMargin;
+					if (Of(LayoutRules.Above) is Rect ab) b = ab.Top - p.BottomMargin;
+					if ((Of(LayoutRules.AlignLeft) ?? Of(LayoutRules.AlignStart)) is Rect al) l = al.Left + p.LeftMargin;
+					if ((Of(LayoutRules.AlignRight) ?? Of(LayoutRules.AlignEnd)) is Rect ar) r2 = ar.Right - p.RightMargin;
+					if (Of(LayoutRules.AlignTop) is Rect at) t = at.Top + p.TopMargin;
+					if (Of(LayoutRules.AlignBottom) is Rect abo) b = abo.Bottom - p.BottomMargin;
+					int Spec(int? start, int? end, int lo0, int hi0, int size, int mode)
+					{
+						int avail = Math.Max(0, (end ?? hi0) - (start ?? lo0));
+						if (size >= 0) return MeasureSpec.MakeMeasureSpec(size, MeasureSpecMode.Exactly);
+						if (mode == (int)MeasureSpecMode.Unspecified && start == null && end == null) return MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+						return MeasureSpec.MakeMeasureSpec(avail, size == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.Exactly : MeasureSpecMode.AtMost);
+					}
+					c.Measure(Spec(l, r2, PaddingLeft + p.LeftMargin, W - PaddingRight - p.RightMargin, p.Width, (int)MeasureSpec.GetMode(widthMeasureSpec)),
+						Spec(t, b, PaddingTop + p.TopMargin, H - PaddingBottom - p.BottomMargin, p.Height, (int)MeasureSpec.GetMode(heightMeasureSpec)));
+					int x = l ?? (r2 is int rr ? rr - c.MeasuredWidth : p.GetRule(LayoutRules.CenterInParent) != 0 || p.GetRule(LayoutRules.CenterHorizontal) != 0 || ((int)Gravity & 7) == 1 ? (W - c.MeasuredWidth) / 2 : PaddingLeft + p.LeftMargin);
+					int y = t ?? (b is int bb ? bb - c.MeasuredHeight : p.GetRule(LayoutRules.CenterInParent) != 0 || p.GetRule(LayoutRules.CenterVertical) != 0 || ((int)Gravity & 0x70) == 16 ? (H - c.MeasuredHeight) / 2 : PaddingTop + p.TopMargin);
+					places[c] = new Rect(x, y, x + c.MeasuredWidth, y + c.MeasuredHeight);
+					if (round == 1) { right = Math.Max(right, x + c.MeasuredWidth + p.RightMargin); bottom = Math.Max(bottom, y + c.MeasuredHeight + p.BottomMargin); }
+				}
+			SetMeasuredDimension(ResolveSize(Math.Max(right + PaddingRight, MinimumWidth), widthMeasureSpec), ResolveSize(Math.Max(bottom + PaddingBottom, MinimumHeight), heightMeasureSpec));
+		}
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			for (int i = 0; i < ChildCount; i++)
+				if (places.TryGetValue(GetChildAt(i), out var p)) GetChildAt(i).Layout(p.Left, p.Top, p.Right, p.Bottom);
+		}
 	}
 
 	public class AbsoluteLayout : ViewGroup
@@ -131,6 +241,15 @@ namespace Android.Widget
 		public virtual bool PageScroll(FocusSearchDirection direction) => FullScroll(direction);
 		public virtual int MaxScrollAmount => Height / 2;
 		public override bool CanScrollVertically(int direction) => direction < 0 ? ScrollY > 0 : ScrollY < (GetChildAt(0)?.Height ?? 0) - Height;
+		/// <summary>The content is as tall as it wants (it scrolls); with FillViewport it is at least as tall as the view.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			base.OnMeasure(widthMeasureSpec, MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+			int h = ResolveSize(MeasuredHeight, heightMeasureSpec);
+			SetMeasuredDimension(MeasuredWidth, h);
+			if (GetChildAt(0) is View c && c.Visibility != ViewStates.Gone && FillViewport && c.MeasuredHeight < h)
+				c.Measure(MeasureSpec.MakeMeasureSpec(c.MeasuredWidth, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(h - PaddingTop - PaddingBottom, MeasureSpecMode.Exactly));
+		}
 	}
 	public class HorizontalScrollView : FrameLayout
 	{
@@ -181,6 +300,12 @@ namespace Android.Widget
 		public virtual void SetMaxHeight(int h) { }
 		public virtual void SetMaxWidth(int w) { }
 		public virtual Matrix ImageMatrix { get; set; } = new Matrix();
+		/// <summary>An image wraps to an icon's size (48dp; the drawables are blank placeholders).</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int icon = (int)(48 * (Context?.Resources?.DisplayMetrics?.Density ?? 1f));
+			SetMeasuredDimension(ResolveSize(Math.Max(icon, MinimumWidth), widthMeasureSpec), ResolveSize(Math.Max(icon, MinimumHeight), heightMeasureSpec));
+		}
 	}
 	public class ImageButton : ImageView
 	{

@@ -1,5 +1,5 @@
 // Stand-in for Android.Widget Toast, PopupWindow, ListPopupWindow, PopupMenu and MediaController: each keeps what it was
-// given and whether it is showing; the host and tests read that (Toast.Shown lists every toast shown).
+// given and whether it is showing; a shown popup is a window of the window manager (Toast.Shown lists every toast shown).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -33,7 +33,8 @@ namespace Android.Widget
 	public class PopupWindow : Java.Lang.Object
 	{
 		public PopupWindow() { }
-		public PopupWindow(Context context) { }
+		public PopupWindow(Context context) { Context = context; }
+		Context Context { get; }
 		public PopupWindow(View contentView) { ContentView = contentView; }
 		public PopupWindow(View contentView, int width, int height) : this(contentView, width, height, false) { }
 		public PopupWindow(View contentView, int width, int height, bool focusable) { ContentView = contentView; Width = width; Height = height; Focusable = focusable; }
@@ -65,7 +66,7 @@ namespace Android.Widget
 		{
 			if (IsShowing) return;
 			Anchor = anchor; IsShowing = true;
-			if (ContentView != null) WindowManagerStandIn.Instance.AddView(ContentView, new WindowManagerLayoutParams(Width, Height));
+			if (ContentView != null) WindowManagerStandIn.Instance.AddWindow(ContentView, new WindowManagerLayoutParams(Width, Height), anchor?.Context ?? Context, Focusable ? Dismiss : (Action)null);
 		}
 		public virtual void Update() { }
 		public virtual void Update(int width, int height) { Width = width; Height = height; }
@@ -103,18 +104,21 @@ namespace Android.Widget
 		public event EventHandler DismissEvent;
 		public virtual void Show()
 		{
+			if (IsShowing) return;
 			IsShowing = true;
 			ListView = new ListView(context);
 			ListView.ItemClick += (s, e) => ItemClick?.Invoke(this, e);
 			ListView.Adapter = Adapter;
+			WindowManagerStandIn.Instance.AddWindow(ListView, new WindowManagerLayoutParams(Width == 0 ? ViewGroup.LayoutParams.WrapContent : Width, ViewGroup.LayoutParams.WrapContent), AnchorView?.Context ?? context, Dismiss);
 		}
-		public virtual void Dismiss() { if (!IsShowing) return; IsShowing = false; DismissEvent?.Invoke(this, EventArgs.Empty); }
+		public virtual void Dismiss() { if (!IsShowing) return; IsShowing = false; WindowManagerStandIn.Instance.RemoveView(ListView); DismissEvent?.Invoke(this, EventArgs.Empty); }
 		public virtual bool PerformItemClick(int position) => ListView?.PerformItemClick(ListView.GetChildAt(position), position, Adapter.GetItemId(position)) ?? false;
 	}
 
 	public class PopupMenu : Java.Lang.Object
 	{
 		readonly MenuStandIn menu;
+		View window;
 		public PopupMenu(Context context, View anchor) { menu = new MenuStandIn(context); menu.ItemSelected = i => { if (MenuItemClick == null) return false; var a = new MenuItemClickEventArgs(true, i); MenuItemClick(this, a); return a.Handled; }; }
 		public class MenuItemClickEventArgs : EventArgs { public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; } public bool Handled { get; set; } public IMenuItem Item { get; } }
 		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
@@ -123,8 +127,15 @@ namespace Android.Widget
 		public MenuInflater MenuInflater => new MenuInflater(menu.Context);
 		public void Inflate(int menuRes) { }
 		public bool IsShowing { get; private set; }
-		public void Show() => IsShowing = true;
-		public void Dismiss() { IsShowing = false; DismissEvent?.Invoke(this, EventArgs.Empty); }
+		/// <summary>Shows the menu's items in a window of its own over the activity.</summary>
+		public void Show()
+		{
+			if (IsShowing) return;
+			IsShowing = true;
+			window = menu.CreateView(Dismiss);
+			WindowManagerStandIn.Instance.AddWindow(window, new WindowManagerLayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent), menu.Context, Dismiss);
+		}
+		public void Dismiss() { if (!IsShowing) return; IsShowing = false; WindowManagerStandIn.Instance.RemoveView(window); DismissEvent?.Invoke(this, EventArgs.Empty); }
 	}
 
 	public class MediaController : FrameLayout

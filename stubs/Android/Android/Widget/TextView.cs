@@ -134,6 +134,17 @@ namespace Android.Widget
 			return base.OnKeyDown(keyCode, e);
 		}
 		public override string ToString() => GetType().Name + ": " + text;
+		/// <summary>Wraps to its text (or hint): a character is 0.6 of the text size wide, lines wrap at the width it may take.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var lines = (text.Length > 0 ? text : Hint ?? "").Split('\n');
+			int ch = Math.Max(1, (int)(TextSize * 0.6f)), padW = PaddingLeft + PaddingRight;
+			int longest = 0; foreach (var l in lines) longest = Math.Max(longest, l.Length);
+			int w = ResolveSize(Math.Max(longest * ch + padW, MinimumWidth), widthMeasureSpec);
+			int perLine = Math.Max(1, (w - padW) / ch), n = 0;
+			foreach (var l in lines) n += Math.Max(1, (l.Length + perLine - 1) / perLine);
+			SetMeasuredDimension(w, ResolveSize(Math.Max(Math.Min(n, MaxLines) * LineHeight + PaddingTop + PaddingBottom, MinimumHeight), heightMeasureSpec));
+		}
 	}
 
 	public class EditText : TextView
