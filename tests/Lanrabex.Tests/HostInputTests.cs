@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading.Tasks;
 using AndroidHost;
 using Lanrabex.Browser;
+using Lanrabex.Browser.Views;
 using Xunit;
 
 namespace Lanrabex.Tests
@@ -52,8 +53,17 @@ namespace Lanrabex.Tests
 			return server;
 		}
 
+		static void Shows(string dump, string text) => Assert.True(dump.Contains(text), "not in the dump: " + text + "\n" + dump);
+
+		/// <summary>The evaluation-version nag (its timer runs on from earlier launches in the test process) may be on top: the user closes it.</summary>
+		static void CloseNag()
+		{
+			for (int i = 0; i < 3 && Host.Command("dump").Contains("#Title \"" + AppResources.Dialogs_EvaluationVersion_Caption + "\""); i++) Host.Command("tap continueButton");
+		}
+
 		static void Type(string address)
 		{
+			CloseNag();
 			Host.Command("text AddressBar_EditText " + address);
 			Host.Command("key Enter");
 		}
@@ -67,14 +77,15 @@ namespace Lanrabex.Tests
 			{
 				string url = "https://127.0.0.1:" + port + "/";
 				Type(url);
+				CloseNag();
 				var dump = Host.Command("dump");
-				Assert.Contains("#Title \"" + AppResources.Dialog_CertificateInvalid_Title + "\"", dump);
-				Assert.Contains("#Message \"" + AppResources.Dialog_CertificateInvalid_Body + "\"", dump);
-				Assert.Contains("Button \"" + AppResources.Dialog_Ok + "\"", dump);
+				Shows(dump, "#Title \"" + AppResources.Dialog_CertificateInvalid_Title + "\"");
+				Shows(dump, "#Message \"" + AppResources.Dialog_CertificateInvalid_Body + "\"");
+				Shows(dump, "Button \"" + AppResources.Dialog_Ok + "\"");
 				Assert.DoesNotContain("WebView", dump); // the dialog is the top window
 
 				Host.Command("tap \"" + AppResources.Dialog_Ok + "\"");
-				Assert.Contains("url=" + url + " title=\"Secure page\"", Host.Command("dump"));
+				Shows(Host.Command("dump"), "url=" + url + " title=\"Secure page\"");
 			}
 			finally
 			{
@@ -99,7 +110,7 @@ namespace Lanrabex.Tests
 				Assert.Matches("SearchSuggestionsView #tileGrid\\s+\\S+\\s+TextView \"Page visited\"", Host.Command("dump"));
 
 				Host.Command("tap \"Page visited\"");
-				Assert.Contains("url=" + root + "visited title=\"Page visited\" (focused)", Host.Command("dump"));
+				Shows(Host.Command("dump"), "url=" + root + "visited title=\"Page visited\" (focused)");
 			}
 			finally
 			{
@@ -116,18 +127,20 @@ namespace Lanrabex.Tests
 			Host.Launch(root + "links");
 			try
 			{
+				((MainViewModel)Calcium.Dependency.Resolve<IMainViewModel>()).Commands.CloseAllButSelectedTabCommand.Execute(null); // tabs restored from earlier launches in this process
+				Type(root + "links");
 				Host.Command("hold \"the next page\"");
 				var menu = Host.Command("dump");
-				Assert.Contains("TextView \"" + AppResources.WebBrowser_ContextMenu_OpenLinkInNewForegroundTab + "\"", menu);
-				Assert.Contains("TextView \"" + AppResources.WebBrowser_ContextMenu_CopyLink + "\"", menu);
+				Shows(menu, "TextView \"" + AppResources.WebBrowser_ContextMenu_OpenLinkInNewForegroundTab + "\"");
+				Shows(menu, "TextView \"" + AppResources.WebBrowser_ContextMenu_CopyLink + "\"");
 				Host.Command("back"); // closes the menu
-				Assert.Contains("url=" + root + "links title=\"Links\" (focused)", Host.Command("dump"));
+				Shows(Host.Command("dump"), "url=" + root + "links title=\"Links\" (focused)");
 
 				Host.Command("hold \"the next page\"");
 				Host.Command("tap \"" + AppResources.WebBrowser_ContextMenu_OpenLinkInNewForegroundTab + "\"");
 				var dump = Host.Command("dump");
-				Assert.Contains("url=" + root + "next title=\"Links\" (focused)", dump); // the server serves one page at every path
-				Assert.Contains("url=" + root + "links title=\"Links\"", dump);
+				Shows(dump, "url=" + root + "next title=\"Links\" (focused)"); // the server serves one page at every path
+				Shows(dump, "url=" + root + "links title=\"Links\"");
 			}
 			finally
 			{
