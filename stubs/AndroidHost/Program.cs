@@ -87,12 +87,14 @@ namespace AndroidHost
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
 				case "key": ViewHost.Key(top, Enum.Parse<Keycode>(p[1], true)); break;
 				case "back": ViewHost.Key(top, Keycode.Back); break;
+				case "home": ActivityThread.MoveTaskToBack(); break;
+				case "open" when p.Length < 2: ActivityThread.BringToFront(); break;
 				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
 				case "dump": return top == null ? "no activity" : ViewHost.Dump(top.Window.DecorView);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, open <url>, scan <data> [symbology], dump, quit";
+				default: return "commands: tap <id-name>, text <id-name> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -104,7 +106,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, open, scan or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, text, key, back, home, open, scan or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try

@@ -126,10 +126,13 @@ namespace Calcium.Navigation
 
 	/// <summary>
 	/// Watches navigation for the framework; started by the app's bootstrapper once its container is filled. It then
-	/// announces the app Initialized, and follows Android's activities: Start when one starts, Stop when one stops.
+	/// announces the app Initialized, and follows Android's activities: Start when the app's first activity starts (it
+	/// comes to the foreground), Stop when its last started one stops (it goes to the background).
 	/// </summary>
 	public class NavigationMonitor : Java.Lang.Object, Android.App.Application.IActivityLifecycleCallbacks
 	{
+		readonly HashSet<Android.App.Activity> started = new HashSet<Android.App.Activity>();
+
 		public void Initialize()
 		{
 			((Android.App.Application)Android.App.Application.Context).RegisterActivityLifecycleCallbacks(this);
@@ -137,8 +140,8 @@ namespace Calcium.Navigation
 		}
 
 		void Publish(ApplicationLifeCycleState state) => Dependency.Resolve<IMessenger>().PublishAsync(new ApplicationLifeCycleMessage(this, state));
-		public void OnActivityStarted(Android.App.Activity activity) => Publish(ApplicationLifeCycleState.Start);
-		public void OnActivityStopped(Android.App.Activity activity) => Publish(ApplicationLifeCycleState.Stop);
+		public void OnActivityStarted(Android.App.Activity activity) { if (started.Count == 0 & started.Add(activity)) Publish(ApplicationLifeCycleState.Start); }
+		public void OnActivityStopped(Android.App.Activity activity) { if (started.Remove(activity) && started.Count == 0) Publish(ApplicationLifeCycleState.Stop); }
 		public void OnActivityCreated(Android.App.Activity activity, Android.OS.Bundle savedInstanceState) { }
 		public void OnActivityResumed(Android.App.Activity activity) { }
 		public void OnActivityPaused(Android.App.Activity activity) { }

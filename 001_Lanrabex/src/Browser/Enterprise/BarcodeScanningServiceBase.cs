@@ -109,10 +109,10 @@ namespace Lanrabex.Browser.Enterprise
                     this.Start();
                     break;
                 case ApplicationLifeCycleState.Start:
-                    this.Pause();
+                    this.Resume();
                     break;
                 case ApplicationLifeCycleState.Stop:
-                    this.Resume();
+                    this.Pause();
                     break;
             }
             return Task.CompletedTask;
