@@ -28,9 +28,9 @@ namespace Lanrabex.Tests
 				Host.Pump();
 				var screen = Assert.IsType<LicenseViewActivity>(ActivityThread.Current);
 				var view = (ViewGroup)screen.FindViewById(Resource.Id.View_LicenseView);
-				// No licence is stored: the licence line is empty beside the device's serial.
+				// No licence is stored: the licence line says so beside the device's serial.
 				Assert.Equal(UserIdentifiers.GetDeviceId(), ((TextView)view.GetChildAt(1)).Text);
-				Assert.Equal("", ((TextView)view.GetChildAt(8)).Text ?? "");
+				Assert.Equal(AppResources.Licensing_NotLicensed_Body, ((TextView)view.GetChildAt(8)).Text);
 				Assert.False(Dependency.Resolve<Lanrabex.Browser.Services.IManagedLicenseService>().IsLicensedAsync().Result);
 
 				// The user imports a licence file that isn't signed by the licensor, picking it in the screen's file picker.
@@ -55,7 +55,7 @@ namespace Lanrabex.Tests
 				Dialog refused;
 				lock (Dialog.Showing) refused = Assert.Single(Dialog.Showing, d => refusal(d));
 				refused.Dismiss();
-				Assert.Equal("", ((TextView)view.GetChildAt(8)).Text ?? "");
+				Assert.Equal(AppResources.Licensing_NotLicensed_Body, ((TextView)view.GetChildAt(8)).Text);
 				Assert.False(AppSettings.Instance.EnterpriseSettings.LicenseCodeValid);
 			}
 			finally

@@ -280,6 +280,8 @@ namespace Lanrabex.Browser
                         isSingleton: false
                     );
 
+                    Dependency.Register<Lanrabex.DeviceSupport.UI.IKnownViewLauncher>(() => new KnownViewLauncher(), isSingleton: false);
+
                     Dependency.Register<Lanrabex.Browser.Services.IDeviceAdminService>(
                         () =>
                         {

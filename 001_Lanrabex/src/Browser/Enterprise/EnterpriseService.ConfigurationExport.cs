@@ -100,6 +100,12 @@ namespace Lanrabex.Browser.Enterprise
 			System.Xml.Linq.XElement themeElement = AppSettings.Instance.Theme.ToXElement();
 			rootElement.Add(themeElement);
 
+			// Device configurations: the stored ones, else the defaults generated for each SDK.
+			XElement deviceConfigurationElement = await appSettings.DeviceConfigurationSettings.ToXElementAsync();
+			if (deviceConfigurationElement.Element(DeviceConfigurationSettings.XmlNames.Vendors) == null)
+				deviceConfigurationElement.Add(new XElement(DeviceConfigurationSettings.XmlNames.Vendors, Dependency.Resolve<DeviceSupport.IDeviceConfigurationService>().GenerateDeviceConfigurations().Select(c => c.ToXElement())));
+			rootElement.Add(deviceConfigurationElement);
+
 			String configXml = rootElement.ToString();
 			configXml = string.Concat("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\" ?>\r\n", configXml);
 			// Contents of configuration XML file

@@ -278,6 +278,13 @@ namespace Lanrabex.Browser.Enterprise
 			// URL Rules
 			await appSettings.UrlRulesSetting.LoadFromXElementAsync(rootElement);
 
+			// Device configurations: imported ones override the vendor's on the device's scanner, as a save from the
+			// configuration screen does.
+			await appSettings.DeviceConfigurationSettings.LoadFromXElementAsync(rootElement);
+			if (rootElement.Element(DeviceConfigurationSettings.XmlNames.Root)?.Element(DeviceConfigurationSettings.XmlNames.Vendors) != null)
+				enterpriseSettings.OverrideVendorConfiguration = true;
+			await ApplyDeviceConfiguration();
+
 			Dependency.Resolve<IMessenger>().PublishAsync(new OptionsChangedMessage(this));
 		}
 

@@ -62,6 +62,8 @@ namespace Lanrabex.Browser.Enterprise
 		private void HandleInitialized(object sender, EventArgs args)
 		{
 			Initialized -= HandleInitialized;
+			// The stored (else the default) device configuration goes to the scanning service.
+			SafeExecutor.ExecuteSafelyAsync(ApplyDeviceConfiguration);
 		}
 
 		private XElement CreateXElementForObject(string optionName, object settingValue, StorageLocation storageLocation)

@@ -90,8 +90,8 @@ namespace Lanrabex.Browser.Views
         }
 
         /// <summary>
-        /// Returns null when no licence payload is stored. Otherwise it builds one line per field,
-        /// with "Trial" and "Expires" lines only when they apply.
+        /// Says the device is not licensed when no licence payload is stored. Otherwise it builds one
+        /// line per field, with "Trial" and "Expires" lines only when they apply.
         /// </summary>
         public string LicenseText
         {
@@ -99,7 +99,7 @@ namespace Lanrabex.Browser.Views
             {
                 var payload = AppSettings.EnterpriseSettings.LicensedJwtPayload;
                 if (payload == null)
-                    return null;
+                    return AppResources.Licensing_NotLicensed_Body;
 
                 var builder = new StringBuilder();
 
