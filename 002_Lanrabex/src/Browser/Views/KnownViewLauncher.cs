@@ -17,7 +17,11 @@ namespace Lanrabex.Browser.Views
 			// Created while the navigation argument is still the chooser's completion action.
 			var chooser = (DeviceSdkChooserViewModel)Dependency.ResolveWithType(dataContextType);
 			var list = new ListViewModel(() => chooser.Title?.ToString(), chooser.SdkNames) { NoHistory = chooser.NoHistory };
-			list.ItemClicked += (_, e) => chooser.HandleItemClick(chooser, new AdapterView.ItemClickEventArgs(null, null, chooser.SdkNames.ToList().IndexOf((SelectableItem)e.Value), 0));
+			list.ItemClicked += (_, e) =>
+			{
+				if (e.Value is SelectableItem item)
+					chooser.HandleItemClick(chooser, new AdapterView.ItemClickEventArgs(null, null, chooser.SdkNames.ToList().IndexOf(item), 0));
+			};
 			Dependency.Resolve<INavigationService>().Navigate(Routes.MenuIdChooser, list);
 		}
 
