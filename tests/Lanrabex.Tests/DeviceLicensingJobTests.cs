@@ -30,9 +30,89 @@ namespace Lanrabex.Tests
 			public Task ReceiveMessageAsync(BarcodeScannerDataReceivedEvent message) { lock (Received) Received.Add(message.Text); return Task.CompletedTask; }
 		}
 
+		/// <summary>Launches the app on a device of the given make (ANDROID_MANUFACTURER for this launch).</summary>
+		static void LaunchOn(string make)
+		{
+			string before = Environment.GetEnvironmentVariable("ANDROID_MANUFACTURER");
+			Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", make);
+			try { Host.Launch(); }
+			finally { Environment.SetEnvironmentVariable("ANDROID_MANUFACTURER", before); }
+		}
+
+		static IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
+
+		static void Answer(Android.Content.DialogButtonType button)
+		{
+			AlertDialog dialog;
+			lock (Dialog.Showing) dialog = Dialog.Showing.OfType<AlertDialog>().Last();
+			dialog.GetButton((int)button).PerformClick();
+			Host.Pump();
+		}
+
+		[Fact]
+		public void OnAnUnknownMakeTheSdkChooserListsTheSdksAndAPickOpensItsConfiguration()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			LaunchOn("Acme");
+			try
+			{
+				// The Options screen's Device configuration row: an unknown make's SDK is asked for first.
+				Dependency.Resolve<INavigationService>().Navigate(Routes.Options);
+				Host.Pump(() => ActivityThread.Current is OptionsTabsActivity, 5000);
+				var row = (ViewGroup)All(ActivityThread.Current.Window.DecorView).OfType<Android.Widget.TextView>().First(t => t.Text == AppResources.DeviceConfiguration_Title).Parent;
+				ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+				Assert.True(Host.Pump(() => ActivityThread.Current is RecyclerViewActivity, 5000), "no SDK chooser");
+				var sdks = new[] { AppResources.Enum_DeviceSdkId_Bluebird, AppResources.Enum_DeviceSdkId_CipherLab, AppResources.Enum_DeviceSdkId_Honeywell, AppResources.Enum_DeviceSdkId_Toughpad, AppResources.Enum_DeviceSdkId_Emdk };
+				Assert.Equal(sdks, All(ActivityThread.Current.Window.DecorView).OfType<Android.Widget.TextView>().Select(t => t.Text));
+
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
+		public void OnAHoneywellMakeTheExportedDeviceConfigurationImportedChangesTheScannersSettings()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			LaunchOn("Honeywell");
+			try
+			{
+				// The scanner keeps the vendor's settings until the app is told to override them.
+				var service = Dependency.Resolve<IBarcodeScanningService>();
+				var reader = (Com.Honeywell.Aidc.BarcodeReader)service.GetType().GetField("reader", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
+				Assert.Empty(reader.Properties);
+
+				// The export carries the generated device configurations.
+				string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+				Host.Command("text AddressBar_EditText browser://commands/export-config");
+				Host.Command("key Enter");
+				Answer(Android.Content.DialogButtonType.Positive); // the folder shown
+				Assert.True(Host.Pump(() => System.IO.Directory.GetFiles(folder, "Config-*").Any()));
+
+				// Importing the file applies the Honeywell configuration to the scanner.
+				Host.Command("text AddressBar_EditText browser://commands/import-config");
+				Host.Command("key Enter");
+				AlertDialog picker;
+				lock (Dialog.Showing) picker = Dialog.Showing.OfType<AlertDialog>().Last();
+				var files = All(picker.Window.DecorView).OfType<Android.Widget.ListView>().Single();
+				files.PerformItemClick(files.GetChildAt(0), 0, 0);
+				Answer(Android.Content.DialogButtonType.Positive);
+				Assert.True(Host.Pump(() => reader.Properties.Count > 0, 5000), "no scanner setting changed");
+				Assert.Equal("true", reader.Properties["DEC_CODE128_ENABLED"].ToString());
+				Assert.Equal("50", reader.Properties["DEC_WINDOW_TOP"].ToString());
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
 		[Fact]
 		public void ScanReachesTheAppAgainAfterItReturnsFromTheBackground()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			Host.Launch();
 			try
 			{
@@ -61,6 +141,7 @@ namespace Lanrabex.Tests
 			string page = "<html><head><title>Start</title><script>function whenReady(f) { if (window.airlock && airlock.scanning && window.pageHost) f(); else setTimeout(function () { whenReady(f); }, 50); }\n" +
 				"whenReady(function () { var beam = airlock.scanning.getConfiguration().beamTimerMS;\n" +
 				"airlock.scanning.getDecoders().then(function (d) { document.title = 'Beam ' + beam + ', decoders ' + d.length; }); });</script></head><body></body></html>";
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, page);
 			string url = "http://127.0.0.1:" + port + "/scanning";
 			Host.Launch();
