@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading.Tasks;
 using AndroidHost;
 using Lanrabex.Browser;
-using Lanrabex.Browser.Views;
 using Xunit;
 
 namespace Lanrabex.Tests
@@ -55,15 +54,8 @@ namespace Lanrabex.Tests
 
 		static void Shows(string dump, string text) => Assert.True(dump.Contains(text), "not in the dump: " + text + "\n" + dump);
 
-		/// <summary>The evaluation-version nag (its timer runs on from earlier launches in the test process) may be on top: the user closes it.</summary>
-		static void CloseNag()
-		{
-			for (int i = 0; i < 3 && Host.Command("dump").Contains("#Title \"" + AppResources.Dialogs_EvaluationVersion_Caption + "\""); i++) Host.Command("tap continueButton");
-		}
-
 		static void Type(string address)
 		{
-			CloseNag();
 			Host.Command("text AddressBar_EditText " + address);
 			Host.Command("key Enter");
 		}
@@ -71,13 +63,13 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void UntrustedCertificateAsksInADialogWhoseButtonLoadsThePage()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			var server = ServeHttps(out int port);
 			Host.Launch();
 			try
 			{
 				string url = "https://127.0.0.1:" + port + "/";
 				Type(url);
-				CloseNag();
 				var dump = Host.Command("dump");
 				Shows(dump, "#Title \"" + AppResources.Dialog_CertificateInvalid_Title + "\"");
 				Shows(dump, "#Message \"" + AppResources.Dialog_CertificateInvalid_Body + "\"");
@@ -97,6 +89,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void TypedTitleListsTheVisitedPageAsARowThatATapOpens()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
 			string root = "http://localhost:" + port + "/";
 			Host.Launch(root + "start");
@@ -122,13 +115,12 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void HoldOnAPageLinkShowsTheLinkMenuWhoseItemOpensItInANewTab()
 		{
+			if (Fresh.Elsewhere(this)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Links</title></head><body><p>See <a href=\"/next\">the next page</a>.</p></body></html>");
 			string root = "http://localhost:" + port + "/";
 			Host.Launch(root + "links");
 			try
 			{
-				((MainViewModel)Calcium.Dependency.Resolve<IMainViewModel>()).Commands.CloseAllButSelectedTabCommand.Execute(null); // tabs restored from earlier launches in this process
-				Type(root + "links");
 				Host.Command("hold \"the next page\"");
 				var menu = Host.Command("dump");
 				Shows(menu, "TextView \"" + AppResources.WebBrowser_ContextMenu_OpenLinkInNewForegroundTab + "\"");

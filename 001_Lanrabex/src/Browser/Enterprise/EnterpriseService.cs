@@ -62,6 +62,8 @@ namespace Lanrabex.Browser.Enterprise
 		private void HandleInitialized(object sender, EventArgs args)
 		{
 			Initialized -= HandleInitialized;
+			// The stored (else the default) device configuration goes to the scanning service.
+			SafeExecutor.ExecuteSafelyAsync(ApplyDeviceConfiguration);
 		}
 
 		private XElement CreateXElementForObject(string optionName, object settingValue, StorageLocation storageLocation)
@@ -208,7 +210,7 @@ namespace Lanrabex.Browser.Enterprise
 
 		Task IMessageSubscriber<ApplicationLifeCycleMessage>.ReceiveMessageAsync(ApplicationLifeCycleMessage message)
 		{
-			if (message.State == ApplicationLifeCycleState.Activated)
+			if (message.State == ApplicationLifeCycleState.Activated || message.State == ApplicationLifeCycleState.InForeground)
 				DownloadAndApplyConfigurationSafely();
 
 			return Task.CompletedTask;
