@@ -163,5 +163,45 @@ namespace Lanrabex.Tests
 				server.Stop();
 			}
 		}
+
+		[Fact]
+		public void RateDialogShowsOnTheFifteenthRunAfterACleanExitAndItsRateButtonOpensTheStorePage()
+		{
+			string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", "rate-" + Guid.NewGuid().ToString("N"));
+			Fresh.Run(GetType(), nameof(RunFourteen), folder);
+			Fresh.Run(GetType(), nameof(RunFifteen), folder);
+		}
+
+		/// <summary>The fourteenth run (its count set, the new-version note seen), which the user leaves cleanly.</summary>
+		public void RunFourteen(string folder)
+		{
+			Host.Launch(null, folder);
+			AppSettings.Instance.RunCount = 14;
+			AppSettings.Instance.SaveDialogDisplayState(DeploymentConfiguration.NewVersionDialogId, AppSettings.DialogDisplayState.Hide);
+			Host.Command("quit");
+		}
+
+		public void RunFifteen(string folder)
+		{
+			Host.Launch(null, folder);
+			try
+			{
+				string caption = AppResources.Dialogs_PromptToReview_Caption;
+				Assert.True(Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(d => d.Title == caption); }, 10000), "no rate dialog");
+				Dialog rate;
+				lock (Dialog.Showing) rate = Dialog.Showing.Single(d => d.Title == caption);
+				Assert.Contains(AppResources.Dialogs_PromptToReview_MessagePart01, ViewHost.Dump(rate.Window.DecorView));
+
+				ViewHost.Tap(ActivityThread.Current, All(rate.Window.DecorView).OfType<Android.Widget.Button>().Single(b => b.Text == AppResources.Dialogs_PromptToReview_Rate));
+				Host.Pump();
+				lock (Dialog.Showing) Assert.DoesNotContain(Dialog.Showing, d => d.Title == caption);
+				Assert.True(AppSettings.Instance.UserAgreedToReview);
+				lock (ActivityThread.ExternalIntents) Assert.Contains(ActivityThread.ExternalIntents, i => i.Data?.ToString() == "market://details?id=" + Application.Context.PackageName);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
 	}
 }
