@@ -19,7 +19,7 @@ namespace Lanrabex.Tests
 	public static class Fresh
 	{
 		static readonly string[] Own = { "Lanrabex", "Calcium.Stubs", "Android.Stubs", "Vendors.Stubs", "AndroidHost", "Lanrabex.Tests",
-			"SQLite-net", "System.IO.IsolatedStorage" }; // with their own state: table mappings by type name, the store's root
+			"SQLite-net", "System.IO.IsolatedStorage", "Newtonsoft.Json" }; // with their own state: table mappings by type name, the store's root, types by name
 
 		/// <summary>False in a launch's own context (the test goes on); else runs <paramref name="method"/> of the test's
 		/// class in a new one and answers true (the caller returns).</summary>
