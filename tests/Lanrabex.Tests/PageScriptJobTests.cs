@@ -215,9 +215,8 @@ namespace Lanrabex.Tests
 		public void PageHearsOfTheNetworkWhenTheAppReturns() => OnPage(
 			"airlock.networking.onConnectionChanged.addListener(function (args) { document.title = 'Network ' + args.connected; }); document.title = 'Listening';", "Listening", page =>
 		{
-			Android.App.ActivityThread.MoveTaskToBack();
-			Host.Pump();
-			Android.App.ActivityThread.BringToFront();
+			Host.Command("home");
+			Host.Command("open");
 
 			Assert.True(Host.Pump(() => page.Title.StartsWith("Network ")), page.Title);
 		});
