@@ -41,14 +41,6 @@ namespace Lanrabex.Tests
 
 		static IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
 
-		static void Answer(Android.Content.DialogButtonType button)
-		{
-			AlertDialog dialog;
-			lock (Dialog.Showing) dialog = Dialog.Showing.OfType<AlertDialog>().Last();
-			dialog.GetButton((int)button).PerformClick();
-			Host.Pump();
-		}
-
 		[Fact]
 		public void OnAnUnknownMakeTheSdkChooserListsTheSdksAndAPickOpensItsConfiguration()
 		{
@@ -65,6 +57,10 @@ namespace Lanrabex.Tests
 				var sdks = new[] { AppResources.Enum_DeviceSdkId_Bluebird, AppResources.Enum_DeviceSdkId_CipherLab, AppResources.Enum_DeviceSdkId_Honeywell, AppResources.Enum_DeviceSdkId_Toughpad, AppResources.Enum_DeviceSdkId_Emdk };
 				Assert.Equal(sdks, All(ActivityThread.Current.Window.DecorView).OfType<Android.Widget.TextView>().Select(t => t.Text));
 
+				// Picking Honeywell opens the Honeywell configuration.
+				Host.Command("tap \"" + AppResources.Enum_DeviceSdkId_Honeywell + "\"");
+				Assert.True(Host.Pump(() => ActivityThread.Current is OptionListActivity, 5000), "no configuration screen");
+				Assert.IsType<Lanrabex.DeviceSupport.Sdks.Honeywell.Views.HoneywellDeviceConfigurationViewModel>(((OptionListActivity)ActivityThread.Current).ViewModel);
 			}
 			finally
 			{
@@ -88,17 +84,14 @@ namespace Lanrabex.Tests
 				string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
 				Host.Command("text AddressBar_EditText browser://commands/export-config");
 				Host.Command("key Enter");
-				Answer(Android.Content.DialogButtonType.Positive); // the folder shown
+				Host.Command("tap \"" + AppResources.Dialog_Ok + "\""); // the folder shown
 				Assert.True(Host.Pump(() => System.IO.Directory.GetFiles(folder, "Config-*").Any()));
 
 				// Importing the file applies the Honeywell configuration to the scanner.
 				Host.Command("text AddressBar_EditText browser://commands/import-config");
 				Host.Command("key Enter");
-				AlertDialog picker;
-				lock (Dialog.Showing) picker = Dialog.Showing.OfType<AlertDialog>().Last();
-				var files = All(picker.Window.DecorView).OfType<Android.Widget.ListView>().Single();
-				files.PerformItemClick(files.GetChildAt(0), 0, 0);
-				Answer(Android.Content.DialogButtonType.Positive);
+				Host.Command("tap \"" + System.IO.Path.GetFileName(System.IO.Directory.GetFiles(folder, "Config-*").Single()) + "\"");
+				Host.Command("tap \"" + AppResources.Dialog_Ok + "\"");
 				Assert.True(Host.Pump(() => reader.Properties.Count > 0, 5000), "no scanner setting changed");
 				Assert.Equal("true", reader.Properties["DEC_CODE128_ENABLED"].ToString());
 				Assert.Equal("50", reader.Properties["DEC_WINDOW_TOP"].ToString());
@@ -188,12 +181,9 @@ namespace Lanrabex.Tests
 			{
 				string caption = AppResources.Dialogs_PromptToReview_Caption;
 				Assert.True(Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(d => d.Title == caption); }, 10000), "no rate dialog");
-				Dialog rate;
-				lock (Dialog.Showing) rate = Dialog.Showing.Single(d => d.Title == caption);
-				Assert.Contains(AppResources.Dialogs_PromptToReview_MessagePart01, ViewHost.Dump(rate.Window.DecorView));
+				Assert.Contains(AppResources.Dialogs_PromptToReview_MessagePart01, Host.Command("dump"));
 
-				ViewHost.Tap(ActivityThread.Current, All(rate.Window.DecorView).OfType<Android.Widget.Button>().Single(b => b.Text == AppResources.Dialogs_PromptToReview_Rate));
-				Host.Pump();
+				Host.Command("tap \"" + AppResources.Dialogs_PromptToReview_Rate + "\"");
 				lock (Dialog.Showing) Assert.DoesNotContain(Dialog.Showing, d => d.Title == caption);
 				Assert.True(AppSettings.Instance.UserAgreedToReview);
 				lock (ActivityThread.ExternalIntents) Assert.Contains(ActivityThread.ExternalIntents, i => i.Data?.ToString() == "market://details?id=" + Application.Context.PackageName);
