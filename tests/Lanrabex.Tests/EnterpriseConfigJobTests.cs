@@ -109,7 +109,7 @@ namespace Lanrabex.Tests
 
 		[Fact]
 		public void ConfigurationUrlSavedInOptionsIsFetchedAndAppliedAtTheNextStart()
-			=> Relaunch(nameof(SaveTheConfigurationUrlOfAnExportInOptions), nameof(KioskSettingOfTheConfigurationTakesEffectAtStart));
+			=> Relaunch(nameof(SaveTheConfigurationUrlOfAnExportInOptions), nameof(KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn));
 
 		void SaveTheConfigurationUrlOfAnExportInOptions(string data, string file, string url)
 		{
@@ -132,7 +132,7 @@ namespace Lanrabex.Tests
 			}
 		}
 
-		void KioskSettingOfTheConfigurationTakesEffectAtStart(string data, string file, string url)
+		void KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn(string data, string file, string url)
 		{
 			Host.Launch(null, data);
 			try
@@ -141,6 +141,12 @@ namespace Lanrabex.Tests
 				// Kept from exiting, the back key at the start page leaves the app open.
 				Host.Command("back");
 				Assert.IsType<MainActivity>(ActivityThread.Current);
+
+				// Leaving the app and coming back fetches it again.
+				SetPreventAppExit(false);
+				Host.Command("home");
+				Host.Command("open");
+				Assert.True(Host.Pump(() => AppSettings.Instance.EnterpriseSettings.PreventAppExit, 10000), "not applied on return");
 			}
 			finally
 			{
@@ -150,7 +156,7 @@ namespace Lanrabex.Tests
 
 		[Fact]
 		public void RemoteConfigurationIsAppliedAtTheNextStart()
-			=> Relaunch(nameof(PointRemoteConfigUrlAtAServedSettingsFile), nameof(KioskSettingOfTheConfigurationTakesEffectAtStart));
+			=> Relaunch(nameof(PointRemoteConfigUrlAtAServedSettingsFile), nameof(KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn));
 
 		void PointRemoteConfigUrlAtAServedSettingsFile(string data, string file, string url)
 		{
