@@ -80,8 +80,9 @@ namespace Lanrabex.Tests
 				Host.Command("open " + url);
 
 				Assert.True(AppSettings.Instance.EnterpriseSettings.PreventAppExit);
-				var dialogs = (Calcium.DialogModel.DialogService)Dependency.Resolve<IDialogService>();
-				dialogs.OpenDialogs.Single(d => (string)d.Content == AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message).Respond(0);
+				Assert.Contains(AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message, Host.Command("dump"));
+				Host.Command("tap \"OK\"");
+				Assert.DoesNotContain(AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message, Host.Command("dump"));
 			}
 			finally
 			{
@@ -97,7 +98,7 @@ namespace Lanrabex.Tests
 			try
 			{
 				var row = OptionRow(AppResources.DeviceConfiguration_Title);
-				Android.Views.ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+				ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
 
 				Assert.True(Host.Pump(() => ActivityThread.Current is Lanrabex.Browser.Views.OptionListActivity, 5000), "no device configuration screen");
 			}
