@@ -59,8 +59,7 @@ namespace Lanrabex.Tests
 				// The Options screen's Device configuration row: an unknown make's SDK is asked for first.
 				Dependency.Resolve<INavigationService>().Navigate(Routes.Options);
 				Host.Pump(() => ActivityThread.Current is OptionsTabsActivity, 5000);
-				var row = (ViewGroup)All(ActivityThread.Current.Window.DecorView).OfType<Android.Widget.TextView>().First(t => t.Text == AppResources.DeviceConfiguration_Title).Parent;
-				ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+				Host.Command("tap \"" + AppResources.DeviceConfiguration_Title + "\"");
 				Assert.True(Host.Pump(() => ActivityThread.Current is RecyclerViewActivity, 5000), "no SDK chooser");
 				var sdks = new[] { AppResources.Enum_DeviceSdkId_Bluebird, AppResources.Enum_DeviceSdkId_CipherLab, AppResources.Enum_DeviceSdkId_Honeywell, AppResources.Enum_DeviceSdkId_Toughpad, AppResources.Enum_DeviceSdkId_Emdk };
 				Assert.Equal(sdks, All(ActivityThread.Current.Window.DecorView).OfType<Android.Widget.TextView>().Select(t => t.Text));

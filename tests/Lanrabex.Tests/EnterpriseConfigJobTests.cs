@@ -97,8 +97,8 @@ namespace Lanrabex.Tests
 			Host.Launch();
 			try
 			{
-				var row = OptionRow(AppResources.DeviceConfiguration_Title);
-				ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+				OptionRow(AppResources.DeviceConfiguration_Title);
+				Host.Command("tap \"" + AppResources.DeviceConfiguration_Title + "\"");
 
 				Assert.True(Host.Pump(() => ActivityThread.Current is Lanrabex.Browser.Views.OptionListActivity, 5000), "no device configuration screen");
 			}
