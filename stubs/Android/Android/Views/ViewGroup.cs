@@ -187,7 +187,12 @@ namespace Android.Views
 			// children that match a parent that wraps them take its size, once it is known
 			foreach (var c in children.ToArray())
 				if (c.Visibility != ViewStates.Gone && (c.LayoutParameters?.Width == LayoutParams.MatchParent || c.LayoutParameters?.Height == LayoutParams.MatchParent))
-					MeasureChildWithMargins(c, MeasureSpec.MakeMeasureSpec(MeasuredWidth, MeasureSpecMode.Exactly), 0, MeasureSpec.MakeMeasureSpec(MeasuredHeight, MeasureSpecMode.Exactly), 0);
+				{
+					var m = c.LayoutParameters as MarginLayoutParams;
+					int Exact(bool match, int parent, int used, int own) => MeasureSpec.MakeMeasureSpec(match ? Math.Max(0, parent - used) : own, MeasureSpecMode.Exactly);
+					c.Measure(Exact(c.LayoutParameters.Width == LayoutParams.MatchParent, MeasuredWidth, PaddingLeft + PaddingRight + (m?.LeftMargin ?? 0) + (m?.RightMargin ?? 0), c.MeasuredWidth),
+						Exact(c.LayoutParameters.Height == LayoutParams.MatchParent, MeasuredHeight, PaddingTop + PaddingBottom + (m?.TopMargin ?? 0) + (m?.BottomMargin ?? 0), c.MeasuredHeight));
+				}
 		}
 		protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)
 		{
