@@ -79,19 +79,27 @@ namespace AndroidHost
 		}
 
 		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).
-		/// Input goes to the top window (the newest dialog, popup or menu over the activity); a view is named by its id name or, in quotes, by the text it shows.</summary>
+		/// Input goes to the top window (the newest dialog, popup or menu over the activity); a view is named by its id name or, in quotes,
+		/// by the text it shows, optionally followed by a class name for the view of that class beside the text (in the row that holds it).</summary>
 		public static string Command(string line)
 		{
 			var p = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			var top = ActivityThread.Current;
 			var window = ViewHost.TopWindow(top);
-			string rest = p.Length > 1 ? line.Trim().Substring(p[0].Length).Trim() : "";
-			string quoted = rest.Length > 1 && rest[0] == '"' && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : null;
-			View Find() => (quoted != null ? ViewHost.FindText(window, quoted) : ViewHost.Find(window, p[1])) ?? throw new ArgumentException("no view " + (quoted != null ? "showing \"" + quoted + "\"" : "#" + p[1]));
+			string rest = p.Length > 1 ? line.Trim().Substring(p[0].Length).Trim() : "", quoted = null, beside = null;
+			if (rest.Length > 1 && rest[0] == '"' && rest.IndexOf('"', 1) is int close && close > 0)
+			{
+				quoted = rest.Substring(1, close - 1);
+				var after = rest.Substring(close + 1).Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+				if (after.Length > 0 && LayoutInflater.FindViewType(after[0]) != null) { beside = after[0]; after = after.Skip(1).ToArray(); }
+				p = new[] { p[0], rest.Substring(0, close + 1), string.Join(" ", after) };
+			}
+			View Find() => (quoted == null ? ViewHost.Find(window, p[1]) : beside == null ? ViewHost.FindText(window, quoted) : ViewHost.FindText(window, quoted) is View label ? ViewHost.FindBeside(label, beside) : null)
+				?? throw new ArgumentException("no view " + (quoted != null ? (beside != null ? beside + " beside " : "") + "showing \"" + quoted + "\"" : "#" + p[1]));
 			switch (p.FirstOrDefault())
 			{
 				case "tap": ViewHost.Tap(top, Find()); break;
-				case "hold": if (quoted == null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
+				case "hold": if (quoted == null || beside != null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
 				case "key": ViewHost.Key(top, window, Enum.Parse<Keycode>(p[1], true)); break;
 				case "back": ViewHost.Key(top, window, Keycode.Back); break;
@@ -102,7 +110,7 @@ namespace AndroidHost
 				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name|\"text\">, hold <id-name|\"text\">, text <id-name> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], dump, quit";
+				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";

@@ -113,6 +113,26 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void TapOnTheSwitchBesideAnOptionsLabelChangesTheOption()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			Host.Launch();
+			try
+			{
+				Calcium.Dependency.Resolve<Calcium.Services.INavigationService>().Navigate(Routes.Options);
+				Host.Pump(() => Android.App.ActivityThread.Current is Lanrabex.Browser.Views.OptionsTabsActivity);
+				bool before = AppSettings.Instance.RestoreTabsAtStartup;
+				Host.Command("tap \"" + AppResources.Options_RestoreTabsAtStartup + "\" Switch");
+				Assert.Equal(!before, AppSettings.Instance.RestoreTabsAtStartup);
+				Shows(Host.Command("dump"), AppResources.Options_RestoreTabsAtStartup + "\"\n              Switch " + (before ? "[ ]" : "[x]"));
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
 		public void HoldOnAPageLinkShowsTheLinkMenuWhoseItemOpensItInANewTab()
 		{
 			if (Fresh.Elsewhere(this)) return;

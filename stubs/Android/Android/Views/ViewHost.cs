@@ -35,6 +35,15 @@ namespace Android.Views
 			return shown.FirstOrDefault(v => Of(v) == text) ?? shown.FirstOrDefault(v => Of(v)?.Contains(text, StringComparison.OrdinalIgnoreCase) == true);
 		}
 
+		/// <summary>The shown view of the named class nearest to the view (in the row or group that holds it), such as the switch beside a label.</summary>
+		public static View FindBeside(View view, string className)
+		{
+			var type = LayoutInflater.FindViewType(className);
+			for (var g = view.Parent as ViewGroup; g != null && type != null; g = g.Parent as ViewGroup)
+				if (Shown(g).FirstOrDefault(v => v != view && type.IsInstanceOfType(v)) is View found) return found;
+			return null;
+		}
+
 		/// <summary>The visible views of a window, parents first.</summary>
 		public static IEnumerable<View> Shown(View root)
 		{
@@ -104,7 +113,7 @@ namespace Android.Views
 			}
 			for (var v = view; v != null; v = v.Parent as View)
 			{
-				if (v.HasOnClickListeners) return v.PerformClick();
+				if (v.HasOnClickListeners || v.Clickable && v.Enabled) return v.PerformClick();
 				if (Row(v, out var list, out var row) && row == v) { int p = list.GetPositionForView(row); return list.PerformItemClick(row, p, list.GetItemIdAtPosition(p)); }
 			}
 			return view.PerformClick();
