@@ -80,8 +80,9 @@ namespace Lanrabex.Tests
 				Host.Command("open " + url);
 
 				Assert.True(AppSettings.Instance.EnterpriseSettings.PreventAppExit);
-				var dialogs = (Calcium.DialogModel.DialogService)Dependency.Resolve<IDialogService>();
-				dialogs.OpenDialogs.Single(d => (string)d.Content == AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message).Respond(0);
+				Assert.Contains(AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message, Host.Command("dump"));
+				Host.Command("tap \"OK\"");
+				Assert.DoesNotContain(AppResources.EnterpriseAdminViewModel_ConfigurationImported_Message, Host.Command("dump"));
 			}
 			finally
 			{
@@ -96,8 +97,8 @@ namespace Lanrabex.Tests
 			Host.Launch();
 			try
 			{
-				var row = OptionRow(AppResources.DeviceConfiguration_Title);
-				Android.Views.ViewHost.Tap(ActivityThread.Current, row.GetChildAt(1));
+				OptionRow(AppResources.DeviceConfiguration_Title);
+				Host.Command("tap \"" + AppResources.DeviceConfiguration_Title + "\"");
 
 				Assert.True(Host.Pump(() => ActivityThread.Current is Lanrabex.Browser.Views.OptionListActivity, 5000), "no device configuration screen");
 			}
@@ -109,7 +110,7 @@ namespace Lanrabex.Tests
 
 		[Fact]
 		public void ConfigurationUrlSavedInOptionsIsFetchedAndAppliedAtTheNextStart()
-			=> Relaunch(nameof(SaveTheConfigurationUrlOfAnExportInOptions), nameof(KioskSettingOfTheConfigurationTakesEffectAtStart));
+			=> Relaunch(nameof(SaveTheConfigurationUrlOfAnExportInOptions), nameof(KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn));
 
 		void SaveTheConfigurationUrlOfAnExportInOptions(string data, string file, string url)
 		{
@@ -132,7 +133,7 @@ namespace Lanrabex.Tests
 			}
 		}
 
-		void KioskSettingOfTheConfigurationTakesEffectAtStart(string data, string file, string url)
+		void KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn(string data, string file, string url)
 		{
 			Host.Launch(null, data);
 			try
@@ -141,6 +142,12 @@ namespace Lanrabex.Tests
 				// Kept from exiting, the back key at the start page leaves the app open.
 				Host.Command("back");
 				Assert.IsType<MainActivity>(ActivityThread.Current);
+
+				// Leaving the app and coming back fetches it again.
+				SetPreventAppExit(false);
+				Host.Command("home");
+				Host.Command("open");
+				Assert.True(Host.Pump(() => AppSettings.Instance.EnterpriseSettings.PreventAppExit, 10000), "not applied on return");
 			}
 			finally
 			{
@@ -150,7 +157,7 @@ namespace Lanrabex.Tests
 
 		[Fact]
 		public void RemoteConfigurationIsAppliedAtTheNextStart()
-			=> Relaunch(nameof(PointRemoteConfigUrlAtAServedSettingsFile), nameof(KioskSettingOfTheConfigurationTakesEffectAtStart));
+			=> Relaunch(nameof(PointRemoteConfigUrlAtAServedSettingsFile), nameof(KioskSettingOfTheConfigurationTakesEffectAtStartAndOnReturn));
 
 		void PointRemoteConfigUrlAtAServedSettingsFile(string data, string file, string url)
 		{
