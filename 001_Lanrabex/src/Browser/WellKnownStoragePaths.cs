@@ -15,6 +15,7 @@ namespace Lanrabex.Browser
 		internal const string HubBackgroundImageDirectory = UserThemesDirectory + "/" + "HubBackgroundImages";
 		internal const string SharedDirectory = "Sharing";
 		internal const string SharedImagesDirectory = SharedDirectory + "/" + "Images";
+		internal const string SavedPagesDirectory = "SavedPages";
 
 		/// <summary>
 		/// Read once when the class is first touched; later storage changes are not picked up.

@@ -351,7 +351,7 @@ namespace Lanrabex.Browser
 
                 return view;
             },
-            key: key);
+            false, key);
         }
     }
 }

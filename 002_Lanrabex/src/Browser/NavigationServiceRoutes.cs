@@ -50,6 +50,8 @@ namespace Lanrabex.Browser
             routingService.RegisterPath(Routes.SelectFromList, _ => LaunchActivityWithTemplate<RecyclerViewActivity>(ActivityCodes.None, 2131361939));
             routingService.RegisterPath(Routes.MultiSelect, _ => LaunchActivityWithTemplate<RecyclerViewActivity>(ActivityCodes.None, 2131361878));
             routingService.RegisterPath(Routes.Purchase, _ => LaunchActivity<PurchaseActivity>(ActivityCodes.None));
+            routingService.RegisterPath("Log/", _ => Dependency.Resolve<Lanrabex.Browser.UI.IReusableActivityLauncher>().LaunchActivity(Resource.Layout.LogView, typeof(Lanrabex.Browser.Views.Log.LogViewModel)));
+            routingService.RegisterPath("/Help", _ => Dependency.Resolve<Calcium.Services.IMessenger>().PublishAsync(new BrowserModel.NavigateCommandArgs(WellKnownUrls.AppHelp, BrowserModel.TabMode.NewIfAvailable)));
         }
 
         private void ShowAboutScreen(object arg)

@@ -82,7 +82,7 @@ namespace Lanrabex.Browser.Favourites
 			return group;
 		}
 
-		void Save() => ToXElement().Save(FilePath);
+		public void Save() => ToXElement().Save(FilePath);
 
 		public XElement ToXElement() => new XElement(RootName, FolderGroups.Select(g => new XElement(FolderName,
 			new XAttribute("Title", ((Folder)((TreeNode)g.Key).Content).Title ?? string.Empty),

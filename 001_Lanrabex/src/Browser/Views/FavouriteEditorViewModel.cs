@@ -35,10 +35,10 @@ namespace Lanrabex.Browser.Views
         {
             get
             {
-                // With no selection, this falls back to the first folder, or null when there are
-                // none.
+                // With no selection, this falls back to the bookmark's folder, else the first
+                // folder, or null when there are none.
                 if (this.folder == null)
-                    return this.Folders.FirstOrDefault();
+                    return this.Folders.FirstOrDefault(x => x.Title == Favourite?.Category) ?? this.Folders.FirstOrDefault();
 
                 return this.folder;
             }

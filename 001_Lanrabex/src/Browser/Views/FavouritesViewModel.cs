@@ -523,6 +523,7 @@ namespace Lanrabex.Browser.Views
 				// without rebuilding the group.
 				GroupedList<ITreeNode> folderGroup = new GroupedList<ITreeNode>(new TreeNode { Content = folder }, new List<TreeNodeBase>(), () => folder.Title);
 				SystemGroups.Add(folderGroup);
+				FavouritesSingleton.Instance.Save();
 				
 				// The filter is cleared so the new, empty folder is visible after the reload.
 				filterText = string.Empty;
@@ -628,6 +629,8 @@ namespace Lanrabex.Browser.Views
 
 					DetachTreeNode(item);
 				}
+
+				FavouritesSingleton.Instance.Save();
 			},
 			_ =>
 			{
@@ -664,6 +667,7 @@ namespace Lanrabex.Browser.Views
 					AttachTreeNode(item);
 				}
 
+				FavouritesSingleton.Instance.Save();
 				LoadContent();
 				UpdateCommands();
 				
@@ -787,6 +791,7 @@ namespace Lanrabex.Browser.Views
 			if (response.HasValidAnswer)
 			{
 				folder.Title = response.Text;
+				FavouritesSingleton.Instance.Save();
 				LoadContent();
 			}
 		}
@@ -830,6 +835,7 @@ namespace Lanrabex.Browser.Views
 
 			if (result == DialogResult.Ok)
 			{
+				favourite.Category = editorViewModel.Folder?.Title;
 				FavouritesSingleton.Instance.AddFavourite(favourite);
 
 				LoadContent();
@@ -872,6 +878,7 @@ namespace Lanrabex.Browser.Views
 						FavouritesSingleton.Instance.MoveFavourite(favourite, newCategory);
 
 						favourite.CopyValues(tempFav);
+						FavouritesSingleton.Instance.Save();
 						
 						LoadContent();
 						UpdateCommands();
@@ -882,6 +889,7 @@ namespace Lanrabex.Browser.Views
 						FavouritesSingleton.Instance.MoveFavourite(favourite, category);
 
 						favourite.CopyValues(duplicateFavForUndo);
+						FavouritesSingleton.Instance.Save();
 						
 						LoadContent();
 						UpdateCommands();
@@ -892,6 +900,7 @@ namespace Lanrabex.Browser.Views
 					doAction = _ =>
 					{
 						favourite.CopyValues(tempFav);
+						FavouritesSingleton.Instance.Save();
 
 						LoadContent();
 						UpdateCommands();
@@ -900,6 +909,7 @@ namespace Lanrabex.Browser.Views
 					undoAction = _ =>
 					{
 						favourite.CopyValues(duplicateFavForUndo);
+						FavouritesSingleton.Instance.Save();
 						
 						LoadContent();
 						UpdateCommands();

@@ -202,10 +202,17 @@ namespace Lanrabex.Browser.Views
 
                 var dialogService = Dependency.Resolve<IDialogService>();
 
-                await dialogService.AskQuestionAsync(new TextQuestion(AppResources.Global_Phrase_Name, InputScopeNameValue.Default)
+                var response = (await dialogService.AskQuestionAsync(new TextQuestion(AppResources.Global_Phrase_Name, InputScopeNameValue.Default)
                 {
                     DefaultResponse = suggestedName
-                });
+                })).Response;
+
+                var source = selectedViewModel.browserProxy?.UrlSource?.Source;
+                if (!response.HasValidAnswer || string.IsNullOrWhiteSpace(response.Text) || source == null) return;
+
+                var folder = await ApplicationData.Current.LocalFolder.CreateFolderAsync(WellKnownStoragePaths.SavedPagesDirectory);
+                var file = await folder.CreateFileAsync(response.Text + ".html");
+                System.IO.File.WriteAllText(file.Path, "<html>" + source + "</html>");
             }
         }
 

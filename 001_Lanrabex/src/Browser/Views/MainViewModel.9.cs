@@ -579,14 +579,14 @@ namespace Lanrabex.Browser.Views {
             internal async void UndoCloseTab(object arg) {
                 try {
                     var list = this.vm.AppSettings.RecentlyClosedTabs;
-                    // The first entry is the one restored; an empty list leaves the undo as a
-                    // no-op.
-                    var info = list.FirstOrDefault();
+                    // The last entry (the tab closed last) is the one restored; an empty list
+                    // leaves the undo as a no-op.
+                    var info = list.LastOrDefault();
                     if (info == null) {
                         return;
                     }
                     // The argument "clear", in any case, wipes the whole list while still
-                    // reopening the first entry.
+                    // reopening the last entry.
                     if (arg != null && string.Compare(arg.ToString(), "clear", StringComparison.OrdinalIgnoreCase) == 0) {
                         list.Clear();
                     }

@@ -173,6 +173,8 @@ namespace Lanrabex.Browser
 			public const int roundButton2 = 2131362010;
 			public const int translation_image = 2131362011;
 			public const int view_tileControl = 2131362012;
+			public const int LogView = 2131362040;
+			public const int LogViewItem = 2131362041;
 		}
 		public partial class Menu
 		{

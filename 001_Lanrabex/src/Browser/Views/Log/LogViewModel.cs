@@ -26,7 +26,7 @@ namespace Lanrabex.Browser.Views.Log
     using Lanrabex.Logging;
 
     /// <summary>
-    /// Shows the locally stored XML log, newest entry first, and lets the user email its warnings,
+    /// Shows the log entries stored in the database (those DBLog writes), newest entry first, and lets the user email its warnings,
     /// errors and fatal entries, or clear the log.
     /// </summary>
     public class LogViewModel : CustomViewModel
@@ -94,29 +94,17 @@ namespace Lanrabex.Browser.Views.Log
             // no longer be read.
             logEntryCollection.Clear();
 
-            var storageLog = this.Log as LocalStorageAndAnalyticsLog;
-            if (storageLog == null)
-            {
-                Log.Warn("Log is not of type LocalStorageAndAnalyticsLog. Unable to read entries.");
-                return;
-            }
+            var entries = Lanrabex.Browser.Data.SqlLiteConnectionPool.Instance.GetConnection().Table<LogEntry>().ToList();
+            this.logText = entries.Count == 0 ? null : new XElement("Log", entries.Select(e => new XElement("Entry", e.ToXElement().Elements()))).ToString();
 
-            this.logText = storageLog.ReadLog();
-            if (string.IsNullOrWhiteSpace(this.logText))
-            {
-                return;
-            }
-
-            // Parse throws on malformed log text, and nothing here catches it.
-            var xml = XDocument.Parse(this.logText);
             // Entries are reversed so the newest one comes first.
-            var entries = xml.XPathSelectElements("/Log/Entry").Reverse();
-            foreach (var element in entries)
+            foreach (var logEntry in Enumerable.Reverse(entries))
             {
-                var logEntry = new LogEntry(element);
                 this.logEntryCollection.Add(logEntry);
             }
         }
+
+        public ObservableCollection<LogEntry> LogEntries => this.logEntryCollection;
 
         public LogLevel FilterByLevel
         {
@@ -143,16 +131,10 @@ namespace Lanrabex.Browser.Views.Log
 
         private void ClearLog()
         {
-            var storageLog = this.Log as LocalStorageAndAnalyticsLog;
-            if (storageLog == null)
-            {
-                return;
-            }
-
             SafeExecutor.ExecuteSafely(
                 () =>
                 {
-                    storageLog.Clear();
+                    Lanrabex.Browser.Data.SqlLiteConnectionPool.Instance.GetConnection().DeleteAll<LogEntry>();
                     this.LoadLogEntries();
                 });
         }
