@@ -17,7 +17,7 @@ namespace Lanrabex.Browser.Favourites
 		/// </summary>
 		public static int ListIdCounter;
 
-		bool selected, selectable = true;
+		bool selected, selectable;
 		string visualState;
 
 		public ITreeNode Parent { get; set; }

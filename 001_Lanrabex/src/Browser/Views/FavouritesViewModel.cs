@@ -244,7 +244,7 @@ namespace Lanrabex.Browser.Views
 				{
 					// Wraps matches in a new group with the original folder key, so display
 					// grouping never mutates the stored group.
-					GroupedList<ITreeNode> loadedFolderGroup = new GroupedList<ITreeNode>(folderGroup.Key, loadedItems ?? new List<ITreeNode>());
+					GroupedList<ITreeNode> loadedFolderGroup = new GroupedList<ITreeNode>(folderGroup.Key, loadedItems ?? new List<ITreeNode>(), () => ((GroupedList<object, ITreeNode>)folderGroup).Title);
 					loadedFolderGroups.Add(loadedFolderGroup);
 				}
 			}

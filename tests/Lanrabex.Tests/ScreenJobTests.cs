@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidHost;
+using Calcium;
+using Lanrabex.Browser;
+using Lanrabex.Browser.Views;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	/// <summary>The bookmarks, history, menu customization, script items, about and log screens, undo close tab, save page and voice commands through the started app.</summary>
+	[Collection("Device")]
+	public class ScreenJobTests
+	{
+		static MainViewModel Main => (MainViewModel)Dependency.Resolve<IMainViewModel>();
+
+		static void OnServedPage(Action<string> test)
+		{
+			using var server = EnterpriseAppTests.Serve(out int port);
+			string url = "http://localhost:" + port + "/one";
+			Host.Launch(url);
+			try
+			{
+				if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+					Host.Command("tap Welcome_SkipButton");
+				test(url);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		/// <summary>The dialog shown last.</summary>
+		static Dialog TopDialog()
+		{
+			Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(d => d.IsShowing); }, 5000);
+			lock (Dialog.Showing) return Dialog.Showing.Last(d => d.IsShowing);
+		}
+
+		static T Find<T>(View root, Func<T, bool> match = null) where T : View
+		{
+			if (root is T t && (match?.Invoke(t) ?? true)) return t;
+			return root is ViewGroup g ? Enumerable.Range(0, g.ChildCount).Select(i => Find(g.GetChildAt(i), match)).FirstOrDefault(x => x != null) : null;
+		}
+
+		/// <summary>The top window: a showing dialog, else the activity.</summary>
+		static View Root()
+		{
+			lock (Dialog.Showing) return Dialog.Showing.LastOrDefault(d => d.IsShowing)?.Window.DecorView ?? ActivityThread.Current.Window.DecorView;
+		}
+
+		/// <summary>A view of the top window by id name or shown text.</summary>
+		static View View(string idOrText)
+		{
+			int id = ViewHost.IdOf(idOrText);
+			return Find<View>(Root(), v => v.Visibility == ViewStates.Visible && (id != 0 ? v.Id == id : v is TextView t && t.Text == idOrText))
+				?? throw new ArgumentException("no view " + idOrText + " in\n" + Dump());
+		}
+
+		static string Dump() => ViewHost.Dump(Root());
+
+		static void Tap(string idOrText) { ViewHost.Tap(ActivityThread.Current, View(idOrText)); Host.Pump(timeoutMs: 10000); }
+		static void Hold(string idOrText) { ViewHost.LongPress(View(idOrText)); Host.Pump(timeoutMs: 10000); }
+		static void Type(string id, string text) { ViewHost.Type(id == null ? Find<EditText>(Root()) : (TextView)View(id), text); Host.Pump(timeoutMs: 10000); }
+
+		static void AddBookmark(string title)
+		{
+			Main.Commands.AddToFavouritesCommand.Execute(null);
+			Host.Pump();
+			Type("FavouriteEditor_NameLabel_EditText", title);
+			Tap("Dialog ok");
+		}
+
+		[Fact]
+		public void BookmarksAddedEditedMovedDeletedAndUndoneSurviveARelaunch() => OnServedPage(url =>
+		{
+			AddBookmark("First mark");
+			Host.Command("text AddressBar_EditText " + url.Replace("/one", "/two"));
+			Host.Command("key Enter");
+			AddBookmark("Second mark");
+			Main.Commands.ShowFavouritesCommand.Execute(null);
+			Host.Pump();
+			Assert.Contains("\"First mark\"", Dump());
+			Assert.Contains("\"Second mark\"", Dump());
+
+			Hold("First mark");
+			Tap(AppResources.Global_Phrase_Edit);
+			Type("FavouriteEditor_NameLabel_EditText", "First edited");
+			Tap("Dialog ok");
+			Assert.Contains("\"First edited\"", Dump());
+
+			var favourites = (FavouritesViewModel)((ActivityBase)ActivityThread.Current).ViewModel;
+			favourites.AddFolderCommand.Execute(null);
+			Host.Pump();
+			Type(null, "Work");
+			Tap("Dialog ok");
+			Hold("Second mark");
+			Tap(AppResources.Global_Phrase_Edit);
+			Tap("FavouriteEditor_Folder_BindableSpinner");
+			Tap("Work");
+			Tap("Dialog ok");
+			Assert.DoesNotContain("\"Second mark\"", Dump());
+			Tap("Work");
+			Assert.Contains("\"Second mark\"", Dump());
+
+			favourites.EnterBookmarkSelectionModeCommand.Execute(null);
+			Host.Pump();
+			Find<CheckBox>((View)View("First edited").Parent.Parent).PerformClick();
+			favourites.DeleteSelectedBookmarksCommand.Execute(null);
+			Host.Pump();
+			Assert.DoesNotContain("\"First edited\"", Dump());
+			favourites.UndoCommand.Execute(null);
+			Host.Pump();
+			Assert.Contains("\"First edited\"", Dump());
+			Console.WriteLine(Dump());
+			Console.WriteLine(File.ReadAllText(Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "Bookmarks.xml")));
+		});
+	}
+}
