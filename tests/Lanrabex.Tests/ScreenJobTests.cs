@@ -121,5 +121,37 @@ namespace Lanrabex.Tests
 			Console.WriteLine(Dump());
 			Console.WriteLine(File.ReadAllText(Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "Bookmarks.xml")));
 		});
+	
+		[Fact]
+		public void HistoryScreenListsTheVisitedPagesAndASearchNarrowsThem() => OnServedPage(url =>
+		{
+			Host.Command("text AddressBar_EditText " + url.Replace("/one", "/two"));
+			Host.Command("key Enter");
+			Main.Commands.ShowHistoryCommand.Execute(null);
+			Host.Pump();
+			Console.WriteLine(Dump());
+			Assert.Contains("\"Page one\"", Dump());
+			Assert.Contains("\"Page two\"", Dump());
+
+			Host.Command("text HistorySearchEditText two");
+			Console.WriteLine(Dump());
+			Assert.Contains("\"Page two\"", Dump());
+			Assert.DoesNotContain("\"Page one\"", Dump());
+		});
+
+		[Fact]
+		public void MenuCustomizationScreenHidesHistoryFromTheMenu() => OnServedPage(url =>
+		{
+			Assert.Contains(Main.Commands.ShowHistoryCommand, Main.Commands.MenuCommands);
+			_ = AppSettings.Instance.MenuCustomizationSettings.ShowSettings(null);
+			Host.Pump();
+			Console.WriteLine(Dump());
+			Tap("MainApplicationBarMenu");
+			Console.WriteLine(Dump());
+			Find<CheckBox>((View)View(AppResources.History_Title).Parent).PerformClick();
+			Console.WriteLine(Dump());
+			Host.Command("back");
+			Assert.True(Host.Pump(() => !Main.Commands.MenuCommands.Contains(Main.Commands.ShowHistoryCommand)), "History still in the menu");
+		});
 	}
 }

@@ -204,6 +204,13 @@ namespace Lanrabex.Browser.Views
             // Only the PinnedUrl entry is removed from the caller's dictionary. A null dictionary
             // is ignored.
             queryString.Remove("PinnedUrl");
+
+            // A voice command that names a page opens it.
+            var voiceCommandAction = Dependency.Resolve<VoiceModel.IVoiceCommandManager>().ProcessQueryString(queryString);
+            if (voiceCommandAction.VoiceCommandActionValue == VoiceModel.VoiceCommandActionValue.OpenPage)
+            {
+                Messenger.PublishAsync(new NavigateCommandArgs(voiceCommandAction.Arg, TabMode.NewIfAvailable));
+            }
         }
 
         #endregion Admin router

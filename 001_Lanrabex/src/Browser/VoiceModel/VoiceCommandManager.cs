@@ -21,9 +21,17 @@ namespace Lanrabex.Browser.VoiceModel
         private readonly PageNameUrlMappings urlMappings = new PageNameUrlMappings();
         private bool initialized;
 
+        /// <summary>
+        /// Maps the favourites' speech phrases and keeps them in step as favourites are added and
+        /// removed; a second call does nothing.
+        /// </summary>
         public void Initialize()
         {
-            
+            if (initialized) return;
+
+            UpdatePhrases();
+            Dependency.Resolve<Calcium.Services.IMessenger>().Subscribe(this);
+            initialized = true;
         }
 
         /// <summary>
