@@ -52,7 +52,7 @@ namespace Lanrabex.Tests
 		/// <summary>The top window: a showing dialog, else the activity.</summary>
 		static View Root()
 		{
-			lock (Dialog.Showing) return Dialog.Showing.LastOrDefault(d => d.IsShowing)?.Window.DecorView ?? ActivityThread.Current.Window.DecorView;
+			lock (Dialog.Showing) return Dialog.Showing.LastOrDefault(d => d.IsShowing && d.Context == ActivityThread.Current)?.Window.DecorView ?? ActivityThread.Current.Window.DecorView;
 		}
 
 		/// <summary>A view of the top window by id name or shown text.</summary>
@@ -152,6 +152,57 @@ namespace Lanrabex.Tests
 			Console.WriteLine(Dump());
 			Host.Command("back");
 			Assert.True(Host.Pump(() => !Main.Commands.MenuCommands.Contains(Main.Commands.ShowHistoryCommand)), "History still in the menu");
+		});
+	
+		[Fact]
+		public void AboutScreenShowsTheVersionAndItsLogViewerListsAndClearsTheLog() => OnServedPage(url =>
+		{
+			Dependency.Resolve<Calcium.Logging.ILog>().Fatal("Screen test entry");
+			Main.Commands.AboutCommand.Execute(null);
+			Host.Pump();
+			Console.WriteLine(Dump());
+			Assert.Contains("\"" + ((AboutViewModel)Find<AboutView>(Root()).DataContext).Version + "\"", Dump());
+			Assert.Contains("Version: ", Dump());
+
+			Tap(AppResources.About_ViewLog);
+			Console.WriteLine("AFTER VIEW LOG\n" + Dump());
+			var now = DateTime.UtcNow;
+			Type(null, new string(($"{now.Day}{now.Month}{now.Year % 100:00}").Reverse().ToArray()));
+			Tap("Dialog ok");
+			Console.WriteLine("AFTER OK\n" + Dump());
+			Assert.Contains("\"Screen test entry\"", Dump());
+			Tap(AppResources.LogView_ClearLogMenuItem);
+			Console.WriteLine(Dump());
+			Assert.DoesNotContain("\"Screen test entry\"", Dump());
+		});
+
+		[Fact]
+		public void UndoCloseTabReopensTheLastClosedTab() => OnServedPage(url =>
+		{
+			foreach (var page in new[] { "/two", "/three" })
+			{
+				Host.Command("open " + url.Replace("/one", page));
+				Host.Pump(() => Main.SelectedBrowserViewModel?.Uri?.AbsolutePath == page);
+				Main.Commands.CloseTabCommand.Execute(Main.SelectedBrowserViewModel);
+				Host.Pump();
+			}
+			Main.Commands.UndoCloseTabCommand.Execute(null);
+			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url.Replace("/one", "/three"))), "the last closed tab is not open");
+			Assert.DoesNotContain(Host.WebViews(), w => w.Url == url.Replace("/one", "/two"));
+		});
+
+		[Fact]
+		public void SavedPagesFileHoldsThePage() => OnServedPage(url =>
+		{
+			Main.Commands.SavePageCommand.Execute(null);
+			Host.Pump();
+			Console.WriteLine(Dump());
+			Type(null, "Saved one");
+			Tap("Dialog ok");
+			var file = Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "SavedPages", "Saved one.html");
+			Assert.True(Host.Pump(() => File.Exists(file)), "no saved page");
+			Assert.Contains("<title>Page one</title>", File.ReadAllText(file));
+			Assert.Contains("hi", File.ReadAllText(file));
 		});
 	}
 }
