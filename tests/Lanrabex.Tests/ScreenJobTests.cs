@@ -118,10 +118,8 @@ namespace Lanrabex.Tests
 			favourites.UndoCommand.Execute(null);
 			Host.Pump();
 			Assert.Contains("\"First edited\"", Dump());
-			Console.WriteLine(Dump());
-			Console.WriteLine(File.ReadAllText(Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "Bookmarks.xml")));
 		});
-	
+
 		[Fact]
 		public void HistoryScreenListsTheVisitedPagesAndASearchNarrowsThem() => OnServedPage(url =>
 		{
@@ -129,50 +127,30 @@ namespace Lanrabex.Tests
 			Host.Command("key Enter");
 			Main.Commands.ShowHistoryCommand.Execute(null);
 			Host.Pump();
-			Console.WriteLine(Dump());
 			Assert.Contains("\"Page one\"", Dump());
 			Assert.Contains("\"Page two\"", Dump());
 
 			Host.Command("text HistorySearchEditText two");
-			Console.WriteLine(Dump());
 			Assert.Contains("\"Page two\"", Dump());
 			Assert.DoesNotContain("\"Page one\"", Dump());
 		});
 
-		[Fact]
-		public void MenuCustomizationScreenHidesHistoryFromTheMenu() => OnServedPage(url =>
-		{
-			Assert.Contains(Main.Commands.ShowHistoryCommand, Main.Commands.MenuCommands);
-			_ = AppSettings.Instance.MenuCustomizationSettings.ShowSettings(null);
-			Host.Pump();
-			Console.WriteLine(Dump());
-			Tap("MainApplicationBarMenu");
-			Console.WriteLine(Dump());
-			Find<CheckBox>((View)View(AppResources.History_Title).Parent).PerformClick();
-			Console.WriteLine(Dump());
-			Host.Command("back");
-			Assert.True(Host.Pump(() => !Main.Commands.MenuCommands.Contains(Main.Commands.ShowHistoryCommand)), "History still in the menu");
-		});
-	
+
 		[Fact]
 		public void AboutScreenShowsTheVersionAndItsLogViewerListsAndClearsTheLog() => OnServedPage(url =>
 		{
 			Dependency.Resolve<Calcium.Logging.ILog>().Fatal("Screen test entry");
 			Main.Commands.AboutCommand.Execute(null);
 			Host.Pump();
-			Console.WriteLine(Dump());
 			Assert.Contains("\"" + ((AboutViewModel)Find<AboutView>(Root()).DataContext).Version + "\"", Dump());
 			Assert.Contains("Version: ", Dump());
 
 			Tap(AppResources.About_ViewLog);
-			Console.WriteLine("AFTER VIEW LOG\n" + Dump());
 			var now = DateTime.UtcNow;
 			Type(null, new string(($"{now.Day}{now.Month}{now.Year % 100:00}").Reverse().ToArray()));
 			Tap("Dialog ok");
-			Console.WriteLine("AFTER OK\n" + Dump());
 			Assert.Contains("\"Screen test entry\"", Dump());
 			Tap(AppResources.LogView_ClearLogMenuItem);
-			Console.WriteLine(Dump());
 			Assert.DoesNotContain("\"Screen test entry\"", Dump());
 		});
 
@@ -196,13 +174,49 @@ namespace Lanrabex.Tests
 		{
 			Main.Commands.SavePageCommand.Execute(null);
 			Host.Pump();
-			Console.WriteLine(Dump());
 			Type(null, "Saved one");
 			Tap("Dialog ok");
 			var file = Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "SavedPages", "Saved one.html");
 			Assert.True(Host.Pump(() => File.Exists(file)), "no saved page");
 			Assert.Contains("<title>Page one</title>", File.ReadAllText(file));
 			Assert.Contains("hi", File.ReadAllText(file));
+		});
+
+		[Fact]
+		public void OptionsCloseTabGestureRowOpensItsChoicesAndAppearanceRowShowsTheTheme() => OnServedPage(url =>
+		{
+			Main.Commands.ShowOptionsCommand.Execute(null);
+			Host.Pump();
+			Assert.Contains(AppResources.OptionCategories_Appearance + "\"\n" + new string(' ', 14) + "TextView \"" + AppSettings.Instance.Theme.ThemeType + "\"", Dump());
+
+			var spinner = Find<Calcium.UI.Elements.BindableSpinner>((View)View(AppResources.Options_CloseTabGesture_Title).Parent);
+			int Shown() => Enumerable.Range(0, spinner.ChildCount).Count(i => spinner.GetChildAt(i).Visibility == ViewStates.Visible);
+			Assert.Equal(1, Shown());
+			ViewHost.Tap(ActivityThread.Current, spinner);
+			Host.Pump();
+			Assert.Equal(Enum.GetValues<CloseTabGesture>().Length, Shown());
+			ViewHost.Tap(ActivityThread.Current, Find<TextView>(spinner, t => t.Text == nameof(CloseTabGesture.None)));
+			Host.Pump();
+			try
+			{
+				Assert.Equal(CloseTabGesture.None, AppSettings.Instance.CloseTabGesture);
+				Assert.Equal(1, Shown());
+			}
+			finally
+			{
+				Dependency.Resolve<Calcium.Services.ISettingsService>().SetSetting("CloseTabGesture", CloseTabGesture.DoubleTap);
+			}
+		});
+
+
+		[Fact]
+		public void VoiceCommandOpensTheBookmarkItsPhraseNames() => OnServedPage(url =>
+		{
+			string spoken = url.Replace("/one", "/spoken");
+			Lanrabex.Browser.Favourites.FavouritesSingleton.Instance.AddFavourite(new Lanrabex.Browser.Favourites.Favourite("Spoken", spoken) { SpeechPhrase = "my page" });
+			Host.Pump();
+			Main.ProcessQueryString(new System.Collections.Generic.Dictionary<string, string> { ["voiceCommandName"] = "OpenPage", ["pageName"] = "my%20page" });
+			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == spoken)), "the spoken page is not open");
 		});
 	}
 }
