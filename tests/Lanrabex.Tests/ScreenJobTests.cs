@@ -18,11 +18,16 @@ namespace Lanrabex.Tests
 	{
 		static MainViewModel Main => (MainViewModel)Dependency.Resolve<IMainViewModel>();
 
-		static void OnServedPage(Action<string> test)
+		static void OnServedPage(Action<string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port);
-			string url = "http://localhost:" + port + "/one";
-			Host.Launch(url);
+			OnPage("http://localhost:" + port + "/one", null, test);
+		}
+
+		static void OnPage(string url, string dataFolder, Action<string> test)
+		{
+			Host.Launch(url, dataFolder);
 			try
 			{
 				if (Host.Command("dump").Contains("#Welcome_SkipButton"))
@@ -32,7 +37,6 @@ namespace Lanrabex.Tests
 			finally
 			{
 				Host.Command("quit");
-				server.Stop();
 			}
 		}
 
@@ -87,7 +91,15 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
-		public void BookmarksAddedEditedMovedDeletedAndUndoneSurviveARelaunch() => OnServedPage(url =>
+		public void BookmarksAddedEditedMovedDeletedAndUndoneSurviveARelaunch()
+		{
+			using var server = EnterpriseAppTests.Serve(out int port);
+			string url = "http://localhost:" + port + "/one", data = Path.Combine(Path.GetTempPath(), "android-host", "bookmarks-" + Guid.NewGuid().ToString("N"));
+			Fresh.Run(GetType(), nameof(ManageBookmarks), url, data);
+			Fresh.Run(GetType(), nameof(BookmarksAreListed), url, data);
+		}
+
+		static void ManageBookmarks(string url, string data) => OnPage(url, data, url =>
 		{
 			AddBookmark("First mark");
 			Host.Command("text AddressBar_EditText " + url.Replace("/one", "/two"));
@@ -127,6 +139,18 @@ namespace Lanrabex.Tests
 			favourites.UndoCommand.Execute(null);
 			Host.Pump();
 			Assert.Contains("\"First edited\"", Dump());
+		});
+
+		static void BookmarksAreListed(string url, string data) => OnPage(url, data, url =>
+		{
+			Main.Commands.ShowFavouritesCommand.Execute(null);
+			Host.Pump();
+			if (!Dump().Contains("\"Second mark\""))
+				Tap("Work");
+			var dump = Dump();
+			Assert.Contains("\"First edited\"", dump);
+			Assert.DoesNotContain("\"First mark\"", dump);
+			Assert.InRange(dump.IndexOf("\"Second mark\""), dump.IndexOf("\"Work\""), int.MaxValue);
 		});
 
 		[Fact]
