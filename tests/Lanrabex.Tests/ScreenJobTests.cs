@@ -40,47 +40,34 @@ namespace Lanrabex.Tests
 			}
 		}
 
-		/// <summary>The dialog shown last.</summary>
-		static Dialog TopDialog()
-		{
-			Host.Pump(() => { lock (Dialog.Showing) return Dialog.Showing.Any(d => d.IsShowing); }, 5000);
-			lock (Dialog.Showing) return Dialog.Showing.Last(d => d.IsShowing);
-		}
-
 		static T Find<T>(View root, Func<T, bool> match = null) where T : View
 		{
 			if (root is T t && (match?.Invoke(t) ?? true)) return t;
 			return root is ViewGroup g ? Enumerable.Range(0, g.ChildCount).Select(i => Find(g.GetChildAt(i), match)).FirstOrDefault(x => x != null) : null;
 		}
 
-		/// <summary>The top window: a showing dialog, else the activity.</summary>
+		/// <summary>The window input goes to (the newest dialog over the activity, else the activity's own); the nag screen of the
+		/// unlicensed app, which may come up over any screen, is passed as the user would.</summary>
 		static View Root()
 		{
-			Dialog top;
-			lock (Dialog.Showing) top = Dialog.Showing.LastOrDefault(d => d.IsShowing && d.Context == ActivityThread.Current);
-			// The nag screen of the unlicensed app may come up over any screen: the user goes on past it.
-			if (top?.Title == AppResources.Dialogs_EvaluationVersion_Caption)
-			{
-				ViewHost.Tap(ActivityThread.Current, Find<Button>(top.Window.DecorView, b => b.Parent is LinearLayout l && l.Parent == top.Window.DecorView.FindViewById(Window.IdAndroidContent)));
-				Host.Pump(() => !top.IsShowing, 5000);
-				lock (Dialog.Showing) top = Dialog.Showing.LastOrDefault(d => d.IsShowing && d.Context == ActivityThread.Current);
-			}
-			return top?.Window.DecorView ?? ActivityThread.Current.Window.DecorView;
+			if (ViewHost.Find(ViewHost.TopWindow(ActivityThread.Current), "nagMessage") != null)
+				Host.Command("tap continueButton");
+			return ViewHost.TopWindow(ActivityThread.Current);
 		}
 
-		/// <summary>A view of the top window by id name or shown text.</summary>
-		static View View(string idOrText)
+		static string Dump() { Root(); return Host.Command("dump"); }
+
+		static string Quoted(string idOrText) => ViewHost.IdOf(idOrText) != 0 ? idOrText : "\"" + idOrText + "\"";
+		static void Tap(string idOrText) { Root(); Host.Command("tap " + Quoted(idOrText)); }
+		static void Hold(string text) { Root(); Host.Command("hold \"" + text + "\""); }
+		static void Type(string id, string text) { Root(); Host.Command("text " + id + " " + text); }
+
+		/// <summary>Types into the text box of a question (it has no id): it takes the focus, and what is typed replaces its text.</summary>
+		static void Answer(string text)
 		{
-			int id = ViewHost.IdOf(idOrText);
-			return Find<View>(Root(), v => v.Visibility == ViewStates.Visible && (id != 0 ? v.Id == id : v is TextView t && t.Text == idOrText))
-				?? throw new ArgumentException("no view " + idOrText + " in\n" + Dump());
+			ViewHost.Type(Find<EditText>(Root()), text);
+			Tap("Dialog ok");
 		}
-
-		static string Dump() => ViewHost.Dump(Root());
-
-		static void Tap(string idOrText) { ViewHost.Tap(ActivityThread.Current, View(idOrText)); Host.Pump(timeoutMs: 10000); }
-		static void Hold(string idOrText) { ViewHost.LongPress(View(idOrText)); Host.Pump(timeoutMs: 10000); }
-		static void Type(string id, string text) { ViewHost.Type(id == null ? Find<EditText>(Root()) : (TextView)View(id), text); Host.Pump(timeoutMs: 10000); }
 
 		static void AddBookmark(string title)
 		{
@@ -119,8 +106,7 @@ namespace Lanrabex.Tests
 			var favourites = (FavouritesViewModel)((ActivityBase)ActivityThread.Current).ViewModel;
 			favourites.AddFolderCommand.Execute(null);
 			Host.Pump();
-			Type(null, "Work");
-			Tap("Dialog ok");
+			Answer("Work");
 			Hold("Second mark");
 			Tap(AppResources.Global_Phrase_Edit);
 			Tap("FavouriteEditor_Folder_BindableSpinner");
@@ -132,7 +118,8 @@ namespace Lanrabex.Tests
 
 			favourites.EnterBookmarkSelectionModeCommand.Execute(null);
 			Host.Pump();
-			Find<CheckBox>((View)View("First edited").Parent.Parent).PerformClick();
+			ViewHost.Tap(ActivityThread.Current, Find<CheckBox>((View)ViewHost.FindText(Root(), "First edited").Parent.Parent));
+			Host.Pump();
 			favourites.DeleteSelectedBookmarksCommand.Execute(null);
 			Host.Pump();
 			Assert.DoesNotContain("\"First edited\"", Dump());
@@ -184,8 +171,7 @@ namespace Lanrabex.Tests
 
 			Tap(AppResources.About_ViewLog);
 			var now = DateTime.UtcNow;
-			Type(null, new string(($"{now.Day}{now.Month}{now.Year % 100:00}").Reverse().ToArray()));
-			Tap("Dialog ok");
+			Answer(new string(($"{now.Day}{now.Month}{now.Year % 100:00}").Reverse().ToArray()));
 			Assert.Contains("\"Screen test entry\"", Dump());
 			Tap(AppResources.LogView_ClearLogMenuItem);
 			Assert.DoesNotContain("\"Screen test entry\"", Dump());
@@ -213,8 +199,7 @@ namespace Lanrabex.Tests
 		{
 			Main.Commands.SavePageCommand.Execute(null);
 			Host.Pump();
-			Type(null, "Saved one");
-			Tap("Dialog ok");
+			Answer("Saved one");
 			var file = Path.Combine(global::Windows.Storage.ApplicationData.Current.LocalFolderPath, "SavedPages", "Saved one.html");
 			Assert.True(Host.Pump(() => File.Exists(file)), "no saved page");
 			Assert.Contains("<title>Page one</title>", File.ReadAllText(file));
@@ -228,7 +213,7 @@ namespace Lanrabex.Tests
 			Host.Pump();
 			Assert.Contains(AppResources.OptionCategories_Appearance + "\"\n" + new string(' ', 14) + "TextView \"" + AppSettings.Instance.Theme.ThemeType + "\"", Dump());
 
-			var spinner = Find<Calcium.UI.Elements.BindableSpinner>((View)View(AppResources.Options_CloseTabGesture_Title).Parent);
+			var spinner = Find<Calcium.UI.Elements.BindableSpinner>((View)ViewHost.FindText(Root(), AppResources.Options_CloseTabGesture_Title).Parent);
 			int Shown() => Enumerable.Range(0, spinner.ChildCount).Count(i => spinner.GetChildAt(i).Visibility == ViewStates.Visible);
 			Assert.Equal(1, Shown());
 			ViewHost.Tap(ActivityThread.Current, spinner);

@@ -44,6 +44,33 @@ namespace Calcium.UI.Elements
 				if (Equals(ItemAt(i), selectedValue)) SelectedItemPosition = i;
 			for (int i = 0; i < ChildCount; i++)
 				GetChildAt(i).Visibility = open || i == SelectedItemPosition ? ViewStates.Visible : ViewStates.Gone;
+			RequestLayout();
+		}
+
+		/// <summary>The shown rows one under another, as wide as the spinner.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			int width = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? 0 : MeasureSpec.GetSize(widthMeasureSpec), height = 0;
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var row = GetChildAt(i);
+				if (row.Visibility == ViewStates.Gone) continue;
+				row.Measure(MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.AtMost), MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+				height += row.MeasuredHeight;
+			}
+			SetMeasuredDimension(ResolveSize(width, widthMeasureSpec), ResolveSize(height, heightMeasureSpec));
+		}
+
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			int y = 0;
+			for (int i = 0; i < ChildCount; i++)
+			{
+				var row = GetChildAt(i);
+				if (row.Visibility == ViewStates.Gone) continue;
+				row.Layout(0, y, r - l, y + row.MeasuredHeight);
+				y += row.MeasuredHeight;
+			}
 		}
 
 		public override bool PerformClick()

@@ -196,6 +196,12 @@ namespace Android.Widget
 		public class CheckedChangeEventArgs : EventArgs { public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; } public bool IsChecked { get; } }
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 		public virtual void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
+		/// <summary>The box (or switch) takes a line's height of room beside the text, so one with no text can still be tapped.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+			SetMeasuredDimension(ResolveSize(MeasuredWidth + LineHeight, widthMeasureSpec), MeasuredHeight);
+		}
 		public virtual bool Checked
 		{
 			get => isChecked;
