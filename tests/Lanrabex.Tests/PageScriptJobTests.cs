@@ -257,6 +257,36 @@ namespace Lanrabex.Tests
 			}
 		}
 
+		[Fact]
+		public void ReadAloudSpeaksTheServedPagesText()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, "<html><head><title>Story</title></head><body><p>The page is read aloud. It has a second sentence.</p></body></html>");
+			var url = "http://127.0.0.1:" + port + "/story";
+			Launch();
+			try
+			{
+				Assert.Equal("", Host.Command("open " + url));
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Story")));
+				var main = (Lanrabex.Browser.Views.MainViewModel)Dependency.Resolve<IMainViewModel>();
+
+				main.Commands.ListenToPageCommand.Execute(null);
+				Host.Pump();
+				Android.App.AlertDialog question;
+				lock (Android.App.Dialog.Showing)
+					question = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.IsShowing);
+				if (question != null) // no speech engine download
+					Host.Command("tap \"" + ((Android.Widget.Button)question.GetButton((int)Android.Content.DialogButtonType.Negative)).Text + "\"");
+
+				Assert.True(Host.Pump(() => { lock (Android.Speech.Tts.TextToSpeech.Spoken) return Android.Speech.Tts.TextToSpeech.Spoken.Any(t => t.Contains("The page is read aloud.")); }));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)
 		{

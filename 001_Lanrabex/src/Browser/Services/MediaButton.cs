@@ -8,6 +8,7 @@ namespace Lanrabex.Browser.Services
 		Play = 0,
 		PlayPause = 1,
 		Next = 2,
-		Previous = 3
+		Previous = 3,
+		Pause = 4
 	}
 }

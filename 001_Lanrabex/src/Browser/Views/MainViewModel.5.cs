@@ -819,6 +819,14 @@ namespace Lanrabex.Browser.Views
                         else if (tts.CanResume(null)) tts.Resume(null);
                         break;
 
+                    case MediaButton.Pause:
+                        if (tts.CanPause(null)) tts.Pause(null);
+                        break;
+
+                    case MediaButton.Play:
+                        if (tts.CanResume(null)) tts.Resume(null);
+                        break;
+
                     case MediaButton.Previous:
                         if (tts.CanSkipBack(null)) tts.SkipBack(null);
                         break;

@@ -60,7 +60,7 @@ namespace Lanrabex.Browser.Services
             handled = true;
             var keyEvent = (KeyEvent)mediaButtonIntent.GetParcelableExtra( Intent.ExtraKeyEvent );
 
-            // Any key code other than play, play/pause, next and previous throws
+            // Any key code other than play, pause, play/pause, next and previous throws
             // ArgumentOutOfRangeException.
             var mediaButton = keyEvent.KeyCode.ToMediaButton();
             var buttonEventAction = keyEvent.Action.ToKeyAction();
@@ -90,6 +90,9 @@ namespace Lanrabex.Browser.Services
 
         case Keycode.MediaPlayPause:
           return MediaButton.PlayPause;
+
+        case Keycode.MediaPause:
+          return MediaButton.Pause;
 
         case Keycode.MediaNext:
           return MediaButton.Next;

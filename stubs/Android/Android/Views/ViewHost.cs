@@ -170,6 +170,9 @@ namespace Android.Views
 		{
 			bool down = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, key));
 			bool up = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, key));
+			// Media keys the activity leaves go to the active media session, as Android routes them.
+			if (!down && !up && key.ToString().StartsWith("Media") && Android.Media.Session.MediaSession.Current is Android.Media.Session.MediaSession session)
+				return session.DispatchMediaButton(key) | session.DispatchMediaButton(key, KeyEventActions.Up);
 			return down || up;
 		}
 
