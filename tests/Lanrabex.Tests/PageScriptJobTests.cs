@@ -287,6 +287,31 @@ namespace Lanrabex.Tests
 			}
 		}
 
+		[Fact]
+		public void PageScriptOpensAWindowAndFollowsALink()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"if (location.pathname === '/page') { window.open(location.protocol + '//' + location.host + '/popup'); document.getElementById('next').click(); }", "<a id='next' href='/next'>next</a>"));
+			string root = "http://127.0.0.1:" + port;
+			Launch();
+			try
+			{
+				var app = new RemoteWebApplication { Name = "Links", StartUrl = root + "/page" };
+				var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
+				Assert.True(Host.Pump(() => saving.IsCompleted));
+				Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(app.StartUrl, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
+
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == root + "/popup")), "no pop-up tab: " + string.Join(", ", Host.WebViews().Select(w => w.Url)));
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == root + "/next")), "the link was not followed");
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
 		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
 		static string Evaluate(WebView page, string script)
 		{

@@ -54,6 +54,7 @@ delete window.__android;
 (document.currentScript || document.scripts[document.scripts.length - 1]).remove();";
 
 		IDocument document;
+		string reportedTitle;
 		JsScriptingService scripting;
 		int generation, scriptJobs, timerIds, dialogs;
 		Task scriptQueue = Task.CompletedTask;
@@ -95,7 +96,7 @@ delete window.__android;
 				{
 					var doc = context.OpenAsync(r => r.Content("<script>" + Prelude + "</script>" + html).Address(url)).GetAwaiter().GetResult();
 					if (gen != generation) return;
-					document = doc; scripting = js;
+					document = doc; scripting = js; reportedTitle = doc.Title;
 				}
 				finally { var title = gen == generation ? document?.Title : null; handler.Post(() => then(title)); }
 			});
@@ -127,6 +128,8 @@ delete window.__android;
 		void ReportTitle()
 		{
 			var title = document?.Title;
+			if (title == reportedTitle) return;
+			reportedTitle = title;
 			handler.Post(() =>
 			{
 				var item = history.CurrentItem;
