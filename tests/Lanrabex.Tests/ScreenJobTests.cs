@@ -242,5 +242,40 @@ namespace Lanrabex.Tests
 			Main.ProcessQueryString(new System.Collections.Generic.Dictionary<string, string> { ["voiceCommandName"] = "OpenPage", ["pageName"] = "my%20page" });
 			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == spoken)), "the spoken page is not open");
 		});
+	
+		[Fact]
+		public void MenuCustomizationScreenHidesHistoryFromTheMenu() => OnServedPage(url =>
+		{
+			Assert.Contains(Main.Commands.ShowHistoryCommand, Main.Commands.MenuCommands);
+			// As the Options screen's Menu customization row does.
+			_ = AppSettings.Instance.MenuCustomizationSettings.ShowSettings(null);
+			Host.Pump();
+			Tap(nameof(Lanrabex.Browser.MenuCustomization.MenuId.MainApplicationBarMenu));
+			ViewHost.Tap(ActivityThread.Current, Find<CheckBox>((View)ViewHost.FindText(Root(), AppResources.History_Title).Parent));
+			Host.Pump();
+			Host.Command("back");
+			Assert.True(Host.Pump(() => !Main.Commands.MenuCommands.Contains(Main.Commands.ShowHistoryCommand)), "History still in the menu");
+		});
+
+		[Fact]
+		public void ScriptItemTypedIntoARemoteApplicationsEditorIsSavedAndListed() => OnServedPage(url =>
+		{
+			// As the launchpad opens a new remote application's editor.
+			AppSettings.Instance.EnterpriseSettings.RemoteApplicationBeingEdited = new Lanrabex.Browser.Enterprise.RemoteWebApplication { Name = "Scripted", StartUrl = url };
+			Dependency.Resolve<Calcium.Services.INavigationService>().Navigate(Routes.RemoteApplication);
+			Host.Pump();
+			Tap("RemoteApplication_ViewJavaScriptItems_Button");
+			((JavaScriptItemsViewModel)((ActivityBase)ActivityThread.Current).ViewModel).AddNewCommand.Execute(null);
+			Host.Pump();
+			Tap(AppResources.JavaScriptTemplate_Blank);
+			Type("JavaScriptEditor_Name_EditText", "Greeter");
+			Type("JavaScriptEditor_Content_EditText", "document.title = 'Greeted';");
+			Host.Command("back");
+			Assert.Contains("#JavaScriptItem_Name_TextView \"Greeter\"", Dump());
+			Host.Command("back");
+			Tap("Dialog ok");
+			var saved = Lanrabex.Browser.Data.SqlLiteConnectionPool.Instance.GetConnection().Table<Lanrabex.Browser.Enterprise.JavaScriptItem>().ToList();
+			Assert.Contains(saved, i => i.Name == "Greeter" && i.Content == "document.title = 'Greeted';");
+		});
 	}
 }
