@@ -10,6 +10,7 @@ using Lanrabex.Browser;
 using Lanrabex.Browser.ApplicationModel;
 using Lanrabex.Browser.BrowserModel;
 using Lanrabex.Browser.Enterprise;
+using Lanrabex.ComponentModel;
 using Xunit;
 
 namespace Lanrabex.Tests
@@ -40,7 +41,7 @@ namespace Lanrabex.Tests
 			var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
 			Assert.True(Host.Pump(() => saving.IsCompleted));
 			Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
-			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && (until?.Invoke(w) ?? true))), "the page's script did not finish");
+			Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && (until?.Invoke(w) ?? true))), "the page's script did not finish: " + string.Join(", ", Host.WebViews().Select(w => w.Url + " " + w.Title)));
 			return Host.WebViews().First(w => w.Url == url);
 		}
 
@@ -62,6 +63,207 @@ namespace Lanrabex.Tests
 				Host.Command("quit");
 				server.Stop();
 			}
+		}
+
+		[Fact]
+		public void ScanGoesIntoThePagesFocusedFieldWithThePostfixItsScriptSet()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"airlock.scanning.setScannedTextPostfix('-S');" +
+				"airlock.scanning.onScan.addListener(function (args) { document.title = 'Scanned ' + args.barcodeText; });" +
+				"document.getElementById('code').focus(); document.title = 'Ready';", "<input type='text' id='code'>"));
+			Launch();
+			try
+			{
+				var page = OpenRemoteApplication("http://127.0.0.1:" + port + "/scan", w => w.Title == "Ready");
+
+				Assert.Equal("", Host.Command("scan 12345 EAN13"));
+
+				Assert.True(Host.Pump(() => page.Title == "Scanned 12345"), page.Title);
+				Assert.Equal("\"12345-S\"", Evaluate(page, "document.getElementById('code').value"));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		/// <summary>Serves a page running <paramref name="script"/> once airlock is ready, opens it in a remote application's tab, waits for the
+		/// page's title to start with <paramref name="title"/> and hands the page to <paramref name="test"/>.</summary>
+		static void OnPage(string script, string title, Action<WebView> test, string body = "", [System.Runtime.CompilerServices.CallerMemberName] string name = null)
+		{
+			if (Fresh.Elsewhere(test, name)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, Page(script, body));
+			Launch();
+			try
+			{
+				var page = OpenRemoteApplication("http://127.0.0.1:" + port + "/page", w => w.Title.StartsWith(title));
+				test(page);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void BrowsingScriptSetsTheTabsTextZoom() => OnPage(
+			"airlock.browsing.setTextZoomLevel(1.5); document.title = 'Zoom ' + airlock.browsing.getTextZoomLevel();", "Zoom", page =>
+		{
+			Assert.Equal("Zoom 1.5", page.Title);
+			Assert.Equal(150, page.Settings.TextZoom);
+		});
+
+		[Fact]
+		public void DeviceScriptSetsTheScreenBrightness() => OnPage(
+			"airlock.device.setBrightness(0.5); document.title = 'Bright';", "Bright", page =>
+		{
+			Assert.True(Host.Pump(() => Android.App.ActivityThread.Current.Window.Attributes.ScreenBrightness == 0.5f));
+		});
+
+		[Fact]
+		public void IoScriptWritesAFileAndReadsItBack() => OnPage(
+			"var path = airlock.io.getAppFilesDirectory() + '/note.txt'; document.title = 'Path ' + path;" +
+			"airlock.io.openFile(path, airlock.io.FileMode.OPEN_OR_CREATE).then(function (h) {" +
+			"  return airlock.io.writeText(h, 'kept by the page').then(function () { return airlock.io.closeFile(h); }); })" +
+			".then(function () { return airlock.io.readAllText(path); })" +
+			".then(function (text) { document.title = 'Read ' + text; }, function (e) { document.title = 'Read error ' + e; });", "Read", page =>
+		{
+			Assert.Equal("Read kept by the page", page.Title);
+		});
+
+		[Fact]
+		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
+			"airlock.log.info('noted by the page');" +
+			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +
+			" function (e) { document.title = 'Entries error ' + e; });", "Entries", page =>
+		{
+			Assert.Equal("Entries 1", page.Title);
+		});
+
+		[Fact]
+		public void NetworkingScriptTurnsWifiOff() => OnPage(
+			"airlock.networking.setWifiEnabled(false); document.title = 'Wifi ' + airlock.networking.isWifiEnabled() + ' ' + airlock.networking.getNetworkInfo().wifiEnabled;", "Wifi", page =>
+		{
+			try
+			{
+				Assert.Equal("Wifi false false", page.Title);
+			}
+			finally
+			{
+				Dependency.Resolve<Calcium.Services.INetworkConnectionService>().WifiEnabled = true;
+			}
+		});
+
+		[Fact]
+		public void PrintingScriptPrintsThePage()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			int before = Android.Print.PrintManager.Instance.PrintJobs.Count;
+			OnPage("airlock.printing.printPage().then(function () { document.title = 'Printed'; }, function (e) { document.title = 'Print error ' + e; });", "Print", page =>
+			{
+				Assert.Equal("Printed", page.Title);
+				Assert.True(Android.Print.PrintManager.Instance.PrintJobs.Count > before);
+			});
+		}
+
+		[Fact]
+		public void SpeechScriptSpeaksItsText() => OnPage(
+			"airlock.speech.speakText('Spoken by the page.'); document.title = 'Spoke';", "Spoke", page =>
+		{
+			Assert.True(Host.Pump(() => { lock (Android.Speech.Tts.TextToSpeech.Spoken) return Android.Speech.Tts.TextToSpeech.Spoken.Contains("Spoken by the page."); }));
+		});
+
+		[Fact]
+		public void UiScriptMakesTheAppFullScreen() => OnPage(
+			"airlock.ui.setFullScreen(true); document.title = 'Full';", "Full", page =>
+		{
+			var main = (Lanrabex.Browser.Views.MainViewModel)Dependency.Resolve<Lanrabex.Browser.IMainViewModel>();
+			try
+			{
+				Assert.True(Host.Pump(() => !main.TabHeadersVisible));
+				Assert.NotEqual(0, (int)Android.App.ActivityThread.Current.Window.DecorView.SystemUiVisibility & (int)Android.Views.SystemUiFlags.ImmersiveSticky);
+			}
+			finally
+			{
+				main.Commands.GoPartialScreenCommand.Execute(null);
+				Host.Pump();
+			}
+		});
+
+		[Fact]
+		public void PagePromptIsAnsweredWithTheTypedText() => OnPage(
+			"document.title = 'Asked'; setTimeout(function () { document.title = 'Hello ' + prompt('Your name?', 'bob'); }, 0);", "Asked", page =>
+		{
+			Android.App.AlertDialog dialog = null;
+			Assert.True(Host.Pump(() => { lock (Android.App.Dialog.Showing) return (dialog = Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.IsShowing)) != null; }));
+			var field = Views(dialog.Window.DecorView).OfType<Android.Widget.EditText>().Single();
+			Assert.Equal("bob", field.Text);
+			Android.Views.ViewHost.Type(field, "Ann");
+			dialog.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
+
+			Assert.True(Host.Pump(() => page.Title == "Hello Ann"), page.Title);
+		});
+
+		static System.Collections.Generic.IEnumerable<Android.Views.View> Views(Android.Views.View v) =>
+			new[] { v }.Concat(v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Views(g.GetChildAt(i))) : new Android.Views.View[0]);
+
+		[Fact]
+		public void PageHearsOfTheNetworkWhenTheAppReturns() => OnPage(
+			"airlock.networking.onConnectionChanged.addListener(function (args) { document.title = 'Network ' + args.connected; }); document.title = 'Listening';", "Listening", page =>
+		{
+			Host.Command("home");
+			Host.Command("open");
+
+			Assert.True(Host.Pump(() => page.Title.StartsWith("Network ")), page.Title);
+		});
+
+		[Fact]
+		public void ScannerTriggerReachesThePageAsAButtonPress() => OnPage(
+			"airlock.device.onButtonPress.addListener(function (args) { document.title += ' ' + args.buttonId + ':' + args.state; }); document.title = 'Buttons';", "Buttons", page =>
+		{
+			Assert.Equal("", Host.Command("scan 12345"));
+
+			Assert.True(Host.Pump(() => page.Title == "Buttons Trigger:0 Trigger:1"), page.Title);
+		});
+
+		[Fact]
+		public void NfcTagReachesThePage()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"airlock.nfc.onTagReceived.addListener(function (args) { document.title = 'Tag ' + args.records[0].payload; }); document.title = 'Waiting';"));
+			Launch();
+			try
+			{
+				var url = "http://127.0.0.1:" + port + "/nfc";
+				var app = new RemoteWebApplication { Name = "Tags", StartUrl = url, NfcReceiveEnabled = true };
+				var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
+				Assert.True(Host.Pump(() => saving.IsCompleted));
+				Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Waiting")));
+
+				Assert.Equal("", Host.Command("nfc Pallet 42"));
+
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Tag Pallet 42")), Host.Command("dump"));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		/// <summary>What the page's script gives for an expression, as JSON (EvaluateJavascript's answer).</summary>
+		static string Evaluate(WebView page, string script)
+		{
+			string json = null;
+			page.EvaluateJavascript(script, new ValueCallback(v => json = v?.ToString()));
+			Assert.True(Host.Pump(() => json != null));
+			return json;
 		}
 	}
 }
