@@ -78,6 +78,11 @@ namespace AndroidHost
 			return false;
 		}
 
+		/// <summary>A tag with one NDEF text record, as Android hands a tag its reader read to the activity.</summary>
+		static Intent NfcTag(string text) => new Intent(Android.Nfc.NfcAdapter.ActionNdefDiscovered).SetType("text/plain")
+			.PutExtra(Android.Nfc.NfcAdapter.ExtraId, Guid.NewGuid().ToByteArray().Take(7).ToArray())
+			.PutExtra(Android.Nfc.NfcAdapter.ExtraNdefMessages, new Android.OS.IParcelable[] { new Android.Nfc.NdefMessage(Android.Nfc.NdefRecord.CreateTextRecord("en", text)) });
+
 		/// <summary>One line of typed input, as the device's screen and keys would give it; returns what to print (null to quit).
 		/// Input goes to the top window (the newest dialog, popup or menu over the activity); a view is named by its id name or, in quotes,
 		/// by the text it shows, optionally followed by a class name for the view of that class beside the text (in the row that holds it).</summary>
@@ -107,10 +112,11 @@ namespace AndroidHost
 				case "open" when p.Length < 2: ActivityThread.BringToFront(); break;
 				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
+				case "nfc": ActivityThread.Deliver(LauncherActivity, NfcTag(line.Trim().Substring(3).Trim()).SetPackage(HostSettings.PackageName)); break;
 				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], dump, quit";
+				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -122,7 +128,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan, nfc or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try
