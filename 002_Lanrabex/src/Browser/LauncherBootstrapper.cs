@@ -99,6 +99,8 @@ namespace Lanrabex.Browser
                 staticResourceRegistry["UrlToImageConverter"] = new Windows.UrlToImageConverter();
                 staticResourceRegistry["InverseBooleanConverter"] = new Calcium.UI.Elements.InverseBooleanConverter();
                 staticResourceRegistry["ThemePerceivedBrightnessConverter"] = new ThemePerceivedBrightnessConverter();
+                staticResourceRegistry["UICommandToToolbarItemConverter"] = new Lanrabex.UI.Commanding.UICommandToToolbarItemConverter();
+                staticResourceRegistry["UICommandToMenuItemConverter"] = new Lanrabex.UI.Commanding.UICommandToMenuItemConverter();
             }
 
             using (new TimerTool("bootstrapper.PerformPreBootstrapperRun"))

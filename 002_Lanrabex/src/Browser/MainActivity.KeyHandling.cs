@@ -3,7 +3,6 @@ using Android.Views;
 using Lanrabex.Browser.Enterprise;
 using Lanrabex.Browser.Enterprise.KeyModel;
 using Lanrabex.Browser.Views;
-using KeyPressMessage = Lanrabex.Browser.Enterprise.KeyPressMessage;
 
 namespace Lanrabex.Browser
 {

@@ -165,6 +165,8 @@ namespace Calcium.UI.Data
 				foreach (var detach in viewDetachers)
 					detach();
 				viewDetachers.Clear();
+				collectionDetacher?.Invoke();
+				collectionDetacher = null;
 				SetCommand(null);
 			}
 
@@ -236,17 +238,32 @@ namespace Calcium.UI.Data
 					enabled.SetValue(view, command.CanExecute(null));
 			}
 
+			/// <summary>A target with no property is set through its Set method (e.g. Adapter through SetAdapter, BackgroundColor
+			/// through SetBackgroundColor).</summary>
+			MethodInfo TargetSetter => view.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+				.FirstOrDefault(m => m.Name == "Set" + expression.Target && m.GetParameters().Length == 1);
+
 			void UpdateTarget()
 			{
 				if (updating) return;
-				var property = TargetProperty ?? throw new InvalidOperationException($"{view.GetType()} has no property {expression.Target}");
+				var property = TargetProperty;
+				var setter = property == null ? TargetSetter ?? throw new InvalidOperationException($"{view.GetType()} has no property {expression.Target}") : null;
+				var targetType = property?.PropertyType ?? setter.GetParameters()[0].ParameterType;
 				object value = ReadSource(out _);
-				value = converter != null ? converter.Convert(value, property.PropertyType, expression.ConverterParameter, CultureInfo.CurrentCulture)
-					: ConvertValue(value, property.PropertyType);
+				collectionDetacher?.Invoke();
+				collectionDetacher = null;
+				if (converter != null && ItemConvertedCollection.Applies(value, targetType))
+					value = ItemConvertedCollection.Create((System.Collections.IEnumerable)value, targetType, item
+						=> converter.Convert(item, null, expression.ConverterParameter, CultureInfo.CurrentCulture), out collectionDetacher);
+				else
+					value = converter != null ? converter.Convert(value, targetType, expression.ConverterParameter, CultureInfo.CurrentCulture)
+						: ConvertValue(value, targetType);
 				updating = true;
 				try
 				{
-					if (!Equals(property.GetValue(view), value))
+					if (setter != null)
+						setter.Invoke(view, new[] { value });
+					else if (!Equals(property.GetValue(view), value))
 						property.SetValue(view, value);
 				}
 				finally
@@ -254,6 +271,8 @@ namespace Calcium.UI.Data
 					updating = false;
 				}
 			}
+
+			Action collectionDetacher;
 
 			void UpdateSource()
 			{
@@ -315,6 +334,46 @@ namespace Calcium.UI.Data
 					typeof(EventRelay).GetMethod(nameof(EventRelay.Handle)).MakeGenericMethod(argsType));
 				eventInfo.AddEventHandler(view, handler);
 				viewDetachers.Add(() => eventInfo.RemoveEventHandler(view, handler));
+			}
+		}
+
+		/// <summary>
+		/// A list bound to a list property of another item type, with a converter: the converter converts each item (e.g. commands
+		/// to menu items), and the target list follows the source's changes.
+		/// </summary>
+		static class ItemConvertedCollection
+		{
+			internal static bool Applies(object value, Type targetType)
+				=> value is System.Collections.IEnumerable && !(value is string) && !targetType.IsInstanceOfType(value)
+					&& typeof(System.Collections.IList).IsAssignableFrom(targetType) && !targetType.IsAbstract && !targetType.IsInterface;
+
+			internal static System.Collections.IList Create(System.Collections.IEnumerable source, Type targetType, Func<object, object> convert, out Action detach)
+			{
+				var target = (System.Collections.IList)Activator.CreateInstance(targetType);
+				foreach (var item in source)
+					target.Add(convert(item));
+				detach = null;
+				if (source is System.Collections.Specialized.INotifyCollectionChanged notifier)
+				{
+					System.Collections.Specialized.NotifyCollectionChangedEventHandler handler = (s, e) =>
+					{
+						if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add && e.NewStartingIndex >= 0)
+							for (int i = 0; i < e.NewItems.Count; i++)
+								target.Insert(e.NewStartingIndex + i, convert(e.NewItems[i]));
+						else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove && e.OldStartingIndex >= 0)
+							for (int i = 0; i < e.OldItems.Count; i++)
+								target.RemoveAt(e.OldStartingIndex);
+						else
+						{
+							target.Clear();
+							foreach (var item in source)
+								target.Add(convert(item));
+						}
+					};
+					notifier.CollectionChanged += handler;
+					detach = () => notifier.CollectionChanged -= handler;
+				}
+				return target;
 			}
 		}
 

@@ -4,6 +4,7 @@ using Calcium.ApplicationModel;
 using Calcium.Messaging;
 using Calcium.Services;
 using Lanrabex.Browser.Enterprise;
+using Lanrabex.Browser.Views;
 using Lanrabex.ServiceModel;
 
 namespace Lanrabex.Browser.Services

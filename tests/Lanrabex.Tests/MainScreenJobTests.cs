@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidHost;
+using Calcium;
+using Lanrabex.Browser;
+using Lanrabex.Browser.Views;
+using Lanrabex.UI.Controls;
+using Xunit;
+
+namespace Lanrabex.Tests
+{
+	/// <summary>The main screen's app bar, tab headers and tab menu, launchpad, read-aloud strip, dimmer and theme, through the started app.</summary>
+	[Collection("Device")]
+	public class MainScreenJobTests
+	{
+		static void OnServedPage(Action<MainViewModel, string> test)
+		{
+			using var server = EnterpriseAppTests.Serve(out int port);
+			string url = "http://localhost:" + port + "/one";
+			Host.Launch(url);
+			try
+			{
+				if (Host.Command("dump").Contains("#Welcome_SkipButton"))
+					Host.Command("tap Welcome_SkipButton");
+				test((MainViewModel)Dependency.Resolve<IMainViewModel>(), url);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		static IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
+
+		/// <summary>A tap on the shown text view with the text (as the host's tap by text).</summary>
+		static void TapText(string text)
+		{
+			var top = ActivityThread.Current;
+			View view = All(top.Window.DecorView).OfType<TextView>().First(t => t.Text == text && t.IsShown);
+			while (!view.HasOnClickListeners && view.Parent is View parent)
+				view = parent;
+			ViewHost.Tap(top, view);
+			Host.Pump(timeoutMs: 10000);
+		}
+
+		[Fact]
+		public void AppBarShowsTheMainCommandsAndItsMenuItemsOpenTheirScreens() => OnServedPage((main, url) =>
+		{
+			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
+			Assert.Equal(main.ToolbarCommands.Select(c => c.IconCharacter), All(appBar).Where(v => ViewHost.IdName(v) == "ApplicationBar_ToolbarItem_Icon_TextView").Select(v => ((TextView)v).Text));
+
+			Host.Command("key Menu");
+			Assert.True(appBar.Expanded);
+			var dump = Host.Command("dump");
+			foreach (var title in new[] { "History", "Favourites", "Options" })
+				Assert.Contains("\"" + title + "\"", dump);
+
+			foreach (var (title, screen) in new[] { ("Options", typeof(OptionsTabsActivity)), ("History", typeof(HistoryActivity)), ("Favourites", typeof(FavouritesActivity)) })
+			{
+				if (!appBar.Expanded)
+					Host.Command("key Menu");
+				TapText(title);
+				Assert.IsType(screen, ActivityThread.Current);
+				Host.Command("back");
+				Assert.IsType<MainActivity>(ActivityThread.Current);
+			}
+		});
+	}
+}
