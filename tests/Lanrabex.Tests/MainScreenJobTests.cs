@@ -38,15 +38,18 @@ namespace Lanrabex.Tests
 		static IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
 
 		/// <summary>A tap on the shown text view with the text (as the host's tap by text).</summary>
-		static void TapText(string text)
+		static void TapText(string text) => Tap(All(ActivityThread.Current.Window.DecorView).OfType<TextView>().First(t => t.Text == text && t.IsShown));
+
+		/// <summary>A tap on the view (the clickable view holding it takes it).</summary>
+		static void Tap(View view)
 		{
-			var top = ActivityThread.Current;
-			View view = All(top.Window.DecorView).OfType<TextView>().First(t => t.Text == text && t.IsShown);
 			while (!view.HasOnClickListeners && view.Parent is View parent)
 				view = parent;
-			ViewHost.Tap(top, view);
+			ViewHost.Tap(ActivityThread.Current, view);
 			Host.Pump(timeoutMs: 10000);
 		}
+
+		static List<TextView> Shown(string idName) => All(ActivityThread.Current.Window.DecorView).OfType<TextView>().Where(v => v.IsShown && ViewHost.IdName(v) == idName).ToList();
 
 		[Fact]
 		public void AppBarShowsTheMainCommandsAndItsMenuItemsOpenTheirScreens() => OnServedPage((main, url) =>
@@ -69,6 +72,31 @@ namespace Lanrabex.Tests
 				Host.Command("back");
 				Assert.IsType<MainActivity>(ActivityThread.Current);
 			}
+		});
+	
+		[Fact]
+		public void TabHeadersShowTheirPagesAndSelectTheirTabsAndTheTabMenuClosesATab() => OnServedPage((main, url) =>
+		{
+			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
+			Tap(All(appBar).First(v => v.ContentDescription == main.Commands.NewTabCommand.Text));
+			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
+			Host.Command("key Enter");
+			var titles = Shown("header_text_view").Select(v => v.Text).ToList();
+			Assert.Equal(new[] { "Page one", "Page two" }, titles.TakeLast(2));
+			Assert.Equal(titles.Count - 1, main.SelectedBrowserViewModelIndex);
+
+			TapText("Page one");
+			Assert.Equal(titles.Count - 2, main.SelectedBrowserViewModelIndex);
+			var headers = All(ActivityThread.Current.Window.DecorView).OfType<Lanrabex.Browser.Controls.BrowserTabHeader>().ToList();
+			Assert.Equal(titles.Select(t => t == "Page one"), headers.Select(h => h.Active));
+
+			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
+			Tap(headers[titles.Count - 2].FindViewById(Resource.Id.header_menu_view));
+			Assert.Contains("\"Close tab\"", Host.Command("dump"));
+			TapText("Close tab");
+			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
+			titles.Remove("Page one");
+			Assert.Equal(titles, Shown("header_text_view").Select(v => v.Text));
 		});
 	}
 }

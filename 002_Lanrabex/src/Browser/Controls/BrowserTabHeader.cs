@@ -161,6 +161,9 @@ namespace Lanrabex.Browser.Controls
 
       menuButton = FindViewById<View>( Resource.Id.header_menu_view );
       menuButton.Alpha = 0;
+      // The menu button opens (or closes) the tab menu of the active tab.
+      menuButton.Click += ( sender, e ) => ( Dependency.Resolve<IMainViewModel>() as Views.MainViewModel )?.BrowserTabs.HandleContextMenuButtonTap();
+      menuButton.Clickable = active;
       var menuImage = FindViewById<TextView>( Resource.Id.header_menu_image );
       menuImage.Typeface = font;
       menuImage.Text = MaterialIconCharacters.EllipsisVertical;
