@@ -42,8 +42,7 @@ namespace Lanrabex.Tests
 			Assert.True(reader.SpeechQueued && reader.CanResumeSpeaking && reader.Owner == this);
 
 			reader.ResumeSpeaking();
-			Looper.Pump();
-			Assert.Equal(1, finished);
+			Assert.True(Host.Pump(() => finished == 1));
 			Assert.False(reader.SpeechQueued);
 		}
 

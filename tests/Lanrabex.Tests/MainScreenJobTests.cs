@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Input;
 using Android.App;
 using Android.Views;
 using Android.Widget;
 using AndroidHost;
 using Calcium;
+using Calcium.UIModel.Input;
 using Lanrabex.Browser;
 using Lanrabex.Browser.Views;
 using Lanrabex.UI.Controls;
@@ -17,9 +19,11 @@ namespace Lanrabex.Tests
 	[Collection("Device")]
 	public class MainScreenJobTests
 	{
-		static void OnServedPage(Action<MainViewModel, string> test)
+		static void OnServedPage(Action<MainViewModel, string> test) => OnServedPage(null, test);
+
+		static void OnServedPage(string page, Action<MainViewModel, string> test)
 		{
-			using var server = EnterpriseAppTests.Serve(out int port);
+			using var server = EnterpriseAppTests.Serve(out int port, page);
 			string url = "http://localhost:" + port + "/one";
 			Host.Launch(url);
 			try
@@ -97,6 +101,51 @@ namespace Lanrabex.Tests
 			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
 			titles.Remove("Page one");
 			Assert.Equal(titles, Shown("header_text_view").Select(v => v.Text));
+		});
+	
+		[Fact]
+		public void DimmerChangesTheAppBarsAlphaAndAThemeColourReachesItsBackground() => OnServedPage((main, url) =>
+		{
+			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
+			float alpha = appBar.Alpha;
+			Host.Command("key Menu");
+			TapText(main.Commands.ToggleDimCommand.Text);
+			Assert.NotEqual(alpha, appBar.Alpha);
+			Host.Command("key Menu");
+			TapText(main.Commands.ToggleDimCommand.Text);
+			Assert.Equal(alpha, appBar.Alpha);
+
+			var theme = AppSettings.Instance.Theme;
+			var original = theme.AppBarBackgroundColor;
+			var colour = theme.AppBarBackgroundColors.First(c => !c.Color.Equals(appBar.BackgroundColorValue));
+			theme.AppBarBackgroundColor = colour;
+			Host.Pump();
+			Assert.Equal(colour.Color, appBar.BackgroundColorValue);
+			theme.AppBarBackgroundColor = original;
+		});
+	
+		[Fact]
+		public void ReadAloudStripsControlsPauseAndStopAReading() => OnServedPage("<html><head><title>Story</title></head><body><p>"
+			+ string.Concat(Enumerable.Repeat("The strip reads this sentence aloud. ", 20)) + "</p></body></html>", (main, url) =>
+		{
+			// The page hands its source to the app (the script the app runs on a loaded page; the WebView stand-in runs no script).
+			var web = Host.WebViews().Single(w => w.Url == url);
+			web.CallJavascriptInterface("pageHostInternal", "ProcessSource", url, web.PageSource);
+			Host.Command("key Menu");
+			TapText(main.Commands.ListenToPageCommand.Text);
+			AlertDialog question;
+			lock (Dialog.Showing)
+				question = Dialog.Showing.OfType<AlertDialog>().LastOrDefault(d => d.IsShowing);
+			question?.GetButton((int)Android.Content.DialogButtonType.Negative).PerformClick(); // no speech engine download
+			Assert.True(Host.Pump(() => main.Reading), "not reading");
+			var strip = ViewHost.Find(ActivityThread.Current, "mediaControllerView");
+			Assert.True(strip.IsShown);
+			View Control(ICommand command) => All(strip).Single(v => v.ContentDescription == ((IUICommand)command).Text);
+
+			Tap(Control(main.Commands.TtsPauseResumeCommand));
+			Assert.Equal(1, main.Commands.TtsPauseResumeCommand.SelectedCommandIndex);
+			Tap(Control(main.Commands.TtsStopCommand));
+			Assert.True(Host.Pump(() => !main.Reading), "still reading");
 		});
 	}
 }

@@ -72,10 +72,19 @@ namespace Lanrabex.Browser.Views
 		void Load()
 		{
 			loaded = true;
+			int inflated = 0;
 			if (ChildCount == 0 && Context != null)
+			{
 				LayoutInflater.From(Context).Inflate(layoutResourceId, this, true);
+				inflated = ChildCount;
+			}
 
 			InitializeView();
+
+			// A view whose InitializeView inflates its layout itself (MediaControllerView) keeps only its own copy.
+			if (inflated > 0 && ChildCount > inflated)
+				for (int i = inflated - 1; i >= 0; i--)
+					RemoveViewAt(i);
 		}
 
 		protected abstract void InitializeView();

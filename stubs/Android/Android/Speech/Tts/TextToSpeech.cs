@@ -1,5 +1,5 @@
 // Stand-in for android.speech.tts.TextToSpeech: an engine with a voice for every language that
-// "speaks" each utterance at once (no sound), reporting start and done on the main thread.
+// "speaks" each utterance (no sound) for a time that grows with its length, reporting start and done on the main thread.
 using Android.Content;
 using Android.OS;
 using Java.Util;
@@ -38,13 +38,17 @@ namespace Android.Speech.Tts
 			{
 				if (current != epoch) return;
 				listener?.OnStart(utteranceId);
-				listener?.OnDone(utteranceId);
+				handler.PostDelayed(() => { if (current == epoch) listener?.OnDone(utteranceId); }, (long)(MillisecondsPerCharacter * (text?.Length ?? 0) / rate));
 			});
 			return OperationResult.Success;
 		}
 
+		/// <summary>How long a character takes to say at the normal rate.</summary>
+		const double MillisecondsPerCharacter = 20;
+		float rate = 1f;
+
 		public OperationResult Stop() { epoch++; return OperationResult.Success; }
-		public OperationResult SetSpeechRate(float speechRate) => OperationResult.Success;
+		public OperationResult SetSpeechRate(float speechRate) { rate = speechRate > 0 ? speechRate : 1f; return OperationResult.Success; }
 		public LanguageAvailableResult IsLanguageAvailable(Locale loc) => string.IsNullOrEmpty(loc?.Language) ? LanguageAvailableResult.NotSupported : LanguageAvailableResult.Available;
 		public LanguageAvailableResult SetLanguage(Locale loc) => IsLanguageAvailable(loc);
 	}
