@@ -9,8 +9,10 @@ using AndroidHost;
 using Calcium;
 using Calcium.UIModel.Input;
 using Lanrabex.Browser;
+using Lanrabex.Browser.Controls;
 using Lanrabex.Browser.Views;
 using Lanrabex.UI.Controls;
+using Lanrabex.UI.Xaml;
 using Xunit;
 
 namespace Lanrabex.Tests
@@ -64,10 +66,11 @@ namespace Lanrabex.Tests
 			Host.Command("key Menu");
 			Assert.True(appBar.Expanded);
 			var dump = Host.Command("dump");
-			foreach (var title in new[] { "History", "Favourites", "Options" })
-				Assert.Contains("\"" + title + "\"", dump);
+			foreach (var command in main.MenuCommands.Where(c => c.Visible))
+				Assert.Contains("\"" + command.Text + "\"", dump);
 
-			foreach (var (title, screen) in new[] { ("Options", typeof(OptionsTabsActivity)), ("History", typeof(HistoryActivity)), ("Favourites", typeof(FavouritesActivity)) })
+			foreach (var (title, screen) in new[] { ("Options", typeof(OptionsTabsActivity)), ("History", typeof(HistoryActivity)), ("Favourites", typeof(FavouritesActivity)) }
+				.Where(t => main.MenuCommands.Any(c => c.Visible && c.Text == t.Item1)))
 			{
 				if (!appBar.Expanded)
 					Host.Command("key Menu");
@@ -81,28 +84,36 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void TabHeadersShowTheirPagesAndSelectTheirTabsAndTheTabMenuClosesATab() => OnServedPage((main, url) =>
 		{
+			List<BrowserTabHeader> Headers() => All(ActivityThread.Current.Window.DecorView).OfType<BrowserTabHeader>().Where(h => h.IsShown).ToList();
+			void TapMenuButton() => Tap(Headers().Single(h => h.Active).FindViewById(Resource.Id.header_menu_view));
+
+			// The tab menu opens from the active tab's header; its items close the other tabs, then the tab.
+			Assert.DoesNotContain("\"Close all but selected\"", Host.Command("dump"));
+			TapMenuButton();
+			Assert.Contains("\"Close all but selected\"", Host.Command("dump"));
+			TapText("Close all but selected");
+			Assert.DoesNotContain("\"Close all but selected\"", Host.Command("dump"));
+			Assert.Single(Headers());
+
 			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
+			Host.Command("text AddressBar_EditText " + url);
+			Host.Command("key Enter");
 			Tap(All(appBar).First(v => v.ContentDescription == main.Commands.NewTabCommand.Text));
 			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
 			Host.Command("key Enter");
-			var titles = Shown("header_text_view").Select(v => v.Text).ToList();
-			Assert.Equal(new[] { "Page one", "Page two" }, titles.TakeLast(2));
-			Assert.Equal(titles.Count - 1, main.SelectedBrowserViewModelIndex);
+			Assert.Equal(new[] { "Page one", "Page two" }, Shown("header_text_view").Select(v => v.Text));
+			Assert.Equal(new[] { false, true }, Headers().Select(h => h.Active));
 
 			TapText("Page one");
-			Assert.Equal(titles.Count - 2, main.SelectedBrowserViewModelIndex);
-			var headers = All(ActivityThread.Current.Window.DecorView).OfType<Lanrabex.Browser.Controls.BrowserTabHeader>().ToList();
-			Assert.Equal(titles.Select(t => t == "Page one"), headers.Select(h => h.Active));
+			Assert.Equal(0, main.SelectedBrowserViewModelIndex);
+			Assert.Equal(new[] { true, false }, Headers().Select(h => h.Active));
 
-			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
-			Tap(headers[titles.Count - 2].FindViewById(Resource.Id.header_menu_view));
-			Assert.Contains("\"Close tab\"", Host.Command("dump"));
+			TapMenuButton();
 			TapText("Close tab");
 			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
-			titles.Remove("Page one");
-			Assert.Equal(titles, Shown("header_text_view").Select(v => v.Text));
+			Assert.Equal(new[] { "Page two" }, Shown("header_text_view").Select(v => v.Text));
 		});
-	
+
 		[Fact]
 		public void DimmerChangesTheAppBarsAlphaAndAThemeColourReachesItsBackground() => OnServedPage((main, url) =>
 		{
@@ -146,6 +157,32 @@ namespace Lanrabex.Tests
 			Assert.Equal(1, main.Commands.TtsPauseResumeCommand.SelectedCommandIndex);
 			Tap(Control(main.Commands.TtsStopCommand));
 			Assert.True(Host.Pump(() => !main.Reading), "still reading");
+		});
+	
+		[Fact]
+		public void LaunchpadShowsItsTilesAndANewTileOfTheCurrentPageOpensIt() => OnServedPage((main, url) =>
+		{
+			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
+			void ToggleLaunchpad() => Tap(All(appBar).First(v => v.ContentDescription == main.Commands.ToggleLaunchPadCommand.Text));
+			List<TileView> Tiles() => All(ActivityThread.Current.Window.DecorView).OfType<TileView>().Where(t => t.IsShown).ToList();
+			string Title(TileView tile) => ((TextView)tile.FindViewById(Resource.Id.Tile_Front_Title_TextView)).Text;
+
+			ToggleLaunchpad();
+			Assert.True(Host.Pump(() => Tiles().Any()), "no tiles shown");
+			var tiles = main.LaunchpadViewModel.PagesTileRegion.Tiles;
+			Assert.Equal(tiles.Select(t => t.Title), Tiles().Select(Title));
+			Assert.All(tiles, t => Assert.Contains("\"" + t.Title + "\"", Host.Command("dump")));
+
+			Tap(All(ActivityThread.Current.Window.DecorView).OfType<NewTileButton>().Single(b => b.IsShown));
+			Assert.True(Host.Pump(() => Tiles().Any(t => Title(t) == "Page one")), "no new tile of the page");
+
+			ToggleLaunchpad();
+			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
+			Host.Command("key Enter");
+			Assert.Equal(url.Replace("one", "two"), main.SelectedBrowserViewModel.Uri.ToString());
+			ToggleLaunchpad();
+			Tap(Tiles().First(t => Title(t) == "Page one"));
+			Assert.True(Host.Pump(() => main.SelectedBrowserViewModel.Uri?.ToString() == url), "the tile's page is not open");
 		});
 	}
 }

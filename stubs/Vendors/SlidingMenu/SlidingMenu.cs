@@ -1,5 +1,6 @@
 // Stand-in for SlidingMenuSharp (the sliding side-menu library): an activity whose content can slide aside to show a
-// menu behind it. The menu keeps its views and state; showing it or the content raises Opened or Closed.
+// menu behind it. The menu keeps its views and state, and is in the window while it shows; showing it or the content
+// raises Opened or Closed.
 using System;
 using Android.Content;
 using Android.Views;
@@ -59,6 +60,15 @@ namespace SlidingMenuSharp
 		public event EventHandler Opened;
 		public event EventHandler Closed;
 
+		/// <summary>The menu's view is in the activity's window (over the slid-aside content) while the menu shows.</summary>
+		void ShowMenuView(bool showing)
+		{
+			if (Menu == null) return;
+			if (showing && Menu.Parent == null && Context is Android.App.Activity activity && activity.Window.DecorView is ViewGroup decor)
+				decor.AddView(Menu, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+			Menu.Visibility = showing ? ViewStates.Visible : ViewStates.Gone;
+		}
+
 		public void ShowMenu(bool animate = true) => Show(true, false);
 		public void ShowSecondaryMenu(bool animate = true) => Show(false, true);
 		public void ShowContent(bool animate = true) => Show(false, false);
@@ -68,6 +78,7 @@ namespace SlidingMenuSharp
 			bool wasShowing = IsMenuShowing || IsSecondaryMenuShowing;
 			IsMenuShowing = menu;
 			IsSecondaryMenuShowing = secondaryMenu;
+			ShowMenuView(menu);
 			ViewAbove.OnPageScrolled(menu || secondaryMenu ? Width - BehindOffset : 0);
 			if (menu || secondaryMenu)
 				Opened?.Invoke(this, EventArgs.Empty);

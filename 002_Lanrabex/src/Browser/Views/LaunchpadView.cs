@@ -178,6 +178,7 @@ namespace Lanrabex.Browser.Views
             }
 
             xmlBindingApplicator.ApplyBindings(this, viewModel, resourceLayoutId);
+            applicationBar.ApplyBindings();
 
             if (!industrial)
             {
