@@ -184,5 +184,28 @@ namespace Lanrabex.Tests
 			Tap(Tiles().First(t => Title(t) == "Page one"));
 			Assert.True(Host.Pump(() => main.SelectedBrowserViewModel.Uri?.ToString() == url), "the tile's page is not open");
 		});
+	
+		[Fact]
+		public void OrientationLockButtonShowsWhenTheDeviceTurnsAndATapUnlocks() => OnServedPage((main, url) =>
+		{
+			main.Commands.ToggleOrientationLockCommand.Execute(null);
+			Host.Pump();
+			Assert.NotEqual(Android.Content.PM.ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
+			var button = ViewHost.Find(ActivityThread.Current, "multipleFormFactorOrientationLock");
+			Assert.False(button.IsShown);
+
+			// The device turns: its accelerometer reports gravity along another axis.
+			var accelerometer = (Calcium.Device.Sensors.Accelerometer)Dependency.Resolve<Calcium.Device.Sensors.IAccelerometer>();
+			foreach (var (x, y) in new[] { (1f, 0f), (0f, 1f) })
+			{
+				accelerometer.Report(x, y, 0);
+				if (Host.Pump(() => button.IsShown, 1000))
+					break;
+			}
+			Assert.Contains("\"Unlock\"", Host.Command("dump"));
+
+			TapText("Unlock");
+			Assert.Equal(Android.Content.PM.ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
+		});
 	}
 }
