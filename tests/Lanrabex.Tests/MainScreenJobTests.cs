@@ -207,5 +207,28 @@ namespace Lanrabex.Tests
 			TapText("Unlock");
 			Assert.Equal(Android.Content.PM.ScreenOrientation.Unspecified, ActivityThread.Current.RequestedOrientation);
 		});
+	
+		[Fact]
+		public void PagerTakesSwipesOnlyWhenTheySwitchTabsAndTellsOfASwipePastTheFirstPage() => OnServedPage((main, url) =>
+		{
+			var pager = (ViewPagerEx)ViewHost.Find(ActivityThread.Current, "tabWebViewsContainer");
+			var swipeOuts = new List<Lanrabex.Browser.UI.SwipeDirection>();
+			pager.SwipeOut += (sender, e) => swipeOuts.Add(e.SwipeDirection);
+			void SwipeRight()
+			{
+				long t = Android.OS.SystemClock.UptimeMillis();
+				foreach (var (action, x) in new[] { (MotionEventActions.Down, 100f), (MotionEventActions.Move, 200f), (MotionEventActions.Up, 300f) })
+					pager.DispatchTouchEvent(MotionEvent.Obtain(t, t, action, x, 300, 0));
+			}
+
+			// The main screen's pager leaves swipes to the pages.
+			pager.CurrentItem = 0;
+			SwipeRight();
+			Assert.Empty(swipeOuts);
+
+			pager.SwipeSwitchesTabs = true;
+			SwipeRight();
+			Assert.Equal(new[] { Lanrabex.Browser.UI.SwipeDirection.Right }, swipeOuts);
+		});
 	}
 }
