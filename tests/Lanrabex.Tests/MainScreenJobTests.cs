@@ -21,10 +21,11 @@ namespace Lanrabex.Tests
 	[Collection("Device")]
 	public class MainScreenJobTests
 	{
-		static void OnServedPage(Action<MainViewModel, string> test) => OnServedPage(null, test);
+		static void OnServedPage(Action<MainViewModel, string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null) => OnServedPage(null, test, name);
 
-		static void OnServedPage(string page, Action<MainViewModel, string> test)
+		static void OnServedPage(string page, Action<MainViewModel, string> test, [System.Runtime.CompilerServices.CallerMemberName] string name = null)
 		{
+			if (Fresh.Elsewhere(test, name)) return;
 			using var server = EnterpriseAppTests.Serve(out int port, page);
 			string url = "http://localhost:" + port + "/one";
 			Host.Launch(url);

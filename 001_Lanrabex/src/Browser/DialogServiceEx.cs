@@ -4,8 +4,8 @@ using Lanrabex.Browser.Theming;
 namespace Lanrabex.Browser
 {
 	/// <summary>
-	/// The app's dialog service; it knows the dialog styles for light and dark themes and the
-	/// app theme they are chosen by.
+	/// The app's dialog service: its dialogs take the light or dark dialog style that suits the
+	/// app theme.
 	/// </summary>
 	public class DialogServiceEx : DialogService
 	{
@@ -19,5 +19,8 @@ namespace Lanrabex.Browser
 		public int LightThemeResource { get; }
 		public int DarkThemeResource { get; }
 		public Theme Theme { get; }
+
+		/// <summary>Dialogs take the dark style in a dark app theme, the light style otherwise.</summary>
+		protected override int DialogThemeResource => Theme.ThemeType == ThemeType.Dark ? DarkThemeResource : LightThemeResource;
 	}
 }

@@ -159,6 +159,9 @@ namespace Calcium.DialogModel
 		public Func<string> DefaultWarningCaptionFunc { get; set; }
 		public Func<string> DefaultErrorCaptionFunc { get; set; }
 
+		/// <summary>The style of the dialogs shown (0: the activity's theme).</summary>
+		protected virtual int DialogThemeResource => 0;
+
 		/// <summary>
 		/// Shows the dialog as an Android alert dialog over the current activity: the caption as its
 		/// title, a text as its message or a view as its content, a text box for a text question,
@@ -167,7 +170,7 @@ namespace Calcium.DialogModel
 		protected virtual Task<int?> ShowAsync(OpenDialog dialog)
 		{
 			Context context = Dependency.TryResolve(out Activity activity) ? activity : Android.App.Application.Context;
-			var builder = new AlertDialog.Builder(context).SetTitle(dialog.Caption).SetCancelable(dialog.Controller?.Cancellable ?? true);
+			var builder = new AlertDialog.Builder(context, DialogThemeResource).SetTitle(dialog.Caption).SetCancelable(dialog.Controller?.Cancellable ?? true);
 			EditText textBox = null;
 			if (dialog.Content is string message)
 				builder.SetMessage(message);
