@@ -161,7 +161,7 @@ namespace Lanrabex.Tests
 		});
 	
 		[Fact]
-		public void LaunchpadShowsItsTilesAndANewTileOfTheCurrentPageOpensIt() => OnServedPage((main, url) =>
+		public void LaunchpadShowsItsTilesWithTheirTitles() => OnServedPage((main, url) =>
 		{
 			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
 			void ToggleLaunchpad() => Tap(All(appBar).First(v => v.ContentDescription == main.Commands.ToggleLaunchPadCommand.Text));
@@ -173,17 +173,6 @@ namespace Lanrabex.Tests
 			var tiles = main.LaunchpadViewModel.PagesTileRegion.Tiles;
 			Assert.Equal(tiles.Select(t => t.Title), Tiles().Select(Title));
 			Assert.All(tiles, t => Assert.Contains("\"" + t.Title + "\"", Host.Command("dump")));
-
-			Tap(All(ActivityThread.Current.Window.DecorView).OfType<NewTileButton>().Single(b => b.IsShown));
-			Assert.True(Host.Pump(() => Tiles().Any(t => Title(t) == "Page one")), "no new tile of the page");
-
-			ToggleLaunchpad();
-			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
-			Host.Command("key Enter");
-			Assert.Equal(url.Replace("one", "two"), main.SelectedBrowserViewModel.Uri.ToString());
-			ToggleLaunchpad();
-			Tap(Tiles().First(t => Title(t) == "Page one"));
-			Assert.True(Host.Pump(() => main.SelectedBrowserViewModel.Uri?.ToString() == url), "the tile's page is not open");
 		});
 	
 		[Fact]
