@@ -44,8 +44,7 @@ namespace Lanrabex.Tests
 
 		static IEnumerable<View> All(View v) => new[] { v }.Concat(v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => All(g.GetChildAt(i))) : new View[0]);
 
-		/// <summary>A tap on the shown text view with the text (as the host's tap by text).</summary>
-		static void TapText(string text) => Tap(All(ActivityThread.Current.Window.DecorView).OfType<TextView>().First(t => t.Text == text && t.IsShown));
+		static void TapText(string text) => Host.Command("tap \"" + text + "\"");
 
 		/// <summary>A tap on the view (the clickable view holding it takes it).</summary>
 		static void Tap(View view)
@@ -96,10 +95,9 @@ namespace Lanrabex.Tests
 			Assert.DoesNotContain("\"Close all but selected\"", Host.Command("dump"));
 			Assert.Single(Headers());
 
-			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
 			Host.Command("text AddressBar_EditText " + url);
 			Host.Command("key Enter");
-			Tap(All(appBar).First(v => v.ContentDescription == main.Commands.NewTabCommand.Text));
+			TapText(main.Commands.NewTabCommand.Text);
 			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
 			Host.Command("key Enter");
 			Assert.Equal(new[] { "Page one", "Page two" }, Shown("header_text_view").Select(v => v.Text));
@@ -161,10 +159,9 @@ namespace Lanrabex.Tests
 		});
 	
 		[Fact]
-		public void LaunchpadShowsItsTilesWithTheirTitles() => OnServedPage((main, url) =>
+		public void LaunchpadShowsItsTilesAndANewTileOfTheCurrentPageOpensIt() => OnServedPage((main, url) =>
 		{
-			var appBar = (ApplicationBar)ViewHost.Find(ActivityThread.Current, "appBar");
-			void ToggleLaunchpad() => Tap(All(appBar).First(v => v.ContentDescription == main.Commands.ToggleLaunchPadCommand.Text));
+			void ToggleLaunchpad() => TapText(main.Commands.ToggleLaunchPadCommand.Text);
 			List<TileView> Tiles() => All(ActivityThread.Current.Window.DecorView).OfType<TileView>().Where(t => t.IsShown).ToList();
 			string Title(TileView tile) => ((TextView)tile.FindViewById(Resource.Id.Tile_Front_Title_TextView)).Text;
 
@@ -173,6 +170,19 @@ namespace Lanrabex.Tests
 			var tiles = main.LaunchpadViewModel.PagesTileRegion.Tiles;
 			Assert.Equal(tiles.Select(t => t.Title), Tiles().Select(Title));
 			Assert.All(tiles, t => Assert.Contains("\"" + t.Title + "\"", Host.Command("dump")));
+
+			Tap(All(ActivityThread.Current.Window.DecorView).OfType<NewTileButton>().Single(b => b.IsShown));
+			Assert.Contains("\"" + url + "\"", Host.Command("dump")); // the page tile editor, with the page's address
+			TapText("Dialog ok");
+			Assert.True(Host.Pump(() => Tiles().Any(t => Title(t) == "Page one")), "no new tile of the page");
+
+			ToggleLaunchpad();
+			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
+			Host.Command("key Enter");
+			Assert.Equal(url.Replace("one", "two"), main.SelectedBrowserViewModel.Uri.ToString());
+			ToggleLaunchpad();
+			Tap(Tiles().First(t => Title(t) == "Page one"));
+			Assert.True(Host.Pump(() => main.SelectedBrowserViewModel.Uri?.ToString() == url), "the tile's page is not open");
 		});
 	
 		[Fact]
