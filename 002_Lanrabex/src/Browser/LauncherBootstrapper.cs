@@ -357,7 +357,7 @@ namespace Lanrabex.Browser
 
                 return view;
             },
-            key: key);
+            false, key);
         }
     }
 }
