@@ -39,6 +39,7 @@ namespace Lanrabex.Tests
 		}
 	}
 
+	[Collection("Device")] // shares the app's database connection with other tests of this process
 	public class EnterpriseTests
 	{
 		static EnterpriseTests()

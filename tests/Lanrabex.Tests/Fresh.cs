@@ -54,7 +54,23 @@ namespace Lanrabex.Tests
 			finally
 			{
 				SynchronizationContext.SetSynchronizationContext(caller);
+				EndTimers(context);
 			}
+		}
+
+		/// <summary>Cancels the timers of the launch's code, as the end of its process would: the app's periodic timers (network
+		/// poll, tab headers, nag screen ...) would otherwise go on firing in every earlier launch's context for the rest of the run.</summary>
+		static void EndTimers(AssemblyLoadContext context)
+		{
+			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+			var queueType = typeof(Timer).Assembly.GetType("System.Threading.TimerQueue");
+			var timerType = typeof(Timer).Assembly.GetType("System.Threading.TimerQueueTimer");
+			bool Launched(Delegate d) => d?.GetInvocationList().Any(x => AssemblyLoadContext.GetLoadContext(x.Method.Module.Assembly) == context
+				|| x.Target is System.Timers.Timer t && Launched((Delegate)typeof(System.Timers.Timer).GetField("_onIntervalElapsed", all).GetValue(t))) == true;
+			foreach (var queue in (Array)queueType?.GetProperty("Instances", all)?.GetValue(null) ?? Array.Empty<object>())
+				foreach (var timer in ((System.Collections.IEnumerable)queueType.GetMethod("GetTimersForDebugger", all).Invoke(queue, null)).Cast<object>().ToList())
+					if (Launched((Delegate)timerType.GetField("_timerCallback", all).GetValue(timer)))
+						timerType.GetMethod("Dispose", Type.EmptyTypes).Invoke(timer, null);
 		}
 
 		sealed class Context : AssemblyLoadContext
