@@ -77,7 +77,8 @@ namespace Android.App
 			OnContextMenuClosed(m);
 		}
 		View contextMenuWindow;
-		/// <summary>Opens the menu in a window of its own over the activity (a tap on an item, or back, closes it).</summary>
+		/// <summary>Opens the menu in a window of its own over the view's window (a tap on an item, or back, closes it); this activity, which
+		/// registered the view, gets the menu's callbacks.</summary>
 		internal void ShowContextMenuFor(View view, ContextMenuStandIn menu)
 		{
 			menu.ItemSelected = item => { var r = OnContextItemSelected(item); CloseContextMenu(); return r; };
@@ -86,7 +87,7 @@ namespace Android.App
 			CloseContextMenu();
 			OpenedContextMenu = menu;
 			contextMenuWindow = menu.CreateView(CloseContextMenu);
-			WindowManagerStandIn.Instance.AddWindow(contextMenuWindow, new WindowManagerLayoutParams(), this, CloseContextMenu);
+			WindowManagerStandIn.Instance.AddWindow(contextMenuWindow, new WindowManagerLayoutParams(), view.Context ?? this, CloseContextMenu);
 		}
 		public virtual void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo) { }
 		public virtual bool OnContextItemSelected(IMenuItem item) => false;
