@@ -355,7 +355,7 @@ namespace Lanrabex.Browser
 
                 return view;
             },
-            key: key);
+            false, key);
         }
     }
 }
