@@ -102,6 +102,8 @@ namespace Lanrabex.Browser.ApplicationModel {
                 Log.Debug(logTag, "Application Deactivated.");
 
                 TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Deactivated));
+                // In the background the app may be ended without a further call, so it is suspending.
+                TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Suspending));
             }
 
         }
@@ -167,6 +169,11 @@ namespace Lanrabex.Browser.ApplicationModel {
                 if (this.currentActivity?.GetType() != typeof(SplashActivity)) {
                     Log.Debug(logTag, "Application Closing.");
                     TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Closing));
+
+                    // A finishing activity (exit, or back from the last one) ends the app.
+                    if (activity.IsFinishing) {
+                        TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Exiting));
+                    }
                 }
 
             }

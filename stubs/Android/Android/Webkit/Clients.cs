@@ -251,11 +251,30 @@ namespace Android.Webkit
 		public virtual void SetEnableSmoothTransition(bool enable) => EnableSmoothTransition = enable;
 	}
 
-	/// <summary>Cookies per URL (a System.Net.CookieContainer), sent and stored by the WebView stand-in's loads.</summary>
+	/// <summary>Cookies per URL (a System.Net.CookieContainer), sent and stored by the WebView stand-in's loads; as on Android they
+	/// outlive the process: kept in the run's folder (app_webview/Cookies), read at first use and written on each change (Flush).</summary>
 	public class CookieManager : Java.Lang.Object
 	{
 		public static CookieManager Instance { get; } = new CookieManager();
-		internal CookieContainer Container { get; private set; } = new CookieContainer();
+		CookieContainer container;
+		string file;
+		static string File => System.IO.Path.Combine(Android.App.HostSettings.DataFolder, "app_webview", "Cookies");
+		internal CookieContainer Container
+		{
+			get
+			{
+				lock (this)
+				{
+					if (file == File) return container;
+					file = File; container = new CookieContainer();
+					if (System.IO.File.Exists(file))
+						foreach (var f in System.IO.File.ReadAllLines(file).Select(l => l.Split('\t')).Where(f => f.Length == 7))
+							container.Add(new Cookie(f[2], f[3], f[1], f[0]) { Expires = new DateTime(long.Parse(f[4])), Secure = f[5] == "1", HttpOnly = f[6] == "1" });
+					return container;
+				}
+			}
+			private set { lock (this) { _ = Container; container = value; } Flush(); }
+		}
 		readonly HashSet<WebView> thirdParty = new HashSet<WebView>();
 		public virtual bool AcceptCookie() => accept;
 		bool accept = true;
@@ -273,7 +292,7 @@ namespace Android.Webkit
 		public virtual void SetCookie(string url, string value, IValueCallback callback)
 		{
 			bool ok = accept && Uri.TryCreate(url, UriKind.Absolute, out var u);
-			if (ok) { try { Container.SetCookies(new Uri(url), value.Replace(",", "%2C")); } catch (CookieException) { ok = false; } }
+			if (ok) { try { Container.SetCookies(new Uri(url), value.Replace(",", "%2C")); Flush(); } catch (CookieException) { ok = false; } }
 			callback?.OnReceiveValue(new Java.Lang.Boolean(ok));
 		}
 		public virtual bool HasCookies() => Container.Count > 0;
@@ -288,7 +307,15 @@ namespace Android.Webkit
 			foreach (Cookie c in Container.GetAllCookies()) if (!c.Expired && !(session && c.Expires == DateTime.MinValue)) keep.Add(c);
 			Container = keep;
 		}
-		public virtual void Flush() { }
+		public virtual void Flush()
+		{
+			lock (this)
+			{
+				Directory.CreateDirectory(System.IO.Path.GetDirectoryName(File));
+				System.IO.File.WriteAllLines(File, Container.GetAllCookies().Where(c => !c.Expired)
+					.Select(c => string.Join("\t", c.Domain, c.Path, c.Name, c.Value, c.Expires.Ticks, c.Secure ? 1 : 0, c.HttpOnly ? 1 : 0)));
+			}
+		}
 	}
 	public class CookieSyncManager : Java.Lang.Object
 	{

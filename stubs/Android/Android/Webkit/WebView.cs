@@ -357,7 +357,10 @@ namespace Android.Webkit
 					catch (HttpRequestException e) when (e.InnerException is AuthenticationException || e.HttpRequestError == HttpRequestError.SecureConnectionError)
 					{ page.Url = current.ToString(); page.Ssl = SslErrorType.Untrusted; page.Error = "net::ERR_CERT_AUTHORITY_INVALID"; page.Code = ClientError.FailedSslHandshake; return page; }
 					if (CookieManager.Instance.AcceptCookie() && resp.Headers.TryGetValues("Set-Cookie", out var sets))
+					{
 						foreach (var s in sets) { try { CookieManager.Instance.Container.SetCookies(current, s.Replace(",", "%2C")); } catch (CookieException) { } }
+						CookieManager.Instance.Flush();
+					}
 					if ((int)resp.StatusCode >= 300 && (int)resp.StatusCode < 400 && resp.Headers.Location != null)
 					{
 						var next = new Uri(current, resp.Headers.Location);
