@@ -112,11 +112,13 @@ namespace AndroidHost
 				case "open" when p.Length < 2: ActivityThread.BringToFront(); break;
 				case "open": ActivityThread.Deliver(LauncherActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(p[1])).SetPackage(HostSettings.PackageName)); break;
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
+				case "finger" when p.ElementAtOrDefault(1) == "enroll": Android.Support.V4.Hardware.Fingerprint.FingerprintManagerCompat.Enroll(); break;
+				case "finger" when p.ElementAtOrDefault(1) == "touch": if (!Android.Support.V4.Hardware.Fingerprint.FingerprintManagerCompat.Touch()) return "nothing waits for a finger"; break;
 				case "nfc": ActivityThread.Deliver(LauncherActivity, NfcTag(line.Trim().Substring(3).Trim()).SetPackage(HostSettings.PackageName)); break;
 				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, dump, quit";
+				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, finger enroll|touch, dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -128,7 +130,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan, nfc or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan, nfc, finger or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try

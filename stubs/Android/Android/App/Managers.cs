@@ -163,11 +163,11 @@ namespace Android.App
 			public void Close() { }
 		}
 	}
-	/// <summary>The lock screen: secure when the host says the device has a PIN, pattern or password.</summary>
+	/// <summary>The lock screen: secure when the host says the device has a PIN, pattern or password, or a finger is enrolled (which needs one).</summary>
 	public class KeyguardManager : Java.Lang.Object
 	{
 		public static bool Secure { get; set; }
-		public bool IsKeyguardSecure => Secure;
+		public bool IsKeyguardSecure => Secure || new Android.Support.V4.Hardware.Fingerprint.FingerprintManagerCompat().HasEnrolledFingerprints;
 	}
 }
 

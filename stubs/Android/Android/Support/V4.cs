@@ -344,14 +344,31 @@ namespace Android.Support.V4.App
 
 namespace Android.Support.V4.Hardware.Fingerprint
 {
-	/// <summary>No fingerprint hardware: detection reports none and authentication calls back an error.</summary>
+	/// <summary>The device's fingerprint sensor: the host enrolls a finger (kept in the device's data, so a relaunch on the same data
+	/// still has it) and touches the sensor, which answers the authentication the app waits for, on the main thread.</summary>
 	public class FingerprintManagerCompat : Java.Lang.Object
 	{
+		static (Android.Support.V4.OS.CancellationSignal cancel, AuthenticationCallback callback, CryptoObject crypto) waiting;
+		static string Enrolled => System.IO.Path.Combine(Android.App.HostSettings.Folder("system"), "fingerprints");
 		public static FingerprintManagerCompat From(Context context) => new FingerprintManagerCompat();
-		public bool IsHardwareDetected => false;
-		public bool HasEnrolledFingerprints => false;
+		/// <summary>Enrolls a finger, as the device's settings would (with the secure lock screen that Android asks for first).</summary>
+		public static void Enroll() => System.IO.File.WriteAllText(Enrolled, "1");
+		/// <summary>An enrolled finger on the sensor: false when no authentication waits for it.</summary>
+		public static bool Touch()
+		{
+			var (cancel, callback, crypto) = waiting;
+			waiting = default;
+			if (callback == null || cancel?.IsCanceled == true) return false;
+			new Handler(Looper.MainLooper).Post(() => callback.OnAuthenticationSucceeded(new AuthenticationResult(crypto)));
+			return true;
+		}
+		public bool IsHardwareDetected => true;
+		public bool HasEnrolledFingerprints => System.IO.File.Exists(Enrolled);
 		public void Authenticate(CryptoObject crypto, int flags, Android.Support.V4.OS.CancellationSignal cancel, AuthenticationCallback callback, Handler handler)
-			=> new Handler(Looper.MainLooper).Post(() => callback.OnAuthenticationError(12, new Java.Lang.String("Fingerprint hardware not available")));
+		{
+			if (HasEnrolledFingerprints) waiting = (cancel, callback, crypto);
+			else new Handler(Looper.MainLooper).Post(() => callback.OnAuthenticationError(11, new Java.Lang.String("No fingerprints enrolled")));
+		}
 		public class CryptoObject : Java.Lang.Object
 		{
 			public CryptoObject(Javax.Crypto.Cipher cipher) { Cipher = cipher; }

@@ -20,7 +20,7 @@ namespace Lanrabex.Browser.Services
 	class FingerprintService : IFingerprintService
 	{
 		const string UseFingerprintPermission = "android.permission.USE_FINGERPRINT";
-		const int permissionRequestCode = 12;
+		const int permissionRequestCode = 19253;
 
 		class Callback : FingerprintManagerCompat.AuthenticationCallback
 		{
