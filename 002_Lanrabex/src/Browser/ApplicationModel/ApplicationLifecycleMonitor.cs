@@ -120,13 +120,14 @@ namespace Lanrabex.Browser.ApplicationModel {
                 return;
             }
 
-            // The first non-splash resume announces InForeground once per process, after
-            // bootstrapping. Later resumes announce Activated only if the app was deactivated
+            // The first non-splash resume announces InForeground and Launching once per process,
+            // after bootstrapping. Later resumes announce Activated only if the app was deactivated
             // first.
             if (!launched) {
                 launched = true;
                 BootstrapperCompletionSignaler.Instance.BootstrappingComplete += async (_, __) => {
                     await TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.InForeground));
+                    await TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Launching));
                 };
             } else if (this.deactivated) {
 
