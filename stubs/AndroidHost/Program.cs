@@ -103,6 +103,7 @@ namespace AndroidHost
 				?? throw new ArgumentException("no view " + (quoted != null ? (beside != null ? beside + " beside " : "") + "showing \"" + quoted + "\"" : "#" + p[1]));
 			switch (p.FirstOrDefault())
 			{
+				case "tap" or "text" when quoted != null && beside == null && ViewHost.FindText(window, quoted) == null && ViewHost.TouchPage(window, quoted, p[0] == "text" ? p[2] : null): break;
 				case "tap": ViewHost.Tap(top, Find()); break;
 				case "hold": if (quoted == null || beside != null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;

@@ -843,7 +843,7 @@ namespace Lanrabex.Browser.BrowserModel
                 return Task.CompletedTask;
             }
 
-            return Task.CompletedTask;
+            return PopulateFormsAsync();
         }
 
         public string TitleWithFallback

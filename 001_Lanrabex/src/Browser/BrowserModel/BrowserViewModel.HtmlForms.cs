@@ -8,11 +8,41 @@ using Lanrabex.Cryptography;
 using Calcium;
 using Calcium.Networking;
 using Calcium.Services;
+using Newtonsoft.Json;
 
 namespace Lanrabex.Browser.BrowserModel
 {
     public partial class BrowserViewModel
     {
+        /// <summary>
+        /// Hands the logins saved for the page's host to the helper script, which fills them into
+        /// the page's forms whose action matches. Values are URL-encoded, as the script decodes them.
+        /// </summary>
+        private async Task PopulateFormsAsync()
+        {
+            if (!AppSettings.Instance.SavePasswords || browserProxy == null)
+            {
+                return;
+            }
+
+            IEnumerable<HtmlForm> forms = await Dependency.Resolve<IBrowserDatabase>().GetHtmlFormsWithHost(uri.Host);
+            ICryptographyService cryptographyService = Dependency.Resolve<ICryptographyService>();
+            var formsData = forms.Where(x => !x.NeverSaveFields).Select(x => new
+            {
+                Action = Uri.EscapeDataString(x.ActionUrl ?? string.Empty),
+                Fields = x.Fields.Select(f => new
+                {
+                    Type = f.FieldType,
+                    Value = Uri.EscapeDataString((f.FieldType == "password" ? cryptographyService.DecryptString(f.FieldValue, null, null) : f.FieldValue) ?? string.Empty)
+                })
+            }).ToList();
+
+            if (formsData.Any())
+            {
+                await browserProxy.InvokeScriptAsync("PopulateAllForms_HSV12", JsonConvert.SerializeObject(new { Forms = formsData }));
+            }
+        }
+
         /// <summary>
         /// Handles the arguments a helper script sends when a form is submitted and may offer to
         /// remember a login. Expected layout: [0] method, [1] action URL, [4] encoding type, [5]

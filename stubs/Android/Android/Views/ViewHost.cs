@@ -153,6 +153,19 @@ namespace Android.Views
 			return true;
 		}
 
+		/// <summary>A tap on the button or link, or typing into the field, of a page shown in the window that shows the text (see
+		/// WebView.TouchPage); the main loop runs meanwhile. False when no page shows it.</summary>
+		public static bool TouchPage(View window, string text, string typed = null)
+		{
+			foreach (var page in Shown(window).OfType<Android.Webkit.WebView>().Where(w => w.IsShown && w.Width > 0))
+			{
+				var touched = page.TouchPage(text, typed);
+				while (!touched.IsCompleted) if (Android.OS.Looper.Pump() == 0) System.Threading.Thread.Sleep(5);
+				if (touched.Result) return true;
+			}
+			return false;
+		}
+
 		/// <summary>Whether the view is (inside) a row of an adapter view (ListView, ExpandableListView ...), whose row is then given.</summary>
 		static bool Row(View view, out AdapterView list, out View row)
 		{

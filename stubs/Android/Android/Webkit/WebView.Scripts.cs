@@ -124,6 +124,39 @@ delete window.__android;
 			});
 		}
 
+		/// <summary>A finger on the page (on the script queue): taps the button or link that shows <paramref name="text"/>, or, with
+		/// <paramref name="typed"/>, types that into the field that <paramref name="text"/> names (its label, placeholder, name or id): it
+		/// takes the focus and the value, with the input and change events. False when the page shows no such element.</summary>
+		public Task<bool> TouchPage(string text, string typed = null)
+		{
+			var touched = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+			QueueScript(() =>
+			{
+				try
+				{
+					bool Names(string s) => s?.Trim().Equals(text, StringComparison.OrdinalIgnoreCase) == true;
+					var e = typed == null
+						? document?.QuerySelectorAll("button, input[type=submit], input[type=button], a").FirstOrDefault(x => Names(x.TextContent) || Names(x.GetAttribute("value")))
+						: document?.QuerySelectorAll("input, textarea").FirstOrDefault(x => new[] { x.GetAttribute("placeholder"), x.GetAttribute("name"), x.Id,
+							x.Closest("label")?.TextContent, x.Id == null ? null : document.QuerySelector("label[for='" + x.Id + "']")?.TextContent }.Any(Names));
+					if (e is AngleSharp.Html.Dom.IHtmlElement element)
+					{
+						if (typed == null) element.DoClick();
+						else
+						{
+							element.DoFocus();
+							if (element is AngleSharp.Html.Dom.IHtmlInputElement input) input.Value = typed; else ((AngleSharp.Html.Dom.IHtmlTextAreaElement)element).Value = typed;
+							element.Dispatch(new AngleSharp.Dom.Events.Event("input", true, false));
+							element.Dispatch(new AngleSharp.Dom.Events.Event("change", true, false));
+						}
+					}
+					touched.TrySetResult(e != null);
+				}
+				finally { touched.TrySetResult(false); ReportTitle(); }
+			});
+			return touched.Task;
+		}
+
 		/// <summary>A title set by script reaches the history entry and OnReceivedTitle, as on Android.</summary>
 		void ReportTitle()
 		{
