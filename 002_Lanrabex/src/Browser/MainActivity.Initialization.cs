@@ -327,6 +327,21 @@ namespace Lanrabex.Browser
         }
 
         /// <summary>
+        /// The launch lock shows at launch, and again on an activation after a while away; while it
+        /// shows, an enrolled finger on the sensor opens it too.
+        /// </summary>
+        Task Calcium.Messaging.IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>.ReceiveMessageAsync(Calcium.ApplicationModel.ApplicationLifeCycleMessage message)
+        {
+            bool lockShows = message.State == Calcium.ApplicationModel.ApplicationLifeCycleState.Launching
+                || message.State == Calcium.ApplicationModel.ApplicationLifeCycleState.Activated && message.FastResumeExpired;
+            if (lockShows && AppSettings.Instance.LaunchPasscodeRequired && this.fingerprintService.LaunchFingerprintRequired)
+            {
+                this.fingerprintService.Authenticate();
+            }
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// Finds and configures views while the bootstrapper runs, then hands off to
         /// PerformFinalUITasks.
         /// </summary>

@@ -35,6 +35,7 @@ namespace Lanrabex.Browser
                                         IMessageSubscriber<VisualStateChangeRequest>,
                                         IMessageSubscriber<AppBarStateChangingEvent>,
                                         IMessageSubscriber<MainViewModelEvent>,
+                                        IMessageSubscriber<Calcium.ApplicationModel.ApplicationLifeCycleMessage>,
                                         UI.INativeView,
                                         Calcium.ComponentModel.IProvider<ApplicationModel.IRootViewModel>
     {
