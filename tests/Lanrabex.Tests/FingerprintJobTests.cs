@@ -17,15 +17,20 @@ namespace Lanrabex.Tests
 			=> ((Android.Widget.Switch)ViewHost.FindBeside(ViewHost.FindText(ViewHost.TopWindow(ActivityThread.Current), Fingerprint), "Switch")).Checked;
 
 		[Fact]
-		public void AnEnrolledFingerOnTheSensorOpensTheLaunchLock()
+		public void AnEnrolledFingerOnTheSensorOpensTheLaunchLock() => LockAndTouch(true);
+
+		[Fact]
+		public void WithTheFingerprintSwitchOffTheLaunchLockWaitsForNoFinger() => LockAndTouch(false);
+
+		static void LockAndTouch(bool fingerprint)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "android-host", "finger-" + Guid.NewGuid().ToString("N"));
-			Fresh.Run(GetType(), nameof(SetPasscodeAndFingerprintLock), folder);
-			Fresh.Run(GetType(), nameof(TouchTheLaunchLock), folder);
+			Fresh.Run(typeof(FingerprintJobTests), nameof(SetPasscodeAndFingerprintLock), folder, fingerprint);
+			Fresh.Run(typeof(FingerprintJobTests), nameof(TouchTheLaunchLock), folder, fingerprint);
 		}
 
-		/// <summary>A finger enrolled, then in Options the passcode required at launch (and set), and the fingerprint switch turned off and on again.</summary>
-		public void SetPasscodeAndFingerprintLock(string folder)
+		/// <summary>A finger enrolled, then in Options the passcode required at launch (and set), and the fingerprint switch turned off (and on again).</summary>
+		public void SetPasscodeAndFingerprintLock(string folder, bool fingerprint)
 		{
 			Host.Launch(null, folder);
 			try
@@ -37,8 +42,9 @@ namespace Lanrabex.Tests
 					Host.Command(digit == '#' ? "tap Passcode_Submit_Button" : "tap Passcode_Button" + digit + "_PasscodeKey");
 				Host.Command("tap \"" + Fingerprint + "\" Switch");
 				Assert.False(FingerprintOn());
-				Host.Command("tap \"" + Fingerprint + "\" Switch");
-				Assert.True(FingerprintOn());
+				if (fingerprint)
+					Host.Command("tap \"" + Fingerprint + "\" Switch");
+				Assert.Equal(fingerprint, FingerprintOn());
 			}
 			finally
 			{
@@ -46,7 +52,8 @@ namespace Lanrabex.Tests
 			}
 		}
 
-		public void TouchTheLaunchLock(string folder)
+		/// <summary>The next launch shows the lock; a touch of the sensor opens it, or with the switch off finds nothing waiting.</summary>
+		public void TouchTheLaunchLock(string folder, bool fingerprint)
 		{
 			Host.Launch(null, folder);
 			try
@@ -54,8 +61,8 @@ namespace Lanrabex.Tests
 				if (Host.Command("dump").Contains("New in this version"))
 					Host.Command("tap \"Dialog ok\"");
 				Assert.Contains("#Passcode_Keypad_GridLayout", Host.Command("dump"));
-				Assert.Equal("", Host.Command("finger touch"));
-				Assert.DoesNotContain("#Passcode_Keypad_GridLayout", Host.Command("dump"));
+				Assert.Equal(fingerprint ? "" : "nothing waits for a finger", Host.Command("finger touch"));
+				Assert.Equal(!fingerprint, Host.Command("dump").Contains("#Passcode_Keypad_GridLayout"));
 			}
 			finally
 			{
