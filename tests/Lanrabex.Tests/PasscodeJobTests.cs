@@ -48,8 +48,15 @@ namespace Lanrabex.Tests
 			Assert.Contains("#PasscodeDialog_PasscodeView", Host.Command("dump"));
 			Enter("9999");
 			Assert.Contains("#PasscodeDialog_PasscodeView", Host.Command("dump"));
+			Assert.DoesNotContain("#tabWebViewsContainer", Host.Command("dump"));
 			Enter("1234");
 			var screen = Host.Command("dump");
+			Assert.DoesNotContain("#PasscodeDialog_PasscodeView", screen);
+			Assert.Contains("#tabWebViewsContainer", screen);
+			// Back within five minutes: no lock, the content stays visible.
+			Host.Command("home");
+			Host.Command("open");
+			screen = Host.Command("dump");
 			Assert.DoesNotContain("#PasscodeDialog_PasscodeView", screen);
 			Assert.Contains("#tabWebViewsContainer", screen);
 			Host.Command("quit");

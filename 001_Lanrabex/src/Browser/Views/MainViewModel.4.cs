@@ -1177,7 +1177,7 @@ namespace Lanrabex.Browser.Views
                     : VisualStates.LaunchpadVisible, true);
         }
 
-        internal void SetLaunchpadVisibility(bool visible, bool animate)
+        internal void SetLaunchpadVisibility(bool visible, bool animate = true)
         {
             // Launch pad UI activity is halted when the pad hides and resumed when it shows,
             // before the visibility and visual state change.

@@ -120,14 +120,15 @@ namespace Lanrabex.Browser.ApplicationModel {
                 return;
             }
 
-            // The first non-splash resume announces InForeground and Launching once per process,
-            // after bootstrapping. Later resumes announce Activated only if the app was deactivated
-            // first.
+            // The first non-splash resume announces InForeground, Launching and Launched once per
+            // process, after bootstrapping (a new process has no fast resume). Later resumes
+            // announce Activated and Launched only if the app was deactivated first.
             if (!launched) {
                 launched = true;
                 BootstrapperCompletionSignaler.Instance.BootstrappingComplete += async (_, __) => {
                     await TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.InForeground));
                     await TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Launching));
+                    await TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Launched) { FastResumeExpired = true });
                 };
             } else if (this.deactivated) {
 
@@ -138,6 +139,9 @@ namespace Lanrabex.Browser.ApplicationModel {
                 // eligible for fast resume.
                 var fastResumeExpired = (DateTime.UtcNow - this.pausedTime > TimeSpan.FromMinutes(5));
                 TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Activated) {
+                    FastResumeExpired = fastResumeExpired
+                });
+                TryGetMessenger()?.PublishAsync(new ApplicationLifeCycleMessage(this, ApplicationLifeCycleState.Launched) {
                     FastResumeExpired = fastResumeExpired
                 });
 
