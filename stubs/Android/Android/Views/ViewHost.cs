@@ -32,7 +32,24 @@ namespace Android.Views
 		{
 			var shown = Shown(window).ToList();
 			string Of(View v) => v is Android.Webkit.WebView ? null : (v as TextView)?.Text is string t && t.Length > 0 ? t : v.ContentDescription;
-			return shown.FirstOrDefault(v => Of(v) == text) ?? shown.FirstOrDefault(v => Of(v)?.Contains(text, StringComparison.OrdinalIgnoreCase) == true);
+			return shown.Where(v => Of(v) == text).OrderBy(Covered).FirstOrDefault()
+				?? shown.Where(v => Of(v)?.Contains(text, StringComparison.OrdinalIgnoreCase) == true).OrderBy(Covered).FirstOrDefault();
+		}
+
+		/// <summary>Whether a view drawn later (a later sibling of the view or of a parent) lies over the view's centre, as an overlay does.</summary>
+		static bool Covered(View view)
+		{
+			var loc = new int[2];
+			view.GetLocationInWindow(loc);
+			float x = loc[0] + view.Width / 2f, y = loc[1] + view.Height / 2f;
+			for (var v = view; v.Parent is ViewGroup g; v = g)
+				for (int i = g.IndexOfChild(v) + 1; i < g.ChildCount; i++)
+				{
+					var s = g.GetChildAt(i);
+					s.GetLocationInWindow(loc);
+					if (s.Visibility == ViewStates.Visible && x >= loc[0] && y >= loc[1] && x < loc[0] + s.Width && y < loc[1] + s.Height) return true;
+				}
+			return false;
 		}
 
 		/// <summary>The shown view of the named class nearest to the view (in the row or group that holds it), such as the switch beside a label.</summary>
