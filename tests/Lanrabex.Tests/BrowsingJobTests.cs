@@ -48,6 +48,7 @@ namespace Lanrabex.Tests
 		[Fact]
 		public void BackForwardAndHomeMoveTheSelectedTab() => OnServedPage((main, root) =>
 		{
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + root + "two");
 			Host.Command("key Enter");
 			Assert.Equal(root + "two", Url(main));
@@ -68,6 +69,7 @@ namespace Lanrabex.Tests
 		public void SettingsUrlTypedInTheAddressBarSetsTheSetting() => OnServedPage((main, root) =>
 		{
 			Assert.False(AppSettings.Instance.YTBackgroundEnabled);
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText browser://settings?ytbackground=true");
 			Host.Command("key Enter");
 			Assert.True(AppSettings.Instance.YTBackgroundEnabled);
@@ -99,6 +101,7 @@ namespace Lanrabex.Tests
 			Answer(Android.Content.DialogButtonType.Positive); // the private browsing message
 			Assert.True(AppSettings.Instance.PrivateBrowsingEnabled);
 
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + root + "secret");
 			Host.Command("key Enter");
 			Assert.Equal(root + "secret", Url(main));
@@ -137,9 +140,11 @@ namespace Lanrabex.Tests
 		{
 			foreach (var page in new[] { "two", "three" })
 			{
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText " + root + page);
 				Host.Command("key Enter");
 			}
+			Host.Command("key Menu");
 			Host.Command("tap AddressBar_EditText");
 			Host.Command("text AddressBar_EditText Page tw");
 			Host.Pump(() => main.AddressBarController.SearchSuggestions.Any());
@@ -228,6 +233,7 @@ namespace Lanrabex.Tests
 		public void ExportCommandUrlSavesTheConfigurationToTheChosenFolder() => OnServedPage((main, root) =>
 		{
 			string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText browser://commands/export-config");
 			Host.Command("key Enter");
 			Answer(Android.Content.DialogButtonType.Positive); // the folder shown
@@ -248,6 +254,7 @@ namespace Lanrabex.Tests
 			hang.Start();
 			try
 			{
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText http://localhost:" + ((System.Net.IPEndPoint)hang.LocalEndpoint).Port + "/");
 				main.Commands.SubmitUrlCommand.Execute(null);
 				Host.Pump(timeoutMs: 1500);

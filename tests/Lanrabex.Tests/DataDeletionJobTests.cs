@@ -112,6 +112,7 @@ namespace Lanrabex.Tests
 			Launch(url + "one", data);
 			try
 			{
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText " + url + "login");
 				Host.Command("key Enter");
 				Assert.True(Host.Pump(() => Host.Command("dump").Contains(AppResources.BrowserViewModel_SavePasswordForPage_Caption)), "no offer to save the password");

@@ -81,12 +81,14 @@ namespace Lanrabex.Tests
 
 				// The export carries the generated device configurations.
 				string folder = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText browser://commands/export-config");
 				Host.Command("key Enter");
 				Host.Command("tap \"" + AppResources.Dialog_Ok + "\""); // the folder shown
 				Assert.True(Host.Pump(() => System.IO.Directory.GetFiles(folder, "Config-*").Any()));
 
 				// Importing the file applies the Honeywell configuration to the scanner.
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText browser://commands/import-config");
 				Host.Command("key Enter");
 				Host.Command("tap \"" + System.IO.Path.GetFileName(System.IO.Directory.GetFiles(folder, "Config-*").Single()) + "\"");

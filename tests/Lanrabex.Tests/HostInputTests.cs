@@ -56,6 +56,7 @@ namespace Lanrabex.Tests
 
 		static void Type(string address)
 		{
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + address);
 			Host.Command("key Enter");
 		}
@@ -97,6 +98,7 @@ namespace Lanrabex.Tests
 			{
 				Type(root + "visited");
 				Type(root + "other");
+				Host.Command("key Menu");
 				Host.Command("tap AddressBar_EditText");
 				Host.Command("text AddressBar_EditText Page visi");
 				Host.Pump(() => Host.Command("dump").Contains("TextView \"Page visited\""));

@@ -95,9 +95,11 @@ namespace Lanrabex.Tests
 			Assert.DoesNotContain("\"Close all but selected\"", Host.Command("dump"));
 			Assert.Single(Headers());
 
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url);
 			Host.Command("key Enter");
 			TapText(main.Commands.NewTabCommand.Text);
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
 			Host.Command("key Enter");
 			Assert.Equal(new[] { "Page one", "Page two" }, Shown("header_text_view").Select(v => v.Text));
@@ -177,6 +179,7 @@ namespace Lanrabex.Tests
 			Assert.True(Host.Pump(() => Tiles().Any(t => Title(t) == "Page one")), "no new tile of the page");
 
 			ToggleLaunchpad();
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url.Replace("one", "two"));
 			Host.Command("key Enter");
 			Assert.Equal(url.Replace("one", "two"), main.SelectedBrowserViewModel.Uri.ToString());

@@ -27,6 +27,7 @@ namespace Lanrabex.Tests
 				Assert.Contains(AppResources.BrowserViewModel_SavePasswordForPage_Body, Host.Command("dump"));
 				Host.Command("tap \"" + AppResources.Dialog_Ok + "\"");
 
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText " + url);
 				Host.Command("key Enter");
 

@@ -89,6 +89,7 @@ namespace Lanrabex.Tests
 		static void ManageBookmarks(string url, string data) => OnPage(url, data, url =>
 		{
 			AddBookmark("First mark");
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url.Replace("/one", "/two"));
 			Host.Command("key Enter");
 			AddBookmark("Second mark");
@@ -146,6 +147,7 @@ namespace Lanrabex.Tests
 			// Pages typed in the address bar (the launch page's row depends on what earlier launches in the test process left).
 			foreach (var page in new[] { "/two", "/three" })
 			{
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText " + url.Replace("/one", page));
 				Host.Command("key Enter");
 			}

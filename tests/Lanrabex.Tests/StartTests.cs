@@ -29,6 +29,7 @@ namespace Lanrabex.Tests
 				Assert.Equal(root + "one", page.Url);
 				Assert.Contains("title=\"Page one\"", Host.Command("dump"));
 
+				Host.Command("key Menu");
 				Host.Command("text AddressBar_EditText " + root + "two");
 				Host.Command("key Enter");
 

@@ -70,6 +70,7 @@ namespace Lanrabex.Tests
 		public void DeleteDataNowOptionDeletesTheBrowsingHistory() => OnServedPage((main, url) =>
 		{
 			url = url.Replace("/one", "/two");
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url);
 			Host.Command("key Enter");
 			var history = Dependency.Resolve<IBrowserDatabase>();

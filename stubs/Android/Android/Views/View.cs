@@ -109,7 +109,8 @@ namespace Android.Views
 		public virtual int PaddingEnd => PaddingRight;
 		public virtual void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 		public virtual void SetPaddingRelative(int start, int top, int end, int bottom) => SetPadding(start, top, end, bottom);
-		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+		public virtual ViewGroup.LayoutParams LayoutParameters { get => layoutParams; set { layoutParams = value; RequestLayout(); } }
+		ViewGroup.LayoutParams layoutParams;
 		public virtual IViewParent Parent { get; internal set; }
 		public virtual View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
 		public virtual Handler Handler => UiHandler;
@@ -338,7 +339,7 @@ namespace Android.Views
 		}
 		protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 		protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
-		public virtual void RequestLayout() { LayoutRequested = true; LayoutPending = true; }
+		public virtual void RequestLayout() { LayoutRequested = true; if (!LayoutPending && !ViewHost.LayingOut) ViewHost.LayOutNext(); LayoutPending = true; }
 		/// <summary>Whether a view asked for layout since the host's last layout pass.</summary>
 		internal static bool LayoutPending;
 		public bool LayoutRequested { get; private set; }

@@ -24,8 +24,10 @@ namespace Android.Views
 			try { return Application.Context.Resources.GetResourceEntryName(v.Id); } catch (Android.Content.Res.Resources.NotFoundException) { return "0x" + v.Id.ToString("x"); }
 		}
 
-		public static View Find(Activity activity, string idName) => Find(activity.Window.DecorView, idName);
-		public static View Find(View window, string idName) => window.FindViewById(IdOf(idName));
+		/// <summary>The activity's view with the id name, seen or not (to read its state).</summary>
+		public static View Find(Activity activity, string idName) => activity.Window.DecorView.FindViewById(IdOf(idName));
+		/// <summary>The first view of the window with the id name that a user sees (see Seen).</summary>
+		public static View Find(View window, string idName) => Shown(window).FirstOrDefault(v => v.Id == IdOf(idName));
 
 		/// <summary>The shown view whose text (or content description) is the given text, else the first that contains it.</summary>
 		public static View FindText(View window, string text)
@@ -61,10 +63,30 @@ namespace Android.Views
 			return null;
 		}
 
-		/// <summary>The visible views of a window, parents first.</summary>
+		/// <summary>Whether a user sees the view: it and each parent visible and not transparent (alpha 0), and some of it on the screen and
+		/// inside each parent, where their translations moved them (content a scrolling parent or pager holds counts: the user scrolls or swipes to it).</summary>
+		public static bool Seen(View view)
+		{
+			var chain = new List<View>();
+			for (var v = view; v != null; v = v.Parent as View) chain.Insert(0, v);
+			float x = 0, y = 0, l = 0, t = 0, r = Display.Width, b = Display.Height;
+			foreach (var v in chain)
+			{
+				if (v.Visibility != ViewStates.Visible || v.Alpha <= 0) return false;
+				x += v.Left + v.TranslationX; y += v.Top + v.TranslationY;
+				l = Math.Max(l, x); t = Math.Max(t, y); r = Math.Min(r, x + v.Width); b = Math.Min(b, y + v.Height);
+				if (l >= r || t >= b) return false;
+				if (v is Android.Widget.ScrollView || v is HorizontalScrollView || v is AbsListView || v is Android.Support.V7.Widget.RecyclerView || v is Android.Support.V4.View.ViewPager)
+					(l, t, r, b) = (float.MinValue, float.MinValue, float.MaxValue, float.MaxValue);
+				x -= v.ScrollX; y -= v.ScrollY;
+			}
+			return true;
+		}
+
+		/// <summary>The views of a window a user sees (see Seen), parents first.</summary>
 		public static IEnumerable<View> Shown(View root)
 		{
-			if (root.Visibility != ViewStates.Visible) yield break;
+			if (!Seen(root)) yield break;
 			yield return root;
 			if (root is ViewGroup g && !(root is Android.Webkit.WebView))
 				for (int i = 0; i < g.ChildCount; i++) foreach (var v in Shown(g.GetChildAt(i))) yield return v;
@@ -94,12 +116,26 @@ namespace Android.Views
 		public static void LayOut(Activity activity)
 		{
 			View.LayoutPending = false;
-			foreach (var w in Windows(activity))
+			LayingOut = true;
+			try
 			{
-				int Spec(int? size, int screen) => MeasureSpecFor(size ?? ViewGroup.LayoutParams.MatchParent, screen);
-				w.Measure(Spec(w.LayoutParameters?.Width, Display.Width), Spec(w.LayoutParameters?.Height, Display.Height));
-				w.Layout(0, 0, w.MeasuredWidth, w.MeasuredHeight);
+				foreach (var w in Windows(activity))
+				{
+					int Spec(int? size, int screen) => MeasureSpecFor(size ?? ViewGroup.LayoutParams.MatchParent, screen);
+					w.Measure(Spec(w.LayoutParameters?.Width, Display.Width), Spec(w.LayoutParameters?.Height, Display.Height));
+					w.Layout(0, 0, w.MeasuredWidth, w.MeasuredHeight);
+				}
 			}
+			finally { LayingOut = false; }
+		}
+		internal static bool LayingOut;
+
+		/// <summary>A layout request is met on the main loop as Android's next frame meets it: what was posted before runs first, what is
+		/// posted after finds the views laid out.</summary>
+		internal static void LayOutNext()
+		{
+			if (Android.OS.Looper.MainLooper is Android.OS.Looper main)
+				new Android.OS.Handler(main).Post(() => { if (View.LayoutPending && ActivityThread.Current is Activity a) LayOut(a); });
 		}
 		static int MeasureSpecFor(int size, int screen) => size >= 0 ? View.MeasureSpec.MakeMeasureSpec(size, MeasureSpecMode.Exactly)
 			: View.MeasureSpec.MakeMeasureSpec(screen, size == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.Exactly : MeasureSpecMode.AtMost);
@@ -109,9 +145,10 @@ namespace Android.Views
 
 		/// <summary>A tap: a touch down and up at the view's centre, dispatched from its window (so parents, touch listeners and lists see it; a
 		/// parent that is clickable, or the list row, takes a tap on a view that is not). A view no touch reaches (not laid out, or scrolled
-		/// out of its parent) gets the click of its nearest clickable ancestor, or the item click of its list row.</summary>
+		/// out of its parent) gets the click of its nearest clickable ancestor, or the item click of its list row. A view a user doesn't see takes none.</summary>
 		public static bool Tap(Activity activity, View view)
 		{
+			if (!Seen(view)) return false;
 			var loc = new int[2];
 			view.GetLocationInWindow(loc);
 			float x = loc[0] + view.Width / 2f, y = loc[1] + view.Height / 2f;
@@ -217,13 +254,13 @@ namespace Android.Views
 			return down || up;
 		}
 
-		/// <summary>The visible view tree: one line per view with its class, id name, text and state; WebViews with url and title.</summary>
+		/// <summary>The view tree a user sees: one line per view with its class, id name, text and state; WebViews with url and title.</summary>
 		public static string Dump(View root)
 		{
 			var sb = new StringBuilder();
 			void Walk(View v, int depth)
 			{
-				if (v.Visibility != ViewStates.Visible) return;
+				if (!Seen(v)) return;
 				sb.Append(' ', depth * 2).Append(v.GetType().Name);
 				if (IdName(v) is string id) sb.Append(" #").Append(id);
 				if (v is Android.Webkit.WebView w) sb.Append(" url=").Append(w.Url).Append(" title=\"").Append(w.Title).Append('"');

@@ -259,6 +259,14 @@ namespace Android.Widget
 		protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public virtual void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
 		public virtual bool FullScroll(FocusSearchDirection direction) { ScrollTo(direction == FocusSearchDirection.Right ? Math.Max(0, (GetChildAt(0)?.Width ?? 0) - Width) : 0, 0); return true; }
+		/// <summary>The content is as wide as it wants (it scrolls).</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var c = GetChildAt(0);
+			if (c != null && c.Visibility != ViewStates.Gone)
+				c.Measure(MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified), GetChildMeasureSpec(heightMeasureSpec, PaddingTop + PaddingBottom, c.LayoutParameters?.Height ?? ViewGroup.LayoutParams.MatchParent));
+			SetMeasuredDimension(ResolveSize((c?.MeasuredWidth ?? 0) + PaddingLeft + PaddingRight, widthMeasureSpec), ResolveSize((c?.MeasuredHeight ?? 0) + PaddingTop + PaddingBottom, heightMeasureSpec));
+		}
 	}
 
 	public class Space : View

@@ -154,7 +154,7 @@ namespace Android.Widget
 		public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { Init(); }
 		public EditText(Context context, IAttributeSet attrs, int defStyle, int defStyleRes) : base(context, attrs, defStyle) { Init(); }
 		protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Init(); }
-		void Init() { Focusable = true; FocusableInTouchMode = true; Clickable = true; }
+		void Init() { Focusable = true; FocusableInTouchMode = true; Clickable = true; MinimumWidth = 16; } // an empty field still shows its box
 		public override bool OnCheckIsTextEditor() => true;
 		public virtual void SetSelection(int index) => Select(index, index);
 		public virtual void SetSelection(int start, int stop) => Select(start, stop);
