@@ -13,7 +13,8 @@ namespace Lanrabex.Browser.Controls
 {
 	/// <summary>
 	/// The text box where an address or search is typed, with its toolbar buttons. The keyboard's
-	/// action key raises SubmitText; a tap on a button raises ToolbarItemClick.
+	/// action key raises SubmitText; a tap on a button runs its item's command and raises ToolbarItemClick;
+	/// a button shows its item's current glyph.
 	/// </summary>
 	public class AddressBar : FrameLayout, IAddressBar, INotifyPropertyChanged
 	{
@@ -92,7 +93,8 @@ namespace Lanrabex.Browser.Controls
 			foreach (var item in toolbarItems ?? new ObservableCollection<ToolbarItem>())
 			{
 				var button = new TextView(Context) { Text = item.IconCharacter, ContentDescription = item.Title };
-				button.Click += (s, args) => ToolbarItemClick?.Invoke(this, new ToolbarItemClickEventArgs(item));
+				item.PropertyChanged += (s, args) => { button.Text = item.IconCharacter; button.ContentDescription = item.Title; };
+				button.Click += (s, args) => { item.PerformClick(); ToolbarItemClick?.Invoke(this, new ToolbarItemClickEventArgs(item)); };
 				toolbarLayout.AddView(button);
 			}
 		}
