@@ -102,6 +102,7 @@ namespace Lanrabex.Browser.Views
                 case nameof(AppSettings.LockOrientation):
                     SetOrientationLockedVisualState(AppSettings.LockOrientation);
                     SetLockedOrientationState();
+                    await Commands.ToggleOrientationLockCommand.RefreshAsync();
                     break;
 
                 case nameof(AppSettings.ShakeToRefresh):
