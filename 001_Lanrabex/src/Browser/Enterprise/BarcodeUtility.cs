@@ -128,7 +128,7 @@ namespace Lanrabex.Browser.Enterprise
 
         public bool IsScannerActive()
         {
-            return (ScanningService.ScannerState == ScannerState.Started);
+            return ScanningService.ScannerState is ScannerState.Started or ScannerState.ReaderOpen or ScannerState.Running or ScannerState.Enabled;
         }
 
         public void SetScannerActive(bool active)
