@@ -87,9 +87,11 @@ namespace Lanrabex.Tests
 				Host.Command("tap \"Sign out\"");
 				Assert.IsType<MainActivity>(ActivityThread.Current);
 
+				Host.Command("key Menu");
 				Host.Command("tap \"" + item + "\"");
 				Answer(AppResources.Enterprise_EnterConfigurationPassword_Message, "wrongpass");
 				Assert.IsType<MainActivity>(ActivityThread.Current);
+				Host.Command("key Menu");
 				Host.Command("tap \"" + item + "\"");
 				Answer(AppResources.Enterprise_EnterConfigurationPassword_Message, "longpass1");
 				Assert.IsType<EnterpriseAdministrationActivity>(ActivityThread.Current);
