@@ -1,5 +1,5 @@
 // Stands in for Calcium's binary serializer: objects to bytes and back, here as UTF-8 JSON that
-// records the types it needs to restore.
+// records the types it needs to restore (after an IXmlConvertible's own XML).
 using System.IO;
 using System.Text;
 using Calcium.InversionOfControl;
@@ -31,12 +31,21 @@ namespace Calcium.IO
 			}
 		}
 
-		public byte[] Serialize(object value) => Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value, typeof(object), settings));
+		/// <summary>An object that writes itself as XML (IXmlConvertible, such as the theme) is kept as its XML too, and read back
+		/// through it when asked for as its own class; asked for as an interface, its JSON is read.</summary>
+		public byte[] Serialize(object value)
+			=> Encoding.UTF8.GetBytes((value is IXmlConvertible xml ? xml.ToXElement() + "\0" : "") + JsonConvert.SerializeObject(value, typeof(object), settings));
 
 		public T Deserialize<T>(Stream stream)
 		{
 			using var reader = new StreamReader(stream, Encoding.UTF8);
-			return JsonConvert.DeserializeObject<T>(reader.ReadToEnd(), settings);
+			string text = reader.ReadToEnd();
+			int xmlEnd = text.IndexOf('\0');
+			if (xmlEnd < 0 || !typeof(IXmlConvertible).IsAssignableFrom(typeof(T)) || typeof(T).IsAbstract)
+				return JsonConvert.DeserializeObject<T>(text.Substring(xmlEnd + 1), settings);
+			var value = (IXmlConvertible)System.Activator.CreateInstance(typeof(T));
+			value.FromXElement(System.Xml.Linq.XElement.Parse(text.Substring(0, xmlEnd)));
+			return (T)value;
 		}
 
 		public T Deserialize<T>(byte[] bytes) => Deserialize<T>(new MemoryStream(bytes));

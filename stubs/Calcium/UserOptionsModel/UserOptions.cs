@@ -231,9 +231,10 @@ namespace Calcium.UserOptionsModel
 			OnPropertyChanged(nameof(Setting));
 		}
 
+		/// <summary>A setting that notifies its own changes (a theme whose colours are set in place) is saved each time.</summary>
 		public async Task<SaveOptionResult> Save()
 		{
-			if (!dirty)
+			if (!dirty && !(setting is INotifyPropertyChanged))
 				return new SaveOptionResult(SaveOptionResultValue.Success);
 			dirty = false;
 			var result = await option.SaveSettingAsync(setting);

@@ -184,7 +184,7 @@ namespace Lanrabex.Browser.Views
 	}
 
 	/// <summary>
-	/// Shows the view model's colours as swatches in a dialog; a tapped swatch becomes the selected
+	/// Shows the view model's colours as swatches (described by their hex codes) in a dialog; a tapped swatch becomes the selected
 	/// colour, and closing the dialog raises Closed with the result and the selected colour.
 	/// </summary>
 	public class ColorPickerDialog : IColorPicker
@@ -199,7 +199,7 @@ namespace Lanrabex.Browser.Views
 			var content = new LinearLayout(context) { Orientation = Orientation.Vertical };
 			foreach (var color in ViewModel.Colors)
 			{
-				var swatch = new Button(context) { Text = color == ViewModel.SelectedColor ? "\u2713" : string.Empty };
+				var swatch = new Button(context) { Text = color == ViewModel.SelectedColor ? "\u2713" : string.Empty, ContentDescription = Theming.ColorUtility.ToColorHexString(color) };
 				swatch.SetBackgroundColor(color);
 				swatch.Click += (sender, e) =>
 				{

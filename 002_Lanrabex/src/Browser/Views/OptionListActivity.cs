@@ -59,8 +59,17 @@ namespace Lanrabex.Browser.Views
 
 		public int GetItemCount(int listSize) => listSize;
 
+		/// <summary>The appearance row's entries open the options view model's choosers (wired once per row view).</summary>
 		public void UponBind(View view, object dataContext, int position)
 		{
+			var tabFill = view.FindViewById(Resource.Id.Options_Theme_BrowserTabFillColor_Title);
+			if (tabFill == null || tabFill.HasOnClickListeners)
+				return;
+			var options = Calcium.Dependency.Resolve<OptionsViewModel>();
+			view.FindViewById(Resource.Id.Options_Theme_BackgroundImage_Title_TextView).Click += (sender, e) => options.ChooseBackgroundImage();
+			tabFill.Click += (sender, e) => options.ChooseBrowserTabFillColor();
+			view.FindViewById(Resource.Id.Options_Theme_ApplicationBarBackground_Title).Click += (sender, e) => options.ChooseAppBarBackgroundColor();
+			view.FindViewById(Resource.Id.Options_Theme_AccentColor_Title).Click += (sender, e) => options.ChooseAccentColor();
 		}
 
 		public long GetItemId(object dataContext, int position) => position;
