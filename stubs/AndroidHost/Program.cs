@@ -107,6 +107,7 @@ namespace AndroidHost
 				case "tap": ViewHost.Tap(top, Find()); break;
 				case "hold": if (quoted == null || beside != null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
+				case "slide": beside = "SeekBar"; ((SeekBar)Find()).DragTo(int.Parse(p[2])); break;
 				case "key": ViewHost.Key(top, window, Enum.Parse<Keycode>(p[1], true)); break;
 				case "back": ViewHost.Key(top, window, Keycode.Back); break;
 				case "home": ActivityThread.MoveTaskToBack(); break;
@@ -119,7 +120,7 @@ namespace AndroidHost
 				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, finger enroll|touch, dump, quit";
+				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, slide \"label\" <value>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, finger enroll|touch, dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";

@@ -55,5 +55,34 @@ namespace Lanrabex.Tests
 			Assert.Equal(Android.Graphics.Color.Argb(255, 244, 67, 54), TabFill());
 			Host.Command("quit");
 		}
+
+		static int TextZoom() => Assert.Single(Host.WebViews()).Settings.TextZoom;
+
+		[Fact]
+		public void WebPageTextSizeSlidTo1Point5ZoomsThePageTo150AfterRelaunch()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "android-host", "textsize-" + Guid.NewGuid().ToString("N"));
+			Fresh.Run(GetType(), nameof(SlideTextSize), folder);
+			Fresh.Run(GetType(), nameof(TextZoomKept), folder);
+		}
+
+		static void SlideTextSize(string folder)
+		{
+			Launch(folder);
+			Host.Command("key Menu");
+			Host.Command("tap \"Options\"");
+			Host.Command("slide \"Web page text size\" 150");
+			Assert.Matches("\"Web page text size\"\\s+SeekBar\\s+TextView \"1.5\"", Host.Command("dump"));
+			Host.Command("back");
+			Assert.Equal(150, TextZoom());
+			Host.Command("quit");
+		}
+
+		static void TextZoomKept(string folder)
+		{
+			Launch(folder);
+			Assert.Equal(150, TextZoom());
+			Host.Command("quit");
+		}
 	}
 }

@@ -99,6 +99,7 @@ namespace Lanrabex.Browser
                 staticResourceRegistry["AbsentValueToVisibiltyConverter"] = new Calcium.UI.Elements.AbsentValueToVisibiltyConverter();
                 staticResourceRegistry["LanguageNameConverter"] = new LanguageNameConverter();
                 staticResourceRegistry["DigitReceivedConverter"] = new DigitReceivedConverter();
+                staticResourceRegistry["RangeToProgressConverter"] = new RangeToProgressConverter();
                 staticResourceRegistry["UrlToImageConverter"] = new Windows.UrlToImageConverter();
                 staticResourceRegistry["InverseBooleanConverter"] = new Calcium.UI.Elements.InverseBooleanConverter();
                 staticResourceRegistry["ThemePerceivedBrightnessConverter"] = new ThemePerceivedBrightnessConverter();

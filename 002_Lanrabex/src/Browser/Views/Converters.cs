@@ -35,4 +35,14 @@ namespace Lanrabex.UI.Xaml.Data
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
 	}
+
+	/// <summary>A range option's value to a seek bar's whole steps, times the parameter (100: 1.5 is step 150), and back.</summary>
+	public class RangeToProgressConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+			=> (int)Math.Round(System.Convert.ToDouble(value ?? 0) * System.Convert.ToDouble(parameter, CultureInfo.InvariantCulture));
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+			=> System.Convert.ToDouble(value) / System.Convert.ToDouble(parameter, CultureInfo.InvariantCulture);
+	}
 }
