@@ -353,6 +353,7 @@ namespace Android.Widget
 		protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public virtual Drawable Thumb { get; set; }
 		public virtual int KeyProgressIncrement { get; set; } = 1;
+		public override int MinimumHeight { get => Math.Max(base.MinimumHeight, 16); set => base.MinimumHeight = value; } // its thumb's height
 	}
 	public class SeekBar : AbsSeekBar
 	{
