@@ -141,7 +141,8 @@ delete window.__android;
 							x.Closest("label")?.TextContent, x.Id == null ? null : document.QuerySelector("label[for='" + x.Id + "']")?.TextContent }.Any(Names));
 					if (e is AngleSharp.Html.Dom.IHtmlElement element)
 					{
-						if (typed == null) element.DoClick();
+						// The tap is done once the click is dispatched: what its handler then waits for (a dialog) the user answers next.
+						if (typed == null) { touched.TrySetResult(true); element.DoClick(); }
 						else
 						{
 							element.DoFocus();
