@@ -2,6 +2,7 @@
 // application, launches the activity with a MAIN intent (a VIEW intent for a url), pumps the main looper and takes typed input.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,6 +109,9 @@ namespace AndroidHost
 				case "hold": if (quoted == null || beside != null || ViewHost.FindText(window, quoted) != null) ViewHost.LongPress(Find()); else if (!ViewHost.LongPressPage(window, quoted)) Find(); break;
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
 				case "key": ViewHost.Key(top, window, Enum.Parse<Keycode>(p[1], true)); break;
+				case "back" when ActivityThread.Picker != null: ActivityThread.AnswerPicker(null); break;
+				case "pick": if (ActivityThread.Picker == null) return "no file picker is open"; ActivityThread.AnswerPicker(rest.Trim('"')); break;
+				case "dump" when ActivityThread.Picker is { } picker: return "file picker (" + (picker.Intent.Type ?? "*/*") + "): pick <file> or back";
 				case "back": ViewHost.Key(top, window, Keycode.Back); break;
 				case "home": ActivityThread.MoveTaskToBack(); break;
 				case "open" when p.Length < 2: ActivityThread.BringToFront(); break;
@@ -115,11 +119,12 @@ namespace AndroidHost
 				case "scan": if (!Vendors.DeviceScan.Simulate(p[1], p.Length > 2 ? p[2] : null)) return "no scanner is open"; break;
 				case "finger" when p.ElementAtOrDefault(1) == "enroll": Android.Support.V4.Hardware.Fingerprint.FingerprintManagerCompat.Enroll(); break;
 				case "finger" when p.ElementAtOrDefault(1) == "touch": if (!Android.Support.V4.Hardware.Fingerprint.FingerprintManagerCompat.Touch()) return "nothing waits for a finger"; break;
+				case "location": Android.Webkit.WebView.DevicePosition = (double.Parse(p[1], CultureInfo.InvariantCulture), double.Parse(p[2], CultureInfo.InvariantCulture)); break;
 				case "nfc": ActivityThread.Deliver(LauncherActivity, NfcTag(line.Trim().Substring(3).Trim()).SetPackage(HostSettings.PackageName)); break;
 				case "dump": return window == null ? "no activity" : ViewHost.Dump(window);
 				case "quit": ActivityThread.DestroyAll(); Looper.Pump(true); return null;
 				case null: break;
-				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, finger enroll|touch, dump, quit";
+				default: return "commands: tap <id-name|\"text\" [class]>, hold <id-name|\"text\" [class]>, text <id-name|\"text\" class> <text>, key <keycode>, back, home, open [url], scan <data> [symbology], nfc <text>, location <latitude> <longitude>, pick <file>, finger enroll|touch, dump, quit";
 			}
 			Pump(timeoutMs: 10000);
 			return "";
@@ -131,7 +136,7 @@ namespace AndroidHost
 		public static int Main(string[] args)
 		{
 			Host.Launch(args.FirstOrDefault());
-			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan, nfc, finger or quit");
+			Console.WriteLine("started " + Host.LauncherActivity.Name + "; type dump, tap, hold, text, key, back, home, open, scan, nfc, location, pick, finger or quit");
 			for (string line; (line = Console.ReadLine()) != null;)
 			{
 				try

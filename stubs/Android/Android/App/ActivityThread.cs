@@ -81,14 +81,28 @@ namespace Android.App
 				&& (f.DataSchemes ?? (f.DataScheme == null ? new string[0] : new[] { f.DataScheme })).DefaultIfEmpty(intent.Data?.Scheme).Contains(intent.Data?.Scheme)));
 		}
 
-		/// <summary>StartActivity: an activity of the app starts on the main loop; any other intent is recorded in ExternalIntents.</summary>
+		/// <summary>The system's file picker an activity started for a result, open until the user picks a file or cancels (AnswerPicker).</summary>
+		public static (Activity Caller, int RequestCode, Intent Intent)? Picker { get; private set; }
+
+		/// <summary>The user's answer to the open file picker: the picked file (its file: URI as the result's data), or none (cancelled).</summary>
+		public static void AnswerPicker(string path)
+		{
+			if (Picker is not var (caller, code, _)) return;
+			Picker = null;
+			caller.DoActivityResult(code, path == null ? Result.Canceled : Result.Ok, path == null ? null : new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(System.IO.Path.GetFullPath(path)))));
+		}
+
+		/// <summary>StartActivity: an activity of the app starts on the main loop; any other intent is recorded in ExternalIntents (one for a
+		/// result is cancelled, except a file picker, which waits for the user).</summary>
 		public static void StartActivity(Context from, Intent intent, int requestCode, Bundle options)
 		{
 			var type = Resolve(intent);
 			if (type == null || !typeof(Activity).IsAssignableFrom(type))
 			{
 				lock (ExternalIntents) ExternalIntents.Add(intent);
-				if (from is Activity caller && requestCode >= 0)
+				if (from is Activity picking && requestCode >= 0 && (intent.Action == Intent.ActionGetContent || intent.Action == Intent.ActionOpenDocument))
+					Picker = (picking, requestCode, intent);
+				else if (from is Activity caller && requestCode >= 0)
 					Main.Post(() => caller.DoActivityResult(requestCode, Result.Canceled, null));
 				return;
 			}
@@ -223,6 +237,7 @@ namespace Android.App
 		{
 			Activities.Clear();
 			lock (ExternalIntents) ExternalIntents.Clear();
+			Picker = null;
 			Started.Clear();
 			lock (Sticky) Sticky.Clear();
 			Context.ResetState();

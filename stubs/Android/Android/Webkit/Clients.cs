@@ -165,7 +165,9 @@ namespace Android.Webkit
 		public class CallbackStandIn : Java.Lang.Object, ICallback
 		{
 			public string Origin { get; private set; } public bool? Allowed { get; private set; } public bool Retain { get; private set; }
-			public void Invoke(string origin, bool allow, bool retain) { Origin = origin; Allowed = allow; Retain = retain; if (retain) (allow ? Instance.allowed : Instance.denied).Add(origin); }
+			internal Action<bool> Done;
+			/// <summary>The first answer counts.</summary>
+			public void Invoke(string origin, bool allow, bool retain) { if (Allowed != null) return; Origin = origin; Allowed = allow; Retain = retain; if (retain) (allow ? Instance.allowed : Instance.denied).Add(origin); Done?.Invoke(allow); }
 		}
 		public static GeolocationPermissions Instance { get; } = new GeolocationPermissions();
 		readonly HashSet<string> allowed = new HashSet<string>(), denied = new HashSet<string>();

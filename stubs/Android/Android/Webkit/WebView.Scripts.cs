@@ -2,8 +2,8 @@
 // AngleSharp.Js (Jint) runs, with the AddJavascriptInterface objects as globals, as on Android. Scripts run off the main thread,
 // one job at a time per WebView, as Android's renderer does; what they ask of the app goes to the main looper: alert/confirm/prompt
 // to the WebChromeClient (the script waits for the answer), window.open to OnCreateWindow, link clicks and location changes through
-// ShouldOverrideUrlLoading (FollowLink), timers are posted on the main looper. Filled in plainly where AngleSharp leaves them out:
-// navigator, history, console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
+// ShouldOverrideUrlLoading (FollowLink), a tapped file input to OnShowFileChooser, timers are posted on the main looper. Filled in plainly where AngleSharp leaves them out:
+// navigator (with geolocation: the app's OnGeolocationPermissionsShowPrompt decides, the position is DevicePosition), history, console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +28,11 @@ namespace Android.Webkit
 	function def(o, n, v) { try { Object.defineProperty(o, n, { value: v, configurable: true, writable: true }); } catch (e) { } }
 	var w = window, slice = Array.prototype.slice;
 	def(w, 'navigator', { userAgent: h.UserAgent, appName: 'Netscape', appVersion: h.UserAgent.replace(/^Mozilla\//, ''), platform: 'Linux armv8l',
-		vendor: 'Google Inc.', language: 'en-US', languages: ['en-US'], onLine: true, cookieEnabled: true, maxTouchPoints: 5 });
+		vendor: 'Google Inc.', language: 'en-US', languages: ['en-US'], onLine: true, cookieEnabled: true, maxTouchPoints: 5,
+		geolocation: { getCurrentPosition: function (ok, fail) { h.Locate(function (code, lat, lon) {
+			if (!code) { if (ok) ok({ coords: { latitude: lat, longitude: lon, accuracy: 0, altitude: null, altitudeAccuracy: null, heading: null, speed: null }, timestamp: Date.now() }); }
+			else if (fail) fail({ code: code, message: code == 1 ? 'User denied Geolocation' : 'Position unavailable', PERMISSION_DENIED: 1, POSITION_UNAVAILABLE: 2, TIMEOUT: 3 });
+		}); } } });
 	def(document, 'all', undefined);
 	if (!Element.prototype.getBoundingClientRect) def(Element.prototype, 'getBoundingClientRect', function () { return { x: 0, y: 0, left: 0, top: 0, right: 0, bottom: 0, width: 0, height: 0 }; });
 	def(w, 'history', { get length() { return h.HistoryLength; }, state: null, go: function (n) { h.Go(n | 0); },
@@ -62,6 +66,9 @@ delete window.__android;
 		readonly HashSet<int> timers = new HashSet<int>();
 		// Timer ticks are the page's own clock, not work: the host's idle check does not count them (see Looper.Pump).
 		readonly Handler quiet = new Handler(Looper.MainLooper) { Quiet = true };
+
+		/// <summary>The stand-in device's GPS fix, which pages allowed to know the location get (the host's <c>location</c> command sets it); none until then.</summary>
+		public static (double Latitude, double Longitude)? DevicePosition { get; set; }
 
 		/// <summary>Whether page scripts are running or queued (not while they wait for the user's answer to a dialog).</summary>
 		public bool ScriptsRunning => Volatile.Read(ref scriptJobs) > 0 && Volatile.Read(ref dialogs) == 0;
@@ -136,13 +143,18 @@ delete window.__android;
 				{
 					bool Names(string s) => s?.Trim().Equals(text, StringComparison.OrdinalIgnoreCase) == true;
 					var e = typed == null
-						? document?.QuerySelectorAll("button, input[type=submit], input[type=button], a").FirstOrDefault(x => Names(x.TextContent) || Names(x.GetAttribute("value")))
+						? document?.QuerySelectorAll("button, input[type=submit], input[type=button], a, label").FirstOrDefault(x => Names(x.TextContent) || Names(x.GetAttribute("value")))
 						: document?.QuerySelectorAll("input, textarea").FirstOrDefault(x => new[] { x.GetAttribute("placeholder"), x.GetAttribute("name"), x.Id,
 							x.Closest("label")?.TextContent, x.Id == null ? null : document.QuerySelector("label[for='" + x.Id + "']")?.TextContent }.Any(Names));
 					if (e is AngleSharp.Html.Dom.IHtmlElement element)
 					{
 						// The tap is done once the click is dispatched: what its handler then waits for (a dialog) the user answers next.
-						if (typed == null) { touched.TrySetResult(true); element.DoClick(); }
+						if (typed == null)
+						{
+							touched.TrySetResult(true);
+							element.DoClick();
+							if ((element is AngleSharp.Html.Dom.IHtmlLabelElement label ? label.Control ?? label.QuerySelector("input") : element) is AngleSharp.Html.Dom.IHtmlInputElement { Type: "file" } file) handler.Post(() => ChooseFiles(file));
+						}
 						else
 						{
 							element.DoFocus();
@@ -156,6 +168,32 @@ delete window.__android;
 				finally { touched.TrySetResult(false); ReportTitle(); }
 			});
 			return touched.Task;
+		}
+
+		/// <summary>A tapped file input asks the chrome client's OnShowFileChooser (with the input's accept types); the files the app's picker gives go to
+		/// the input, with its input and change events; none (cancelled) fires its cancel event, as Chrome does.</summary>
+		void ChooseFiles(AngleSharp.Html.Dom.IHtmlInputElement input)
+		{
+			int gen = generation;
+			var types = (input.GetAttribute("accept") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+			ShowFileChooser(new FilesCallback(value => QueueScript(() =>
+			{
+				if (gen != generation) return;
+				var picked = (value as IEnumerable<Java.Lang.Object>)?.OfType<Android.Net.Uri>().ToList();
+				if (picked == null || picked.Count == 0) { input.Dispatch(new AngleSharp.Dom.Events.Event("cancel", true, false)); return; }
+				input.Files.Clear();
+				foreach (var u in picked)
+					input.Files.Add(new AngleSharp.Io.Dom.InputFile(Path.GetFileName(u.Path), MimeTypeMap.Singleton.GetMimeTypeFromExtension(MimeTypeMap.GetFileExtensionFromUrl(u.ToString())) ?? "application/octet-stream", File.ReadAllBytes(u.Path)));
+				input.Dispatch(new AngleSharp.Dom.Events.Event("input", true, false));
+				input.Dispatch(new AngleSharp.Dom.Events.Event("change", true, false));
+				ReportTitle();
+			})), types, input.IsMultiple ? FileChooserMode.OpenMultiple : FileChooserMode.Open);
+		}
+		sealed class FilesCallback : Java.Lang.Object, IValueCallback
+		{
+			readonly Action<Java.Lang.Object> done;
+			public FilesCallback(Action<Java.Lang.Object> done) { this.done = done; }
+			public void OnReceiveValue(Java.Lang.Object value) => done(value);
 		}
 
 		/// <summary>A title set by script reaches the history entry and OnReceivedTitle, as on Android.</summary>
@@ -213,6 +251,16 @@ delete window.__android;
 			public void Alert(string message) => view.WaitForDialog(() => view.JsAlert(message));
 			public bool Confirm(string message) => view.WaitForDialog(() => view.JsConfirm(message)).Confirmed == true;
 			public string Prompt(string message, string value) => view.WaitForDialog(() => view.JsPrompt(message, value)) is JsPromptResult r && r.Confirmed == true ? r.Value ?? "" : null;
+			/// <summary>navigator.geolocation: the app decides (WebView.RequestGeolocation); the page then gets the device's fix (code 0), a refusal (1) or no fix (2).</summary>
+			public void Locate(JsValue callback) => view.handler.Post(() =>
+			{
+				var origin = Uri.TryCreate(view.Url, UriKind.Absolute, out var u) ? u.GetLeftPart(UriPartial.Authority) + "/" : view.Url;
+				view.RequestGeolocation(origin, allowed =>
+				{
+					var fix = allowed ? DevicePosition : null;
+					view.QueueScript(() => { if (gen == view.generation) view.scripting.GetOrCreateJint(view.document).Invoke(callback, fix == null ? (allowed ? 2 : 1) : 0, fix?.Latitude ?? 0, fix?.Longitude ?? 0); view.ReportTitle(); });
+				});
+			});
 			public void Open(string url) => view.handler.Post(() => view.OpenWindow(url, false, false));
 			public void Go(int steps) => view.handler.Post(() => view.GoBackOrForward(steps));
 			public void Console(int level, string message) => view.handler.Post(() => view.ConsoleMessage(message, (MessageLevel)level));

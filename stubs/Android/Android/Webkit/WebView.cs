@@ -254,7 +254,14 @@ namespace Android.Webkit
 		public JsResult JsConfirm(string message) { var r = new JsResult(); if (chrome?.OnJsConfirm(this, Url, message, r) != true) r.Cancel(); return r; }
 		public JsPromptResult JsPrompt(string message, string defaultValue) { var r = new JsPromptResult(); if (chrome?.OnJsPrompt(this, Url, message, defaultValue, r) != true) r.Cancel(); return r; }
 		public JsResult JsBeforeUnload(string message) { var r = new JsResult(); if (chrome?.OnJsBeforeUnload(this, Url, message, r) != true) r.Confirm(); return r; }
-		public GeolocationPermissions.CallbackStandIn RequestGeolocation(string origin) { var c = new GeolocationPermissions.CallbackStandIn(); chrome?.OnGeolocationPermissionsShowPrompt(origin, c); return c; }
+		/// <summary>A page asks for the location: the chrome client's OnGeolocationPermissionsShowPrompt answers (refused where geolocation is off or no client
+		/// is set); <paramref name="answered"/> gets the first answer.</summary>
+		public GeolocationPermissions.CallbackStandIn RequestGeolocation(string origin, Action<bool> answered = null)
+		{
+			var c = new GeolocationPermissions.CallbackStandIn { Done = answered };
+			if (Settings.GeolocationEnabled && chrome != null) chrome.OnGeolocationPermissionsShowPrompt(origin, c); else c.Invoke(origin, false, false);
+			return c;
+		}
 		public bool ConsoleMessage(string message, MessageLevel level = MessageLevel.Log, int line = 1) => chrome?.OnConsoleMessage(new ConsoleMessage(message, Url, line, level)) ?? false;
 		/// <summary>window.open: OnCreateWindow with a message whose WebViewTransport takes the new window's WebView; returns that WebView (or null).</summary>
 		public WebView OpenWindow(string url, bool isDialog = false, bool isUserGesture = true)
