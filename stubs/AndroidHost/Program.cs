@@ -110,7 +110,7 @@ namespace AndroidHost
 				case "text": ViewHost.Type((TextView)Find(), p.Length > 2 ? p[2] : ""); break;
 				case "key": ViewHost.Key(top, window, Enum.Parse<Keycode>(p[1], true)); break;
 				case "back" when ActivityThread.Picker != null: ActivityThread.AnswerPicker(null); break;
-				case "pick": if (ActivityThread.Picker == null) return "no file picker is open"; ActivityThread.AnswerPicker(rest.Trim('"')); break;
+				case "pick": if (ActivityThread.Picker == null) return "no file picker is open"; if (!File.Exists(rest.Trim('"'))) return "no file " + rest; ActivityThread.AnswerPicker(rest.Trim('"')); break;
 				case "dump" when ActivityThread.Picker is { } picker: return "file picker (" + (picker.Intent.Type ?? "*/*") + "): pick <file> or back";
 				case "back": ViewHost.Key(top, window, Keycode.Back); break;
 				case "home": ActivityThread.MoveTaskToBack(); break;

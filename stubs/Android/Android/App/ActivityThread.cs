@@ -1,5 +1,5 @@
 // Stand-in for Android's activity manager: creates activities for intents, runs their lifecycle on the main loop,
-// keeps the back stack, delivers results and new intents, and records intents meant for other apps.
+// keeps the back stack, delivers results and new intents, and records intents meant for other apps (a file picker waits for the user).
 using System;
 using System.Collections.Generic;
 using System.Linq;

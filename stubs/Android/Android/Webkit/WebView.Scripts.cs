@@ -2,8 +2,9 @@
 // AngleSharp.Js (Jint) runs, with the AddJavascriptInterface objects as globals, as on Android. Scripts run off the main thread,
 // one job at a time per WebView, as Android's renderer does; what they ask of the app goes to the main looper: alert/confirm/prompt
 // to the WebChromeClient (the script waits for the answer), window.open to OnCreateWindow, link clicks and location changes through
-// ShouldOverrideUrlLoading (FollowLink), a tapped file input to OnShowFileChooser, timers are posted on the main looper. Filled in plainly where AngleSharp leaves them out:
-// navigator (with geolocation: the app's OnGeolocationPermissionsShowPrompt decides, the position is DevicePosition), history, console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
+// ShouldOverrideUrlLoading (FollowLink), a tapped file input to OnShowFileChooser, timers are posted on the main looper. Filled in plainly
+// where AngleSharp leaves them out: navigator (its geolocation asks OnGeolocationPermissionsShowPrompt and gives DevicePosition), history,
+// console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
 using System;
 using System.Collections.Generic;
 using System.IO;
