@@ -136,6 +136,18 @@ namespace Lanrabex.Browser.Settings
 					tabDropDownMenu,
 					true, true),
 				this.CreateItem(
+					mainViewModelCommands.SavePageCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
+					mainViewModelCommands.OpenInExternalBrowserCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
+					mainViewModelCommands.DownloadYTVideoCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
 					mainViewModelCommands.CloseAllButSelectedTabCommand,
 					tabDropDownMenu,
 					true, true),

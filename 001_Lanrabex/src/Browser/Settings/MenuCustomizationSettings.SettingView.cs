@@ -58,9 +58,9 @@ namespace Lanrabex.Browser.Settings
 		private async void
 		completeArg(object obj)
 		{
-			// Leaves the role chooser before the menu chooser opens. It also runs when the user
-			// cancels.
-			if(this.NavigationService.CanGoBack)
+			// Leaves the role chooser (shown only in industrial deployments) before the menu
+			// chooser opens. It also runs when the user cancels.
+			if(DeploymentConfiguration.Industrial && this.NavigationService.CanGoBack)
 			{
 				this.NavigationService.GoBack();
 			}

@@ -433,6 +433,8 @@ namespace Lanrabex.Browser.Views
 					}
 				}
 			}
+
+			deleteSelectedBookmarksCommand.RefreshAsync();
 		}
 
 		public BookmarksViewMode Mode { get { return mode; } private set { Set(ref mode, value); } }
@@ -775,6 +777,7 @@ namespace Lanrabex.Browser.Views
 
 		private async void EditFolder(object arg)
 		{
+			ContextMenuOpen = false;
 			if (contextMenuSelectedGroup == null)
 				return;
 
@@ -805,6 +808,7 @@ namespace Lanrabex.Browser.Views
 
 		private async void EditBookmark(object arg)
 		{
+			ContextMenuOpen = false;
 			await EditBookmark((Favourite) contextMenuSelectedItem.Content).ConfigureAwait(false);
 		}
 

@@ -468,6 +468,7 @@ namespace Lanrabex.Browser.Views
 
                 var filename = cleanTitle + downloadInfo.VideoExtension;
                 var remoteFile = new RemoteFile(downloadUri, filename, downloadInfo.VideoExtension, downloadInfo.VideoExtension);
+                await downloadService.BeginDownload(remoteFile);
             }
             catch (Exception exception)
             {

@@ -256,6 +256,7 @@ namespace Lanrabex.Browser.Views
                     GoFullScreenCommand,
                     GoPartialScreenCommand,
                     PrintPageCommand,
+                    SavePageCommand,
                     SharePageCommand,
                     ToggleOrientationLockCommand,
                     OpenInExternalBrowserCommand,
