@@ -91,6 +91,9 @@ namespace Calcium.UI.Elements
 			return base.PerformItemClick(view, position, id);
 		}
 
+		/// <summary>The spinner takes the touches on its rows (a clickable row too): it tells itself which row was under.</summary>
+		public override bool OnInterceptTouchEvent(MotionEvent e) => true;
+
 		public override bool OnTouchEvent(MotionEvent e)
 		{
 			if (!Enabled) return false;
