@@ -21,8 +21,8 @@ namespace Lanrabex.Browser.Settings
 		/// <summary>
 		/// Built once and then kept in defaultItems_UseMethod. Each menu starts with its own
 		/// visible items, followed by hidden copies of the other two menus' items, so a user can
-		/// move any command into any menu. For example, the toolbar has 5 visible items plus 10 + 11
-		/// hidden ones, giving 26.
+		/// move any command into any menu. For example, the toolbar has 5 visible items plus 10 + 14
+		/// hidden ones, giving 29.
 		/// </summary>
 		private IList<CustomizedMenu>
 		GetDefaultItems()
