@@ -21,8 +21,8 @@ namespace Lanrabex.Browser.Settings
 		/// <summary>
 		/// Built once and then kept in defaultItems_UseMethod. Each menu starts with its own
 		/// visible items, followed by hidden copies of the other two menus' items, so a user can
-		/// move any command into any menu. For example, the toolbar has 5 visible items plus 10 + 11
-		/// hidden ones, giving 26.
+		/// move any command into any menu. For example, the toolbar has 5 visible items plus 10 + 14
+		/// hidden ones, giving 29.
 		/// </summary>
 		private IList<CustomizedMenu>
 		GetDefaultItems()
@@ -141,6 +141,18 @@ namespace Lanrabex.Browser.Settings
 					true, true),
 				this.CreateItem(
 					mainViewModelCommands.PrintPageCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
+					mainViewModelCommands.SavePageCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
+					mainViewModelCommands.OpenInExternalBrowserCommand,
+					tabDropDownMenu,
+					true, true),
+				this.CreateItem(
+					mainViewModelCommands.DownloadYTVideoCommand,
 					tabDropDownMenu,
 					true, true),
 				this.CreateItem(
