@@ -43,6 +43,7 @@ namespace Lanrabex.Tests
 
 		static void Open(string url)
 		{
+			Host.Command("key Menu");
 			Host.Command("text AddressBar_EditText " + url);
 			Host.Command("key Enter");
 		}
