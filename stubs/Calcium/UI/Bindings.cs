@@ -414,6 +414,7 @@ namespace Calcium.UI.Data
 	/// attribute named Binding (any namespace) holding a JSON BindingExpression or an array of them,
 	/// e.g. Binding="[{Target:'Text',Source:'Title'},{Target:'Click',Source:'SaveCommand'}]".
 	/// The element's view is found by its android:id, else by its position under the root.
+	/// An &lt;include&gt;d layout's bindings apply to its views too.
 	/// </summary>
 	public partial class XmlBindingApplicator
 	{
@@ -438,6 +439,8 @@ namespace Calcium.UI.Data
 			var root = XDocument.Load(file).Root;
 			foreach (var element in root.DescendantsAndSelf())
 			{
+				if (element.Name.LocalName == "include")
+					ApplyBindings(rootView, dataContext, resources.GetIdentifier(((string)element.Attribute("layout")).TrimStart('@'), null, null));
 				var attribute = element.Attributes().FirstOrDefault(a => a.Name.LocalName == "Binding");
 				if (attribute == null)
 					continue;

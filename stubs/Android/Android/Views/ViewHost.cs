@@ -38,7 +38,8 @@ namespace Android.Views
 				?? shown.Where(v => Of(v)?.Contains(text, StringComparison.OrdinalIgnoreCase) == true).OrderBy(Covered).FirstOrDefault();
 		}
 
-		/// <summary>Whether a view drawn later (a later sibling of the view or of a parent) lies over the view's centre, as an overlay does.</summary>
+		/// <summary>Whether a view drawn later (a later sibling of the view or of a parent) lies over the view's centre, as an overlay does; a plain view
+		/// that is not clickable (such as the dimmer) takes no touches, so as on Android it lets them through to the views below.</summary>
 		static bool Covered(View view)
 		{
 			var loc = new int[2];
@@ -49,7 +50,7 @@ namespace Android.Views
 				{
 					var s = g.GetChildAt(i);
 					s.GetLocationInWindow(loc);
-					if (s.Visibility == ViewStates.Visible && x >= loc[0] && y >= loc[1] && x < loc[0] + s.Width && y < loc[1] + s.Height) return true;
+					if (s.Visibility == ViewStates.Visible && (s is ViewGroup || s.Clickable || s.LongClickable) && x >= loc[0] && y >= loc[1] && x < loc[0] + s.Width && y < loc[1] + s.Height) return true;
 				}
 			return false;
 		}
