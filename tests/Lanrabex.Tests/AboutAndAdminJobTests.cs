@@ -102,6 +102,7 @@ namespace Lanrabex.Tests
 				Assert.True(Host.Pump(() => Host.Command("dump").Contains(AppResources.App_PleaseRestart)), "no restart message");
 				Host.Command("tap \"Dialog ok\"");
 				Assert.False(AppSettings.Instance.DimmerEnabled);
+				Assert.Contains("\"" + AppResources.Enterprise_DisableAdministrationPassword + "\" (disabled)", Host.Command("dump"));
 
 				Host.Command("tap \"Manage license\"");
 				Assert.Contains("\"" + AppResources.Licensing_NotLicensed_Body + "\"", Host.Command("dump"));

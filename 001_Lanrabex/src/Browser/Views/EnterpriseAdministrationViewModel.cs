@@ -252,6 +252,7 @@ namespace Lanrabex.Browser.Views
             // Settings are cleared first; each later reset runs in its own try block so one
             // failure is logged and does not stop the others.
             await Dependency.Resolve<ISettingsService>().ClearSettings();
+            this.UpdateCommands();
 
             try
             {
