@@ -34,6 +34,7 @@ namespace Lanrabex.Tests
 			var before = TabFill();
 			Host.Command("key Menu");
 			Host.Command("tap \"Options\"");
+			Assert.DoesNotContain("Hub background image", Host.Command("dump"));
 			Host.Command("tap \"Browser tab background\"");
 			Host.Command("tap \"#F44336\"");
 			Host.Command("tap \"Cancel\"");

@@ -66,7 +66,6 @@ namespace Lanrabex.Browser.Views
 			if (tabFill == null || tabFill.HasOnClickListeners)
 				return;
 			var options = Calcium.Dependency.Resolve<OptionsViewModel>();
-			view.FindViewById(Resource.Id.Options_Theme_BackgroundImage_Title_TextView).Click += (sender, e) => options.ChooseBackgroundImage();
 			tabFill.Click += (sender, e) => options.ChooseBrowserTabFillColor();
 			view.FindViewById(Resource.Id.Options_Theme_ApplicationBarBackground_Title).Click += (sender, e) => options.ChooseAppBarBackgroundColor();
 			view.FindViewById(Resource.Id.Options_Theme_AccentColor_Title).Click += (sender, e) => options.ChooseAccentColor();
