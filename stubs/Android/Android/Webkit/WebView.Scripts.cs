@@ -1,8 +1,8 @@
 // Page scripts in the WebView stand-in (see WebView.cs): each HTML page loaded becomes an AngleSharp document whose scripts
 // AngleSharp.Js (Jint) runs, with the AddJavascriptInterface objects as globals, as on Android. Scripts run off the main thread,
 // one job at a time per WebView, as Android's renderer does; what they ask of the app goes to the main looper: alert/confirm/prompt
-// to the WebChromeClient (the script waits for the answer), window.open to OnCreateWindow, link clicks and location changes through
-// ShouldOverrideUrlLoading (FollowLink), a tapped file input to OnShowFileChooser, timers are posted on the main looper. Filled in plainly
+// to the WebChromeClient (the script waits for the answer), window.open (and a target=_blank link, with multiple windows on) to OnCreateWindow,
+// other link clicks and location changes through ShouldOverrideUrlLoading (FollowLink), a tapped file input to OnShowFileChooser, timers are posted on the main looper. Filled in plainly
 // where AngleSharp leaves them out: navigator (its geolocation asks OnGeolocationPermissionsShowPrompt and gives DevicePosition), history,
 // console (to OnConsoleMessage), a layout-less getBoundingClientRect, and document.all, which browsers treat as false.
 using System;
@@ -269,7 +269,8 @@ delete window.__android;
 			public void ClearTimer(int id) { lock (view.timers) view.timers.Remove(id); }
 		}
 
-		/// <summary>Navigation the page starts (link click, location change, form submission) goes to the WebView's loading on the main looper.</summary>
+		/// <summary>Navigation the page starts (link click, location change, form submission) goes to the WebView's loading on the main looper
+		/// (a target=_blank link's to OpenWindow when multiple windows are on).</summary>
 		sealed class PageNavigation : INavigationHandler
 		{
 			readonly WebView view;
@@ -280,7 +281,15 @@ delete window.__android;
 				var url = request.Target.Href;
 				byte[] post = null;
 				if (request.Method == AngleSharp.Io.HttpMethod.Post) { var m = new MemoryStream(); request.Body?.CopyTo(m); post = m.ToArray(); }
-				view.handler.Post(() => { if (post != null) view.PostUrl(url, post); else view.FollowLink(url); });
+				// A target=_blank link, with multiple windows on, asks OnCreateWindow as on Android, as the focused node while it asks
+				// (a script's window.open later finds the focus as before).
+				bool blank = post == null && request.Source is IElement { LocalName: "a" } a && a.GetAttribute("target") == "_blank";
+				view.handler.Post(() =>
+				{
+					if (post != null) view.PostUrl(url, post);
+					else if (blank && view.Settings.SupportMultipleWindows) { var (hit, href) = (view.hit, view.hitHref); view.SetHitTestResult(Android.Webkit.HitTestResult.SrcAnchorType, url); view.OpenWindow(url); (view.hit, view.hitHref) = (hit, href); }
+					else view.FollowLink(url);
+				});
 				return Task.FromResult(view.document);
 			}
 		}
