@@ -390,6 +390,11 @@ namespace Lanrabex.Browser
             Calcium.Dependency.Register<IInMemoryDrawableCache>(() => new InMemoryDrawableCache());
             Calcium.Dependency.Register<IInMemoryBitmapCache>(() => new InMemoryBitmapCache());
 
+            var appLicensingService = new AppLicensingService(
+                appSettings.FirstRunDate, () => appSettings.AppLicenseType, value => appSettings.AppLicenseType = value);
+            Calcium.Dependency.Register<IAppLicensingService>(appLicensingService);
+            appLicensingService.InitializeService();
+
             monitor.IncrementProgress("AppLicensingService initialized");
 
             var appIconService = new AppIconService();
