@@ -407,7 +407,8 @@ namespace Lanrabex.Browser.BrowserModel
         {
             Uri tempUri = newUri;
 
-            if (tempUri != null)
+            // Relative URIs are local storage content, which is never mobilized.
+            if (tempUri != null && tempUri.IsAbsoluteUri)
             {
                 // A URI is wrapped in the mobilizer only when mobilization is on and it is not
                 // already a mobilizer URI. It must also be either non-https and not dynamic, or on
@@ -580,7 +581,9 @@ namespace Lanrabex.Browser.BrowserModel
                 {
                     this.hostingLocalApp = false;
 
-                    url = "file:///files/.config/.isolated-storage/Sharing/Images/00b102da225640bdbde581cd64b45fb7.jpg";
+                    url = pathToLocalContent.Substring(baseString.Length);
+
+                    this.Base = baseString;
 
                     this.saveToHistory = true;
 
