@@ -706,13 +706,12 @@ namespace Lanrabex.Browser.BrowserModel
 		}
 		
 		/// <summary>
-		/// Offsets are keyed by the URI's original string, while RestoreScrollPosition looks them
-		/// up by ToString(); the two may differ for the same URI. A later visit to the same key
-		/// overwrites the earlier entry.
+		/// Offsets are keyed by the URI's ToString() form, the same key RestoreScrollPosition
+		/// looks them up by. A later visit to the same key overwrites the earlier entry.
 		/// </summary>
 		void RecordScrollPosition()
 		{
-			var uri = this.Uri.OriginalString;
+			var uri = this.Uri.ToString();
 			
 			scrollOffsetDictionary[uri] = 
 			new ScrollOffsets()
