@@ -264,7 +264,7 @@ namespace Lanrabex.Browser.BrowserModel
 			bool rewritten = false;
 			bool privateBrowsing = AppSettings.Instance.PrivateBrowsingEnabled;
 			string host = isAbsolute ? newUri.Host.ToLowerInvariant() : string.Empty;
-			string url = newUri.OriginalString.ToLowerInvariant();
+			string url = newUri.OriginalString;
 			string currentUrl = uri?.ToString();
 
 			// Only a rewrite that actually changes the URL counts. An identical result is treated
@@ -281,8 +281,8 @@ namespace Lanrabex.Browser.BrowserModel
 				// browser so form data and login flows are not replayed.
 				if ((navigationIsPost && !privateBrowsing)
 					|| host.Contains("accounts.google")
-					|| (host.Contains("amazon") && url.Contains("/ap/"))
-					|| url.Contains("/login."))
+					|| (host.Contains("amazon") && lowerCaseUrl.Contains("/ap/"))
+					|| lowerCaseUrl.Contains("/login."))
 				{
 					return false;
 				}
