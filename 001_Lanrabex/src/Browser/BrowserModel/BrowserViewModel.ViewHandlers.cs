@@ -83,12 +83,13 @@ namespace Lanrabex.Browser.BrowserModel {
             public void OnPageFinished(string url, string originalUrl)
             {
                 // Runs the async handler through ExecuteSafely. Exceptions raised after the first
-                // await are not seen by this call.
+                // await are not seen by this call; the handler logs them itself.
                 vm.ExecuteSafely(() => this.OnPageFinishedUnsafe(url, originalUrl));
             }
 
             private async void OnPageFinishedUnsafe(string url, string originalUrl)
             {
+                try {
                 this.currentLoadingUrl = null;
 
                 // The redirect flag defers completion handling, so only the final page of a
@@ -120,6 +121,9 @@ namespace Lanrabex.Browser.BrowserModel {
                 }
 
                 redirect = false;
+                } catch (Exception e) {
+                    vm.Log.Error("Exception raised in " + nameof(OnPageFinishedUnsafe) + ".", e);
+                }
             }
 
             public void EnsureScriptInjected()
@@ -312,7 +316,12 @@ namespace Lanrabex.Browser.BrowserModel {
 
                 // Only the host is checked. A blocked request gets an empty text/plain body
                 // instead of a network error.
-                string host = request.Url.Host.ToLowerInvariant();
+                string host = request.Url.Host?.ToLowerInvariant();
+                if (String.IsNullOrEmpty(host))
+                {
+                    response = null;
+                    return false;
+                }
                 bool abortRequest = this.ShouldPreventRequest(host, out response);
 
                 if (abortRequest)
