@@ -178,6 +178,9 @@ namespace Lanrabex.Browser.BrowserModel {
 				if (ex.Status == WebExceptionStatus.NameResolutionFailure) {
 					return true;
 				}
+				if (ex.Response is HttpWebResponse errorResponse && errorResponse.StatusCode == HttpStatusCode.NotFound) {
+					return true;
+				}
 			} catch (System.Exception) {
 
 			}
