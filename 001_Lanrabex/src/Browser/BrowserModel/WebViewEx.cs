@@ -430,7 +430,7 @@ namespace Lanrabex.Browser.BrowserModel
 				}
 				this.userTouchingView = true;
 
-				var deviceId = motionEvent.DeviceId;
+				var deviceId = motionEvent.GetPointerId(motionEvent.ActionIndex);
 				Android.Util.Log.Debug(nameof(WebViewEx), "DeviceId: " + deviceId.ToString());
 
 				// Ids are tracked without duplicates. The session ends when the list becomes
@@ -444,12 +444,26 @@ namespace Lanrabex.Browser.BrowserModel
 			{
 				this.ViewModel.HandleUserTouchingMove(x, y, newX, newY);
 			}
+			else if (motionEvent.ActionMasked == MotionEventActions.PointerDown)
+			{
+				var pointerId = motionEvent.GetPointerId(motionEvent.ActionIndex);
+				if (!touchIds.Contains(pointerId))
+				{
+					touchIds.Add(pointerId);
+				}
+			}
 			else
 			{
-				// Every action other than Down or Move ends tracking for that device, including
-				// Cancel and pointer changes.
-				var deviceId = motionEvent.DeviceId;
-				touchIds.Remove(deviceId);
+				// Up and Cancel end tracking for every pointer. Other actions end tracking for
+				// the pointer they refer to.
+				if (motionEvent.ActionMasked == MotionEventActions.Up || motionEvent.ActionMasked == MotionEventActions.Cancel)
+				{
+					touchIds.Clear();
+				}
+				else
+				{
+					touchIds.Remove(motionEvent.GetPointerId(motionEvent.ActionIndex));
+				}
 
 				if (touchIds.Count < 1)
 				{
