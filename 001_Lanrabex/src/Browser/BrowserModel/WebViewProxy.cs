@@ -301,6 +301,7 @@ namespace Lanrabex.Browser.BrowserModel
             Paint paint = new Paint();
             int iHeight = captureBitmap.Height;
             canvas.DrawBitmap(captureBitmap, 0, iHeight, paint);
+            this.webView.Draw(canvas);
 
             // The width is truncated toward zero by the int cast, so 199.9 becomes 199.
             return this.CreateThumbnailImage(captureBitmap, (int)width);
