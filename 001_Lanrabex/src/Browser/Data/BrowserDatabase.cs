@@ -135,9 +135,9 @@ namespace Lanrabex.Browser.Data
 
                     Func<object, object> func = o => propertyWithAttribute.PropertyInfo.GetGetMethod().Invoke(o, null);
                     // The getter must return an existing IList. A null or non-list value fails
-                    // here, because this cast does not create a collection.
-                    var collection = (System.Collections.IList)func(parentObject);
-                    Action<object> addItemAction = a => { collection.Add(a); };
+                    // when a child is added, because this cast does not create a collection.
+                    // The parent is passed with each child, so each parent gets its own rows.
+                    Action<object, object> addItemAction = (parent, a) => { ((System.Collections.IList)func(parent)).Add(a); };
 
                     var foreignChild = new ForeignChild(childType, addItemAction);
                     foreignChildren.Add(foreignChild);
@@ -176,11 +176,11 @@ namespace Lanrabex.Browser.Data
                     // while the parent id is passed as a bound parameter.
                     List<object> children = db.Query(childMapping, $"SELECT * FROM {childMapping.TableName} WHERE {childParentIdPropertyName} = ?", parentId);
 
-                    Action<object> addToItemAction = child.AddItemAction;
+                    Action<object, object> addToItemAction = child.AddItemAction;
 
                     foreach (object childItem in children)
                     {
-                        addToItemAction(childItem);
+                        addToItemAction(parentObject, childItem);
                         // Only children that implement IDatabaseObject are followed further down,
                         // because their DatabaseId supplies the next parent id.
                         if (alsoPopulateChildren)
@@ -872,9 +872,9 @@ namespace Lanrabex.Browser.Data
             await EnsureInitializedAsync();
 
             var connection = SqlLiteConnectionPool.Instance.GetConnection();
-            // With a filter, the delegate cannot be translated to SQL. It may load every row and
-            // filter in memory.
-            return filterFunc == null ? connection.Table<T>().ToList() : connection.Table<T>().Where(item => filterFunc(item)).ToList();
+            // With a filter, the delegate cannot be translated to SQL. It loads every row and
+            // filters in memory.
+            return filterFunc == null ? connection.Table<T>().ToList() : connection.Table<T>().AsEnumerable().Where(filterFunc).ToList();
         }
 
         /// <summary>
@@ -945,14 +945,14 @@ namespace Lanrabex.Browser.Data
         /// </summary>
         private class ForeignChild
         {
-            public ForeignChild(Type childType, Action<object> addItemAction)
+            public ForeignChild(Type childType, Action<object, object> addItemAction)
             {
                 ChildType = childType;
                 AddItemAction = addItemAction;
             }
 
             public Type ChildType { get; }
-            public Action<object> AddItemAction { get; }
+            public Action<object, object> AddItemAction { get; }
         }
     }
 }
