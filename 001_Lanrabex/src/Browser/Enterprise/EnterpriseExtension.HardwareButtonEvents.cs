@@ -18,8 +18,8 @@ namespace Lanrabex.Browser.Enterprise
         IMessageSubscriber<HardwareButtonPressedMessage>
     {
         /// <summary>
-        /// The page handler runs first; native actions run only if the page returned arguments that
-        /// are not marked Handled.
+        /// The page handler runs first; native actions run unless the page returned arguments that
+        /// are marked Handled.
         /// </summary>
         async Task IMessageSubscriber<HardwareButtonPressedMessage>.ReceiveMessageAsync(HardwareButtonPressedMessage message)
         {
@@ -28,8 +28,8 @@ namespace Lanrabex.Browser.Enterprise
             var result = await this.InvokeButtonPressedJavaScriptEvent(message);
 
             // A null result comes from a hidden page or a failed call; the button's suggested
-            // action is skipped in that case too.
-            if (result == null || result.Handled)
+            // action still runs in that case.
+            if (result != null && result.Handled)
             {
                 return;
             }
