@@ -198,7 +198,7 @@ namespace Lanrabex.Browser.Enterprise
             {
                 // Unescaped single quotes are escaped because the CSS is placed inside a
                 // single-quoted JS string literal below.
-                var css = JavaScriptUtility.ReplaceUnescapedSingleQuotes(cssItem.Content, @"\'");
+                var css = JavaScriptUtility.ReplaceUnescapedSingleQuotes(cssItem.Content, @"\'").Replace("\r", "\\r").Replace("\n", "\\n");
 
                 if (!String.IsNullOrWhiteSpace(css))
                 {
@@ -219,7 +219,7 @@ namespace Lanrabex.Browser.Enterprise
             // nothing to notify.
             if (scriptCallProcessors != null)
             {
-                foreach (var item in scriptCallProcessors.Values)
+                foreach (var item in scriptCallProcessors.Values.ToList())
                 {
                     try
                     {
@@ -372,11 +372,10 @@ namespace Lanrabex.Browser.Enterprise
         {
             var customUserAgent = this.RemoteApplication?.UserAgent;
 
-            if (!String.IsNullOrWhiteSpace(customUserAgent))
+            if (!String.IsNullOrWhiteSpace(customUserAgent) && browserViewModel?.browserProxy != null)
             {
-                // Writes to this.BrowserViewModel rather than the parameter, so this needs the
-                // extension's own view model to already be attached.
-                this.BrowserViewModel.browserProxy.UserAgent = customUserAgent;
+                // Writes to the passed view model; does nothing when no browser proxy is attached.
+                browserViewModel.browserProxy.UserAgent = customUserAgent;
             }
         }
 
