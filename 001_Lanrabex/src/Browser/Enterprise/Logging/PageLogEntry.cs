@@ -138,7 +138,7 @@ public class PageLogEntry : IDatabaseObject, IXmlConvertible
         var occuredTimeString = (string)root.Element(OccuredUtcColumnName)!;
         // Requires the round-trip "o" format written by ToXElement; other formats throw
         // FormatException.
-        OccuredUtc = DateTime.ParseExact(occuredTimeString, "o", null);
+        OccuredUtc = DateTime.ParseExact(occuredTimeString, "o", null, System.Globalization.DateTimeStyles.RoundtripKind);
 
         Message = (string)root.Element("Message")!;
         // Missing LogLevel or LineNumber elements throw, whereas missing string elements become
