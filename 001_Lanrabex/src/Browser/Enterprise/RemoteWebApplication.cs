@@ -5,6 +5,7 @@ using Calcium.UserOptionsModel;
 using Lanrabex.Xml;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using static Lanrabex.Browser.Enterprise.RemoteWebApplication;
@@ -443,7 +444,7 @@ namespace Lanrabex.Browser.Enterprise
 			e.PerformIfElementExists(
 				XmlNames.ScreenRotation, 
 				element => this.ScreenRotationInt = (int)element);
-			// Zoom is parsed leniently with the current culture. For example, "1.5" gives 1.5,
+			// Zoom is parsed leniently with the invariant culture. For example, "1.5" gives 1.5,
 			// while "abc" or an empty element gives 1 instead of throwing like the bool and int
 			// conversions do.
 			e.PerformIfElementExists(
@@ -504,14 +505,14 @@ namespace Lanrabex.Browser.Enterprise
 		}
 
 		/// <summary>
-		/// Returns defaultValue whenever the element text does not parse as a double in the current
+		/// Returns defaultValue whenever the element text does not parse as a double in the invariant
 		/// culture.
 		/// </summary>
 		private static double ParseWithDefault(XElement element, double defaultValue)
 		{
 			double result;
 
-			return double.TryParse(element.Value, out result) ? 
+			return double.TryParse(element.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? 
 				result : defaultValue;
 		}
 
@@ -537,9 +538,9 @@ namespace Lanrabex.Browser.Enterprise
 			element.AddElementIfHasValue(this.Memento.Double01, XmlNames.TextZoom);
 			element.AddElementIfHasValue(this.Memento.Bool05, XmlNames.UserCanZoom);
 
-			// The terminator slot is written only when it is not "{Tab}". When it equals "{Tab}",
+			// The terminator slot is written only when it is set and not "{Tab}". Otherwise,
 			// no element is written and the loaded value comes from the getter's fallback.
-			if (!scanTerminatorDefaultValue.Equals(this.Memento.String09))
+			if (this.Memento.String09 != null && !scanTerminatorDefaultValue.Equals(this.Memento.String09))
 			{
 				element.Add(new XElement(
 					XmlNames.ScanTerminator,
