@@ -22,8 +22,12 @@ internal partial class DeviceScriptHandlers
         var vibrateController = Calcium.Dependency.Resolve<Calcium.Services.IVibrateController>();
         var settings = AppSettings.Instance;
         // A missing count means one vibration; the controller receives repeats beyond the first,
-        // so a count of 0 wraps to uint.MaxValue.
+        // so a count of 0 performs no vibration.
         var loops = count ?? 1;
+        if (loops == 0)
+        {
+            return;
+        }
 
         // Null duration or interval falls back to the app setting or 0 respectively; for example,
         // vibrate(200, null, 3) gives a 200 ms buzz, 0 ms gap, 2 repeats.
