@@ -64,12 +64,12 @@ namespace Lanrabex.Browser.Enterprise
 
 			// GetItems must not be awaited while holding the semaphore when the cache is empty,
 			// since it waits on the same non-reentrant semaphore.
-			await this.semaphore.WaitAsync();
-
 			if (items == null)
 			{
 				items = await GetItems();
 			}
+
+			await this.semaphore.WaitAsync();
 
 			try
 			{
@@ -117,7 +117,7 @@ namespace Lanrabex.Browser.Enterprise
 				items.Add(new UrlRule { Url = "*", MatchAction = UrlRuleAction.Allow });
 			}
 
-			var viewModel = new UrlRulesViewModel(items, async () => await this.SaveAsync());
+			var viewModel = new UrlRulesViewModel(items, async () => await this.SaveAsync(items));
 
 			var navigationService = Dependency.Resolve<INavigationService>();
 			navigationService.Navigate(Routes.UrlRules, viewModel);
