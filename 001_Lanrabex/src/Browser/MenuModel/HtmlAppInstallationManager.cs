@@ -141,12 +141,19 @@ namespace Lanrabex.Browser.MenuModel
 
 			RemoteFile remoteFile;
 			var downloadService = Dependency.Resolve<IDownloadService>();
-			// When the download service declines, nothing starts and the downloading flag stays
-			// set.
+			// When the download service declines, or no transfer starts, the downloading flag is
+			// cleared.
 			if (downloadService.ShouldDownload(downloadUrl, null, out remoteFile))
 			{
 				remoteFile.DisplayName = app.DisplayName;
 				await ShowDownloadDialog(remoteFile);
+			}
+			else
+			{
+				lock (downloadingLock)
+				{
+					downloading = false;
+				}
 			}
 		}
 
@@ -160,6 +167,13 @@ namespace Lanrabex.Browser.MenuModel
 			{
 				TransferInfo = result.TransferInfo;
 				tile.ProgressVisible = true;
+			}
+			else
+			{
+				lock (downloadingLock)
+				{
+					downloading = false;
+				}
 			}
 			await ShowDownloadStartedMessage(result.Value);
 		}
