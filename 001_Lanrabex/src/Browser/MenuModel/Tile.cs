@@ -140,6 +140,13 @@ namespace Lanrabex.Browser.MenuModel
                             return;
                         }
                     }
+                    else if (!(bool)fingerprintTask.Result)
+                    {
+                        if (!await passcodeTask)
+                        {
+                            return;
+                        }
+                    }
                     else
                     {
                         passcodeService.DismissPasscodeDialog();
