@@ -187,7 +187,7 @@ namespace Lanrabex.Browser.MenuModel
 			this.Category = (string)rootElement.Element(nameof(XmlNames.Category));
 			this.RegionId = (string)rootElement.Element(nameof(RegionId));
 
-			if (version > 1)
+			if (version >= 1)
 			{
 				AssignIfElementNotNull(rootElement, nameof(XmlNames.TileType), delegate (XElement e)
 				{
