@@ -28,6 +28,7 @@ namespace Lanrabex.Browser.MenuModel
 		internal TileRegion(XElement element)
 		{
 			this.FromXElementCore(element);
+			this.Tiles.CollectionChanged += HandleTileCollectionChanged;
 		}
 
 		#endregion
