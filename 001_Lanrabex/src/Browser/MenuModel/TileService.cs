@@ -52,23 +52,43 @@ namespace Lanrabex.Browser.MenuModel
 		}
 
 		bool initialized;
+		Task initializationTask;
 		/// <summary>
-		/// The flag is set before Initialize runs, so a second caller returns at once without
-		/// awaiting the first caller's initialization.
+		/// Concurrent callers await the same initialization; if it fails, a later call
+		/// starts it again.
 		/// </summary>
 		public async Task EnsureInitialized()
 		{
 			if (!initialized)
 			{
+				Task task;
 				lock (initializationLock)
 				{
 					if (initialized)
 					{
 						return;
 					}
-					initialized = true;
+					if (initializationTask == null)
+					{
+						initializationTask = Initialize();
+					}
+					task = initializationTask;
 				}
-				await Initialize();
+				try
+				{
+					await task;
+				}
+				catch
+				{
+					lock (initializationLock)
+					{
+						if (initializationTask == task)
+						{
+							initializationTask = null;
+						}
+					}
+					throw;
+				}
 			}
 		}
 
