@@ -136,14 +136,17 @@ namespace Lanrabex.Browser
 			if (message.RequestCode == 19253)
 			{
 				bool allowed = false;
-				// Permission is treated as allowed when it appears in the list, whatever the grant
-				// results say.
+				// Permission is treated as allowed when it appears in the list and its grant
+				// result says granted.
+				var grants = new List<Permission>(message.GrantResults);
+				int index = 0;
 				foreach (string permission in message.Permissions)
 				{
-					if (permission == fingerprintPermission)
+					if (permission == fingerprintPermission && index < grants.Count && grants[index] == Permission.Granted)
 					{
 						allowed = true;
 					}
+					index++;
 				}
 
 				// Results arriving when no request is pending do not change the setting.
