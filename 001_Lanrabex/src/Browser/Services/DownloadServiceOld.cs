@@ -341,7 +341,7 @@ namespace Lanrabex.Browser.Services
 					TransferInfo transferInfo;
 
 					// The operation has no persisted record, for example when it was started
-					// elsewhere. It is logged and breaks into an attached debugger.
+					// elsewhere. It is logged, breaks into an attached debugger and is not attached.
 					if (!transferInfoDictionary.TryGetValue(id, out transferInfo))
 					{
 						Log.Warn("Download was not recorded.");
@@ -349,6 +349,7 @@ namespace Lanrabex.Browser.Services
 						{
 							Debugger.Break();
 						}
+						continue;
 					}
 					else
 					{
@@ -648,7 +649,7 @@ namespace Lanrabex.Browser.Services
 		}
 
 		/// <summary>
-		/// This is async void, so the exceptions thrown below are not returned to the caller.
+		/// This is async void, so problems below are logged rather than returned to the caller.
 		/// </summary>
 		public async void CancelDownload(string transferInfoId)
 		{
@@ -677,7 +678,8 @@ namespace Lanrabex.Browser.Services
 
 			if (downloadToCancel == null)
 			{
-				throw new Exception("No such download.");
+				Log.Warn("No such download.");
+				return;
 			}
 
 			string downloadInfoId = GenerateFileIdFromGuid(downloadToCancel.Guid);
@@ -687,14 +689,16 @@ namespace Lanrabex.Browser.Services
 
 			if (transferInfo == null)
 			{
-				throw new Exception("No such transfer info.");
+				Log.Warn("No such transfer info.");
+				return;
 			}
 
 			CancellationTokenSource tokenSource = GetCancellationTokenSource(downloadInfoId);
 
 			if (tokenSource == null)
 			{
-				throw new Exception("DownloadService.CancelDownload: token source is null.");
+				Log.Warn("DownloadService.CancelDownload: token source is null.");
+				return;
 			}
 
 			// The id is recorded as cancelled before the token fires. The handler in
