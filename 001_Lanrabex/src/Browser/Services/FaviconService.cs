@@ -32,6 +32,7 @@ namespace Lanrabex.Browser.Services
 		bool initialized;
 		readonly Calcium.Concurrency.NamedReaderWriterLock namedlock = new Calcium.Concurrency.NamedReaderWriterLock();
 		readonly object initializationLock = new object();
+		readonly System.Collections.Concurrent.ConcurrentDictionary<string, SemaphoreSlim> hostLocks = new System.Collections.Concurrent.ConcurrentDictionary<string, SemaphoreSlim>();
 		readonly System.Threading.ReaderWriterLockSlim cacheLock = new System.Threading.ReaderWriterLockSlim();
 
 		public FaviconService()
@@ -154,10 +155,10 @@ namespace Lanrabex.Browser.Services
 			{
 				// Locked per host, then the file is checked again, so callers waiting on the same
 				// host reuse a file that another caller already downloaded.
-				var rw = this.namedlock.GetLock(host);
+				var rw = this.hostLocks.GetOrAdd(host, _ => new SemaphoreSlim(1));
+				await rw.WaitAsync();
 				try
 				{
-					rw.EnterWriteLock();
 					file = await iconFolder.GetFileOrNullAsync(fileName);
 					if(file == null)
 					file = await this.DownloadFaviconAsync(host, fileName, iconFolder);
@@ -171,7 +172,7 @@ namespace Lanrabex.Browser.Services
 				}
 				finally
 				{
-					rw.ExitWriteLock();
+					rw.Release();
 				}
 				if (file == null)
 					return default(Bitmap);
