@@ -96,7 +96,7 @@ namespace Lanrabex.Browser.Services.Implementation
 
 			int byteIndex = 0;
 			// Since waveform data is -1.0 to 1.0, convert it to byte signed value -32767 to +32767 by multiplying by 32767.
-			for (int i = 0; i <= ended; i++)
+			for (int i = 0; i < ended; i++)
 			{
 				Int16 maxValue = (short)(Math.Sin((2 * Math.PI) * i / ((uint)44100 / frequencyOfTone)) * 32767);                   // convert to 16 bit integer.
 				audioBuffer[byteIndex++] = (byte)(maxValue & 0xFF);         // low byte.
