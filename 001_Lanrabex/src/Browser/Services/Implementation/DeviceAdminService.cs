@@ -20,9 +20,9 @@ namespace Lanrabex.Browser.Services.Implementation
 		{
 			var activity = Dependency.Resolve<Activity>();
 			var devicePolicyManager = (DevicePolicyManager)activity.GetSystemService(Context.DevicePolicyService);
-			// This checks device ownership, which is not the same as being an active device
+			// This checks whether the receiver component is an active device
 			// administrator.
-			var isAdmin = devicePolicyManager.IsDeviceOwnerApp(activity.PackageName);
+			var isAdmin = devicePolicyManager.IsAdminActive(GetComponentName(activity));
 			return isAdmin;
 		}
 
