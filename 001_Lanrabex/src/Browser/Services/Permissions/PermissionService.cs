@@ -178,8 +178,6 @@ namespace Lanrabex.Browser.Services.Permissions
 				}
 			}
 
-			settings.SetSetting("SetOfPermissionsAlreadyAsked", alreadyAskedPermissions);
-
 			// A permission asked for before, with no rationale wanted by the system, is treated as
 			// "don't ask again".
 			if (!showDialog)
@@ -194,6 +192,8 @@ namespace Lanrabex.Browser.Services.Permissions
 				// User wishes to cancel.
 				return (false, false);
 			}
+
+			settings.SetSetting("SetOfPermissionsAlreadyAsked", alreadyAskedPermissions);
 
 			// User has said yes, so request.
 			source = new TaskCompletionSource<(bool result, bool neverAsk)>();
@@ -215,16 +215,13 @@ namespace Lanrabex.Browser.Services.Permissions
 			if(message.RequestCode == requestCode)
 			{
 				var results = message.GrantResults;
-				// Only the first grant result decides the outcome; an empty result array leaves
-				// the awaiter pending.
-				if (results != null && results.Any())
-				{
-					var tcs = source;
-					source = null;
-					bool result = results.First() == Permission.Granted;
+				// Every grant result must be granted; an empty result array counts as not
+				// granted.
+				var tcs = source;
+				source = null;
+				bool result = results != null && results.Any() && results.All(r => r == Permission.Granted);
 
-					tcs?.TrySetResult((result, false));
-				}
+				tcs?.TrySetResult((result, false));
 			}
 			return Task.CompletedTask;
 		}
