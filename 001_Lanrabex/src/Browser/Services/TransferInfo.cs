@@ -215,7 +215,7 @@ namespace Lanrabex.Browser.Services
 		public string ToJson()
 		{
 			string dateModified = ConvertToString(DateModified);
-			// Values are inserted as they stand, with no JSON escaping. The keys must match the
+			// String values are JSON-escaped before they are inserted. The keys must match the
 			// names CreateFromJson reads, and FileSizeInKB is written but never read back. For
 			// example, 1536 bytes gives Math.Round(1.5) = 2 KB.
 			string text = String.Format(
@@ -238,24 +238,34 @@ namespace Lanrabex.Browser.Services
 	""Paused"" : {16}
 }}",
 				formatVersion,
-				FileName,
-				DirectoryUnderTransfers,
+				EscapeJson(FileName),
+				EscapeJson(DirectoryUnderTransfers),
 				dateModified,
-				TransferFileName,
-				FileExtension,
-				FileType,
+				EscapeJson(TransferFileName),
+				EscapeJson(FileExtension),
+				EscapeJson(FileType),
 				FileSizeInBytes,
 				BytesReceived,
 				DownloadComplete.ToString().ToLowerInvariant(),
-				Id,
+				EscapeJson(Id),
 				(int)Math.Round(FileSizeInBytes / 1024.0),
-				Path,
-				Url,
-				this.displayName ?? string.Empty,
+				EscapeJson(Path),
+				EscapeJson(Url),
+				EscapeJson(this.displayName),
 				this.visibleToUser.ToString().ToLowerInvariant(),
 				this.Paused.ToString().ToLowerInvariant());
 
 			return text;
+		}
+
+		static string EscapeJson(string value)
+		{
+			if (value == null)
+			{
+				return string.Empty;
+			}
+			string quoted = Newtonsoft.Json.JsonConvert.ToString(value);
+			return quoted.Substring(1, quoted.Length - 2);
 		}
 
 		public static TransferInfo CreateFromJson(string json)
