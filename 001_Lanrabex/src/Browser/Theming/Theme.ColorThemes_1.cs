@@ -17,7 +17,7 @@ namespace Lanrabex.Browser.Theming
         /// <summary>
         /// This keeps the palette the base filled with its default color.
         /// </summary>
-        public ColorTheme2() : base("#56A0D3", 10)
+        public ColorTheme2() : base("#56A0D3", 11)
         {
         }
     }
