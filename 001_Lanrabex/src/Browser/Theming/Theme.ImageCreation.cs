@@ -223,6 +223,12 @@ namespace Lanrabex.Browser.Theming
                 }
 
                 var bitmapDrawable = this.viewBackground as BitmapDrawable;
+
+                if (bitmapDrawable == null)
+                {
+                    return rootElement;
+                }
+
                 var bitmap = bitmapDrawable.Bitmap;
                 var maxSideSize = 800;
                 var width = bitmap.Width;
