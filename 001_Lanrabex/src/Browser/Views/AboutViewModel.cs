@@ -119,9 +119,8 @@ namespace Lanrabex.Browser.Views
                 () =>
                 {
                     var memoryUsage = GetMemoryUsage();
-                    // The long is divided by an integer, so the quotient is truncated before it
-                    // becomes a double. For example, 3,500,000 / 1048576 gives 3, shown as "03MB".
-                    double memoryMB = memoryUsage / 1048576;
+                    // The value is already in megabytes. For example, 3 is shown as "03MB".
+                    double memoryMB = memoryUsage;
                     MemoryUsageMB = string.Format("{0:00}MB", memoryMB);
                 });
         }
