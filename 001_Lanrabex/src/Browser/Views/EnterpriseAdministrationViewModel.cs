@@ -295,6 +295,8 @@ namespace Lanrabex.Browser.Views
 
         private async void ExportConfigurationAsync(object arg)
         {
+            try
+            {
             // With no stored hash the export would be unprotected, so the user is offered to set
             // one; choosing No exports anyway, Cancel or abandoning the password prompt stops the
             // export.
@@ -319,6 +321,11 @@ namespace Lanrabex.Browser.Views
             var configImportExportWizard = new ConfigImportExportWizard();
 
             await configImportExportWizard.ExportAsync();
+            }
+            catch (Exception ex)
+            {
+                this.Log.Warn("Unable to export configuration.", ex);
+            }
         }
 
         private ErrorHandlingCommand importConfigurationCommand;
