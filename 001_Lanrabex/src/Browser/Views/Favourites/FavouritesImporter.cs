@@ -21,6 +21,7 @@ namespace Lanrabex.Browser.Views.Favourites
 			string htmlClean = xml.Replace("<p>", string.Empty).Replace("</p>", string.Empty).Replace("</DD>", string.Empty).Replace("</HR>", string.Empty);
 
 			var aStringBuilder = new StringBuilder();
+			int folderDepth = 0;
 			using (StringReader reader = new StringReader(htmlClean))
 			{
 				string line;
@@ -42,6 +43,7 @@ namespace Lanrabex.Browser.Views.Favourites
 						string closing = heading.Substring(lastIndexOfHeading + 1);
 
 						line = opening + "<Title>" + closing + "</Title>";
+						folderDepth++;
 					}
 					else if (trimmedStart.StartsWith("<DT><A"))
 					{
@@ -50,12 +52,16 @@ namespace Lanrabex.Browser.Views.Favourites
 					}
 					else if (trimmedStart.StartsWith("<DL>"))
 					{
-						// An opening <DL> is dropped because the Folder opened on the heading line
-						// already holds its children.
-						continue;
+						// An opening <DL> inside a folder is dropped because the Folder opened on the
+						// heading line already holds its children. The outermost <DL> is kept as the root.
+						if (folderDepth > 0)
+						{
+							continue;
+						}
 					}
-					else if (trimmedStart.EndsWith("</DL>"))
+					else if (trimmedStart.EndsWith("</DL>") && folderDepth > 0)
 					{
+						folderDepth--;
 						// EndsWith keeps any text before </DL> on the same line and swaps only the
 						// tag.
 						line = trimmedStart.Substring(0, trimmedStart.Length - "</DL>".Length) + "</Folder>";
