@@ -44,9 +44,16 @@ namespace Lanrabex.Browser.Views
 
 		private async void Import(object arg)
 		{
-			FavouritesImporter importer = new FavouritesImporter();
+			try
+			{
+				FavouritesImporter importer = new FavouritesImporter();
 
-			await importer.Import(FavouritesImporter.sample);
+				await importer.Import(FavouritesImporter.sample);
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Debug.WriteLine(ex);
+			}
 		}
 
 		public IStyleableCommand ExportCommand => exportCommand;
