@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using UIModel = Lanrabex.UI.Xaml;
 
@@ -76,6 +77,7 @@ namespace Lanrabex.Browser.Views
         private static bool instanceCreated;
         private bool needsReloading = true;
         private string lastFilterText;
+        private int populateVersion;
         private ObservableCollection<GroupedList<TreeNodeBase>> groups = new ObservableCollection<GroupedList<TreeNodeBase>>();
 
         public HistoryViewModel() : base(() => AppResources.History_Title)
@@ -155,6 +157,7 @@ namespace Lanrabex.Browser.Views
             {
                 Busy = true;
                 GroupsLoaded = false;
+                int version = Interlocked.Increment(ref populateVersion);
                 var tempGroups = new ObservableCollection<GroupedList<TreeNodeBase>>();
                 // Cleared before the query, so a focus that arrives during this load does not
                 // start a second one.
@@ -192,7 +195,10 @@ namespace Lanrabex.Browser.Views
 
                         // Remembered only after a successful query, so a failed query does not
                         // suppress the next attempt with the same filter.
-                        lastFilterText = filterText;
+                        if (version == Volatile.Read(ref populateVersion))
+                        {
+                            lastFilterText = filterText;
+                        }
 
                         var today = DateTime.Today;
                         List<HistoryItem> todayItems = new List<HistoryItem>();
@@ -293,6 +299,11 @@ namespace Lanrabex.Browser.Views
                     // Clear then AddRange keeps the bound instance instead of replacing it.
                     InvokeIfRequired(() =>
                     {
+                        if (version != Volatile.Read(ref populateVersion))
+                        {
+                            return;
+                        }
+
                         groups.Clear();
                         groups.AddRange(tempGroups);
                     });
