@@ -1181,6 +1181,9 @@ namespace Lanrabex.Browser.Views
                 var tabBitmaps = new List<Bitmap>();
                 foreach (var browserViewModel in tabViewModels)
                 {
+                    if (browserViewModel.Uri == null)
+                        continue;
+
                     Bitmap tabBitmap;
                     var tabTile = CreatePageTile(browserViewModel, maxSize, "TileBackgroundImages", out tabBitmap);
                     tileFolder.AddTile(tabTile);
