@@ -1172,6 +1172,7 @@ namespace Lanrabex.Browser.Views
 
             ToggleViewState(launchpadIsVisible, newValue =>
                 {
+                    LaunchpadVisible = newValue;
                 },
                 launchpadIsVisible
                     ? VisualStates.LaunchpadHidden
