@@ -77,11 +77,12 @@ namespace Lanrabex.Browser.Views
             internal void NavigateCurrentBrowser(string url)
             {
                 vm.AddressBarController.CancelAutoCompleteWebClient();
-                if (vm.CleanUrl(url) == null)
+                var cleanedUrl = vm.CleanUrl(url);
+                if (cleanedUrl == null)
                 {
                     return;
                 }
-                vm.SelectedBrowserViewModel?.Commands.NavigateCommand.Execute(new NavigateCommandArgs(url, TabMode.Existing));
+                vm.SelectedBrowserViewModel?.Commands.NavigateCommand.Execute(new NavigateCommandArgs(cleanedUrl, TabMode.Existing));
             }
 
             Task IMessageSubscriber<BrowserNavigatingMessage>.ReceiveMessageAsync(BrowserNavigatingMessage message)
