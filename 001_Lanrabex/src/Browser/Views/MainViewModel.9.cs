@@ -121,7 +121,7 @@ namespace Lanrabex.Browser.Views {
 
                     // The tab is created hidden; it only becomes visible by being selected below,
                     // or later.
-                    viewModel = new BrowserViewModel {
+                    viewModel = new BrowserViewModel(uri) {
                         Visible = false,
                         BrowserExtension = browserExtension
                     };
@@ -187,9 +187,9 @@ namespace Lanrabex.Browser.Views {
             }
 
             internal bool CanPerformNewTabCommand() {
-                // This uses a fixed count of 6 rather than the TabCountMaximum setting, so the two
-                // checks can disagree.
-                return this.vm.browserViewModels.Count < 6;
+                // This uses the same TabCountMaximum setting as CanOpenNewTab, so the two checks
+                // agree.
+                return this.CanOpenNewTab();
             }
 
             async Task IMessageSubscriber<NavigateCommandArgs>.ReceiveMessageAsync(NavigateCommandArgs message) {
