@@ -69,8 +69,12 @@ namespace Lanrabex.Browser.Views
             {
                 var scrollTop = selectedBrowserViewModel.ScrollTopOffset;
 
-                // When the gesture start was never recorded (-1), the offset is measured against
-                // -1.
+                // When the gesture start was never recorded (-1), the current offset becomes the
+                // start.
+                if (startScrollTopOffset == -1)
+                {
+                    startScrollTopOffset = scrollTop;
+                }
                 int offsetTop = scrollTop - startScrollTopOffset;
                 if (offsetTop > ScrollActivateOffsetPixels)
                 {
