@@ -605,8 +605,9 @@ namespace Lanrabex.Browser.Views
         {
             photoChooserLauncher.PixelHeight = 800;
             photoChooserLauncher.PixelWidth = 1024;
-            // The handler is added on every call and never removed, so choosing an image twice
-            // raises the completed handler twice.
+            // The handler is removed before it is added, so choosing an image twice raises the
+            // completed handler once.
+            photoChooserLauncher.Completed -= HandlePhotoChooserLauncherCompleted;
             photoChooserLauncher.Completed += HandlePhotoChooserLauncherCompleted;
             photoChooserLauncher.Show();
         }
@@ -707,7 +708,8 @@ namespace Lanrabex.Browser.Views
                             // Nokia Asha needs a small delay before deleting
                             // previous image - on a thread right now.
 
-                            if (existingImagePath != null && existingImagePath.StartsWith(isoStorePrefix))
+                            if (existingImagePath != null && existingImagePath.StartsWith(isoStorePrefix)
+                                && existingImagePath != isoStorePrefix + pathToSaveFile)
                             {
                                 using (var isoStoreFile2 = IsolatedStorageFile.GetUserStoreForApplication())
                                 {
