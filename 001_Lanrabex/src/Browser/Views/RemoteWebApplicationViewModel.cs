@@ -192,7 +192,16 @@ namespace Lanrabex.Browser.Views
 	    /// </summary>
 	    private async void SaveAndExit(object arg)
         {
-            await SaveAsync();
+            try
+            {
+                await SaveAsync();
+            }
+            catch (Exception ex)
+            {
+                Log.Warn("RemoteApplicationViewModel: Unable to save application. " + ex);
+                return;
+            }
+
             NavigationService.GoBack();
         }
 
