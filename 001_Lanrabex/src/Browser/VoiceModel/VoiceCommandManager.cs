@@ -124,10 +124,13 @@ namespace Lanrabex.Browser.VoiceModel
         {
             if (!initialized) return Task.CompletedTask;
 
-            // Removes the mapping keyed by the favourite's title, then re-adds the phrases of the
-            // favourites still present, since the key that UpdatePhrases uses is the speech
-            // phrase.
-            urlMappings.PageNameToUrlList.Remove(message.Payload.Title);
+            // Removes the mapping keyed by the favourite's speech phrase, which is the key that
+            // UpdatePhrases uses, then re-adds the phrases of the favourites still present.
+            string removedPhrase = message.Payload.SpeechPhrase;
+            if (!String.IsNullOrWhiteSpace(removedPhrase))
+            {
+                urlMappings.PageNameToUrlList.Remove(removedPhrase);
+            }
 
             UpdatePhrases();
             
