@@ -217,6 +217,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel
 			        && Enabled == other.Enabled 
 			        && MinimumLength == other.MinimumLength
 			        && MaximumLength == other.MaximumLength
+			        && Redundancy == other.Redundancy
 	        
 			        && Bool01 == other.Bool01 && Bool02 == other.Bool02 && Bool03 == other.Bool03 && Bool04 == other.Bool04
 			        && Bool05 == other.Bool05 && Bool06 == other.Bool06 && Bool07 == other.Bool07 && Bool08 == other.Bool08
