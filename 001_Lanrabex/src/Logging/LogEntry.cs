@@ -99,7 +99,7 @@ namespace Lanrabex.Logging
             var pageLogEntryElement = element.Element("PageLogEntry") ?? element;
 
             var occuredUtcText = (string)pageLogEntryElement.Element("OccuredUtc");
-            OccuredUtc = DateTime.ParseExact(occuredUtcText, "o", null);
+            OccuredUtc = DateTime.ParseExact(occuredUtcText, "o", null, System.Globalization.DateTimeStyles.RoundtripKind);
             Message = Decode((string)pageLogEntryElement.Element("Message"));
             ExceptionInfo = Decode((string)pageLogEntryElement.Element("Exception"));
             LogLevel = (LogLevel)Enum.Parse(typeof(LogLevel), (string)pageLogEntryElement.Element("LogLevel"));
