@@ -113,7 +113,8 @@ namespace Lanrabex.RemoteConfiguration
 			// I'm using a single instance to avoid issues with socket exhaustion. From what I've read, this isn't ideal because it doesn't
 			// fully indicate what's going on in the app and may not honor DNS changes, but it seems to be the most viable solution.
 			// An alternate approach is to create a persistent HttpClient but dispose of it after X requests.
-			get { return httpClient_UseProperty ?? (httpClient_UseProperty = new HttpClient()); }
+			// 256000 B = 256 KB
+			get { return httpClient_UseProperty ?? (httpClient_UseProperty = new HttpClient { MaxResponseContentBufferSize = 256000 }); }
 		}
 
 		/// <summary>
@@ -130,9 +131,6 @@ namespace Lanrabex.RemoteConfiguration
 		/// <exception cref="ObjectDisposedException">The stream was disposed.</exception>
 		private async Task<Tuple<ApplySettingsResult, byte[]>> GetSettingsBytesIfNewerAsync(Uri uri, DateTimeOffset? ifModifiedAfter = null)
 		{
-			// 256000 B = 256 KB
-			HttpClient.MaxResponseContentBufferSize = 256000;
-
 			// This header is sent with every request made through the shared client.
 			HttpClient.DefaultRequestHeaders.Add("user-agent", "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.2; WOW64; Trident/6.0)");
 
