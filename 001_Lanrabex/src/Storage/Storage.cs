@@ -49,7 +49,7 @@ namespace Lanrabex.Storage
                 if (options==CreationCollisionOption.ReplaceExisting)
                 {
                     // The folder is deleted and then created again, so the returned folder is new.
-                    Directory.Delete(targetPath);
+                    Directory.Delete(targetPath, true);
                     Directory.CreateDirectory(targetPath);
                 }
             }
@@ -181,9 +181,9 @@ namespace Lanrabex.Storage
                     File.Delete(filePath);
             }
 
-            // File.Create returns an open stream. Disposing it at once releases the handle and
-            // leaves a zero-length file.
-            using (File.Create(filePath))
+            // File.Open returns an open stream. Disposing it at once releases the handle and
+            // leaves a zero-length file if none existed; an existing file keeps its content.
+            using (File.Open(filePath, FileMode.OpenOrCreate))
             {
             }
 
