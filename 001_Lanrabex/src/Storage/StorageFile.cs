@@ -146,9 +146,10 @@ namespace Lanrabex.Storage
 		public Task RenameAsync(string newFileName)
 		{
 			string sourceFilePath = this.Path;
-			// The file stays in its directory. Path still points at the old name afterwards.
+			// The file stays in its directory. Path follows the new name afterwards.
 			string destinationFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sourceFilePath), newFileName);
 			System.IO.File.Move(sourceFilePath, destinationFilePath);
+			this.Path = destinationFilePath;
 			return Task.CompletedTask;
 		}
 	}
