@@ -39,8 +39,8 @@ namespace YTExtractor
         public static string ReplaceQueryStringParameter(string currentPageUrl, string paramToReplace, string newValue)
         {
             var urlSearchParams = HttpHelper.ParseQueryString(currentPageUrl);
-            // This sets or adds the parameter. Values are written back as ParseQueryString decoded
-            // them, not re-encoded.
+            // This sets or adds the parameter. Values are percent-encoded again when the query is
+            // rebuilt.
             urlSearchParams[paramToReplace] = newValue;
 
             var sb = new System.Text.StringBuilder();
@@ -54,7 +54,7 @@ namespace YTExtractor
 
                 sb.Append(urlSearchParam.Key);
                 sb.Append("=");
-                sb.Append(urlSearchParam.Value);
+                sb.Append(Uri.EscapeDataString(urlSearchParam.Value ?? string.Empty));
                 first = false;
             }
 
