@@ -105,11 +105,12 @@ namespace Lanrabex.Browser.Controls
         async System.Threading.Tasks.Task RetrieveBitmapAsync()
         {
             Bitmap bitmap;
+            string requestedUrl = url;
             try
             {
                 // ConfigureAwait(false) lets the rest run off the UI thread, so the view is only
                 // touched inside the UIContext call.
-                bitmap = await faviconService.GetFaviconAsync(url).ConfigureAwait(false);
+                bitmap = await faviconService.GetFaviconAsync(requestedUrl).ConfigureAwait(false);
             }
             catch (Exception e)
             {
@@ -119,6 +120,11 @@ namespace Lanrabex.Browser.Controls
 
             InvokeIfRequired(() =>
             {
+                if (requestedUrl != url)
+                {
+                    return;
+                }
+
                 if (bitmap != null)
                 {
                     try
