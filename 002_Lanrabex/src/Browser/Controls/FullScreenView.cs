@@ -71,6 +71,7 @@ namespace Lanrabex.Browser.Controls
             if (ChildCount < 1)
                 Visibility = ViewStates.Gone;
 
+            OnDismissed(new FullScreenViewDismissedEventArgs(view));
         }
 
         protected virtual void OnDismissed(FullScreenViewDismissedEventArgs e)
