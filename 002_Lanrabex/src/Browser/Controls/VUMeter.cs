@@ -151,7 +151,7 @@ namespace Lanrabex.Browser.Controls
           mDestinationValues[ mBlockPass ].Update();
 
         mTop = mPaddingTop + (int)mDestinationValues[ mBlockPass ].GetPosition();
-        canvas.DrawRect( mLeft, mTop, mRight, mContentHeight, mPaint );
+        canvas.DrawRect( mLeft, mTop, mRight, mPaddingTop + mContentHeight, mPaint );
         mBlockPass++;
       }
       // Redraws every 16 ms, close to the 60 FPS constant, for as long as the view keeps drawing.
@@ -325,6 +325,8 @@ namespace Lanrabex.Browser.Controls
       {
         for ( int i = 0; i < mBlockNumber; i++ )
         {
+          if ( mDestinationValues[ i ] == null )
+            continue;
           mDestinationValues[ i ].SetPosition( mContentHeight * mBlockValues[ i, mDrawPass ] );
           ChangeDynamicsTarget( i, mContentHeight * mBlockValues[ i, mDrawPass ] );
         }
