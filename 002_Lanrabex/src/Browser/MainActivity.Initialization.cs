@@ -254,7 +254,7 @@ namespace Lanrabex.Browser
                         if (System.Diagnostics.Debugger.IsAttached)
                             System.Diagnostics.Debugger.Break();
 
-                        this.ShowErrorDialog("Please take screen shot of this and send it to apps@support.example. " + ex);
+                        this.RunOnUiThread(() => this.ShowErrorDialog("Please take screen shot of this and send it to apps@support.example. " + ex));
                     }
                     finally
                     {
@@ -752,7 +752,7 @@ namespace Lanrabex.Browser
             {
                 this.keyboardService.KeyboardShowing = true;
             }
-            else if (heightDiff < -this.keyboardHeightGuess)
+            else
             {
                 this.keyboardService.KeyboardShowing = false;
             }
