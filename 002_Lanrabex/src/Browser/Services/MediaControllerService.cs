@@ -26,7 +26,11 @@ namespace Lanrabex.Browser.Services
         public void ShowPlayer(IMediaPlayerProxy mediaPlayerProxy)
         {
             // Removing before adding keeps the handler attached once when the same proxy is shown
-            // again; a different previous proxy stays subscribed.
+            // again; a different previous proxy is unsubscribed as well.
+            if (mediaPlayer != null)
+            {
+                mediaPlayer.StateChanged -= HandleMediaPlayerStateChanged;
+            }
             mediaPlayerProxy.StateChanged -= HandleMediaPlayerStateChanged;
             // Stops the meter at once, without the drop animation, for the new proxy.
             vuMeter.Stop(animate: false);
