@@ -22,9 +22,8 @@ namespace Lanrabex.Browser.Theming
     public static Color GetAccentColor()
     {
       int colorId = GetAccentColorId();
-      var context = Dependency.Resolve<Context>();
-      // This GetColor overload takes a theme and needs API 23 or later.
-      return context.Resources.GetColor( colorId, context.Theme );
+      // With references resolved, the attribute data holds the colour value itself.
+      return new Color( colorId );
     }
   }
 }
