@@ -111,6 +111,8 @@ namespace Lanrabex.Browser.Views
                 {
                     applicator.RemoveBindings();
                 }
+
+                bindingApplicators.Remove(container);
             }
         }
 
@@ -158,6 +160,16 @@ namespace Lanrabex.Browser.Views
             var applicator = new XmlBindingApplicator();
             bindingApplicators.Add(v, applicator);
             applicator.ApplyBindings(v, viewModel, template);
+            v.ViewDetachedFromWindow += (s, e) => RemoveBindings(v);
+            v.ViewAttachedToWindow += (s, e) =>
+            {
+                if (!bindingApplicators.ContainsKey(v))
+                {
+                    var reattached = new XmlBindingApplicator();
+                    bindingApplicators.Add(v, reattached);
+                    reattached.ApplyBindings(v, viewModel, template);
+                }
+            };
             return v;
         }
     }
