@@ -167,8 +167,8 @@ namespace Lanrabex.Browser.Views
         }
 
         /// <summary>
-        /// e.Position is a flat row index in which each group header and each of its children count
-        /// as one row.
+        /// e.Position is a flat row index in which each group header and each child of an expanded
+        /// group count as one row.
         /// </summary>
         private void HandleItemLongClick(object sender, AdapterView.ItemLongClickEventArgs e)
         {
@@ -178,10 +178,11 @@ namespace Lanrabex.Browser.Views
 
             if (packedPosition == PackedPositionType.Group) // group
             {
-                // Walks the groups counting rows, one for the header and one per child, until the
-                // counter reaches the pressed header's flat position. With groups of 2 and 3
-                // children, headers sit at positions 0 and 3.
+                // Walks the groups counting rows, one for the header and one per child of an
+                // expanded group, until the counter reaches the pressed header's flat position.
+                // With expanded groups of 2 and 3 children, headers sit at positions 0 and 3.
                 var i = 0;
+                var groupIndex = 0;
 
                 GroupedList<ITreeNode> selectedGroup = null;
 
@@ -195,8 +196,9 @@ namespace Lanrabex.Browser.Views
 
                     i++;
 
-                    foreach (var child in group)
-                        i++;
+                    if (expandableListView.IsGroupExpanded(groupIndex++))
+                        foreach (var child in group)
+                            i++;
                 }
 
                 if (selectedGroup != null)
@@ -209,20 +211,24 @@ namespace Lanrabex.Browser.Views
                 // after each group for its header, so it tracks the flat position of each child
                 // row.
                 var childIndex = 0;
+                var childGroupIndex = 0;
                 ITreeNode selectedChild = null;
 
                 foreach (var group in viewModel.FolderGroups)
                 {
-                    foreach (var child in group)
+                    if (expandableListView.IsGroupExpanded(childGroupIndex++))
                     {
-                        childIndex++;
-
-                        if (childIndex == index)
+                        foreach (var child in group)
                         {
-                            selectedChild = child;
-                            // This break leaves only the inner loop; the outer loop keeps running,
-                            // but selectedChild stays set.
-                            break;
+                            childIndex++;
+
+                            if (childIndex == index)
+                            {
+                                selectedChild = child;
+                                // This break leaves only the inner loop; the outer loop keeps running,
+                                // but selectedChild stays set.
+                                break;
+                            }
                         }
                     }
 
