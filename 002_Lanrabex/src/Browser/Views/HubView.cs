@@ -92,7 +92,7 @@ namespace Lanrabex.Browser.Views
 
         private void ViewPagerOnSwipeOut(object sender, ViewPagerEx.SwipeOutEventArgs e)
         {
-            viewModel.UponSwipeOut(e.SwipeDirection);
+            viewModel?.UponSwipeOut(e.SwipeDirection);
         }
 
         private void HandlePageScrollStateChanged(object sender, ViewPager.PageScrollStateChangedEventArgs e)
@@ -204,7 +204,7 @@ namespace Lanrabex.Browser.Views
             {
                 // The view model's result decides whether the fling, and so the touch, is
                 // consumed.
-                return view.viewModel.HandleFling(velocityX, velocityY);
+                return view.viewModel?.HandleFling(velocityX, velocityY) ?? false;
             }
 
             public void OnLongPress(MotionEvent e)
