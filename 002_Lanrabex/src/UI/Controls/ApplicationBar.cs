@@ -62,6 +62,7 @@ namespace Lanrabex.UI.Controls
 
         ValueAnimator expansionPortraitAnimator;
         ValueAnimator expansionLandscapeAnimator;
+        TaskCompletionSource<object> expansionCompletionSource;
         /// <summary>
         /// Passed to DecelerateInterpolator; a factor above 1 makes the expansion slow down more
         /// sharply near its end than the default factor of 1.
@@ -846,8 +847,8 @@ namespace Lanrabex.UI.Controls
         }
         /// <summary>
         /// Opens the full bar with top content, toolbar and menu. Returns null if another
-        /// transition holds the animating flag. In the portrait non-Maximized animated path the
-        /// returned task does not complete, because the source is never set there.
+        /// transition holds the animating flag. Otherwise it completes once the expansion has
+        /// finished.
         /// </summary>
         private async Task<object> Expand(bool useAnimation)
         {
@@ -885,6 +886,7 @@ namespace Lanrabex.UI.Controls
             float oldTranslation = expandedLayout.TranslationY;
 
             var source = new TaskCompletionSource<object>();
+            expansionCompletionSource = source;
 
             // Prepare for animate:
             if (useAnimation && expansionInterpolator == null)
@@ -948,10 +950,12 @@ namespace Lanrabex.UI.Controls
                             {
                                 UseSoftwareLayer();
                                 UponExpanded();
+                                expansionCompletionSource?.TrySetResult(new object());
                             };
                             expansionPortraitAnimator.AnimationCancel += (object sender, EventArgs args) =>
                             {
                                 UponExpanded();
+                                expansionCompletionSource?.TrySetResult(new object());
                             };
                             expansionPortraitAnimator.Update += (object sender, ValueAnimator.AnimatorUpdateEventArgs args) =>
                             {
@@ -1042,10 +1046,12 @@ namespace Lanrabex.UI.Controls
                             {
                                 UseSoftwareLayer();
                                 UponExpanded();
+                                expansionCompletionSource?.TrySetResult(new object());
                             };
                             expansionLandscapeAnimator.AnimationCancel += (object sender, EventArgs args) =>
                             {
                                 UponExpanded();
+                                expansionCompletionSource?.TrySetResult(new object());
                             };
                             expansionLandscapeAnimator.Update += (object sender, ValueAnimator.AnimatorUpdateEventArgs args) =>
                             {
