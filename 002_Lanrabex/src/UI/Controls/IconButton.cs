@@ -142,6 +142,7 @@ namespace Lanrabex.UI.Controls
 			// A null property name makes the handler apply every command-driven property in one
 			// pass.
 			HandleCommandPropertyChanged(this, new PropertyChangedEventArgs(null));
+			HandleCommandCanExecuteChanged(this, System.EventArgs.Empty);
 		}
 		
 		private void HandleCommandPropertyChanged (object sender, PropertyChangedEventArgs e)
@@ -151,12 +152,9 @@ namespace Lanrabex.UI.Controls
 
 			if (useAll || propertyName == nameof(IStyleableCommand.IconColor))
 			{
-				// This return exits the whole method, so in a full refresh a command that isn't
-				// IStyleableCommand also skips the text and font updates.
-				if (styleableCommand == null)
-					return;
-
-				if (string.IsNullOrEmpty(foregroundColorHex))
+				// A command that isn't IStyleableCommand has no icon colour, so the colour is left
+				// as it is and the text and font updates still run.
+				if (styleableCommand != null && string.IsNullOrEmpty(foregroundColorHex))
 				{
 					if (!string.IsNullOrEmpty(styleableCommand.IconColor))
 					{
@@ -166,7 +164,7 @@ namespace Lanrabex.UI.Controls
 				}
 			}
 
-			if (useAll || propertyName == nameof(IUICommand.Text))
+			if (useAll || propertyName == nameof(IUICommand.IconCharacter))
 			{
 				if (uiCommand != null)
 				{
@@ -225,6 +223,12 @@ namespace Lanrabex.UI.Controls
 				return;
 			
 			oldCommand.CanExecuteChanged -= HandleCommandCanExecuteChanged;
+
+			var propertyCommand = oldCommand as INotifyPropertyChanged;
+			if (propertyCommand != null)
+			{
+				propertyCommand.PropertyChanged -= HandleCommandPropertyChanged;
+			}
 		}
 
 		private void HandleCommandCanExecuteChanged(object sender, System.EventArgs eventArgs)
