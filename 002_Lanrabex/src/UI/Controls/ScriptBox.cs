@@ -33,8 +33,8 @@ namespace Lanrabex.UI.Controls
 
 					string cleanText = CleanInvisibleCharacters(pastedText.ToString());
 
-					int start = this.SelectionStart;
-					int end = this.SelectionEnd;
+					int start = System.Math.Min(this.SelectionStart, this.SelectionEnd);
+					int end = System.Math.Max(this.SelectionStart, this.SelectionEnd);
 
 					// Example: Text "abcdef" with selection 2 to 4 and cleaned text "XY" becomes
 					// "abXYef", and the caret is placed at 4.
