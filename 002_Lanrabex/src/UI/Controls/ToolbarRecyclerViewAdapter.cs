@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 
 
 using Android.Content.Res;
@@ -29,6 +30,12 @@ namespace Lanrabex.UI.Controls
 		public ToolbarRecyclerViewAdapter(ObservableCollection<ApplicationBarToolbarItem> toolbarItems, Resources resources)
 		{
 			this.toolbarItems = toolbarItems;
+			this.toolbarItems.CollectionChanged += HandleToolbarItemsChanged;
+		}
+
+		void HandleToolbarItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			NotifyDataSetChanged();
 		}
 		
 		public override int ItemCount { get { return toolbarItems.Count; } }
@@ -57,6 +64,10 @@ namespace Lanrabex.UI.Controls
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				toolbarItems.CollectionChanged -= HandleToolbarItemsChanged;
+			}
 			base.Dispose(disposing);
 		}
 	}
