@@ -183,6 +183,8 @@ namespace Lanrabex.UI.Xaml.Data
 
                     if (indexes.Any())
                         NotifyItemRangeRemoved(indexes.First(), oldCount);
+                    else if (oldIndex > -1)
+                        NotifyItemRangeRemoved(oldIndex, oldCount);
                     break;
                 case NotifyCollectionChangedAction.Add:
                     if (targetIndex > -1)
@@ -208,17 +210,20 @@ namespace Lanrabex.UI.Xaml.Data
                         // Example: oldIndex 2, oldCount 1, targetIndex 5 takes childViews[2] out
                         // and reinserts it at 5.
                         var endIndex = oldIndex + oldCount;
-                        for (var i = oldIndex; i < endIndex; i++)
+                        if (endIndex <= childViews.Count && targetIndex + oldCount <= childViews.Count)
                         {
-                            var childView = childViews[i];
-                            viewIndexMoves.Add(new Tuple<View, int>(childView, indexInChildViews));
-                            indexInChildViews++;
-                        }
+                            for (var i = oldIndex; i < endIndex; i++)
+                            {
+                                var childView = childViews[i];
+                                viewIndexMoves.Add(new Tuple<View, int>(childView, indexInChildViews));
+                                indexInChildViews++;
+                            }
 
-                        childViews.RemoveRange(oldIndex, oldCount);
-                        foreach (var viewIndexMove in viewIndexMoves)
-                        {
-                            childViews.Insert(viewIndexMove.Item2, viewIndexMove.Item1);
+                            childViews.RemoveRange(oldIndex, oldCount);
+                            foreach (var viewIndexMove in viewIndexMoves)
+                            {
+                                childViews.Insert(viewIndexMove.Item2, viewIndexMove.Item1);
+                            }
                         }
 
                         if (newCount == 1)
@@ -316,8 +321,12 @@ namespace Lanrabex.UI.Xaml.Data
                 var view = this.inflater.Inflate(itemLayoutId, parent2, false);
                 childViews.Add(view);
                 viewHolder.ItemView = view;
-                viewHolder.DataContext = dataContext;
             }
+            else if (!childViews.Contains(viewHolder.ItemView))
+            {
+                childViews.Add(viewHolder.ItemView);
+            }
+            viewHolder.DataContext = dataContext;
 
             var itemView = viewHolder.ItemView;
             // StartDrag(View) recovers the holder from this tag.
@@ -471,9 +480,10 @@ namespace Lanrabex.UI.Xaml.Data
             if (SwipeEnabled)
             {
                 // The list is changed first, so an observable list also raises Remove;
-                // NotifyItemRemoved then follows for the same position.
+                // NotifyItemRemoved follows only for a list that raises no notifications.
                 list.RemoveAt(position);
-                NotifyItemRemoved(position);
+                if (observableCollection == null)
+                    NotifyItemRemoved(position);
 
                 OnItemDismiss(new ItemDismissEventArgs(position));
             }
@@ -620,6 +630,12 @@ namespace Lanrabex.UI.Xaml.Data
                         }
 
                         break;
+
+                    case MotionEventActions.Cancel:
+                        waitingForLongPress = false;
+                        longPressedView = null;
+                        StopLongPressTimerSafely();
+                        break;
                 }
 
                 // Returning false leaves the event to the view and the ItemTouchHelper.
@@ -631,7 +647,7 @@ namespace Lanrabex.UI.Xaml.Data
                 if (longPressTimer == null)
                 {
                     // A 500 ms System.Timers.Timer elapses on a thread-pool thread, so the
-                    // long-press event is raised off the UI thread.
+                    // elapsed handler posts its work to the UI thread.
                     longPressTimer = new Timer(500.0);
                     longPressTimer.Elapsed += HandleLongPressTimerElapsed;
                 }
@@ -659,20 +675,23 @@ namespace Lanrabex.UI.Xaml.Data
 
             private void HandleLongPressTimerElapsed(object sender, ElapsedEventArgs e)
             {
-                // The state may have changed between Up and the timer firing, so it is checked
-                // again before reporting.
-                if (!waitingForLongPress || adapter.dragOnLongPress || longPressedView == null)
+                new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
                 {
+                    // The state may have changed between Up and the timer firing, so it is checked
+                    // again before reporting.
+                    if (!waitingForLongPress || adapter.dragOnLongPress || longPressedView == null)
+                    {
+                        waitingForLongPress = false;
+                        StopLongPressTimerSafely();
+                        return;
+                    }
+
+                    wasLongPress = true;
                     waitingForLongPress = false;
                     StopLongPressTimerSafely();
-                    return;
-                }
 
-                wasLongPress = true;
-                waitingForLongPress = false;
-                StopLongPressTimerSafely();
-
-                adapter.HandleItemViewLongPress(longPressedView, new ItemClickEventArgs(longPressedView, holder?.DataContext));
+                    adapter.HandleItemViewLongPress(longPressedView, new ItemClickEventArgs(longPressedView, holder?.DataContext));
+                });
             }
 
             bool IsClick(float startX, float endX, float startY, float endY)
