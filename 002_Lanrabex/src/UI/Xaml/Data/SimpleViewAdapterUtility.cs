@@ -15,9 +15,8 @@ namespace Lanrabex.UI.Xaml.Data
 
         public int GetViewType(object listItem, int position)
         {
-            // Uses the item's hash as view type, so distinct items usually get distinct view
-            // types; a null item throws.
-            return listItem.GetHashCode();
+            // Every item shares one layout, so every item shares one view type.
+            return 0;
         }
 
         public bool AllowDrag(object dataContext, int position)
