@@ -37,9 +37,11 @@ namespace Lanrabex.UI.Xaml {
         }
 
         protected GridAutofitLayoutManager(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) {
+            this.SetColumnWidth(this.CheckedColumnWidth(context, 0));
         }
 
         public GridAutofitLayoutManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {
+            this.SetColumnWidth(this.CheckedColumnWidth(Android.App.Application.Context, 0));
         }
 
         private int CheckedColumnWidth(Context context, int columnWidth) {
