@@ -407,15 +407,17 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 		}
 
 		/// <summary>
-		/// Unlike ToggleEnabledState, this intent carries no handle and no sequence extra, and puts
-		/// the trigger sequence constant in the data extra.
+		/// Sends the same trigger intent as ToggleEnabledState with an explicit value, carrying the
+		/// handle, the 1/0 trigger value and the trigger sequence id.
 		/// </summary>
 		void SetScanning(bool scanning)
 		{
 			this.Scanning = scanning;
 			var i = new Intent();
 			i.SetAction(BluebirdConstants.ACTION_BARCODE_SET_TRIGGER);
-			i.PutExtra(BluebirdConstants.EXTRA_INT_DATA2, scanning ? BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_ON : BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF);
+			i.PutExtra(BluebirdConstants.EXTRA_HANDLE, barcodeHandle);
+			i.PutExtra(BluebirdConstants.EXTRA_INT_DATA2, scanning ? 1 : 0);
+			i.PutExtra(BluebirdConstants.EXTRA_INT_DATA3, scanning ? BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_ON : BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF);
 			Calcium.Dependency.Resolve<Activity>().SendBroadcast(i);
 		}
 
