@@ -107,11 +107,11 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
                 },
 
                 {
-                    "badRead", 
+                    "NTF_BAD_READ_ENABLED", 
                     (Java.Lang.Object)settings.NotifyBarcodeReadFailed
                 },
                 {
-                    "goodRead", 
+                    "NTF_GOOD_READ_ENABLED", 
                     (Java.Lang.Object)settings.NotifyBarcodeReadSuccessful
                 },
                 {
