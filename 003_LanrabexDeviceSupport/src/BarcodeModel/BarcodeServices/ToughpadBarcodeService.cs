@@ -211,10 +211,10 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
                 if (currentConfiguration?.ReaderEnabled ?? true)
                     reader.Enable(1000 * 10);
             }
-            else
+            else if (!(currentConfiguration?.ReaderEnabled ?? true))
             {
-                // A reader that is already enabled on connection is disabled here, not left
-                // running.
+                // A reader that is already enabled on connection is disabled here only when
+                // configuration asks for it to be disabled.
                 reader.Disable();
             }
 
