@@ -105,9 +105,10 @@ namespace Lanrabex.DeviceSupport
 
 			var activity = Dependency.Resolve<Activity>();
 			// GetLaunchIntentForPackage returns null when the package is missing or has no
-			// launcher activity, and that null reaches StartActivity unchecked.
+			// launcher activity, in which case nothing is started.
 			var intent = activity.PackageManager.GetLaunchIntentForPackage(pkg);
-			activity.StartActivity(intent);
+			if (intent != null)
+				activity.StartActivity(intent);
 		}
 
 		void LaunchDeviceSdkChooser()
@@ -451,6 +452,8 @@ namespace Lanrabex.DeviceSupport
 					var configuration = deviceConfigurations.FirstOrDefault(x => x.DeviceSdkId == sdkId);
 					if (configuration != null)
 						configuration.Memento = newConfiguration.Memento;
+
+					saveAction?.Invoke(true);
 
 					await dialogService.ShowMessageAsync("Configuration Reset");
 				}
