@@ -30,6 +30,7 @@ namespace Lanrabex.DeviceSupport.Views
 		{
 			// Stored before loading, so the save callback is set before any option is built.
 			this.saveAction = saveAction;
+			this.configuration = configuration;
 			LoadConfigurationProperties(configuration);
 		}
 
