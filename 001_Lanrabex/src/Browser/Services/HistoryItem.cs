@@ -72,7 +72,7 @@ namespace Lanrabex.Browser.Services
 			var visitedTimeString = (string)root.Element(ElementNames.VistedTime);
 			// Expects the round-trip "o" format written by ToXElement, so the DateTimeKind
 			// survives; a missing element makes Parse throw.
-			VisitedTime = DateTime.Parse(visitedTimeString);
+			VisitedTime = DateTime.Parse(visitedTimeString, null, System.Globalization.DateTimeStyles.RoundtripKind);
 
 			Url = (string)root.Element(ElementNames.Url);
 
