@@ -258,6 +258,32 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationsStylesheetOfSeveralLinesIsInjected()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			using var server = EnterpriseAppTests.Serve(out int port);
+			Launch();
+			try
+			{
+				var url = "http://127.0.0.1:" + port + "/styled";
+				var app = new RemoteWebApplication { Name = "Styled", StartUrl = url };
+				app.CssItem.Content = "body {\n  color: red;\n}";
+				var saving = Dependency.Resolve<IEnterpriseService>().SaveRemoteApplicationAsync(app);
+				Assert.True(Host.Pump(() => saving.IsCompleted));
+				Dependency.Resolve<IMessenger>().PublishAsync(new NavigateCommandArgs(url, TabMode.NewIfAvailable, browserExtension: new EnterpriseExtension(app)));
+				Assert.True(Host.Pump(() => Host.WebViews().Any(w => w.Url == url && w.Title == "Page styled")));
+
+				var page = Host.WebViews().First(w => w.Url == url);
+				Assert.Contains("color: red;", Evaluate(page, "Array.prototype.map.call(document.getElementsByTagName('style'), function (s) { return s.innerHTML; }).join()"));
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
+		[Fact]
 		public void ReadAloudSpeaksTheServedPagesText()
 		{
 			if (Fresh.Elsewhere(this)) return;
