@@ -75,6 +75,24 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void BluebirdBeginScanPullsTheTriggerAndEndScanReleasesIt()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			DeviceSupportTests.RegisterActivity();
+			var device = Lanrabex.DeviceSupport.Sdks.Bluebird.BluebirdDevice.Install();
+			var service = new BluebirdBarcodeService();
+			service.Start();
+			Looper.Pump();
+			service.BeginScan();
+			Looper.Pump();
+			Assert.True(device.TriggerOn);
+			service.EndScan();
+			Looper.Pump();
+			Assert.False(device.TriggerOn);
+			service.Pause();
+		}
+
+		[Fact]
 		public void DatalogicScanIsPublishedWithItsBarcodeId()
 		{
 			if (Fresh.Elsewhere(this)) return;
