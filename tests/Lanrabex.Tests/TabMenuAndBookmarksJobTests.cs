@@ -146,6 +146,34 @@ namespace Lanrabex.Tests
 			Host.Command("quit");
 		}
 
+		/// <summary>The rows of a collapsed folder are not shown, so a long press below it edits the favourite that was held.</summary>
+		[Fact]
+		public void FavouritesEditsTheHeldFavouriteBelowACollapsedFolder() => OnServedPage((root, data) =>
+		{
+			foreach (var page in new[] { "one", "two" })
+			{
+				Open(root + page);
+				TabMenu("Add to favourites");
+				Host.Command("tap \"Dialog ok\"");
+			}
+			Host.Command("key Menu");
+			Host.Command("tap \"Favourites\"");
+			Host.Command("tap \"Add folder\"");
+			Host.Command("text \"Folder name\" EditText Work");
+			Host.Command("tap \"Dialog ok\"");
+			Host.Command("hold \"Page two\"");
+			Host.Command("tap \"Edit\"");
+			Host.Command("tap FavouriteEditor_Folder_BindableSpinner");
+			Host.Command("tap \"Work\"");
+			Host.Command("tap \"Dialog ok\"");
+
+			Host.Command("tap \"Favourites\"");
+			Host.Command("tap \"Work\"");
+			Host.Command("hold \"Page two\"");
+			Host.Command("tap \"Edit\"");
+			Assert.Contains("EditText #FavouriteEditor_NameLabel_EditText \"Page two\"", Host.Command("dump"));
+		});
+
 		[Fact]
 		public void BackFromMenuCustomizationReturnsToOptions() => OnServedPage((root, data) =>
 		{
