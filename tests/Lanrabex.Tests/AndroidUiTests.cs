@@ -85,5 +85,19 @@ namespace Lanrabex.Tests
 			Assert.Equal("let x = 42\u00A0;", box.Text);
 			Assert.Equal(11, box.SelectionStart);
 		}
+
+		[Fact]
+		public void PastingOverASelectionMadeRightToLeftReplacesIt()
+		{
+			var context = Android.App.Application.Context;
+			var box = new ScriptBox(context) { Text = "let x = 1;" };
+			box.SetSelection(9, 8);
+			((Android.Content.ClipboardManager)context.GetSystemService(Android.Content.Context.ClipboardService)).PrimaryClip =
+				Android.Content.ClipData.NewPlainText("script", "42");
+
+			Assert.True(box.OnTextContextMenuItem(Android.Resource.Id.Paste));
+
+			Assert.Equal("let x = 42;", box.Text);
+		}
 	}
 }
