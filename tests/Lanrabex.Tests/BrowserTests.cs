@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Android.App;
+using Android.Support.V7.Widget;
+using Android.Support.V7.Widget.Helper;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Lanrabex.Browser;
@@ -47,6 +49,24 @@ namespace Lanrabex.Tests
 
 			Assert.Equal("example.com", addressBar.Text);
 			Assert.Equal("example.com", submitted);
+		}
+
+		[Fact]
+		public void SwipeDismissingAScriptFromItsObservableListRemovesOnlyItsRow()
+		{
+			var items = new System.Collections.ObjectModel.ObservableCollection<Lanrabex.Browser.Enterprise.JavaScriptItem>();
+			foreach (var name in new[] { "a", "b", "c" })
+				items.Add(new Lanrabex.Browser.Enterprise.JavaScriptItem { Name = name });
+			var adapter = new Lanrabex.UI.Xaml.Data.BindingRecyclerViewAdapter(items, Resource.Layout.javascriptitems_itemview);
+			var list = new RecyclerView(Application.Context);
+			list.SetLayoutManager(new LinearLayoutManager(Application.Context));
+			list.SetAdapter(adapter);
+			adapter.SwipeEnabled = true;
+
+			Assert.True(((ItemTouchHelper)list.GetItemDecorationAt(0)).Swipe(1, ItemTouchHelper.Right));
+
+			Assert.Equal(new[] { "a", "c" }, items.Select(i => i.Name));
+			Assert.Equal(2, list.ChildCount);
 		}
 
 		[Fact]
