@@ -125,6 +125,13 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
+		public void DeviceScriptSoundsAToneFollowedBySilence() => OnPage(
+			"airlock.device.soundToneFollowedBySilence(1000, 0, 1, 1200); document.title = 'Toned';", "Toned", page =>
+		{
+			Assert.Equal(88200, Assert.Single(Android.Media.AudioTrack.Played).Data.Length);
+		});
+
+		[Fact]
 		public void IoScriptWritesAFileAndReadsItBack() => OnPage(
 			"var path = airlock.io.getAppFilesDirectory() + '/note.txt'; document.title = 'Path ' + path;" +
 			"airlock.io.openFile(path, airlock.io.FileMode.OPEN_OR_CREATE).then(function (h) {" +
