@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -41,6 +42,7 @@ namespace Lanrabex.Browser.Views
 
 		private ObservableCollection<GroupedList<TreeNodeBase>> groups = new ObservableCollection<GroupedList<TreeNodeBase>>();
 		private string lastFilterText;
+		private int populateVersion;
 		private bool groupsLoaded;
 		private string filterText;
 
@@ -103,6 +105,7 @@ namespace Lanrabex.Browser.Views
 			{
 				Busy = true;
 				GroupsLoaded = false;
+				int version = Interlocked.Increment(ref populateVersion);
 
 
 				var tempGroups = new ObservableCollection<GroupedList<TreeNodeBase>>();
@@ -136,7 +139,10 @@ namespace Lanrabex.Browser.Views
 						}
 
 						var historyItems = await database.SelectSharingHistoryItemsAsync(filterText);
-						lastFilterText = filterText;
+						if (version == Volatile.Read(ref populateVersion))
+						{
+							lastFilterText = filterText;
+						}
 
 						var today = DateTime.Today;
 						var todayHistory = new List<SharingHistoryItem>();
@@ -222,6 +228,11 @@ namespace Lanrabex.Browser.Views
 				if (populateWithNewItems)
 				{
 					InvokeIfRequired(() => {
+						if (version != Volatile.Read(ref populateVersion))
+						{
+							return;
+						}
+
 						groups.Clear();
 						groups.AddRange(tempGroups);
 					});
