@@ -113,6 +113,12 @@ namespace Lanrabex.Tests
 			TapText("Close tab");
 			Assert.DoesNotContain("\"Close tab\"", Host.Command("dump"));
 			Assert.Equal(new[] { "Page two" }, Shown("header_text_view").Select(v => v.Text));
+
+			// A tab maximum above six lets the new-tab button open a seventh tab.
+			AppSettings.Instance.TabCountMaximum = 8;
+			for (int i = 1; i < 7; i++)
+				TapText(main.Commands.NewTabCommand.Text);
+			Assert.Equal(7, main.BrowserViewModels.Count);
 		});
 
 		[Fact]
