@@ -90,6 +90,34 @@ namespace Lanrabex.Tests
 			}
 		}
 
+		[Fact]
+		public void BrowsingScriptPreventsNavigationToALinkThatAnswers404()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			int gonePort = new Random().Next(20000, 60000);
+			using var gone = new HttpListener(); // answers every request with 404
+			gone.Prefixes.Add("http://127.0.0.1:" + gonePort + "/");
+			gone.Start();
+			Task.Run(() => { while (gone.IsListening) try { var c = gone.GetContext(); c.Response.StatusCode = 404; c.Response.Close(); } catch (Exception) { } });
+			using var server = EnterpriseAppTests.Serve(out int port, Page(
+				"airlock.browsing.setNavigationErrorAction(airlock.browsing.NavigationErrorAction.PREVENT_NAVIGATION); document.title = 'Set';",
+				"<a href='http://127.0.0.1:" + gonePort + "/gone'>Gone</a>"));
+			Launch();
+			try
+			{
+				var page = OpenRemoteApplication("http://127.0.0.1:" + port + "/links", w => w.Title == "Set");
+
+				Host.Command("tap \"Gone\"");
+
+				Assert.Equal("http://127.0.0.1:" + port + "/links", page.Url);
+			}
+			finally
+			{
+				Host.Command("quit");
+				server.Stop();
+			}
+		}
+
 		/// <summary>Serves a page running <paramref name="script"/> once airlock is ready, opens it in a remote application's tab, waits for the
 		/// page's title to start with <paramref name="title"/> and hands the page to <paramref name="test"/>.</summary>
 		static void OnPage(string script, string title, Action<WebView> test, string body = "", [System.Runtime.CompilerServices.CallerMemberName] string name = null)
