@@ -1,1 +1,1 @@
-// Stand-in for the Android host API; see PLAN: each file says what it stands in for.
+// Stand-in for the Android host API: each file says what it stands in for.
