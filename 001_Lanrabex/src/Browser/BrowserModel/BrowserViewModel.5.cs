@@ -452,7 +452,7 @@ namespace Lanrabex.Browser.BrowserModel
         /// The name is kept through renaming, as the handler may be bound by name.
         /// </summary>
         [System.Reflection.Obfuscation(Exclude = true, Feature = "renaming")]
-        public void HandleHeaderDoubleTap(object foo, EventArgs bah)
+        public void HandleHeaderDoubleTap(object sender, EventArgs e)
         {
             Messenger.PublishAsync(new BrowserTabHeaderDoubleTapEvent(this));
         }

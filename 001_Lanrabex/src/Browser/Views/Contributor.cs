@@ -28,7 +28,7 @@ namespace Lanrabex.Browser.Views
         /// <summary>
         /// The argument is ignored. With no ClickAction set, a click does nothing.
         /// </summary>
-        public void HandleClick(object blah)
+        public void HandleClick(object parameter)
         {
             ClickAction?.Invoke(this);
         }
