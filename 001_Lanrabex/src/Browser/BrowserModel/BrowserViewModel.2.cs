@@ -539,38 +539,38 @@ namespace Lanrabex.Browser.BrowserModel
                 return;
             }
 
-            var u2 = uri;
+            var shownUri = uri;
             if (GoogleMobilizer.IsMobilizerUri(uri))
             {
-                u2 = GoogleMobilizer.TransformMobilizerUriToStandarUri(uri);
+                shownUri = GoogleMobilizer.TransformMobilizerUriToStandarUri(uri);
             }
             // Error pages are shown by the address they failed to load. The check uses the
             // original uri, so it runs even when a mobilizer address was unwrapped.
             string newErrorUrl;
             if (IsErrorUrl(uri.ToString(), out newErrorUrl))
             {
-                u2 = new Uri(newErrorUrl);
+                shownUri = new Uri(newErrorUrl);
             }
-            if (!u2.IsAbsoluteUri)
+            if (!shownUri.IsAbsoluteUri)
             {
-                this.FriendlyUrl = u2.ToString();
+                this.FriendlyUrl = shownUri.ToString();
                 return;
             }
             // Only plain http on port 80 is shortened. Any other scheme or port keeps the full
             // string so that the difference stays visible.
-            if (u2.Port != 80 || u2.Scheme == null || u2.Scheme.ToLower() != "http")
+            if (shownUri.Port != 80 || shownUri.Scheme == null || shownUri.Scheme.ToLower() != "http")
             {
-                this.FriendlyUrl = u2.ToString();
+                this.FriendlyUrl = shownUri.ToString();
                 return;
             }
             const UriComponents direction = UriComponents.Host;
-            string path = u2.GetComponents(UriComponents.Path | UriComponents.Query, UriFormat.UriEscaped);
-            UriComponents pathSceme = direction;
+            string path = shownUri.GetComponents(UriComponents.Path | UriComponents.Query, UriFormat.UriEscaped);
+            UriComponents shownComponents = direction;
             if (!string.IsNullOrEmpty(path) && path != "/")
             {
-                pathSceme |= UriComponents.Path | UriComponents.Query;
+                shownComponents |= UriComponents.Path | UriComponents.Query;
             }
-            this.FriendlyUrl = u2.GetComponents(pathSceme, UriFormat.UriEscaped);
+            this.FriendlyUrl = shownUri.GetComponents(shownComponents, UriFormat.UriEscaped);
         }
 
         public bool ActivityShouldCease
