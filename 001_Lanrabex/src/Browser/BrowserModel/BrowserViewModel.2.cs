@@ -563,9 +563,8 @@ namespace Lanrabex.Browser.BrowserModel
                 this.FriendlyUrl = shownUri.ToString();
                 return;
             }
-            const UriComponents direction = UriComponents.Host;
             string path = shownUri.GetComponents(UriComponents.Path | UriComponents.Query, UriFormat.UriEscaped);
-            UriComponents shownComponents = direction;
+            UriComponents shownComponents = UriComponents.Host;
             if (!string.IsNullOrEmpty(path) && path != "/")
             {
                 shownComponents |= UriComponents.Path | UriComponents.Query;
