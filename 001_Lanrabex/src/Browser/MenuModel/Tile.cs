@@ -407,7 +407,7 @@ namespace Lanrabex.Browser.MenuModel
             {
                 this.AssignIfElementNotNull(root, XmlNames.TileType, e =>
                 {
-                    var value = (string)((XElement)e).Value;
+                    var value = e.Value;
                     if (!string.IsNullOrWhiteSpace(value))
                     {
                         this.TileType = (TileType)Enum.Parse(typeof(TileType), value);
@@ -419,17 +419,17 @@ namespace Lanrabex.Browser.MenuModel
             {
                 this.AssignIfElementNotNull(root, XmlNames.ShowImage, e =>
                 {
-                    this.ShowImage = (bool)((XElement)e);
+                    this.ShowImage = (bool)e;
                 });
 
                 this.AssignIfElementNotNull(root, XmlNames.OpenInPrivateBrowsingMode, e =>
                 {
-                    this.OpenInPrivateBrowsingMode = (bool)((XElement)e);
+                    this.OpenInPrivateBrowsingMode = (bool)e;
                 });
 
                 this.AssignIfElementNotNull(root, XmlNames.RequirePasscode, e =>
                 {
-                    this.RequirePasscode = (bool)((XElement)e);
+                    this.RequirePasscode = (bool)e;
                 });
             }
         }

@@ -20,7 +20,7 @@ namespace Lanrabex.Browser.Printing
 			var webView = provider?.ProvidedItem;
 			if(webView != null)
 			{
-				PrintJob printJob = CreateWebPrintJob(webView, viewModel.TitleWithFallback) as PrintJob;
+				PrintJob printJob = CreateWebPrintJob(webView, viewModel.TitleWithFallback);
 			}
 		}
 
