@@ -20,7 +20,7 @@ namespace Lanrabex.Browser.Printing
 			var webView = provider?.ProvidedItem;
 			if(webView != null)
 			{
-				PrintJob printJob = CreateWebPrintJob(webView, viewModel.TitleWithFallback);
+				CreateWebPrintJob(webView, viewModel.TitleWithFallback);
 			}
 		}
 
@@ -34,9 +34,8 @@ namespace Lanrabex.Browser.Printing
 			var printManager = (PrintManager)activity.GetSystemService(Android.Content.Context.PrintService);
 
 			PrintDocumentAdapter printAdapter = webView.CreatePrintDocumentAdapter(documentName);
-			string jobName = documentName;
 			var printAttrs = new PrintAttributes.Builder().Build();
-			return printManager.Print(jobName, printAdapter, printAttrs);
+			return printManager.Print(documentName, printAdapter, printAttrs);
 		}
 	}
 }
