@@ -211,7 +211,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 				int nativeSymbologyId = intent.GetIntExtra(BluebirdConstants.EXTRA_INT_DATA2, 0);
 				// Bytes are decoded with Encoding.Default, so non-ASCII content depends on that
 				// encoding.
-				string barcode = Encoding.Default.GetString((byte[])intent.GetByteArrayExtra(BluebirdConstants.EXTRA_BARCODE_DECODING_DATA));
+				string barcode = Encoding.Default.GetString(intent.GetByteArrayExtra(BluebirdConstants.EXTRA_BARCODE_DECODING_DATA));
 				this.PublishScanEvent(nativeSymbologyId, barcode);
 				triggerOn = false;
 			}
@@ -221,22 +221,22 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 				// parameter responses.
 				barcodeHandle = intent.GetIntExtra(BluebirdConstants.EXTRA_HANDLE, 0);
 
-				if (seq == (int) BluebirdConstants.SEQ_BARCODE_OPEN)
+				if (seq == BluebirdConstants.SEQ_BARCODE_OPEN)
 				{
 					this.Log.Info("Open barcode success");
 
 					this.scannerOpen = true;
 					this.ApplyConfiguration2();
 				}
-				else if (seq == (int) BluebirdConstants.SEQ_BARCODE_CLOSE)
+				else if (seq == BluebirdConstants.SEQ_BARCODE_CLOSE)
 				{
 					this.Log.Info("Close barcode success");
 
 					this.scannerOpen = false;
 				}
-				else if (seq == (int) BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF)
+				else if (seq == BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF)
 					this.Log.Info("Trigger off success");
-				else if (seq == (int) BluebirdConstants.SEQ_BARCODE_SET_PARAMETER)
+				else if (seq == BluebirdConstants.SEQ_BARCODE_SET_PARAMETER)
 					this.Log.Info("Set parameter success");
 			}
 			// Failed to execute method
@@ -298,15 +298,15 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 			// Empty for sequence ids not listed here, so the failure log line ends with an empty
 			// name.
 			var failedName = string.Empty;
-			if (seq == (int) BluebirdConstants.SEQ_BARCODE_OPEN)
+			if (seq == BluebirdConstants.SEQ_BARCODE_OPEN)
 				failedName = "Open barcode failed";
-			else if (seq == (int) BluebirdConstants.SEQ_BARCODE_CLOSE)
+			else if (seq == BluebirdConstants.SEQ_BARCODE_CLOSE)
 				failedName = "Close barcode failed";
-			else if (seq == (int) BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_ON)
+			else if (seq == BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_ON)
 				failedName = "Trigger on failed";
-			else if (seq == (int) BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF)
+			else if (seq == BluebirdConstants.SEQ_BARCODE_SET_TRIGGER_OFF)
 				failedName = "Trigger off failed";
-			else if (seq == (int) BluebirdConstants.SEQ_BARCODE_SET_PARAMETER)
+			else if (seq == BluebirdConstants.SEQ_BARCODE_SET_PARAMETER)
 				failedName = "Set parameter failed";
 			return failedName;
 		}
