@@ -147,7 +147,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 
 		/// <summary>
 		/// When not started, the configuration is only stored; it is applied later from the open
-		/// success callback via ApplyConfiguration2.
+		/// success callback via ApplyActiveConfigurationIfOpen.
 		/// </summary>
 		protected override void ConfigureDevice(IDeviceConfiguration configuration, bool raiseExceptionOnError)
 		{
@@ -187,7 +187,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 		/// Reapplies the stored configuration after an open success; errors are not raised because
 		/// this runs inside a broadcast callback.
 		/// </summary>
-		private void ApplyConfiguration2()
+		private void ApplyActiveConfigurationIfOpen()
 		{
 			if (this.activeConfiguration == null || !this.scannerOpen)
 				return;
@@ -226,7 +226,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel.BarcodeServices
 					this.Log.Info("Open barcode success");
 
 					this.scannerOpen = true;
-					this.ApplyConfiguration2();
+					this.ApplyActiveConfigurationIfOpen();
 				}
 				else if (seq == BluebirdConstants.SEQ_BARCODE_CLOSE)
 				{
