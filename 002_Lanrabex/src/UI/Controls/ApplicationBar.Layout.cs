@@ -170,7 +170,7 @@ namespace Lanrabex.UI.Controls
             int height = windowHeight - tcTop - GetTopContentHeight();
             return height;
 		}
-        private int GetTranslationForToolbarToSitAtBottom2(View toolBar)
+        private int GetTranslationForToolbarToSitAtScreenBottom(View toolBar)
         {
             int[] point = new int[2];
             toolBar.GetLocationOnScreen(point);

@@ -668,7 +668,7 @@ namespace Lanrabex.UI.Controls
 
                     // Measures on screen, so the result is a distance from the current position;
                     // from2 is added to turn it into an absolute TranslationY target.
-                    int translation = GetTranslationForToolbarToSitAtBottom2(toolbarLinearLayout);
+                    int translation = GetTranslationForToolbarToSitAtScreenBottom(toolbarLinearLayout);
 
                     int from2 = (int)expandedLayout.TranslationY;
 
