@@ -742,7 +742,7 @@ namespace Lanrabex.Browser
             Lanrabex.Browser.Launcher.UI.Controls.TileWidthCalculator.CalculatePixelWidth(screenWidthOverride - (2 * totalGridWidth), (int)(tilePadding));
         }
 
-        private void HandleGlobalLayout(object sender1, System.EventArgs eventArgs)
+        private void HandleGlobalLayout(object sender, System.EventArgs eventArgs)
         {
             // The gap between the window height and the content height is taken to be the space
             // used by the soft keyboard.
