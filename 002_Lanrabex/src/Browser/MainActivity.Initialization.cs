@@ -739,7 +739,7 @@ namespace Lanrabex.Browser
             var tilePadding = this.Resources.GetDimensionPixelOffset(Resource.Dimension.HubTile_Normal_Size_Internal_Padding);
             var totalGridWidth = this.Resources.GetDimensionPixelOffset(Resource.Dimension.Grid_Tile_Padding_Horizontal);
 
-            Lanrabex.Browser.Launcher.UI.Controls.TileWidthCalculator.CalculatePixelWidth(screenWidthOverride - (2 * totalGridWidth), (int)(tilePadding));
+            Lanrabex.Browser.Launcher.UI.Controls.TileWidthCalculator.CalculatePixelWidth(screenWidthOverride - (2 * totalGridWidth), tilePadding);
         }
 
         private void HandleGlobalLayout(object sender, System.EventArgs eventArgs)
