@@ -43,8 +43,8 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 			{
 				// Stored as a nullable int in the shared memento slot, so enum values must stay
 				// stable once saved.
-				Set<int?>((int?)Memento.Int01, (int?)value,
-					newValue => Memento.Int01 = (int?)newValue);
+				Set<int?>(Memento.Int01, (int?)value,
+					newValue => Memento.Int01 = newValue);
 			}
 		}
 

@@ -42,8 +42,8 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 			{
 				// Int01 is shared across decoders' mementos, so the enum's numeric values are what
 				// persist.
-				Set<int?>((int?)Memento.Int01, (int?)value,
-					newValue => Memento.Int01 = (int?)newValue);
+				Set<int?>(Memento.Int01, (int?)value,
+					newValue => Memento.Int01 = newValue);
 			}
 		}
 

@@ -98,8 +98,8 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 			set
 			{
 				// Uses Int01, while VerifyCheckDigit uses Int02; the two must not share a slot.
-				Set<int?>((int?)Memento.Int01, (int?)value,
-					newValue => Memento.Int01 = (int?)newValue);
+				Set<int?>(Memento.Int01, (int?)value,
+					newValue => Memento.Int01 = newValue);
 			}
 		}
 
@@ -113,8 +113,8 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders
 			}
 			set
 			{
-				Set<int?>((int?)Memento.Int02, (int?)value,
-					newValue => Memento.Int02 = (int?)newValue);
+				Set<int?>(Memento.Int02, (int?)value,
+					newValue => Memento.Int02 = newValue);
 			}
 		}
 
