@@ -17,9 +17,8 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
     [OptionIntRange(Title = "Length 1", DefaultValue = lengthMinDefaultValue, MinValue = 0, MaxValue = lengthMaxDefaultValue)]
     public int Length1
     {
-      // A saved record with no value yields the default of 4; the cast is needed because the
-      // record holds a nullable value.
-      get { return (int)(Memento.Int01 ?? lengthMinDefaultValue); }
+      // A saved record with no value yields the default of 4.
+      get { return Memento.Int01 ?? lengthMinDefaultValue; }
       set
       {
         // Both lengths share the range 0 to 55, so a value such as 56 is rejected before it
@@ -36,7 +35,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
     [OptionIntRange(Title = "Length 2", DefaultValue = lengthMaxDefaultValue, MinValue = 0, MaxValue = lengthMaxDefaultValue)]
     public int Length2
     {
-      get { return (int)(Memento.Int02 ?? lengthMaxDefaultValue); }
+      get { return Memento.Int02 ?? lengthMaxDefaultValue; }
       set
       {
         AssertArg.IsBetweenInclusive(0, lengthMaxDefaultValue, value, "value");

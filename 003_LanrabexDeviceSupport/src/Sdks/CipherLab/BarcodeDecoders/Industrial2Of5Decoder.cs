@@ -22,7 +22,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
     [OptionIntRange(Title = "Length 1", DefaultValue = lengthMinDefaultValue, MinValue = 0, MaxValue = lengthMaxDefaultValue)]
     public int Length1
     {
-      get { return (int)(Memento.Int01 ?? lengthMinDefaultValue); }
+      get { return Memento.Int01 ?? lengthMinDefaultValue; }
       set
       {
         // Values outside 0 to 55 are rejected before anything is stored.
@@ -35,7 +35,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
     public int Length2
     {
       // A missing value reads as 55; Length 1 is not checked against Length 2.
-      get { return (int)(Memento.Int02 ?? lengthMaxDefaultValue); }
+      get { return Memento.Int02 ?? lengthMaxDefaultValue; }
       set
       {
         AssertArg.IsBetweenInclusive(0, lengthMaxDefaultValue, value, "value");
