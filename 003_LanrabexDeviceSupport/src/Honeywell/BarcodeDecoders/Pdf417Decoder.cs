@@ -30,16 +30,14 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 		public override int? MinimumLength
 		{
 			get { return this.Memento.MinimumLength; }
-			// The explicit int? casts match the other decoders' setters; the stored value is still
-			// the memento's MinimumLength.
-			set { Set((int?)Memento.MinimumLength, value, (int? newValue) => { Memento.MinimumLength = newValue; }, "MinimumLength"); }
+			set { Set(Memento.MinimumLength, value, (int? newValue) => { Memento.MinimumLength = newValue; }, "MinimumLength"); }
 		}
 
 		[Option(Title = "Maximum Length", DefaultValue = maximumLengthDefaultValue)]
 		public override int? MaximumLength
 		{
 			get { return this.Memento.MaximumLength; }
-			set { Set((int?)Memento.MaximumLength, value, (int? newValue) => { Memento.MaximumLength = newValue; }, "MaximumLength"); }
+			set { Set(Memento.MaximumLength, value, (int? newValue) => { Memento.MaximumLength = newValue; }, "MaximumLength"); }
 		}
 
 		bool IBarcodeDecoder.Enabled { get { return Enabled; } set { Enabled = value; } }
