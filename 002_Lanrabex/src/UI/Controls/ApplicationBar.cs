@@ -924,7 +924,7 @@ namespace Lanrabex.UI.Controls
                         expandedLayout.Animate()
                             .TranslationY(0)
                             .Alpha(1)
-                            .SetDuration(225)
+                            .SetDuration(PortraitExpansionMs)
                             .SetInterpolator(expansionInterpolator)
                             .WithEndAction(new Java.Lang.Runnable(() =>
                             {
@@ -943,7 +943,7 @@ namespace Lanrabex.UI.Controls
                         if (expansionPortraitAnimator == null)
                         {
                             expansionPortraitAnimator = ValueAnimator.OfFloat(oldTranslation, 0);
-                            expansionPortraitAnimator.SetDuration(225);
+                            expansionPortraitAnimator.SetDuration(PortraitExpansionMs);
                             expansionPortraitAnimator.SetInterpolator(expansionInterpolator);
 
                             expansionPortraitAnimator.AnimationEnd += (object sender, EventArgs args) =>
@@ -973,7 +973,7 @@ namespace Lanrabex.UI.Controls
                         {
                             beganTopContentExpansionAnimation = false;
                             expansionPortraitAnimator.SetFloatValues(oldTranslation, 0);
-                            expansionPortraitAnimator.SetDuration(225);
+                            expansionPortraitAnimator.SetDuration(PortraitExpansionMs);
                         }
 
                         await Task.Yield();
