@@ -203,9 +203,7 @@ namespace Lanrabex.DeviceSupport.Sdks.Zebra.Emdk
         [Option(Title = "Aim Timer (ms)", DefaultValue = aimTimerMSDefaultValue, Category = "Reader", OrderIndex = 509)]
         public int AimTimerMS
         {
-			// The getter falls back to 500, which equals aimTimerMSDefaultValue. If the constant
-			// is changed, this fallback also needs changing.
-			get { return this.Memento.Int12 ?? 500; }
+			get { return this.Memento.Int12 ?? aimTimerMSDefaultValue; }
             set { this.Set(this.Memento.Int12, value, newValue => this.Memento.Int12 = newValue, "AimTimerMS"); }
         }
 
