@@ -75,7 +75,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the SecurityLevel option.
 		/// </summary>
-		[OptionIntRange(Title = "Security Level", DefaultValue = 1, MinValue = 0, MaxValue = 3)]
+		[OptionIntRange(Title = "Security Level", DefaultValue = securityLevelDefaultValue, MinValue = 0, MaxValue = 3)]
 		public int SecurityLevel
 		{
 			// A missing Int01 reads as 1, which lies inside the allowed 0 to 3.

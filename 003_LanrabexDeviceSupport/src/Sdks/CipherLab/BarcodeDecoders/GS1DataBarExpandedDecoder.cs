@@ -58,7 +58,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the SecurityLevel option.
 		/// </summary>
-		[OptionIntRange(Title = "Security Level", DefaultValue = 1, MinValue = 0, MaxValue = 3)]
+		[OptionIntRange(Title = "Security Level", DefaultValue = securityLevelDefaultValue, MinValue = 0, MaxValue = 3)]
 		public int SecurityLevel
 		{
 			// With no stored value the level reads as 1. The constant has to stay within 0 to 3 to

@@ -79,7 +79,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the SecurityLevel option.
 		/// </summary>
-		[OptionIntRange(Title = "Security Level", DefaultValue = 3, MinValue = 1, MaxValue = 4)]
+		[OptionIntRange(Title = "Security Level", DefaultValue = securityLevelDefaultValue, MinValue = 1, MaxValue = 4)]
 		public int SecurityLevel
 		{
 			// A missing Int01 reads as 3. Zero is never a default here and is rejected by the

@@ -67,7 +67,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the Length1 option.
 		/// </summary>
-		[OptionIntRange(Title = "Length 1", DefaultValue = 4, MinValue = 0, MaxValue = 55)]
+		[OptionIntRange(Title = "Length 1", DefaultValue = lengthMinDefaultValue, MinValue = 0, MaxValue = lengthMaxDefaultValue)]
 		public int Length1
 		{
 			// A missing Int01 reads as 4. Nothing here compares Length1 with Length2, so either
@@ -84,7 +84,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the Length2 option.
 		/// </summary>
-		[OptionIntRange(Title = "Length 2", DefaultValue = 55, MinValue = 0, MaxValue = 55)]
+		[OptionIntRange(Title = "Length 2", DefaultValue = lengthMaxDefaultValue, MinValue = 0, MaxValue = lengthMaxDefaultValue)]
 		public int Length2
 		{
 			// A missing Int02 reads as 55, the top of the allowed range.
@@ -155,7 +155,7 @@ namespace Lanrabex.DeviceSupport.Sdks.CipherLab.BarcodeDecoders
 		/// <summary>
 		/// Gets or sets the value of the SecurityLevel option.
 		/// </summary>
-		[OptionIntRange(Title = "Security Level", DefaultValue = 1, MinValue = 0, MaxValue = 3)]
+		[OptionIntRange(Title = "Security Level", DefaultValue = securityLevelDefaultValue, MinValue = 0, MaxValue = 3)]
 		public int SecurityLevel
 		{
 			// Security level lives in Int04 because Int01 to Int03 hold the lengths and the
