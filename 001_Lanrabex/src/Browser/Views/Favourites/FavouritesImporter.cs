@@ -69,10 +69,10 @@ namespace Lanrabex.Browser.Views.Favourites
 					aStringBuilder.AppendLine(line);
 				}
 			}
-			var xml2 = aStringBuilder.ToString();
+			var rewrittenXml = aStringBuilder.ToString();
 
 			var doc = new HtmlAgilityPack.HtmlDocument();
-			doc.LoadHtml(xml2);
+			doc.LoadHtml(rewrittenXml);
 
 			// Starting point
 			var rootNode = doc.DocumentNode.ChildNodes.FirstOrDefault(x => x.Name == "dl");
