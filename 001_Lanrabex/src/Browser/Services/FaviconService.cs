@@ -28,7 +28,7 @@ namespace Lanrabex.Browser.Services
 		readonly StorageFolder storageFolder = new StorageFolder(personalFolderPath);
 		readonly SemaphoreSlim folderLock = new SemaphoreSlim(1);
 		readonly UI.IInMemoryBitmapCache cache = Dependency.Resolve<UI.IInMemoryBitmapCache>();
-		readonly object cachLock2 = new object();
+		readonly object memoryCacheLock = new object();
 		bool initialized;
 		readonly Calcium.Concurrency.NamedReaderWriterLock namedlock = new Calcium.Concurrency.NamedReaderWriterLock();
 		readonly object initializationLock = new object();
@@ -80,7 +80,7 @@ namespace Lanrabex.Browser.Services
 						var bitmap = await BitmapFactory.DecodeFileAsync(icon.Path);
 						if (bitmap != null)
 						{
-							lock (cachLock2)
+							lock (memoryCacheLock)
 							{
 								cache[icon.Name] = bitmap;
 							}
@@ -134,7 +134,7 @@ namespace Lanrabex.Browser.Services
 			await EnsureInitialized();
 			string fileName = this.domainToFileNameUtility.ConvertDomainToWindowsFileName(url) + iconFileExtension;
 			Bitmap result;
-			lock (cachLock2)
+			lock (memoryCacheLock)
 			{
 				// A cached null entry is treated as a miss.
 				if (cache.TryGetCacheItem(fileName, out result))
@@ -181,7 +181,7 @@ namespace Lanrabex.Browser.Services
 			result = await Android.Graphics.BitmapFactory.DecodeFileAsync(file.Path);
 			if (result != null)
 			{
-				lock (cachLock2)
+				lock (memoryCacheLock)
 				{
 					cache[fileName] = result;
 				}
@@ -238,7 +238,7 @@ namespace Lanrabex.Browser.Services
 			var fileName = this.domainToFileNameUtility.ConvertDomainToWindowsFileName(url) + iconFileExtension;
 			// The cache is updated before the disk write, so readers see the new icon even if
 			// saving fails.
-			lock (cachLock2)
+			lock (memoryCacheLock)
 			{
 				cache[fileName] = icon;
 			}
