@@ -16,9 +16,9 @@ namespace Lanrabex.Browser.Speech
         {
             List<string> res = new List<string>();
             string[] lines = text.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
-            var lines1 = new List<string>();
-            StringBuilder errorSb = new StringBuilder();
-            int errorSbLength = 0;
+            var mergedLines = new List<string>();
+            StringBuilder shortLinesBuilder = new StringBuilder();
+            int shortLinesLength = 0;
             // Filter short lines
             foreach (string l in lines)
             {
@@ -28,46 +28,46 @@ namespace Lanrabex.Browser.Speech
                 bool isShortLine = lineLength < 30;
                 if (isShortLine)
                 {
-                    errorSbLength += lineLength;
-                    errorSb.AppendLine(l);
+                    shortLinesLength += lineLength;
+                    shortLinesBuilder.AppendLine(l);
                 }
 
                 // Flushes gathered short lines once they pass chunkSize - 10 characters. With
                 // chunkSize 200, the flush happens after 190 characters.
-                if (errorSbLength > chunkSize - 10)
+                if (shortLinesLength > chunkSize - 10)
                 {
-                    lines1.Add(errorSb.ToString());
-                    errorSb.Clear();
-                    errorSbLength = 0;
+                    mergedLines.Add(shortLinesBuilder.ToString());
+                    shortLinesBuilder.Clear();
+                    shortLinesLength = 0;
                 }
                 else if (!isShortLine)
                 {
                     // A long line that follows pending short lines joins them in one entry, so the
                     // short lines are not read out alone.
-                    if (errorSbLength > 0)
+                    if (shortLinesLength > 0)
                     {
-                        errorSb.AppendLine(l);
-                        lines1.Add(errorSb.ToString());
-                        errorSb.Clear();
-                        errorSbLength = 0;
+                        shortLinesBuilder.AppendLine(l);
+                        mergedLines.Add(shortLinesBuilder.ToString());
+                        shortLinesBuilder.Clear();
+                        shortLinesLength = 0;
                     }
                     else
-                        lines1.Add(l);
+                        mergedLines.Add(l);
                 }
                 
             }
             // Short lines still pending at the end would otherwise be lost.
-            if (errorSbLength > 0)
+            if (shortLinesLength > 0)
             {
-                lines1.Add(errorSb.ToString());
-                errorSb.Clear();
+                mergedLines.Add(shortLinesBuilder.ToString());
+                shortLinesBuilder.Clear();
             }
 
             // Split up at chunkSize
-            foreach (string line in lines1)
+            foreach (string line in mergedLines)
             {
-                var line2 = line.Trim();
-                int lineLength = line2.Length;
+                var trimmedLine = line.Trim();
+                int lineLength = trimmedLine.Length;
                 int nextLastIndex;
                 // A line is cut into pieces of at most chunkSize characters. The loop advances by
                 // the chunk actually taken.
@@ -78,7 +78,7 @@ namespace Lanrabex.Browser.Speech
                         nextLastIndex = lineLength;
                     else if (splitAtSpaces)
                     {
-                        var textToAnalyze = line2.Substring(i, chunkSize);
+                        var textToAnalyze = trimmedLine.Substring(i, chunkSize);
                         var lastPeriodRegexMatch = lastPeriodRegex.Match(textToAnalyze);
                         int lastPeriod = -1;
                         if (lastPeriodRegexMatch.Success)
@@ -101,9 +101,9 @@ namespace Lanrabex.Browser.Speech
                     if (count <= 0)
                         break;
 
-                    var line3 = line2.Substring(i, count).Trim();
-                    if (line3.Length > 0)
-                        res.Add(line3.Trim());
+                    var chunk = trimmedLine.Substring(i, count).Trim();
+                    if (chunk.Length > 0)
+                        res.Add(chunk.Trim());
                 }
             }
             return res;
