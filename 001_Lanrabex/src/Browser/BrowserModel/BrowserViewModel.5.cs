@@ -804,8 +804,7 @@ namespace Lanrabex.Browser.BrowserModel
                                     }
                                     else
                                     {
-                                        var ext1 = (BrowserExtensionBase)await resolver.ResolveObjectAsync(ext);
-                                        this.BrowserExtension = ext1;
+                                        this.BrowserExtension = (BrowserExtensionBase)await resolver.ResolveObjectAsync(ext);
                                     }
                                 }
                             }
