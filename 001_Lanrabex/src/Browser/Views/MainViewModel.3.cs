@@ -617,14 +617,14 @@ namespace Lanrabex.Browser.Views
 
 			else if (AppSettings.PrivateBrowsingEnabled)
 			{
-				var dummyMainViewModel = settings.GetSetting<string>(MainViewSettingKey);
-				if (dummyMainViewModel != null)
+				var savedMainViewXml = settings.GetSetting<string>(MainViewSettingKey);
+				if (savedMainViewXml != null)
 				{
-					var element2 = XElement.Parse(dummyMainViewModel);
-					var browsersElement2 = element2.Element("BrowserViewModels");
+					var savedElement = XElement.Parse(savedMainViewXml);
+					var savedBrowsersElement = savedElement.Element("BrowserViewModels");
 
 					var browsersElement = element.Element("BrowserViewModels");
-					browsersElement.ReplaceWith(browsersElement2);
+					browsersElement.ReplaceWith(savedBrowsersElement);
 				}
 			}
 
