@@ -317,8 +317,7 @@ namespace Lanrabex.UI.Xaml.Data
             // different layout id would be chosen.
             if (viewHolder.ItemView is DummyView)
             {
-                var parent2 = viewHolder.Parent;
-                var view = this.inflater.Inflate(itemLayoutId, parent2, false);
+                var view = this.inflater.Inflate(itemLayoutId, viewHolder.Parent, false);
                 childViews.Add(view);
                 viewHolder.ItemView = view;
             }
