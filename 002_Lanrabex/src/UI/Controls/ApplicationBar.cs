@@ -694,12 +694,12 @@ namespace Lanrabex.UI.Controls
                         {
                             var animator = args.Animation;
                             var fraction = animator.AnimatedFraction;
-                            float fraction2 = (float)args.Animation.AnimatedValue;
+                            float animatedValue = (float)args.Animation.AnimatedValue;
                             // The ellipsis button fades in with the animation fraction while
                             // following the same vertical slide as the expanded layout.
                             minimizedToolbar.Alpha = fraction;
-                            minimizedToolbar.TranslationY = fraction2;
-                            expandedLayout.TranslationY = fraction2;
+                            minimizedToolbar.TranslationY = animatedValue;
+                            expandedLayout.TranslationY = animatedValue;
                         };
                     }
                     else
