@@ -35,9 +35,9 @@ namespace Lanrabex.Browser.Services.Implementation
 			foreach (double sample in dataSnd)
 			{
 				// Stored as little-endian signed 16-bit samples, the layout Pcm16bit expects.
-				Int16 maxValue = (short)(sample * 32767);                   // convert to 16 bit integer.
-				audioBuffer[byteIndex++] = (byte)(maxValue & 0xFF);         // low byte
-				audioBuffer[byteIndex++] = (byte)((maxValue & 0xFF00) >> 8);// high byte
+				Int16 pcmValue = (short)(sample * 32767);                   // convert to 16 bit integer.
+				audioBuffer[byteIndex++] = (byte)(pcmValue & 0xFF);         // low byte
+				audioBuffer[byteIndex++] = (byte)((pcmValue & 0xFF00) >> 8);// high byte
 			}
 
 			var byteLength = audioBuffer.Length;
@@ -98,12 +98,12 @@ namespace Lanrabex.Browser.Services.Implementation
 			// Since waveform data is -1.0 to 1.0, convert it to byte signed value -32767 to +32767 by multiplying by 32767.
 			for (int i = 0; i < ended; i++)
 			{
-				Int16 maxValue = (short)(Math.Sin((2 * Math.PI) * i / ((uint)44100 / frequencyOfTone)) * 32767);                   // convert to 16 bit integer.
-				audioBuffer[byteIndex++] = (byte)(maxValue & 0xFF);         // low byte.
-				audioBuffer[byteIndex++] = (byte)((maxValue & 0xFF00) >> 8);// high byte.
+				Int16 pcmValue = (short)(Math.Sin((2 * Math.PI) * i / ((uint)44100 / frequencyOfTone)) * 32767);                   // convert to 16 bit integer.
+				audioBuffer[byteIndex++] = (byte)(pcmValue & 0xFF);         // low byte.
+				audioBuffer[byteIndex++] = (byte)((pcmValue & 0xFF00) >> 8);// high byte.
 
 				// Break when come back to zero.
-				if (i == ended - 2 && maxValue == 0)
+				if (i == ended - 2 && pcmValue == 0)
 				{
 					break;
 				}
