@@ -201,9 +201,8 @@ namespace Lanrabex.Browser.Settings
 				T item1 = collection[i];
 				if(!item1.Equals(sorted[i]))
 				{
-					T item2 = collection[i];
 					collection.RemoveAt(i);
-					collection.Insert(sorted.IndexOf(item2), item2);
+					collection.Insert(sorted.IndexOf(item1), item1);
 				}
 				else
 				{
