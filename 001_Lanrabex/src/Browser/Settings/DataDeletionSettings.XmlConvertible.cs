@@ -66,9 +66,9 @@ namespace Lanrabex.Browser.Settings
             {
                 // Imported targets with no current item are dropped, so import never adds or
                 // removes items and only changes Enabled on known ones.
-                if (itemDict.TryGetValue(item.Target, out DataDeletionItem item2))
+                if (itemDict.TryGetValue(item.Target, out DataDeletionItem currentItem))
                 {
-                    item2.CopyImportedValues(item);
+                    currentItem.CopyImportedValues(item);
                 }
             }
 
