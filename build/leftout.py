@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
-"""Recompute build/left-out/*.props: start from every file of 00*/src (or, with --keep, from the
+"""Recompute build/left-out/*.props: start from every file of src (or, with --keep, from the
 current lists), build, leave out each file the compiler reports an error in, and repeat until the
-build is clean. One list per folder group: a part, a top folder of 001_Lanrabex/src, or a folder of
-001_Lanrabex/src/Browser."""
+build is clean. One list per folder group: the files right in src, a top folder of src, or a folder of
+src/Browser."""
 import glob, os, re, subprocess, sys
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
@@ -12,13 +12,11 @@ ERR = re.compile(r'^\s*(\S+?\.cs)\(\d+,\d+\): error (CS\d+)', re.M)
 
 def group(path):
     parts = path.split('/')
-    if parts[0] != '001_Lanrabex':
-        return parts[0]
-    if len(parts) == 3:
-        return '001_Lanrabex_root'
-    if parts[2] == 'Browser' and len(parts) > 4:
-        return '001_Lanrabex_Browser_' + parts[3]
-    return '001_Lanrabex_' + parts[2]
+    if len(parts) == 2:
+        return 'root'
+    if parts[1] == 'Browser' and len(parts) > 3:
+        return 'Browser_' + parts[2]
+    return parts[1]
 
 
 def write(left):
@@ -45,7 +43,7 @@ def read():
 
 def main():
     os.chdir(ROOT)
-    allfiles = set(p for p in glob.glob('00*/src/**/*.cs', recursive=True))
+    allfiles = set(p for p in glob.glob('src/**/*.cs', recursive=True))
     left = read() & allfiles if '--keep' in sys.argv else set()
     while True:
         write(left)

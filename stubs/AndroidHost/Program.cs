@@ -28,7 +28,7 @@ namespace AndroidHost
 		/// <summary>Starts the app as Android would, in the given data folder (ANDROID_DATA, else a fresh one); pumps the main loop until it is idle and its pages loaded.</summary>
 		public static Activity Launch(string url = null, string dataFolder = null)
 		{
-			var res = Enumerable.Range(0, 8).Select(i => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, string.Concat(Enumerable.Repeat("../", i)), "002_Lanrabex/Resources")))
+			var res = Enumerable.Range(0, 8).Select(i => Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, string.Concat(Enumerable.Repeat("../", i)), "Resources")))
 				.FirstOrDefault(Directory.Exists) ?? Path.Combine(AppContext.BaseDirectory, "Resources");
 			var manifest = XDocument.Load(Path.Combine(res, "AndroidManifest.xml")).Root;
 			string package = (string)manifest.Attribute("package");

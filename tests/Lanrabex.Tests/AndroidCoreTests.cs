@@ -34,9 +34,9 @@ namespace Lanrabex.Tests
 		public void DownloadSizeTextComesFromTheAppStringResources()
 		{
 			var root = new DirectoryInfo(System.AppContext.BaseDirectory);
-			while (!Directory.Exists(Path.Combine(root.FullName, "002_Lanrabex", "Resources")))
+			while (!Directory.Exists(Path.Combine(root.FullName, "Resources")))
 				root = root.Parent;
-			Android.App.HostSettings.ResourceFolder = Path.Combine(root.FullName, "002_Lanrabex", "Resources");
+			Android.App.HostSettings.ResourceFolder = Path.Combine(root.FullName, "Resources");
 			Android.App.HostSettings.ResourceDesignerType = typeof(Lanrabex.Browser.Resource);
 
 			var text = new Lanrabex.UI.Xaml.Converters.BytesToDownloadSizeConverter().Convert(1500L);

@@ -105,9 +105,9 @@ namespace Lanrabex.Tests
 		public void OptionTemplateLayoutBindsToTheOptionsReaderWriter()
 		{
 			string dir = AppContext.BaseDirectory;
-			while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "002_Lanrabex", "Resources")))
+			while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "Resources")))
 				dir = System.IO.Path.GetDirectoryName(dir);
-			Android.App.HostSettings.ResourceFolder = System.IO.Path.Combine(dir, "002_Lanrabex", "Resources");
+			Android.App.HostSettings.ResourceFolder = System.IO.Path.Combine(dir, "Resources");
 			Android.App.HostSettings.ResourceDesignerType = typeof(Resource);
 			var decoder = new Decoder();
 			var readerWriter = new OptionsGenerator().GenerateOptionList(decoder).First().ReaderWriter;
