@@ -155,6 +155,24 @@ namespace Lanrabex.Tests
 			Host.Pump();
 		});
 
+		class MediaProxy : Lanrabex.Browser.Services.IMediaPlayerProxy
+		{
+			public event EventHandler<Lanrabex.Browser.Services.SpeachReaderStateChangedEventArgs> StateChanged;
+			public void Report(Lanrabex.Browser.Services.MediaPlayerState state) => StateChanged?.Invoke(this, new(state));
+		}
+
+		[Fact]
+		public void MediaControllerHidesForAProxyThatStopsBeforeItPlayed() => OnServedPage((main, url) =>
+		{
+			var controller = Dependency.Resolve<Lanrabex.Browser.Services.IMediaControllerService>();
+			var proxy = new MediaProxy();
+			controller.ShowPlayer(proxy);
+			controller.ShowPlayer();
+
+			proxy.Report(Lanrabex.Browser.Services.MediaPlayerState.Stopped);
+			Assert.False(controller.PlayerVisible);
+		});
+
 		[Fact]
 		public void ExitCommandFinishesTheAppAfterSavingItsSession() => OnServedPage((main, url) =>
 		{

@@ -34,8 +34,11 @@ namespace Lanrabex.Browser.Services
 
     public void StopListening()
     {
-      // Requires an earlier StartListening, because ms is null until then.
-      ms.Active = false;
+      // ms is null until the first StartListening, and then there is nothing to stop.
+      if ( ms != null )
+      {
+        ms.Active = false;
+      }
     }
 
     private class CustomMediaSession : Callback
