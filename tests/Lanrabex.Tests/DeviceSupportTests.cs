@@ -133,5 +133,15 @@ namespace Lanrabex.Tests
 			Assert.False(Decoder<IBarcodeDecoder>(emdk, (int)EmdkDecoderId.Code39).Enabled);
 			Assert.IsType<Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders.Code39Decoder>(Decoder<IBarcodeDecoder>(emdk, (int)EmdkDecoderId.Code39));
 		}
+
+		[Fact]
+		public void DecoderRedundancySurvivesItsXml()
+		{
+			var memento = new BarcodeDecoderMemento { OriginatorTypeName = "Code39", DecoderId = 8, Redundancy = true };
+
+			var copy = new BarcodeDecoderMemento(memento.ToXElement());
+
+			Assert.True(copy.Redundancy);
+		}
 	}
 }

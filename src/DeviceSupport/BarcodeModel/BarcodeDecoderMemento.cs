@@ -49,6 +49,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel
 		    internal const string Enabled = "Enabled";
 		    internal const string MinimumLength = "MinimumLength";
 		    internal const string MaximumLength = "MaximumLength";
+		    internal const string Redundancy = "Redundancy";
 		    
 		    internal const string Bool01 = "Bool01";
 		    internal const string Bool02 = "Bool02";
@@ -259,6 +260,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel
 			root.PerformIfElementExists (XmlNames.Enabled, e => Enabled = (bool)e);
 			root.PerformIfElementExists (XmlNames.MinimumLength, e => MinimumLength = (int)e);
 			root.PerformIfElementExists (XmlNames.MaximumLength, e => MaximumLength = (int)e);
+			root.PerformIfElementExists (XmlNames.Redundancy, e => Redundancy = (bool)e);
 
 			root.PerformIfElementExists (XmlNames.Bool01, e => Bool01 = (bool)e);
 			root.PerformIfElementExists (XmlNames.Bool02, e => Bool02 = (bool)e);
@@ -317,6 +319,7 @@ namespace Lanrabex.DeviceSupport.BarcodeModel
 			element.AddElementIfHasValue (Enabled, XmlNames.Enabled);
 			element.AddElementIfHasValue (MinimumLength, XmlNames.MinimumLength);
 			element.AddElementIfHasValue (MaximumLength, XmlNames.MaximumLength);
+			element.AddElementIfHasValue (Redundancy, XmlNames.Redundancy);
 
 			element.AddElementIfHasValue (Bool01, XmlNames.Bool01);
 			element.AddElementIfHasValue (Bool02, XmlNames.Bool02);
