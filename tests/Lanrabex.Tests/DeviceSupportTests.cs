@@ -118,6 +118,19 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void DatalogicConfigurationAppliesMicroQr()
+		{
+			DatalogicDevice.Install();
+			var microQr = new Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders.MicroQRDecoder { Enabled = false, Length1 = 7 };
+			var configuration = new DatalogicDeviceConfiguration(new DeviceConfigurationMemento(), new IBarcodeDecoder[] { microQr });
+
+			new DatalogicConfigurationApplicator().ApplyConfiguration(configuration, ScannerProperties.Edit(new Com.Datalogic.Decode.BarcodeManager()), true);
+
+			Assert.Equal(false, DatalogicDevice.Property("microQr", "enable"));
+			Assert.Equal(7, DatalogicDevice.Property("microQr", "length1"));
+		}
+
+		[Fact]
 		public void ConfigurationSurvivesItsXmlWithDecodersRebuiltByType()
 		{
 			var configuration = new EmdkConfigurationGenerator().GetConfiguration(null);

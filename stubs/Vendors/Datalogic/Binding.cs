@@ -74,6 +74,7 @@ namespace Com.Datalogic.Decode.Configuration
 	[Register("com/datalogic/decode/configuration/Matrix25", DoNotGenerateAcw = true)] public class Matrix25 : SymbologyLengths { protected Matrix25(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
 	[Register("com/datalogic/decode/configuration/Maxicode", DoNotGenerateAcw = true)] public class Maxicode : SymbologyLengths { protected Maxicode(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
 	[Register("com/datalogic/decode/configuration/Micropdf417", DoNotGenerateAcw = true)] public class Micropdf417 : SymbologyLengths { protected Micropdf417(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
+	[Register("com/datalogic/decode/configuration/MicroQr", DoNotGenerateAcw = true)] public class MicroQr : SymbologyLengths { protected MicroQr(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
 	[Register("com/datalogic/decode/configuration/Pdf417", DoNotGenerateAcw = true)] public class Pdf417 : SymbologyLengths { protected Pdf417(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
 	[Register("com/datalogic/decode/configuration/Gs1DataBar14", DoNotGenerateAcw = true)] public class Gs1DataBar14 : SymbologyBase { protected Gs1DataBar14(IntPtr h, JniHandleOwnership t) : base(h, t) { } }
 	[Register("com/datalogic/decode/configuration/Gs1DataBarLimited", DoNotGenerateAcw = true)] public class Gs1DataBarLimited : SymbologyBase { protected Gs1DataBarLimited(IntPtr h, JniHandleOwnership t) : base(h, t) { } }

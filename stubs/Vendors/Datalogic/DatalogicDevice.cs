@@ -28,7 +28,7 @@ namespace Com.Datalogic.Decode
 		static readonly string[] classes = ("decode/BarcodeManager decode/DecodeResult decode/configuration/ScannerProperties decode/configuration/SymbologyBase decode/configuration/SymbologyLengths "
 			+ "device/configuration/PropertyGroup device/configuration/BooleanProperty device/configuration/NumericProperty device/configuration/TextProperty device/configuration/CharacterProperty device/configuration/EnumProperty "
 			+ "decode/BarcodeID decode/Symbology device/BootType device/power/WakeupSource device/power/PowerManager device/ErrorManager").Split(' ');
-		static readonly string[] symbologies = "Aztec Codabar Code128 Code39 Code93 Datamatrix Discrete25 Ean13 Ean8 Gs1DataBar14 Gs1DataBarExpanded Gs1DataBarLimited Interleaved25 Matrix25 Maxicode Micropdf417 Msi Pdf417 PostalUsps4State PostalAustralian PostalJapan PostalKix PostalUsPlanet PostalUsPostnet PostalRoyalMail QRCode UpcA UpcE".Split(' ');
+		static readonly string[] symbologies = "Aztec Codabar Code128 Code39 Code93 Datamatrix Discrete25 Ean13 Ean8 Gs1DataBar14 Gs1DataBarExpanded Gs1DataBarLimited Interleaved25 Matrix25 Maxicode Micropdf417 MicroQr Msi Pdf417 PostalUsps4State PostalAustralian PostalJapan PostalKix PostalUsPlanet PostalUsPostnet PostalRoyalMail QRCode UpcA UpcE".Split(' ');
 		static readonly Dictionary<(string, string), JavaEnum> constants = new Dictionary<(string, string), JavaEnum>();
 		static readonly List<JavaObject> managers = new List<JavaObject>();
 		static bool installed;

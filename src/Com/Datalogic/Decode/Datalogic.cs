@@ -36,6 +36,7 @@ namespace Com.Datalogic.Decode.Configuration
 		public Matrix25 Matrix25 => Field<Matrix25>("matrix25");
 		public Maxicode Maxicode => Field<Maxicode>("maxicode");
 		public Micropdf417 Micropdf417 => Field<Micropdf417>("micropdf417");
+		public MicroQr MicroQr => Field<MicroQr>("microQr");
 		public Msi Msi => Field<Msi>("msi");
 		public PostalUsps4State P4State => Field<PostalUsps4State>("p4State");
 		public PostalAustralian PAus => Field<PostalAustralian>("pAus");

@@ -101,6 +101,9 @@ namespace Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01
             var microPdf = properties.Micropdf417;
             TrySetEnabled<IMicroPdf417Decoder>(configuration, 25, microPdf, out _);
 
+            var microQr = properties.MicroQr;
+            TrySetEnabled<IMicroQRDecoder>(configuration, 26, microQr, out _);
+
             var msi = properties.Msi;
             if (TrySetEnabled<IMsiDecoder>(configuration, 27, msi, out var msiDecoder)) { 
                 SettingsApplicatorUtility.SetIfHasValue(msiDecoder.SendChecksum, val => msi.SendChecksum.Set(val));
