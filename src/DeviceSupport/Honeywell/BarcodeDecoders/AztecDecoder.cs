@@ -9,14 +9,13 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 	public class AztecDecoder : HoneywellDecoderWithLengthBase, IAztecDecoder
 	{
 		/// <summary>
-		/// Default length range is 1 to 3832. The minimum default is also passed to the base
-		/// constructor.
+		/// Default length range is 1 to 3832.
 		/// </summary>
 		internal const int minimumLengthDefaultValue = 1;
 		internal const int maximumLengthDefaultValue = 3832;
 
 		public AztecDecoder(BarcodeDecoderMemento memento)
-			: base(memento, minimumLengthDefaultValue, "Aztec")
+			: base(memento, (int)BarcodeDecoderId.Aztec, "Aztec")
 		{
 		}
 
@@ -29,8 +28,8 @@ namespace Lanrabex.DeviceSupport.Honeywell.BarcodeDecoders
 		}
 
 		/// <summary>
-		/// DefaultValue must stay equal to the constant used in the constructor so that the UI
-		/// reset and the initial values agree.
+		/// DefaultValue is the minimum of the default length range above, so that the UI reset and
+		/// the initial values agree.
 		/// </summary>
 		[Option(Title = "Minimum Length", DefaultValue = minimumLengthDefaultValue)]
 		public override int? MinimumLength
