@@ -118,6 +118,19 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void DatalogicConfigurationAppliesMicroQr()
+		{
+			DatalogicDevice.Install();
+			var microQr = new Lanrabex.DeviceSupport.Sdks.Datalogic.Sdk01.BarcodeDecoders.MicroQRDecoder { Enabled = false, Length1 = 7 };
+			var configuration = new DatalogicDeviceConfiguration(new DeviceConfigurationMemento(), new IBarcodeDecoder[] { microQr });
+
+			new DatalogicConfigurationApplicator().ApplyConfiguration(configuration, ScannerProperties.Edit(new Com.Datalogic.Decode.BarcodeManager()), true);
+
+			Assert.Equal(false, DatalogicDevice.Property("microQr", "enable"));
+			Assert.Equal(7, DatalogicDevice.Property("microQr", "length1"));
+		}
+
+		[Fact]
 		public void ConfigurationSurvivesItsXmlWithDecodersRebuiltByType()
 		{
 			var configuration = new EmdkConfigurationGenerator().GetConfiguration(null);
@@ -132,6 +145,16 @@ namespace Lanrabex.Tests
 			Assert.Equal(configuration.BarcodeDecoderDictionary.Count, emdk.BarcodeDecoderDictionary.Count);
 			Assert.False(Decoder<IBarcodeDecoder>(emdk, (int)EmdkDecoderId.Code39).Enabled);
 			Assert.IsType<Lanrabex.DeviceSupport.Sdks.Zebra.Emdk.BarcodeDecoders.Code39Decoder>(Decoder<IBarcodeDecoder>(emdk, (int)EmdkDecoderId.Code39));
+		}
+
+		[Fact]
+		public void DecoderRedundancySurvivesItsXml()
+		{
+			var memento = new BarcodeDecoderMemento { OriginatorTypeName = "Code39", DecoderId = 8, Redundancy = true };
+
+			var copy = new BarcodeDecoderMemento(memento.ToXElement());
+
+			Assert.True(copy.Redundancy);
 		}
 	}
 }
