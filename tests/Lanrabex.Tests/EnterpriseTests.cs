@@ -132,6 +132,16 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationTextZoomOverrideLeavesTheKeyboardWedgeAlone()
+		{
+			var app = new RemoteWebApplication { KeyboardWedgeEnabled = true };
+			app.TextZoomOverridesGlobalSetting = false;
+			Assert.True(app.KeyboardWedgeEnabled);
+			app.KeyboardWedgeEnabled = false;
+			Assert.False(app.TextZoomOverridesGlobalSetting);
+		}
+
+		[Fact]
 		public void ExportedBookmarksImportIntoTheirFolders()
 		{
 			var bookmarks = FavouritesSingleton.Instance;

@@ -241,11 +241,11 @@ namespace Lanrabex.Browser.Enterprise
 		[Option(Title = "${l:Global_Phrase_OverrideGlobalSetting}", DefaultValue = textZoomOverridesGlobalSettingDefaultValue)]
 		public bool TextZoomOverridesGlobalSetting
 		{
-			get => Memento.Bool04 ?? textZoomOverridesGlobalSettingDefaultValue;
+			get => Memento.Bool10 ?? textZoomOverridesGlobalSettingDefaultValue;
 			set => Set(
-				Memento.Bool04, 
+				Memento.Bool10, 
 				value,
-				newValue => Memento.Bool04 = newValue);
+				newValue => Memento.Bool10 = newValue);
 		}
 
 		[Option(Title = "User Can Zoom", DefaultValue = userCanZoomDefaultValue)]
