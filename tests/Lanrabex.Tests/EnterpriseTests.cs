@@ -142,6 +142,18 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationUserCanZoomLeavesThePageHostApiAloneThroughTheXml()
+		{
+			var app = new RemoteWebApplication { PageHostApiEnabled = true };
+			app.UserCanZoom = false;
+			Assert.True(app.PageHostApiEnabled);
+
+			var loaded = new RemoteWebApplication(app.ToXElement());
+			Assert.False(loaded.UserCanZoom);
+			Assert.True(loaded.PageHostApiEnabled);
+		}
+
+		[Fact]
 		public void ExportedBookmarksImportIntoTheirFolders()
 		{
 			var bookmarks = FavouritesSingleton.Instance;

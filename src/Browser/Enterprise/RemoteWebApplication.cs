@@ -251,11 +251,11 @@ namespace Lanrabex.Browser.Enterprise
 		[Option(Title = "User Can Zoom", DefaultValue = userCanZoomDefaultValue)]
 		public bool UserCanZoom
 		{
-			get => Memento.Bool05 ?? userCanZoomDefaultValue;
+			get => Memento.Bool11 ?? userCanZoomDefaultValue;
 			set => Set(
-				Memento.Bool05,
+				Memento.Bool11,
 				value,
-				newValue => Memento.Bool05 = newValue);
+				newValue => Memento.Bool11 = newValue);
 		}
 
 		[Option(Title = "Scan Terminator", DefaultValue = scanTerminatorDefaultValue, Category = "Barcode Reader")]
@@ -536,7 +536,7 @@ namespace Lanrabex.Browser.Enterprise
 			element.AddElementIfHasValue(this.Memento.Bool02, XmlNames.KeepAlive);
 			element.AddElementIfHasValue(this.Memento.Int02, XmlNames.ScreenRotation);
 			element.AddElementIfHasValue(this.Memento.Double01, XmlNames.TextZoom);
-			element.AddElementIfHasValue(this.Memento.Bool05, XmlNames.UserCanZoom);
+			element.AddElementIfHasValue(this.Memento.Bool11, XmlNames.UserCanZoom);
 
 			// The terminator slot is written only when it is set and not "{Tab}". Otherwise,
 			// no element is written and the loaded value comes from the getter's fallback.
