@@ -154,6 +154,18 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationPreScanKeysLeaveTheScanTerminatorAloneThroughTheXml()
+		{
+			var app = new RemoteWebApplication { ScanTerminator = "{Enter}" };
+			app.PreScanKeys = "{F1}";
+			Assert.Equal("{Enter}", app.ScanTerminator);
+
+			var loaded = new RemoteWebApplication(app.ToXElement());
+			Assert.Equal("{Enter}", loaded.ScanTerminator);
+			Assert.Equal("{F1}", loaded.PreScanKeys);
+		}
+
+		[Fact]
 		public void ExportedBookmarksImportIntoTheirFolders()
 		{
 			var bookmarks = FavouritesSingleton.Instance;

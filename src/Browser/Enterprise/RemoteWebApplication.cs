@@ -261,11 +261,11 @@ namespace Lanrabex.Browser.Enterprise
 		[Option(Title = "Scan Terminator", DefaultValue = scanTerminatorDefaultValue, Category = "Barcode Reader")]
 		public string ScanTerminator
 		{
-			get => Memento.String09 ?? scanTerminatorDefaultValue;
+			get => Memento.String07 ?? scanTerminatorDefaultValue;
 			set => Set(
-				Memento.String09,
+				Memento.String07,
 				value,
-				newValue => Memento.String09 = newValue);
+				newValue => Memento.String07 = newValue);
 		}
 
 		[Option(Title = "User Agent", DefaultValue = userAgentDefaultValue)]
@@ -540,11 +540,11 @@ namespace Lanrabex.Browser.Enterprise
 
 			// The terminator slot is written only when it is set and not "{Tab}". Otherwise,
 			// no element is written and the loaded value comes from the getter's fallback.
-			if (this.Memento.String09 != null && !scanTerminatorDefaultValue.Equals(this.Memento.String09))
+			if (this.Memento.String07 != null && !scanTerminatorDefaultValue.Equals(this.Memento.String07))
 			{
 				element.Add(new XElement(
 					XmlNames.ScanTerminator,
-					this.Memento.String09));
+					this.Memento.String07));
 			}
 
 			// Always written, using the getter, so an unset slot is saved as true.
