@@ -123,6 +123,35 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void MakeDeviceAdminAsksTheSystemToActivateTheAppsOwnReceiver()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			var main = Launch();
+			try
+			{
+				Host.Command("key Menu");
+				Host.Command("tap \"" + main.Commands.ShowEnterpriseAdministrationCommand.Text + "\"");
+				Host.Command("tap \"" + AppResources.EnterpriseAdministrationView_Button_MakeDeviceAdmin + "\"");
+				Host.Command("tap \"Dialog ok\"");
+				Intent request;
+				lock (ActivityThread.ExternalIntents)
+					request = ActivityThread.ExternalIntents.Last(i => i.Action == Android.App.Admin.DevicePolicyManager.ActionAddDeviceAdmin);
+				var admin = (ComponentName)request.GetParcelableExtra(Android.App.Admin.DevicePolicyManager.ExtraDeviceAdmin);
+
+				// The system enables the receiver the request names: it must be one the app declares.
+				var receiver = typeof(MainActivity).Assembly.GetType(admin.ClassName);
+				Assert.True(receiver != null && receiver.IsSubclassOf(typeof(Android.App.Admin.DeviceAdminReceiver)), admin.ClassName);
+				((Android.App.Admin.DeviceAdminReceiver)Activator.CreateInstance(receiver)).OnReceive(ActivityThread.Current,
+					new Intent(Android.App.Admin.DeviceAdminReceiver.ActionDeviceAdminEnabled));
+				Assert.True(Dependency.Resolve<Lanrabex.Browser.Services.IDeviceAdminService>().IsAdmin());
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
 		public void MainMenuLocksTheOrientationAndUnlocksIt()
 		{
 			if (Fresh.Elsewhere(this)) return;

@@ -12,9 +12,9 @@ namespace Lanrabex.Browser.Services.Implementation
 	{
 		const int requestCode = 1;
 		/// <summary>
-		/// Names the Android base receiver class, not one declared by this app.
+		/// The app's own device admin receiver, declared in the manifest.
 		/// </summary>
-		static string receiverJavaClassName = "android.app.admin.DeviceAdminReceiver";
+		static Java.Lang.Class receiverJavaClass = Java.Lang.Class.FromType(typeof(ApplicationModel.DeviceAdminReceiverEx));
 
 		public bool IsAdmin()
 		{
@@ -43,7 +43,7 @@ namespace Lanrabex.Browser.Services.Implementation
 
 		ComponentName GetComponentName(Context context)
 		{
-			return new ComponentName(context, receiverJavaClassName);
+			return new ComponentName(context, receiverJavaClass);
 		}
 	}
 }
