@@ -141,6 +141,38 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationEditorShowsAndSavesTheScanSettings()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			Launch();
+			try
+			{
+				// As the launchpad opens a remote application's editor.
+				var app = new RemoteWebApplication { Name = "Scanner", StartUrl = "http://127.0.0.1/scanner", ScannedTextPrefix = "old" };
+				AppSettings.Instance.EnterpriseSettings.RemoteApplicationBeingEdited = app;
+				Dependency.Resolve<INavigationService>().Navigate(Routes.RemoteApplication);
+				Host.Pump();
+				var editor = Host.Command("dump");
+				Assert.Contains("#RemoteApplication_ScannedTextPrefix_EditText \"old\"", editor);
+				Assert.Matches("\"Keyboard wedge\" \\[x\\]", editor);
+
+				Host.Command("text RemoteApplication_ScannedTextPrefix_EditText >>");
+				Host.Command("text RemoteApplication_PostScanKeys_EditText {Enter}");
+				Host.Command("tap \"Keyboard wedge\"");
+				Host.Command("tap \"Dialog ok\"");
+
+				var saved = (RemoteWebApplication)Run(() => Dependency.Resolve<IEnterpriseService>().GetRemoteApplicationsAsync()).Single();
+				Assert.Equal(">>", saved.ScannedTextPrefix);
+				Assert.Equal("{Enter}", saved.PostScanKeys);
+				Assert.False(saved.KeyboardWedgeEnabled);
+			}
+			finally
+			{
+				Host.Command("quit");
+			}
+		}
+
+		[Fact]
 		public void ScannedBarcodeIsWedgedIntoTheRemoteApplicationsPage()
 		{
 			if (Fresh.Elsewhere(this)) return;

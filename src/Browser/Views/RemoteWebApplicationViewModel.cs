@@ -117,6 +117,10 @@ namespace Lanrabex.Browser.Views
 	    {
             remoteApplicationName = app.Name;
 	        startUrl = app.StartUrl;
+	        scannedDataPreamble = app.ScannedTextPrefix;
+	        scannedDataPostamble = app.ScannedTextPostfix;
+	        keysToInvokeAfterScan = app.PostScanKeys;
+	        keyboardWedgeEnabled = app.KeyboardWedgeEnabled;
 	        // The list is copied, so adding or reordering items in the editor leaves the
 	        // application untouched until a save.
 	        javaScriptItems = new ObservableCollection<JavaScriptItem>(app.JavaScriptItems);
@@ -150,6 +154,10 @@ namespace Lanrabex.Browser.Views
 	        // Stores a copy, so later edits in this screen do not change the application until the
 	        // next save.
 	        application.JavaScriptItems = new List<JavaScriptItem>(javaScriptItems);
+	        application.ScannedTextPrefix = scannedDataPreamble;
+	        application.ScannedTextPostfix = scannedDataPostamble;
+	        application.PostScanKeys = keysToInvokeAfterScan;
+	        application.KeyboardWedgeEnabled = keyboardWedgeEnabled;
 	        // Title is set twice. The second assignment, from the editor field, is the one that
 	        // remains.
 	        tile.Title = application.Name;
