@@ -132,6 +132,40 @@ namespace Lanrabex.Tests
 		}
 
 		[Fact]
+		public void RemoteApplicationTextZoomOverrideLeavesTheKeyboardWedgeAlone()
+		{
+			var app = new RemoteWebApplication { KeyboardWedgeEnabled = true };
+			app.TextZoomOverridesGlobalSetting = false;
+			Assert.True(app.KeyboardWedgeEnabled);
+			app.KeyboardWedgeEnabled = false;
+			Assert.False(app.TextZoomOverridesGlobalSetting);
+		}
+
+		[Fact]
+		public void RemoteApplicationUserCanZoomLeavesThePageHostApiAloneThroughTheXml()
+		{
+			var app = new RemoteWebApplication { PageHostApiEnabled = true };
+			app.UserCanZoom = false;
+			Assert.True(app.PageHostApiEnabled);
+
+			var loaded = new RemoteWebApplication(app.ToXElement());
+			Assert.False(loaded.UserCanZoom);
+			Assert.True(loaded.PageHostApiEnabled);
+		}
+
+		[Fact]
+		public void RemoteApplicationPreScanKeysLeaveTheScanTerminatorAloneThroughTheXml()
+		{
+			var app = new RemoteWebApplication { ScanTerminator = "{Enter}" };
+			app.PreScanKeys = "{F1}";
+			Assert.Equal("{Enter}", app.ScanTerminator);
+
+			var loaded = new RemoteWebApplication(app.ToXElement());
+			Assert.Equal("{Enter}", loaded.ScanTerminator);
+			Assert.Equal("{F1}", loaded.PreScanKeys);
+		}
+
+		[Fact]
 		public void ExportedBookmarksImportIntoTheirFolders()
 		{
 			var bookmarks = FavouritesSingleton.Instance;

@@ -241,31 +241,31 @@ namespace Lanrabex.Browser.Enterprise
 		[Option(Title = "${l:Global_Phrase_OverrideGlobalSetting}", DefaultValue = textZoomOverridesGlobalSettingDefaultValue)]
 		public bool TextZoomOverridesGlobalSetting
 		{
-			get => Memento.Bool04 ?? textZoomOverridesGlobalSettingDefaultValue;
+			get => Memento.Bool10 ?? textZoomOverridesGlobalSettingDefaultValue;
 			set => Set(
-				Memento.Bool04, 
+				Memento.Bool10, 
 				value,
-				newValue => Memento.Bool04 = newValue);
+				newValue => Memento.Bool10 = newValue);
 		}
 
 		[Option(Title = "User Can Zoom", DefaultValue = userCanZoomDefaultValue)]
 		public bool UserCanZoom
 		{
-			get => Memento.Bool05 ?? userCanZoomDefaultValue;
+			get => Memento.Bool11 ?? userCanZoomDefaultValue;
 			set => Set(
-				Memento.Bool05,
+				Memento.Bool11,
 				value,
-				newValue => Memento.Bool05 = newValue);
+				newValue => Memento.Bool11 = newValue);
 		}
 
 		[Option(Title = "Scan Terminator", DefaultValue = scanTerminatorDefaultValue, Category = "Barcode Reader")]
 		public string ScanTerminator
 		{
-			get => Memento.String09 ?? scanTerminatorDefaultValue;
+			get => Memento.String07 ?? scanTerminatorDefaultValue;
 			set => Set(
-				Memento.String09,
+				Memento.String07,
 				value,
-				newValue => Memento.String09 = newValue);
+				newValue => Memento.String07 = newValue);
 		}
 
 		[Option(Title = "User Agent", DefaultValue = userAgentDefaultValue)]
@@ -536,15 +536,15 @@ namespace Lanrabex.Browser.Enterprise
 			element.AddElementIfHasValue(this.Memento.Bool02, XmlNames.KeepAlive);
 			element.AddElementIfHasValue(this.Memento.Int02, XmlNames.ScreenRotation);
 			element.AddElementIfHasValue(this.Memento.Double01, XmlNames.TextZoom);
-			element.AddElementIfHasValue(this.Memento.Bool05, XmlNames.UserCanZoom);
+			element.AddElementIfHasValue(this.Memento.Bool11, XmlNames.UserCanZoom);
 
 			// The terminator slot is written only when it is set and not "{Tab}". Otherwise,
 			// no element is written and the loaded value comes from the getter's fallback.
-			if (this.Memento.String09 != null && !scanTerminatorDefaultValue.Equals(this.Memento.String09))
+			if (this.Memento.String07 != null && !scanTerminatorDefaultValue.Equals(this.Memento.String07))
 			{
 				element.Add(new XElement(
 					XmlNames.ScanTerminator,
-					this.Memento.String09));
+					this.Memento.String07));
 			}
 
 			// Always written, using the getter, so an unset slot is saved as true.
