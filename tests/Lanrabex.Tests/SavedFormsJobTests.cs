@@ -1,7 +1,10 @@
 using System.Linq;
 using Android.Webkit;
 using AndroidHost;
+using Calcium;
 using Lanrabex.Browser;
+using Lanrabex.Browser.BrowserModel.HtmlFormModel;
+using Lanrabex.Browser.Data;
 using Lanrabex.ComponentModel;
 using Xunit;
 
@@ -41,6 +44,31 @@ namespace Lanrabex.Tests
 			{
 				Host.Command("quit");
 				server.Stop();
+			}
+		}
+
+		[Fact]
+		public void DeletingOneSavedFormOfAPageKeepsItsOtherForms()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			Host.Launch(null);
+			try
+			{
+				var database = Dependency.Resolve<IBrowserDatabase>();
+				const string url = "http://localhost/forms";
+				foreach (var id in new[] { "login", "search" })
+				{
+					var form = new HtmlForm { FormOnPageId = id, PageWithFormUrl = url, PageWithFormHost = "localhost" };
+					form.Fields.Add(new HtmlFormField { FieldName = id, FieldValue = "x" });
+					database.SaveHtmlForm(form).Wait();
+				}
+				Assert.Equal(1, database.DeleteHtmlForm(url, "login").Result);
+				Assert.Equal("search", database.GetHtmlForms(url).Result.Single().FormOnPageId);
+				Assert.Empty(database.QueryAsync<HtmlFormField>("SELECT * FROM HtmlFormField WHERE FieldName = ?", "login").Result);
+			}
+			finally
+			{
+				Host.Command("quit");
 			}
 		}
 	}

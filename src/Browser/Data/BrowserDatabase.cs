@@ -642,7 +642,9 @@ namespace Lanrabex.Browser.Data
 
             var connection = SqlLiteConnectionPool.Instance.GetConnection();
 
-            var command = connection.CreateCommand("DELETE FROM HtmlForm WHERE PageWithFormUrl = ?", pageWithFormUrl);
+            // Fields are deleted before their form, as in DeleteHtmlForms.
+            connection.CreateCommand("DELETE FROM HtmlFormField WHERE HtmlFormId IN (SELECT Id FROM HtmlForm WHERE PageWithFormUrl = ? AND FormOnPageId = ?)", pageWithFormUrl, formOnPageId).ExecuteNonQuery();
+            var command = connection.CreateCommand("DELETE FROM HtmlForm WHERE PageWithFormUrl = ? AND FormOnPageId = ?", pageWithFormUrl, formOnPageId);
             var result = command.ExecuteNonQuery();
 
             connection.Commit();
