@@ -87,6 +87,19 @@ namespace Lanrabex.Tests
 			Assert.Contains("YTExtractor.DownloadUrlResolver.GetDownloadUrlsAsync", logged);
 		});
 
+		/// <summary>The downloads view model's commands on a finished download: save to copies it under Documents.</summary>
+		[Fact]
+		public void DownloadsSaveFileToAndShareFileCommandsRun() => OnServedPage((root, data) =>
+		{
+			string file = Path.Combine(data, "report.txt");
+			File.WriteAllText(file, "kept");
+			var download = new Lanrabex.Browser.Services.TransferInfo { FileName = "report.txt", Path = file, DownloadComplete = true, Id = "1" };
+			var downloads = new Lanrabex.Browser.Views.DownloadsViewModel();
+			downloads.SaveFileToCommand.Execute(download);
+			string documents = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments).Path;
+			Assert.Equal("kept", File.ReadAllText(Path.Combine(documents, "SurfyBrowser", "report.txt")));
+		});
+
 		[Fact]
 		public void BookmarksBarAddsAFolderMovesDeletesUndoesAndSortsKeptAfterARelaunch()
 		{

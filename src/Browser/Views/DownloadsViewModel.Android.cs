@@ -58,6 +58,15 @@ namespace Lanrabex.Browser.Views
 			}
 		}
 
+		/// <summary>
+		/// Copies the file into the app's folder under Documents, where file managers find it.
+		/// </summary>
+		private void SaveFileTo( TransferInfo transferInfo )
+		{
+			var path = CopyToPublicDirectory( transferInfo, Android.OS.Environment.DirectoryDocuments, transferInfo.FileName );
+			_ = DialogService.ShowToastAsync( path );
+		}
+
 		private static string CopyToPublicDirectory( TransferInfo transferInfo, string directoryType, string fileName )
 		{
 			var directory = Path.Combine( Android.OS.Environment.GetExternalStoragePublicDirectory( directoryType ).Path, exportDirectoryName );

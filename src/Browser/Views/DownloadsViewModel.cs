@@ -58,6 +58,8 @@ namespace Lanrabex.Browser.Views
 				"Export to SD Card", ExportToSDCard );
 			convertToAudioCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Convert to Audio", ConvertToAudio );
+			saveFileToCommand = new ErrorHandlingCommand<TransferInfo>(
+				"Save File To", SaveFileTo );
 			renameFileCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Rename Downloaded File", RenameFile );
 			pauseDownloadCommand = new ErrorHandlingCommand<TransferInfo>(
