@@ -87,7 +87,7 @@ namespace Lanrabex.Tests
 			Assert.Contains("YTExtractor.DownloadUrlResolver.GetDownloadUrlsAsync", logged);
 		});
 
-		/// <summary>The downloads view model's commands on a finished download: save to copies it under Documents.</summary>
+		/// <summary>The downloads view model's commands on a finished download: save to copies it under Documents, share offers it to other apps.</summary>
 		[Fact]
 		public void DownloadsSaveFileToAndShareFileCommandsRun() => OnServedPage((root, data) =>
 		{
@@ -98,6 +98,12 @@ namespace Lanrabex.Tests
 			downloads.SaveFileToCommand.Execute(download);
 			string documents = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments).Path;
 			Assert.Equal("kept", File.ReadAllText(Path.Combine(documents, "SurfyBrowser", "report.txt")));
+
+			downloads.ShareFileCommand.Execute(download);
+			lock (ActivityThread.ExternalIntents)
+				Assert.Contains(ActivityThread.ExternalIntents, i => i.Action == Android.Content.Intent.ActionChooser
+					&& i.GetParcelableExtra(Android.Content.Intent.ExtraIntent) is Android.Content.Intent send && send.Action == Android.Content.Intent.ActionSend
+					&& send.GetParcelableExtra(Android.Content.Intent.ExtraStream)?.ToString() == "file://" + file);
 		});
 
 		[Fact]

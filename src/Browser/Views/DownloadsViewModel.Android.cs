@@ -27,6 +27,17 @@ namespace Lanrabex.Browser.Views
 			Dependency.Resolve<Context>().StartActivity( intent );
 		}
 
+		/// <summary>
+		/// Offers the downloaded file to the app the user picks to send it.
+		/// </summary>
+		private void ShareFile( TransferInfo transferInfo )
+		{
+			var intent = new Intent( Intent.ActionSend )
+				.SetType( MimeTypeUtility.GetMimeTypeName( transferInfo.Path ) ?? "application/octet-stream" )
+				.PutExtra( Intent.ExtraStream, Android.Net.Uri.FromFile( new Java.IO.File( transferInfo.Path ) ) );
+			Dependency.Resolve<Context>().StartActivity( Intent.CreateChooser( intent, AppResources.DownloadsView_ContextMenu_ShareFile ).AddFlags( ActivityFlags.NewTask ) );
+		}
+
 		private void ExportToMediaLibrary( TransferInfo transferInfo )
 		{
 			_ = ExportToMediaLibraryPictureDirectory( transferInfo );

@@ -60,6 +60,8 @@ namespace Lanrabex.Browser.Views
 				"Convert to Audio", ConvertToAudio );
 			saveFileToCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Save File To", SaveFileTo );
+			shareFileCommand = new ErrorHandlingCommand<TransferInfo>(
+				"Share File", ShareFile );
 			renameFileCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Rename Downloaded File", RenameFile );
 			pauseDownloadCommand = new ErrorHandlingCommand<TransferInfo>(
