@@ -58,6 +58,10 @@ namespace Lanrabex.Browser.Views
 				"Export to SD Card", ExportToSDCard );
 			convertToAudioCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Convert to Audio", ConvertToAudio );
+			saveFileToCommand = new ErrorHandlingCommand<TransferInfo>(
+				"Save File To", SaveFileTo );
+			shareFileCommand = new ErrorHandlingCommand<TransferInfo>(
+				"Share File", ShareFile );
 			renameFileCommand = new ErrorHandlingCommand<TransferInfo>(
 				"Rename Downloaded File", RenameFile );
 			pauseDownloadCommand = new ErrorHandlingCommand<TransferInfo>(
