@@ -170,6 +170,23 @@ namespace Lanrabex.Tests
 			Assert.Equal("Read kept by the page", page.Title);
 		});
 
+		/// <summary>A page script that writes <paramref name="content"/> (JavaScript string syntax) to a new file, opens it again, hands its
+		/// handle to <paramref name="read"/> (a function returning a promise of text) and shows that text in its title after "Read ".</summary>
+		static string ReadingAFile(string content, string read) =>
+			"var path = airlock.io.getAppFilesDirectory() + '/read.txt';" +
+			"airlock.io.openFile(path, airlock.io.FileMode.CREATE).then(function (h) {" +
+			"  return airlock.io.writeText(h, '" + content + "').then(function () { return airlock.io.closeFile(h); }); })" +
+			".then(function () { return airlock.io.openFile(path, airlock.io.FileMode.OPEN); }).then(" + read + ")" +
+			".then(function (text) { document.title = 'Read ' + text; }, function (e) { document.title = 'Read error ' + e; });";
+
+		[Fact]
+		public void IoScriptReadsAFileLineByLine() => OnPage(ReadingAFile("one\\ntwo\\r\\nthree",
+			"function (h) { var lines = []; function next() { return airlock.io.readLine(h).then(function (line) {" +
+			" if (line === null) return lines.join('|'); lines.push(line); return next(); }); } return next(); }"), "Read", page =>
+		{
+			Assert.Equal("Read one|two|three", page.Title);
+		});
+
 		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +

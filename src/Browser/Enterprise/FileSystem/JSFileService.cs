@@ -126,8 +126,23 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 			if (!openedFiles.TryGetValue(handle, out var file))
 				throw new IOException("File not open.");
 
-			using (var sr = new StreamReader(file.FileStream, Encoding.UTF8, true, 4096, true))
-				return await sr.ReadLineAsync();
+			// The line is taken byte by byte up to its end, so the file is left at the start of the next line.
+			var line = new MemoryStream();
+			int b;
+			while ((b = file.FileStream.ReadByte()) != -1 && b != '\n' && b != '\r')
+				line.WriteByte((byte)b);
+			if (b == '\r')
+			{
+				var next = file.FileStream.ReadByte();
+				if (next != '\n' && next != -1)
+					file.FileStream.Position--;
+			}
+			if (b == -1 && line.Length == 0)
+				return null;
+
+			line.Position = 0;
+			using (var sr = new StreamReader(line, Encoding.UTF8, true))
+				return await sr.ReadToEndAsync();
 		}
 
 		public async Task<object> WriteBytesAsync(long handle, byte[] bytes, long? offset)
