@@ -188,6 +188,14 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
+		public void IoScriptReadsTextInPiecesAndJustWhatIsLeft() => OnPage(ReadingAFile("abcdef",
+			"function (h) { return airlock.io.readText(h, 2, 0).then(function (a) { return airlock.io.readText(h, 2).then(function (b) {" +
+			" return airlock.io.readText(h, 10, 4).then(function (c) { return JSON.stringify([a, b, c]); }); }); }); }"), "Read", page =>
+		{
+			Assert.Equal("Read [\"ab\",\"cd\",\"ef\"]", page.Title);
+		});
+
+		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +
 			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +

@@ -113,12 +113,11 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				if (offset.HasValue && file.FileStream.Position != offset.Value)
 					file.FileStream.Position = offset.Value;
 			}
-			var result = new char[length];
+			var result = new byte[length];
+			var read = await file.FileStream.ReadAsync(result, 0, (int)length);
 
-			using (var sr = new StreamReader(file.FileStream, Encoding.UTF8, true, 4096, true))
-				sr.Read(result, 0, (int)length);
-
-			return new string(result);
+			using (var sr = new StreamReader(new MemoryStream(result, 0, read), Encoding.UTF8, true))
+				return await sr.ReadToEndAsync();
 		}
 
 		public async Task<string> ReadLineAsync(long handle)
