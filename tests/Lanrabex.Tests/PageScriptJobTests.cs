@@ -196,6 +196,13 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
+		public void IoScriptReadsJustTheBytesLeftAsBase64() => OnPage(ReadingAFile("abcdef",
+			"function (h) { return airlock.io.readBase64(h, 10, 4); }"), "Read", page =>
+		{
+			Assert.Equal("Read " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("ef")), page.Title);
+		});
+
+		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +
 			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +

@@ -93,7 +93,8 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 			}
 
 			var result = new byte[length];
-			await file.FileStream.ReadAsync(result, 0, (int)length);
+			var read = await file.FileStream.ReadAsync(result, 0, (int)length);
+			Array.Resize(ref result, read);
 			return result;
 		}
 
