@@ -203,6 +203,17 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
+		public void IoScriptListsFilesAndDirectoriesRecursivelyWithNoPattern() => OnPage(
+			"var dir = airlock.io.getAppFilesDirectory() + '/tree'; function names(paths) { return paths.map(function (p) { return p.split('/').pop(); }).sort().join(','); }" +
+			"airlock.io.createDirectory(dir + '/sub/deeper').then(function () { return airlock.io.openFile(dir + '/sub/leaf.txt', airlock.io.FileMode.CREATE); })" +
+			".then(function (h) { return airlock.io.closeFile(h); })" +
+			".then(function () { return Promise.all([airlock.io.getFiles(dir, '', true), airlock.io.getDirectories(dir, '', true)]); })" +
+			".then(function (found) { document.title = 'Found ' + names(found[0]) + ' ' + names(found[1]); }, function (e) { document.title = 'Found error ' + e; });", "Found", page =>
+		{
+			Assert.Equal("Found leaf.txt deeper,sub", page.Title);
+		});
+
+		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +
 			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +

@@ -247,7 +247,7 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				IEnumerable<string> files;
 
 				if (String.IsNullOrWhiteSpace(searchPattern))
-					files = Directory.GetFiles(directoryPath);
+					files = Directory.GetFiles(directoryPath, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 				else
 					files = Directory.GetFiles(directoryPath, searchPattern, recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 
@@ -260,7 +260,7 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				IEnumerable<string> directories;
 
 				if (String.IsNullOrWhiteSpace(searchPattern))
-					directories = Directory.GetDirectories(directoryPath);
+					directories = Directory.GetDirectories(directoryPath, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 				else
 					directories = Directory.GetDirectories(directoryPath, searchPattern, recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 
