@@ -170,6 +170,49 @@ namespace Lanrabex.Tests
 			Assert.Equal("Read kept by the page", page.Title);
 		});
 
+		/// <summary>A page script that writes <paramref name="content"/> (JavaScript string syntax) to a new file, opens it again, hands its
+		/// handle to <paramref name="read"/> (a function returning a promise of text) and shows that text in its title after "Read ".</summary>
+		static string ReadingAFile(string content, string read) =>
+			"var path = airlock.io.getAppFilesDirectory() + '/read.txt';" +
+			"airlock.io.openFile(path, airlock.io.FileMode.CREATE).then(function (h) {" +
+			"  return airlock.io.writeText(h, '" + content + "').then(function () { return airlock.io.closeFile(h); }); })" +
+			".then(function () { return airlock.io.openFile(path, airlock.io.FileMode.OPEN); }).then(" + read + ")" +
+			".then(function (text) { document.title = 'Read ' + text; }, function (e) { document.title = 'Read error ' + e; });";
+
+		[Fact]
+		public void IoScriptReadsAFileLineByLine() => OnPage(ReadingAFile("one\\ntwo\\r\\nthree",
+			"function (h) { var lines = []; function next() { return airlock.io.readLine(h).then(function (line) {" +
+			" if (line === null) return lines.join('|'); lines.push(line); return next(); }); } return next(); }"), "Read", page =>
+		{
+			Assert.Equal("Read one|two|three", page.Title);
+		});
+
+		[Fact]
+		public void IoScriptReadsTextInPiecesAndJustWhatIsLeft() => OnPage(ReadingAFile("abcdef",
+			"function (h) { return airlock.io.readText(h, 2, 0).then(function (a) { return airlock.io.readText(h, 2).then(function (b) {" +
+			" return airlock.io.readText(h, 10, 4).then(function (c) { return JSON.stringify([a, b, c]); }); }); }); }"), "Read", page =>
+		{
+			Assert.Equal("Read [\"ab\",\"cd\",\"ef\"]", page.Title);
+		});
+
+		[Fact]
+		public void IoScriptReadsJustTheBytesLeftAsBase64() => OnPage(ReadingAFile("abcdef",
+			"function (h) { return airlock.io.readBase64(h, 10, 4); }"), "Read", page =>
+		{
+			Assert.Equal("Read " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("ef")), page.Title);
+		});
+
+		[Fact]
+		public void IoScriptListsFilesAndDirectoriesRecursivelyWithNoPattern() => OnPage(
+			"var dir = airlock.io.getAppFilesDirectory() + '/tree'; function names(paths) { return paths.map(function (p) { return p.split('/').pop(); }).sort().join(','); }" +
+			"airlock.io.createDirectory(dir + '/sub/deeper').then(function () { return airlock.io.openFile(dir + '/sub/leaf.txt', airlock.io.FileMode.CREATE); })" +
+			".then(function (h) { return airlock.io.closeFile(h); })" +
+			".then(function () { return Promise.all([airlock.io.getFiles(dir, '', true), airlock.io.getDirectories(dir, '', true)]); })" +
+			".then(function (found) { document.title = 'Found ' + names(found[0]) + ' ' + names(found[1]); }, function (e) { document.title = 'Found error ' + e; });", "Found", page =>
+		{
+			Assert.Equal("Found leaf.txt deeper,sub", page.Title);
+		});
+
 		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +

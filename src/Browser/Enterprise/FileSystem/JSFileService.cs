@@ -93,7 +93,8 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 			}
 
 			var result = new byte[length];
-			await file.FileStream.ReadAsync(result, 0, (int)length);
+			var read = await file.FileStream.ReadAsync(result, 0, (int)length);
+			Array.Resize(ref result, read);
 			return result;
 		}
 
@@ -113,12 +114,11 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				if (offset.HasValue && file.FileStream.Position != offset.Value)
 					file.FileStream.Position = offset.Value;
 			}
-			var result = new char[length];
+			var result = new byte[length];
+			var read = await file.FileStream.ReadAsync(result, 0, (int)length);
 
-			using (var sr = new StreamReader(file.FileStream, Encoding.UTF8, true, 4096, true))
-				sr.Read(result, 0, (int)length);
-
-			return new string(result);
+			using (var sr = new StreamReader(new MemoryStream(result, 0, read), Encoding.UTF8, true))
+				return await sr.ReadToEndAsync();
 		}
 
 		public async Task<string> ReadLineAsync(long handle)
@@ -126,8 +126,23 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 			if (!openedFiles.TryGetValue(handle, out var file))
 				throw new IOException("File not open.");
 
-			using (var sr = new StreamReader(file.FileStream, Encoding.UTF8, true, 4096, true))
-				return await sr.ReadLineAsync();
+			// The line is taken byte by byte up to its end, so the file is left at the start of the next line.
+			var line = new MemoryStream();
+			int b;
+			while ((b = file.FileStream.ReadByte()) != -1 && b != '\n' && b != '\r')
+				line.WriteByte((byte)b);
+			if (b == '\r')
+			{
+				var next = file.FileStream.ReadByte();
+				if (next != '\n' && next != -1)
+					file.FileStream.Position--;
+			}
+			if (b == -1 && line.Length == 0)
+				return null;
+
+			line.Position = 0;
+			using (var sr = new StreamReader(line, Encoding.UTF8, true))
+				return await sr.ReadToEndAsync();
 		}
 
 		public async Task<object> WriteBytesAsync(long handle, byte[] bytes, long? offset)
@@ -232,7 +247,7 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				IEnumerable<string> files;
 
 				if (String.IsNullOrWhiteSpace(searchPattern))
-					files = Directory.GetFiles(directoryPath);
+					files = Directory.GetFiles(directoryPath, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 				else
 					files = Directory.GetFiles(directoryPath, searchPattern, recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 
@@ -245,7 +260,7 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 				IEnumerable<string> directories;
 
 				if (String.IsNullOrWhiteSpace(searchPattern))
-					directories = Directory.GetDirectories(directoryPath);
+					directories = Directory.GetDirectories(directoryPath, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 				else
 					directories = Directory.GetDirectories(directoryPath, searchPattern, recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 
