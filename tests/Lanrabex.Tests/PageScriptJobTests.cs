@@ -214,6 +214,30 @@ namespace Lanrabex.Tests
 		});
 
 		[Fact]
+		public void IoScriptCopiesAReadOnlyFile()
+		{
+			if (Fresh.Elsewhere(this)) return;
+			var source = System.IO.Path.Combine(Android.App.HostSettings.DataFolder, "read-only.txt");
+			System.IO.File.WriteAllText(source, "kept");
+			// The tests run as root, which writes through a file's mode bits: the immutable attribute makes the file read-only for it too.
+			void Attribute(string flag) => System.Diagnostics.Process.Start("chattr", flag + " " + source).WaitForExit();
+			Attribute("+i");
+			try
+			{
+				OnPage("var copy = airlock.io.getAppFilesDirectory() + '/copy.txt';" +
+					"airlock.io.copyFile('" + source + "', copy, true).then(function () { return airlock.io.readAllText(copy); })" +
+					".then(function (text) { document.title = 'Copied ' + text; }, function (e) { document.title = 'Copied error ' + e; });", "Copied", page =>
+				{
+					Assert.Equal("Copied kept", page.Title);
+				});
+			}
+			finally
+			{
+				Attribute("-i");
+			}
+		}
+
+		[Fact]
 		public void LogScriptWritesAnEntryThePageReadsBack() => OnPage(
 			"airlock.log.info('noted by the page');" +
 			"airlock.log.getEntries().then(function (entries) { document.title = 'Entries ' + entries.filter(function (e) { return e.message === 'noted by the page'; }).length; }," +

@@ -17,7 +17,7 @@ namespace Lanrabex.Browser.Enterprise.FileSystem
 
 		public async Task<object> CopyFileAsync(string sourcePath, string destinationPath, bool overwriteIfExists)
 		{
-			using (var source = File.Open(sourcePath, FileMode.Open))
+			using (var source = File.Open(sourcePath, FileMode.Open, FileAccess.Read))
 			using (var destination = File.Open(destinationPath, overwriteIfExists ? FileMode.Create : FileMode.CreateNew))
 				await source.CopyToAsync(destination).ConfigureAwait(false);
 
