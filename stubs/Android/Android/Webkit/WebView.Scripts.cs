@@ -181,7 +181,7 @@ delete window.__android;
 			{
 				if (gen != generation) return;
 				var picked = (value as IEnumerable<Java.Lang.Object>)?.OfType<Android.Net.Uri>().ToList();
-				if (picked == null || picked.Count == 0) { input.Dispatch(new AngleSharp.Dom.Events.Event("cancel", true, false)); return; }
+				if (picked == null || picked.Count == 0) { input.Dispatch(new AngleSharp.Dom.Events.Event("cancel", true, false)); ReportTitle(); return; }
 				input.Files.Clear();
 				foreach (var u in picked)
 					input.Files.Add(new AngleSharp.Io.Dom.InputFile(Path.GetFileName(u.Path), MimeTypeMap.Singleton.GetMimeTypeFromExtension(MimeTypeMap.GetFileExtensionFromUrl(u.ToString())) ?? "application/octet-stream", File.ReadAllBytes(u.Path)));
